@@ -1,0 +1,17 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionBlock : ActionTreeNode
+{
+    public ActionBlock()
+    {
+    }
+
+    protected override void OnEnterBehavior()
+    {
+    }
+
+    protected override void OnExitBehavior()
+    {
+    }
+}

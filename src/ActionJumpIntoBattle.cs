@@ -1,0 +1,15 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionJumpIntoBattle : ActionTreeNode
+{
+    private static fint MIN_DISTANCE = FInt.one;
+
+    public ActionJumpIntoBattle()
+    {        
+    }
+
+    protected void UpdateAnimationFlags(JumpType jumpType)
+    {        
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionKillAvatar : ActionTreeNode
+{
+    public ActionKillAvatar()
+    {
+    }
+    
+    protected override void OnEnterBehavior()
+    {                        
+    }
+}

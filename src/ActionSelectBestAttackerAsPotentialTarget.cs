@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections.Generic;
+using DeterministicSimulation;
+
+public class ActionSelectBestAttackerAsPotentialTarget : ActionTreeNode
+{
+    List<AvatarEvent> attackedEvents;
+    public static fint MIN_SWITCH_DISTANCE = 2;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionSelectWeaponMode : ActionTreeNode
+{    
+    public static fint MIN_RANGE = 4;
+    public static fint MAX_RANGE = 12;
+}

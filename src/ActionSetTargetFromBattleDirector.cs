@@ -1,0 +1,11 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionSetTargetFromBattleDirector : ActionTreeNode
+{
+    public ActionSetTargetFromBattleDirector()
+    {
+
+    }
+    
+}

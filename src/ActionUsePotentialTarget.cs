@@ -1,0 +1,10 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionUsePotentialTarget : ActionTreeNode
+{
+    public ActionUsePotentialTarget()
+    {
+    }
+
+}

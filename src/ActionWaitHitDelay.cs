@@ -1,0 +1,15 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionWaitHitDelay : ActionTreeNode
+{
+    private AvatarAnimationFlags animationFlagsToSet;
+
+    /// <summary>
+    /// The flags passed to the constructor are stored for the node's whole lifetime.
+    /// </summary>
+    public ActionWaitHitDelay(AvatarAnimationFlags animationFlagsToSet)
+    {
+        this.animationFlagsToSet = animationFlagsToSet;
+    }
+}

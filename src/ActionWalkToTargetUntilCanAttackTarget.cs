@@ -1,0 +1,26 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ActionWalkToTargetUntilCanAttackTarget : ActionWalk
+{    
+    private WorldObject cacheTarget;
+    private FVector2 cachePosition;
+    private IntVector2 cacheTargetCellPosition;
+
+    public ActionWalkToTargetUntilCanAttackTarget()
+        :base()
+    {
+    }
+
+    void UpdateCachePosition()
+    {        
+    }
+
+    protected override void OnWalking()
+    {        
+    }
+    
+    protected override void OnExitBehavior()
+    {
+    }
+}

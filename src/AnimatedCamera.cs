@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Base class for camera animations. Subclasses hook in through OnPlay and OnStop.
+/// </summary>
+public class AnimatedCamera : MonoBehaviour
+{
+    protected Transform originalParent;
+    protected Camera cam;
+
+    protected Transform trans;
+
+    #region Unity Methods
+
+    public virtual void Awake()
+    {
+    }
+
+    #endregion
+    #region Virtual Methods
+
+    public void Play()
+    {
+    }
+
+    public void Stop()
+    {
+    }
+
+    protected virtual void OnPlay()
+    {}
+
+    protected virtual void OnStop()
+    {}
+
+    #endregion
+
+
+}

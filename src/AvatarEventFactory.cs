@@ -1,0 +1,8 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+/// <summary>
+/// Declares no members.
+/// </summary>
+public class AvatarEventFactory{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Kinds of avatar event.
+/// </summary>
+public enum AvatarEventType
+{
+    Attacked,
+    Dodged,
+    CollisionWithEnemy
+}

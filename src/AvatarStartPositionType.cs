@@ -1,0 +1,10 @@
+/// <summary>
+/// Which start slot an avatar uses.
+/// </summary>
+public enum AvatarStartPositionType
+{
+    Player,
+    Enemy,
+    Spawn,
+    SpawnBoss
+}

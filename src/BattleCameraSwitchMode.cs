@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether the camera cuts or blends.
+/// </summary>
+public enum BattleCameraSwitchMode
+{
+    Immediate,
+    Interpolate
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Ordered from easiest to hardest.
+/// </summary>
+public enum BattleDifficulty
+{
+	VERY_EASY = 0,
+	EASY,
+	NORMAL,
+	HARD,
+	VERY_HARD,
+	NIGHTMARE
+}

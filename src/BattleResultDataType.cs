@@ -1,0 +1,11 @@
+/// <summary>
+/// Outcome stored for a finished battle.
+/// </summary>
+public enum BattleResultDataType
+{
+    None,
+    PlayerWon,
+    EnemyWon,
+    Tie,
+    PlayerSurrender
+}

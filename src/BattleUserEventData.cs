@@ -1,0 +1,12 @@
+using DeterministicSimulation;
+
+/// <summary>
+/// A player action in battle, tagged with its team, avatar and time.
+/// </summary>
+public struct BattleUserEventData
+{
+    public BattleUserEventType type;
+    public AvatarTeam team;
+    public int avatarId;
+    public fint time;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+/// <summary>
+/// Empty placeholder type with no members.
+/// </summary>
+public class BattleUserEventFactory
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Kinds of player battle action.
+/// </summary>
+public enum BattleUserEventType
+{
+    None,
+    ActivateSkill
+}

@@ -1,0 +1,36 @@
+/// <summary>
+/// Holds every value from min to max BingoRepetitionsInsideBag times, in ascending runs.
+/// </summary>
+public class BingoBag {
+    const int BingoRepetitionsInsideBag = 3;
+    int[] bag;
+    int bagValues;
+
+    void Init(int min, int max) {
+        // obtain total values
+        int totalValues = (max - min + 1);
+
+        // obtain the capacity of the bag
+        int bagCapacity = totalValues * BingoRepetitionsInsideBag;
+        
+        // Generate and array with the totalValues depending on the
+        // bag capacity and fill it with a value with consecutive values starting
+        // with min
+        bag = new int[bagCapacity];
+        int num = min;
+        // E.g. min 1, max 3 gives a capacity of 9 holding 1,2,3,1,2,3,1,2,3.
+        for (int i = 0; i < bagCapacity; i++) {
+            // set the value into the array and increment the
+            // current value
+            bag[i] = num++;
+
+            // reset the current value
+            if (num > max) {
+                num = min;
+            }
+        }
+
+        // set the number of values
+        bagValues = bagCapacity - 1;
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Only one kind of chat message exists.
+/// </summary>
+public enum ChatEntryMessageType
+{
+    Default
+}

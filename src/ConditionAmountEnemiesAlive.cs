@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class ConditionAmountEnemiesAlive : ConditionTreeNode
+{
+    int minAmount;
+    int maxAmount;
+
+    public ConditionAmountEnemiesAlive(int minAmount, int maxAmount)
+    {
+        this.minAmount = minAmount;
+        this.maxAmount = maxAmount;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ConditionBattleDirectorActionType : ConditionTreeNode
+{
+    BattleDirectorActionType actionType;
+
+    public ConditionBattleDirectorActionType(BattleDirectorActionType actionType)
+    {
+        this.actionType = actionType;        
+    }    
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ConditionBattleFinished : ConditionTreeNode
+{        
+    public ConditionBattleFinished()
+    {
+    }
+
+
+}

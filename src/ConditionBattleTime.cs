@@ -1,0 +1,14 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ConditionBattleTime : ConditionTreeNode
+{
+    fint minTime;
+    fint maxTime;
+
+    public ConditionBattleTime(fint minTime, fint maxTime)
+    {
+        this.minTime = minTime;
+        this.maxTime = maxTime;
+    }    
+}

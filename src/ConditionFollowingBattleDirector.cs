@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ConditionFollowingBattleDirector : ConditionTreeNode
+{
+    public ConditionFollowingBattleDirector()
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ConditionIsInSharedCover : ConditionTreeNode
+{
+    public ConditionIsInSharedCover()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ConditionIsScared : ConditionTreeNode
+{
+    public ConditionIsScared()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ConditionTargetSelected : ConditionTreeNode
+{
+    public ConditionTargetSelected()
+    {
+    }
+}

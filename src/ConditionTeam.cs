@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ConditionTeam : ConditionTreeNode
+{
+    AvatarTeam team;
+
+    public ConditionTeam(AvatarTeam team)
+    {
+        this.team = team;
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+/// <summary>
+/// Leaf node that tests a condition through Evaluate. It has no enter or exit work.
+/// </summary>
+public abstract class ConditionTreeNode : BehaviorTreeNode
+{    
+    protected abstract bool Evaluate();
+
+    protected ConditionTreeNode()
+    { }
+
+    protected override void OnExitBehavior()
+    { }
+
+    protected override void OnEnterBehavior()
+    { }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ConditionUnderAttack : ConditionTreeNode
+{    
+    public ConditionUnderAttack()
+    {
+    }
+}

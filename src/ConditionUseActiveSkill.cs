@@ -1,0 +1,11 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class ConditionUseActiveSkill : ConditionTreeNode
+{
+    public ConditionUseActiveSkill()
+    {        
+    }
+
+    
+}

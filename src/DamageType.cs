@@ -1,0 +1,9 @@
+/// <summary>
+/// How damage was delivered.
+/// </summary>
+public enum DamageType
+{
+    Ranged,
+    Melee,
+    Explosion,
+}

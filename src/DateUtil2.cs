@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds no members; kept as a place for date helpers.
+/// </summary>
+public class DateUtil2
+{
+}

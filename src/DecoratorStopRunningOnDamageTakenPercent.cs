@@ -1,0 +1,19 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class DecoratorStopRunningOnDamageTakenPercent : DecoratorTreeNode
+{
+    fint maxDamageTakenPercent;
+    fint startRunningHealth;
+    
+    bool running;
+
+    public DecoratorStopRunningOnDamageTakenPercent(fint maxDamageTakenPercent)
+    {
+        this.maxDamageTakenPercent = maxDamageTakenPercent;        
+    }    
+
+    protected override void OnExitBehavior()
+    {        
+    }
+}

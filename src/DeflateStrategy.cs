@@ -1,0 +1,9 @@
+/// <summary>
+/// Compression strategies.
+/// </summary>
+public enum DeflateStrategy
+{
+	Default = 0,
+	Filtered,
+	HuffmanOnly
+}

@@ -1,0 +1,10 @@
+namespace DeterministicSimulation
+{
+	/// <summary>
+	/// Notified when a single simulation entity is destroyed.
+	/// </summary>
+	public interface ISimulationEntityListener
+	{
+		void EntityDestroyed( SimulationEntity entity );
+	}
+}

@@ -1,0 +1,207 @@
+using System.Collections.Generic;
+
+#if hsUNITY
+using UnityEngine;
+#endif
+
+namespace DeterministicSimulation {
+    public class WorldParameters {
+        public IntVector2 size;
+        public WorldMap map;
+    }
+
+    public sealed partial class World : SimulationComponentManagerTemplate<WorldTransform> {
+	    
+		public const int CELL_SIZE_BITS = 1;
+		public const int HALF_CELL_SIZE_BITS = CELL_SIZE_BITS + 1;
+
+	    public const int CELLS_PER_METER = 2;
+
+        public const int MAX_SIZE = 128;
+
+        public static fint CELLS_PER_METER_FINT = 2;
+
+        public static fint CELL_SIZE;
+        public static fint HALF_CELL_SIZE;
+        public static FVector2 CELL_OFFSET;
+
+        static fint MIN_DISTANCE;
+        
+        IntVector2 size;
+        WorldCell[] cells;
+        bool cellsWalkRadiusDirty = false;
+
+        struct WorldCollisionInfo {
+        	public WorldTransform t1;
+        	public WorldTransform t2;
+        	public WorldCollisionInfo(WorldTransform t1, WorldTransform t2) {
+        		this.t1 = t1;
+        		this.t2 = t2;
+        	}
+        }
+        List<WorldCollisionInfo> collisions = new List<WorldCollisionInfo>();
+
+        protected override void OnInit(object parameters) {
+        	WorldParameters p = parameters as WorldParameters;
+            if (p == null) {
+                LogError("WorldParameters required");
+                return;
+            }
+
+            size = p.size;
+            if (size.x <= 0 || size.x > MAX_SIZE ||
+                size.y <= 0 || size.y > MAX_SIZE) {
+                LogError("World size invalid");
+                return;
+            }
+
+            cells = new WorldCell[size.x * size.y];
+            for (int i = 0; i < size.x; i++) {
+                for (int j = 0; j < size.y; j++) {
+                    WorldCell cell = WorldCellPool.GetCell();
+                    IntVector2 position = new IntVector2(i, j);
+                    cell.Init(position);
+
+                    if (p.map != null && p.map.Get(position) == false) {
+                        cell.cost = WorldCell.COST_INFINITY;
+                    } else {
+                        cell.cost = 0;
+                    }
+                    cells[i + j * size.x] = cell;
+                }
+            }
+            ConnnectAllCells();
+            UpdateAllCellsWalkRadius();
+        }
+
+        public void ConnnectAllCells() {
+            for(int i = 0; i < size.x; i++) {
+                for(int j = 0; j < size.y; j++) {
+
+                    // Up
+                    if (j > 0) {
+                        cells[i + j * size.x].AddNeighbor(cells[i + (j - 1) * size.x]);
+                    }
+
+                    // Right
+                    if (i < size.x - 1) {
+                        cells[i + j * size.x].AddNeighbor(cells[i + 1 + j * size.x]);
+                    }
+
+                    // Down
+                    if (j < (size.y - 1)) {
+                        cells[i + j * size.x].AddNeighbor(cells[i + (j + 1) * size.x]);
+                    }
+
+                    // Left
+                    if (i > 0) {
+                        cells[i + j * size.x].AddNeighbor(cells[i - 1 + j * size.x]);
+                    }
+                }
+            }
+        }
+
+        public void UpdateAllCellsWalkRadius() {
+            IntVector2[] closePoints = new IntVector2[] {
+                new IntVector2(-1, 0),
+                new IntVector2(0, -1),
+                new IntVector2(1, 0),
+                new IntVector2(0, 1),        
+            };
+
+            IntVector2[] centerPoints = new IntVector2[] {
+                new IntVector2(0, 0),                
+            };
+
+            IntVector2[] midPoints = new IntVector2[] {
+                new IntVector2(-2, 0),
+                new IntVector2(0, -2),
+                new IntVector2(2, 0),
+                new IntVector2(0, 2),
+
+                new IntVector2(-1, -1),
+                new IntVector2(1, -1),
+                new IntVector2(1, 1),
+                new IntVector2(-1, 1),
+            };
+
+            IntVector2[] farPoints = new IntVector2[] {
+                new IntVector2(0, -3),
+                new IntVector2(3, 0),
+                new IntVector2(0, 3),
+                new IntVector2(-3, 0),
+
+                new IntVector2(-1, -2),
+                new IntVector2(1, -2),
+                new IntVector2(2, -1),
+                new IntVector2(2, 1),
+                new IntVector2(1, 2),
+                new IntVector2(-1, 2),
+                new IntVector2(-2, 1),
+                new IntVector2(-2, -1),
+            };
+
+            for (int i = 0; i < size.x; i++) {
+                for (int j = 0; j < size.y; j++) {
+                    UpdateCellWalkRadius(cells[i + j * size.x], closePoints, 2);
+                    UpdateCellWalkRadius(cells[i + j * size.x], centerPoints, 1);
+                    UpdateCellWalkRadius(cells[i + j * size.x], midPoints, 4);
+                    UpdateCellWalkRadius(cells[i + j * size.x], farPoints, 6);
+                }
+            }
+        }
+
+        public void UpdateCellWalkRadius(WorldCell cell, IntVector2[] points, int maxDistance) {
+            for (int i = 0; i < points.Length; i++) {
+                var p = points[i];
+                var px = cell.position.x + p.x;
+                var py = cell.position.y + p.y;
+                if (px >= 0 && px < size.x && py >= 0 && py < size.y) {
+                    if (cells[px + py * size.x].cost == WorldCell.COST_INFINITY) {
+                        cell.walkRadius = maxDistance;
+                        return;
+                    }
+                }
+            }
+        }
+
+        protected override void OnDestroy() {
+            if (cells != null) {
+                for(int i = 0; i < cells.Length; i++) {
+                    WorldCellPool.ReturnCell(cells[i]);
+                }
+                cells = null;
+            }
+        }
+
+        public void ResetPathFinderFlags(int pathQueryId) {
+            if (cells != null) {
+                for (int i = 0; i < cells.Length; i++) {
+                    cells[i].ResetPathFinderFlags(pathQueryId);
+                }
+            }
+        }
+
+        /*
+         * OnUpdateComponents
+         */
+        protected override void OnUpdateComponents() {
+                UpdateAllCellsWalkRadius();
+        }
+
+        void UpdatePhysics() {
+        }
+
+        internal void RegisterComponentInCells(WorldTransform worldTransform) {
+            SolveEadges(worldTransform.cells.min, worldTransform.cells.max, delegate (IntVector2 position) {
+                GetCell(position).AddWorldTransform(worldTransform);
+            });
+        }
+
+        internal void UnregisterComponentFromCells(WorldTransform worldTransform) {
+            SolveEadges(worldTransform.cells.min, worldTransform.cells.max, delegate(IntVector2 position) {
+                GetCell(position).RemoveWorldTransform(worldTransform);
+            });
+        }
+    }
+}

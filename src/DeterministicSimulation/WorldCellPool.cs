@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace DeterministicSimulation
+{
+    public class WorldCellPool
+    {
+        /// <summary>
+        /// Static: one pool is shared by every world.
+        /// </summary>
+        static List<WorldCell> pool = new List<WorldCell>();
+
+        public WorldCellPool()
+        {
+        }
+
+        /// <summary>
+        /// Cells come back as they are; World calls Init on each cell it takes.
+        /// </summary>
+        public static void ReturnCell(WorldCell cell) {
+            pool.Add(cell);
+        }
+
+        public static void PreCreate(int size) {
+            for(var i = 0; i < size; i++) {
+                pool.Add(new WorldCell());
+            }
+        }
+    }
+}

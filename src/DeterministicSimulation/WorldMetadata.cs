@@ -1,0 +1,14 @@
+namespace DeterministicSimulation
+{
+    /// <summary>
+    /// WorldCell keeps non-solid transforms in its metadatas list under this type.
+    /// </summary>
+    public class WorldMetadata
+    {
+        public WorldMetadataType type;
+
+        public WorldMetadata()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Which energy bar is shown.
+/// </summary>
+public enum EnergyProgressBarType
+{
+    Multiplayer,
+    SinglePlayer
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Called when a fade ends.
+/// </summary>
+public delegate void FadeDone();

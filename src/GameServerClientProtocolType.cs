@@ -1,0 +1,8 @@
+/// <summary>
+/// Which client protocol is used.
+/// </summary>
+public enum GameServerClientProtocolType
+{
+    Dummy,
+    BlackLord
+}

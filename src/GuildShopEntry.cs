@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class GuildShopEntry : ShopEntry
+{
+	public int ShopLevel;
+}

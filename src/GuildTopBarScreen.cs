@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class GuildTopBarScreen : MonoBehaviour
+{
+	public const string GUI_NAME = "GuildTopBar";
+
+	public GameObject topBarContainer;
+	public GUI3DTransition topBarContainerTransition;
+	public GUI3DText honorPointsText;
+	public GUI3DText guildCurrencyText;
+	public GUI3DText membersText;
+	
+	/// <summary>
+	/// Estados del HUD en los que hay que mostrar el top bar.
+	/// </summary>
+	public string[] visibleInGuiStates;
+	
+    /// <summary>
+	/// Estados del HUD en los que el top bar no hay que aplicar la transicion (IgnoringThisTransition)
+	/// </summary>	
+	public string[] ignoreTransitionsInGuiStates;
+	
+	private GUI3D gui3d;
+	
+	/// <summary>
+	/// Code executed when the game object is created.
+	/// </summary>
+	public void Awake()
+	{
+	}
+	
+	/// <summary>
+	/// Callback called when the GUI3D has finished initializating.
+	/// </summary>
+	/// <param name="g">The GUI3D in question.</param>
+	private void OnGui3dInit(GUI3D g)
+	{
+	}
+	
+	/// <summary>
+	/// Updates the information shown in the top bar.
+	/// </summary>
+	private void UpdateInfo()
+	{
+	}
+	
+	/// <summary>
+	/// Updates the visibility of the top bar.
+	/// </summary>
+	private void UpdateVisibility()
+	{
+	}
+	
+	/// <summary>
+	/// Code executed when updated.
+	/// </summary>
+    public void Update()
+    {
+    }
+}

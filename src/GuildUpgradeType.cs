@@ -1,0 +1,9 @@
+/// <summary>
+/// Kinds of guild upgrade.
+/// </summary>
+public enum GuildUpgradeType
+{
+    None,
+    GuildCapacity,
+    GuildShop
+}

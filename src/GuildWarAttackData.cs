@@ -1,0 +1,20 @@
+using System.Xml.XPath;
+using UnityEngine;
+
+public class GuildWarAttackData
+{
+	public string OpponentPlayerId;
+	public BattleResultDataType Result;
+
+	public GuildWarAttackData()
+	{}
+	
+	public GuildWarAttackData(string opponentPlayerId, BattleResultDataType result)
+	{}
+
+	/// <summary>
+	/// Can be built from a GuildWarUpdateAttackData as well as from explicit values.
+	/// </summary>
+	public GuildWarAttackData(GuildWarUpdateAttackData updateData)
+	{}
+}

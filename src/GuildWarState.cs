@@ -1,0 +1,9 @@
+/// <summary>
+/// Guild war phases in order.
+/// </summary>
+public enum GuildWarState
+{
+    Preparation,
+    War,
+    End
+}

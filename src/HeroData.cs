@@ -1,0 +1,81 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds one hero's identity, level, xp, quality and kill count, plus the squad it belongs to.
+/// </summary>
+public class HeroData
+{
+    private SquadData squad;
+    private string avatarId;
+    private HeroQuality quality;
+    private int id;
+    private int level;
+    private int xp;
+    private int nameId;
+    private int killCount;
+    private int qualityPoints;
+
+    public HeroData(int id)
+    {
+
+    }
+
+    public void SetId(int id)
+    {
+
+    }
+
+    public void SetAvatar(AvatarEntry avatar)
+    {
+    }
+
+    public void SetAvatarId(string id)
+    {
+    }
+    
+    public void SetNameId(int id)
+    {
+    }
+
+    public void SetQuality(HeroQuality quality)
+    {
+    }
+
+    public void SetQualityPoints(int qualityPoints)
+    {
+    }
+
+    public void SetLevel(int level)
+    {
+    }
+
+    public void SetXp(int xp)
+    {
+    }
+
+    public void SetSquad(SquadData squad)
+    {
+    }
+
+    /// <summary>
+    /// AddXp is protected, so outside code adds xp through AddTrainingXp or the battle updates.
+    /// </summary>
+    protected void AddXp(int wonXp, bool allowEvolution)
+    {
+    }
+
+    /// <summary>
+    /// Takes the heroes that are consumed to strengthen this hero.
+    /// </summary>
+    public void Sacrifice(HeroData[] heroesToSacrifice)
+    {
+    }
+
+    public void IncreaseKillCount(int amount)
+    {
+    }
+
+    public void AddTrainingXp(int xp)
+    {
+    }
+}

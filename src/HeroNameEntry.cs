@@ -1,0 +1,5 @@
+public class HeroNameEntry : MasterListEntry
+{
+	public string Name;
+	public HeroNameType NameType;
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class HeroPhysicObjects : MonoBehaviour
+{
+	public Rigidbody[] rigidbodies;
+
+	/// <summary>
+	/// Private, but Unity still calls Awake by name.
+	/// </summary>
+	private void Awake()
+	{
+	}
+
+	/// <summary>
+	/// Takes the last hit direction as a plain Vector3.
+	/// </summary>
+	public void EnablePhysics(Vector3 lastHitVector)
+	{
+	}
+
+	public void DisablePhysics()
+	{
+	}
+}

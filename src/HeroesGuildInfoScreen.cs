@@ -1,0 +1,104 @@
+using UnityEngine;
+
+/// <summary>
+/// Guild info panel for a player who already belongs to a guild; the buttons and war-state fields
+/// are bound in the scene.
+/// </summary>
+public class HeroesGuildInfoScreen : MonoBehaviour
+{	
+	public GUI3DLayout layout;
+	public GUI3DText guildNameText;
+	public GUI3DText guildWarsWonText;
+	public GUI3DText guildTypeText;
+	public GUI3DText guildMinimumHpText;
+	public GUI3DButton leaveGuildButton;
+	public GuildLogoGUI guildLogo;
+	
+	public GUI3DButton viewGuildButton;
+	
+	public GUI3DButton acceptRecruitsButton;
+	public GameObject acceptRecruitsNotification;
+	public GUI3DText acceptRecruitsNotificationCount;
+	public GUI3DButton inviteRecruitsButton;
+	public GUI3DButton viewWarButton;
+	public GUI3DButton startWarButton;
+	
+	public GUI3DText warStateLabel;
+	public GUI3DObject warStateBackground;
+	public GUI3DText warStateText;
+	
+	public HeroesGuildScreen heroesGuildScreen;
+	
+	public GUI3DButton guildShopButton;
+	public GUI3DButton guildUpgradesButton;
+	
+	/// <summary>
+	/// Kept as a field so a request that is in flight can be tracked across frames.
+	/// </summary>
+	private GUI3DPopup processingPopup = null;
+	private bool waiting = false;
+	
+	public void Awake()
+	{
+	}
+	
+	public void Init()
+	{
+	}
+	
+	private void OnLeaveGuildClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnLeaveGuildConfirmationClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
+	{
+	}
+	
+	private void OnViewGuildClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnAcceptRecruitsClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnInviteRecruitsClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnGuildShopClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnGuildUpgradesClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnStartWarClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void OnStartGuildWarComplete(bool res, GuildWarData warData)
+	{
+	}
+	
+	private void OnGuilWarStartedPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
+	{
+	}
+	
+	private void OnViewWarClick(GUI3DOnReleaseEvent evt)
+	{
+	}
+	
+	private void UpdateWarState()
+	{
+	}
+	
+	/// <summary>
+	/// Starts at zero, so the first Update call is already past the threshold.
+	/// </summary>
+	private float nextUpdateTime = 0.0f;
+	public void Update ()
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Guild building screen that holds both the info panel and the select-action panel.
+/// </summary>
+public class HeroesGuildScreen : BuildingScreen
+{
+	public const string GUI_NAME = "HeroesGuild";
+	
+	/// <summary>
+	/// In seconds; used when Init is asked to delay the start transitions.
+	/// </summary>
+	private const float START_TRANSITIONS_DELAY = 0.75f;
+	
+	public GUI3DTransition selectActionTransition;
+	public GUI3DTransition guildInfoTransition;
+	
+	public HeroesGuildInfoScreen guildInfoScreen;
+	public HeroesGuildSelectActionScreen selectActionScreen;
+	
+	/// <summary>
+	/// A negative value marks that no delayed start transition is pending.
+	/// </summary>
+	private float startTransitionTime = -1.0f;
+	
+	protected override void OnGui3dInit(GUI3D g)
+	{
+	}
+	
+	public void Init(bool delayStartTransitions)
+	{
+	}
+	
+	public override void Update ()
+	{
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using GameSparks.Api.Requests;
+using GameSparks.Api.Responses;
+
+/// <summary>
+/// Badge threshold: the honor points needed and the title that goes with them.
+/// </summary>
+public class HonorBadge
+{
+	public int HonorPoints;
+	public string Title;
+}
+
+/// <summary>
+/// Shows a single badge with its honor text, a title and optional arrows in three directions.
+/// </summary>
+public class HonorBadgeGUI : MonoBehaviour
+{
+	public GUI3DObject icon;
+	public GUI3DText honorPointText;
+	public GUI3DText honorPointsTitle;
+	public GUI3DObject leftArrow;
+	public GUI3DObject rightArrow;
+	public GUI3DObject downArrow;
+
+	public void Hide()
+	{
+	}
+
+	public void ShowArrows(bool left, bool right, bool down)
+	{
+	}
+	
+	/// <summary>
+	/// The forceBadge and textOnly flags choose which parts are displayed.
+	/// </summary>
+	public void Show(int honorPoints, int increment, bool forceBadge, bool textOnly)
+	{		
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+public class HudBoostGUI : BoostGUI
+{
+    public GUI3DObject bgStat;
+    public GUI3DObject silhouette;
+
+    public override void Init(BoostEntry boostEntry, Action<BoostEntry> boostClickedCallback)
+    {
+    }
+
+    public override void Hide()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// Running checksum that is fed bytes step by step.
+/// </summary>
+public interface IChecksum
+{
+	long Value {
+		get;
+	}
+
+	void Reset ();
+
+	void Update (int value);
+
+	void Update (byte[] buffer);
+
+	void Update (byte[] buffer, int offset, int count);
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+/// <summary>
+/// Shared input helpers.
+/// </summary>
+public class InputUtils
+{
+}

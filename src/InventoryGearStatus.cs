@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether gear is equipped.
+/// </summary>
+public enum InventoryGearStatus
+{
+    Available,
+    InUse,
+}

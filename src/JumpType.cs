@@ -1,0 +1,8 @@
+/// <summary>
+/// Jump length.
+/// </summary>
+public enum JumpType
+{
+    Close,
+    Far
+}

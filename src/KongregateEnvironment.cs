@@ -1,0 +1,9 @@
+/// <summary>
+/// Which portal environment is used.
+/// </summary>
+public enum KongregateEnvironment
+{
+    Prod,
+    Dev,
+    QA
+}

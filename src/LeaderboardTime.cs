@@ -1,0 +1,9 @@
+/// <summary>
+/// Time window a leaderboard query covers.
+/// </summary>
+public enum LeaderboardTime
+{
+	DAY,
+	WEEK,
+	ALL_TIME
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Plain data holder for one local device reminder; every field is public and unchecked.
+/// </summary>
+public class LocalNotificationAbs
+{
+	public string title;
+	public string body;
+	public string image;
+
+	public string action;
+
+	public bool hasAction;
+
+	public string sound;
+
+	public int applicationIconBadgeNumber;
+
+	public string extraData;
+
+	public object raw;
+}

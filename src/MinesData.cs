@@ -1,0 +1,28 @@
+using System.Xml.XPath;
+using UnityEngine;
+
+public class MinesData : BuildingData 
+{
+	public int MINES_PERCENTAGE_TO_COLLECT;
+	
+	public int lastCoins;					// Last number of coins collected.
+	public int lastCoinsTime;				// Time of that collect.
+	public int coinsProductionPerHour;		// per hour, so we do some logic to calculate the amount of coins to produce.
+	public int coinsCapacity;				// Maximum number if coints stored.
+	
+	public void SetFullPercent(int serverTime, int percent)
+	{
+	}
+	
+	/// <summary>
+	/// The dummy server reads lastCoins right after this call to report gold collected, then calls
+	/// Collect for the player.
+	/// </summary>
+	public override void CollectFromServer(int serverTime)
+	{
+	}
+	
+	public void Collect(int collectTime, PlayerData playerData)
+	{
+	}
+}

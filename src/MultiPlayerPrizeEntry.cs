@@ -1,0 +1,9 @@
+public class MultiPlayerPrizeEntry : MasterListEntry
+{
+	public int HonorPoints;
+	public ServerPrizeData ServerPrize
+	{
+		get;
+		protected set;
+	}
+}

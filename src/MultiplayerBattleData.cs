@@ -1,0 +1,33 @@
+/// <summary>
+/// A multiplayer result: honor points before the fight and the delta each side gained or lost.
+/// </summary>
+public class MultiplayerBattleData : BattleData
+{
+    /// <summary>
+    /// The slot number is filled into {0} by string.Format.
+    /// </summary>
+    private const string SLOT_RESOURCE_NAME = "Recordings/slot-{0}";
+
+    public int playerHonorPoints;
+    public int enemyHonorPoints;
+    public SquadData enemySquadData;
+    public string mapId;
+    public int playerDeltaHonorPoints;
+    public int enemyDeltaHonorPoints;
+    public int masterListUniqueIdentifier;
+}
+
+/// <summary>
+/// newBattleIds and revengeOpponentIds are parallel to the battles that are flagged as new.
+/// </summary>
+public class MultiplayerBattleLogData
+{
+  public MultiplayerBattleData[] battles;
+  public string[] newBattleIds;
+  public string[] revengeOpponentIds;
+
+  public void AddNewBattle(MultiplayerBattleData battleData)
+  {
+
+  }
+}

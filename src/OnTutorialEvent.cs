@@ -1,0 +1,5 @@
+using UnityEngine;
+/// <summary>
+/// Handler for tutorial events.
+/// </summary>
+public delegate void OnTutorialEvent(TutorialEvent tutorialEvent);

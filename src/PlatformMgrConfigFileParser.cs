@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Builds nested dictionaries from a grouped config file, using a stack for open groups.
+/// </summary>
+public class PlatformMgrConfigFileParser : ParserBase
+{
+	private Dictionary<string, object> data;
+	private Stack<Dictionary<string, object>> dataStack;
+	private Dictionary<string, object> currentData;
+
+    public PlatformMgrConfigFileParser()
+    {
+    }
+
+    /// <summary>
+    /// Starts a new dictionary for the group and keeps the enclosing one on the stack.
+    /// </summary>
+    protected override void OnOpenGroup(string group)
+    {
+    }
+
+    /// <summary>
+    /// Returns to the enclosing group.
+    /// </summary>
+    protected override void OnCloseGroup(string group)
+    {
+    }
+
+    /// <summary>
+    /// Each value type has its own overload, so bools, strings and floats keep their types.
+    /// </summary>
+    protected override void OnAssign(string varName, bool value)
+    {
+    }
+
+    protected override void OnAssign(string varName, string value)
+    {
+    }
+
+    protected override void OnAssign(string varName, float value)
+    {
+    }
+
+    protected override void OnError(string error)
+    {
+    }
+}

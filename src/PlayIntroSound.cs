@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayIntroSound : MonoBehaviour
+{
+    public void OnEnable()
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Lets animation events play a GUI sound by id.
+/// </summary>
+public class PlaySoundByAnimation : MonoBehaviour
+{
+	public void PlayGUISound(SndIdGame id)
+	{
+	}
+}

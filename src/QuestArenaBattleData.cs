@@ -1,0 +1,15 @@
+/// <summary>
+/// A battle fought in a quest arena, with the quest's win count and template.
+/// </summary>
+public class QuestArenaBattleData : BattleData
+{
+    public string questId;
+    public int wonPlayCount;
+    public QuestTemplateData template;
+}
+
+public class QuestArenaUpdateResultData
+{
+    public PrizeData[] prizes;
+    public PrizeData unlockedPrize;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Which game mode's energy a quest spends.
+/// </summary>
+public enum QuestUseEnergyType : int
+{
+	SinglePlayer,
+	Multiplayer
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SelectorAllTreeNode : SelectorTreeNode
+{
+    public SelectorAllTreeNode()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class SelectorUntilFailTreeNode : SelectorTreeNode
+{
+    public SelectorUntilFailTreeNode()
+    { }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+public class SelectorUntilOkTreeNode : SelectorTreeNode
+{
+    public SelectorUntilOkTreeNode()
+    { }
+}

@@ -1,0 +1,16 @@
+using System;
+
+/// <summary>
+/// Keeps the gap between the client and server clocks, so server time can be derived without asking
+/// again.
+/// </summary>
+public class ServerTimeData
+{
+    private TimeSpan clientToServerOffset;
+    private int lastReurnedServerTime;
+
+    public void Init(DateTime serverTime)
+    {
+
+    }
+}

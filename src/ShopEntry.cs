@@ -1,0 +1,33 @@
+using System;
+using System.Collections;
+
+/// <summary>
+/// Amount, the costs and PrizeId are private and are filled only through SetShopEntryFromJson.
+/// </summary>
+[Serializable]
+public class ShopEntry : MasterListEntry
+{
+	public string Name;
+	public string Description;
+	public bool Enabled;
+	public ShopEntryType Type;
+	private int Amount;
+	public string Icon;
+	public string IconGroup;
+	private int CostGold;
+	private int CostGems;
+	public bool IsIAP;
+	private string PrizeId;
+	public int MinLevel;
+	public int MaxLevel;
+	public int MinQuality;
+	public int MaxQuality;
+	public bool SaleOnly;
+	/// <summary>
+	/// This method is static and protected, so GuildShopEntry can reuse it to fill the base fields
+	/// from a parsed JSON Hashtable.
+	/// </summary>
+	protected static void SetShopEntryFromJson(ShopEntry entry, Hashtable ht)
+	{
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Dialogue is the only action type.
+/// </summary>
+public enum SinglePlayerEventActionType
+{
+	Dialogue = 0
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Single-player battle events that can trigger actions.
+/// </summary>
+public enum SinglePlayerEventType
+{
+	BossSpawns,
+	LastWave
+}

@@ -1,0 +1,27 @@
+using DeterministicSimulation;
+using UnityEngine;
+
+public class SkillDamageMeleeAttacker : Skill
+{
+	private static fint MIN_TIME_BETWEEN_ATTACKS;
+
+	private DamageElementType damageElementType;
+
+	private fint damageAmount;
+
+	private fint chance;
+
+	private fint lastHitTime;
+
+	/// <summary>
+	/// The explicit static constructor runs once, at first use of the type, before any of its
+	/// static fields are read.
+	/// </summary>
+	static SkillDamageMeleeAttacker()
+	{
+	}
+
+	protected override void OnAvatarHit(DamageInfo damage, Avatar attacker)
+	{
+	}
+}

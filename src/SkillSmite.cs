@@ -1,0 +1,14 @@
+using DeterministicSimulation;
+
+public class SkillSmite : Skill
+{
+	private fint damageBase;
+
+	protected override void OnActivated()
+	{
+	}
+
+	protected override void OnDeactivated()
+	{
+	}
+}

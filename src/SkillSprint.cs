@@ -1,0 +1,10 @@
+public class SkillSprint : Skill
+{
+	protected override void OnCasted()
+	{
+	}
+
+	protected override void OnDeactivated()
+	{
+	}
+}

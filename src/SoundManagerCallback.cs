@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback from the sound manager.
+/// </summary>
+public delegate void SoundManagerCallback();

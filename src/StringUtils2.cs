@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; kept as a place for string helpers.
+/// </summary>
+public class StringUtils2
+{
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using DeterministicSimulation;
+
+/// <summary>
+/// Vista de un blade (arma de melee!)
+/// no hay munición ni velocidad de ataque, solo un área de ataque.
+/// </summary>
+public class SwordWeaponView : WeaponView 
+{
+	public SwordTrail trail;
+	
+	private bool preview = true;
+	private bool trailEnabled = false;
+
+	public bool TrailEnabled 
+	{ 
+		set
+		{
+		}
+	}
+
+	public override void OnWeaponAnimationAttackStart()
+	{
+	}
+	
+	public override void OnWeaponAnimationAttackStop()
+	{
+	}
+	
+	protected override void OnInit(bool isPreview)
+	{
+		string trailName;
+		// Melee and non-melee weapons load different trail prefabs from the Weapons bundle.
+		if(weapon.isMeleeWeapon)
+		{
+			trailName = "SwordTrailPivot";
+		}
+		else
+		{
+			trailName = "SwordTrailPivot_Weapon";
+		}
+		// Instantiated at the weapon's position and then parented, so it follows the weapon from
+		// then on.
+		GameObject trailGo = (GameObject)GameObject.Instantiate(ResourceManager.GetInstance().LoadAsset<GameObject>("Weapons", trailName), transform.position, Quaternion.identity);
+
+		// Takes the first SwordTrail among the children; trail is null if the prefab has none.
+		trail = trailGo.GetComponentInChildren<SwordTrail>();
+		trailGo.transform.parent = transform;
+	}
+
+	public void OnDrawGizmos()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Colour of a tutorial button.
+/// </summary>
+public enum TutorialButtonType
+{
+	None,
+	Green,
+	Red
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Whose face a tutorial shows.
+/// </summary>
+public enum TutorialFaceType
+{
+	None,
+	Tutor,
+	Avatar
+}

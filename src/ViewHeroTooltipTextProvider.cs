@@ -1,0 +1,7 @@
+/// <summary>
+/// Gets its dynamic tooltip text from the linked ViewHeroScreen.
+/// </summary>
+public class ViewHeroTooltipTextProvider : TooltipDynamicTextProvider
+{
+	public ViewHeroScreen viewHeroScreen;
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Hand a weapon view binds to.
+/// </summary>
+public enum WeaponViewBindHand
+{
+	Right,
+	Left
+}
