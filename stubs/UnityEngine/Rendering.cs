@@ -1,0 +1,155 @@
+// Stand-in for Unity's rendering types: they hold their values and draw nothing.
+using System;
+
+namespace UnityEngine
+{
+    public class Shader : Object
+    {
+        public static void SetGlobalFloatArray(int nameID, float[] values)
+        {
+        }
+
+        public static void SetGlobalColor(int nameID, Color value)
+        {
+        }
+    }
+
+    public class Material : Object
+    {
+        public Material(string contents)
+        {
+        }
+
+        public Material(Material source)
+        {
+        }
+
+        public Color color { get; set; }
+
+        public bool SetPass(int pass)
+        {
+            return true;
+        }
+    }
+
+    public class Texture : Object
+    {
+    }
+
+    public class Texture2D : Texture
+    {
+    }
+
+    public class Mesh : Object
+    {
+    }
+
+    public class Renderer : Component
+    {
+        public Material material { get; set; }
+        public bool enabled { get; set; } = true;
+    }
+
+    public class MeshFilter : Component
+    {
+        public Mesh mesh { get; set; }
+    }
+
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; } = 5f;
+        public float aspect { get; set; } = 16f / 9f;
+        public CameraClearFlags clearFlags { get; set; }
+    }
+
+    public class Light : Behaviour
+    {
+        public float range { get; set; } = 10f;
+        public Color color { get; set; } = Color.white;
+        public float intensity { get; set; } = 1f;
+    }
+
+    public class Animator : Behaviour
+    {
+    }
+
+    public class Animation : Behaviour
+    {
+    }
+
+    public class AnimationCurve
+    {
+        public float Evaluate(float time)
+        {
+            return time;
+        }
+    }
+
+    public class ParticleSystem : Component
+    {
+    }
+
+    public class AudioSource : Behaviour
+    {
+    }
+
+    public class GUIStyle
+    {
+    }
+
+    public struct Rect
+    {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public static class GL
+    {
+        public const int LINES = 1;
+
+        public static void Begin(int mode)
+        {
+        }
+
+        public static void Color(Color c)
+        {
+        }
+
+        public static void Vertex3(float x, float y, float z)
+        {
+        }
+
+        public static void End()
+        {
+        }
+    }
+
+    public static class Gizmos
+    {
+        public static Color color { get; set; }
+
+        public static void DrawLine(Vector3 from, Vector3 to)
+        {
+        }
+
+        public static void DrawSphere(Vector3 center, float radius)
+        {
+        }
+
+        public static void DrawIcon(Vector3 center, string name, bool allowScaling)
+        {
+        }
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for Unity's Time, Debug, Application and Random: time advances only when a frame is stepped.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float time { get; internal set; }
+        public static float deltaTime { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; internal set; }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Console.WriteLine(message);
+        }
+
+        public static void LogWarning(object message)
+        {
+            Console.WriteLine("Warning: " + message);
+        }
+
+        public static void LogError(object message)
+        {
+            Console.Error.WriteLine("Error: " + message);
+        }
+    }
+
+    public static class Application
+    {
+        public static bool isPlaying { get { return true; } }
+
+        public static bool isEditor { get { return false; } }
+
+        // A folder of this machine; the setting UNITY_PERSISTENT_DATA_PATH points it elsewhere.
+        public static string persistentDataPath
+        {
+            get
+            {
+                string path = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                if (string.IsNullOrEmpty(path))
+                {
+                    path = Path.Combine(Path.GetTempPath(), "game-data");
+                }
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+    }
+
+    public static class Random
+    {
+        static System.Random generator = new System.Random(0);
+
+        public static void InitState(int seed)
+        {
+            generator = new System.Random(seed);
+        }
+
+        // Integer form: max is excluded.
+        public static int Range(int min, int max)
+        {
+            return max <= min ? min : generator.Next(min, max);
+        }
+
+        // Float form: max is included.
+        public static float Range(float min, float max)
+        {
+            return min + (float)generator.NextDouble() * (max - min);
+        }
+
+        public static float value
+        {
+            get { return (float)generator.NextDouble(); }
+        }
+    }
+}
