@@ -7,4 +7,14 @@ public class ActionAim : ActionTreeNode
     {
 
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -43,4 +43,14 @@ public class ActionAttackTarget : ActionTreeNode
     protected override void OnExitBehavior()
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

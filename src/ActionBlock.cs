@@ -14,4 +14,14 @@ public class ActionBlock : ActionTreeNode
     protected override void OnExitBehavior()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

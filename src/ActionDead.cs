@@ -36,4 +36,13 @@ public class ActionDead : ActionTreeNode
     {
     }
 
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -12,4 +12,14 @@ public class ActionEndPosition : ActionTreeNode
     protected override void OnEnterBehavior()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -41,4 +41,14 @@ public class ActionJump : ActionTreeNode
     protected void UpdateAnimationFlags()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

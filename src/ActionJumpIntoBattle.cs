@@ -12,4 +12,14 @@ public class ActionJumpIntoBattle : ActionTreeNode
     protected void UpdateAnimationFlags(JumpType jumpType)
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -10,4 +10,14 @@ public class ActionKillAvatar : ActionTreeNode
     protected override void OnEnterBehavior()
     {                        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

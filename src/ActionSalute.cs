@@ -18,4 +18,14 @@ public class ActionSalute : ActionTreeNode
         time = 0;
         delay = 0;
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

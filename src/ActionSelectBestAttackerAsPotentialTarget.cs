@@ -6,4 +6,14 @@ public class ActionSelectBestAttackerAsPotentialTarget : ActionTreeNode
 {
     List<AvatarEvent> attackedEvents;
     public static fint MIN_SWITCH_DISTANCE = 2;
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

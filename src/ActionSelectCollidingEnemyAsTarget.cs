@@ -6,5 +6,14 @@ public class ActionSelectCollidingEnemyAsTarget : ActionTreeNode
     public ActionSelectCollidingEnemyAsTarget()
     {                
     }
-    
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

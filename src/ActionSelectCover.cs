@@ -8,4 +8,14 @@ public class ActionSelectCover : ActionTreeNode
     {
         this.maxCoverDistance = maxCoverDistance;
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -8,4 +8,14 @@ public class ActionSelectNewTarget : ActionTreeNode
     {
         this.onlyInRange = onlyInRange;
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

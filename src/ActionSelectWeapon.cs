@@ -7,4 +7,14 @@ public class ActionSelectWeapon : ActionTreeNode
     {
 
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

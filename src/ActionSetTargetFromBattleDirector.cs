@@ -7,5 +7,14 @@ public class ActionSetTargetFromBattleDirector : ActionTreeNode
     {
 
     }
-    
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -14,4 +14,14 @@ public class ActionSidewalkRandom : ActionTreeNode
     protected override void OnExitBehavior()
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -37,4 +37,14 @@ public class ActionSpawning : ActionTreeNode
     private void UpdateVerticalPositionOffset()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -37,4 +37,14 @@ public class ActionTossed : ActionTreeNode
     protected override void OnExitBehavior()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -7,4 +7,13 @@ public class ActionUsePotentialTarget : ActionTreeNode
     {
     }
 
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -5,5 +5,15 @@ public class ActionWait : ActionTreeNode
 {
     public ActionWait()
     {
-    }       
+    }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

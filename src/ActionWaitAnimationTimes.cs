@@ -6,4 +6,14 @@ public class ActionWaitAnimationTimes : ActionTreeNode
     public ActionWaitAnimationTimes()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -4,4 +4,14 @@ using DeterministicSimulation;
 public class ActionWaitFrozen : ActionTreeNode
 {
     static fint RECOVER_TIME = 0.5f;
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

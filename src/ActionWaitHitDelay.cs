@@ -12,4 +12,14 @@ public class ActionWaitHitDelay : ActionTreeNode
     {
         this.animationFlagsToSet = animationFlagsToSet;
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -6,4 +6,14 @@ public class ActionWaitScared : ActionTreeNode
     public ActionWaitScared()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -49,4 +49,14 @@ public abstract class ActionWalk : ActionTreeNode
     protected override void OnExitBehavior()
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

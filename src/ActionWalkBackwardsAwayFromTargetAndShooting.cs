@@ -8,4 +8,19 @@ public class ActionWalkBackwardsAwayFromTargetAndShooting : ActionWalk
     public ActionWalkBackwardsAwayFromTargetAndShooting()
         :base()
     {}
+
+    protected override bool IsTargetValid()
+    {
+        return false;
+    }
+
+    protected override FVector2 GetTargetPosition()
+    {
+        return FVector2.zero;
+    }
+
+    protected override SimulationEntity GetTargetEntity()
+    {
+        return null;
+    }
 }

@@ -32,4 +32,19 @@ public class ActionWalkToEndPosition : ActionWalk
     protected override void OnWalking()
     {
     }
+
+    protected override bool IsTargetValid()
+    {
+        return false;
+    }
+
+    protected override FVector2 GetTargetPosition()
+    {
+        return FVector2.zero;
+    }
+
+    protected override SimulationEntity GetTargetEntity()
+    {
+        return null;
+    }
 }

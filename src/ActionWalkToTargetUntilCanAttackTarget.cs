@@ -23,4 +23,19 @@ public class ActionWalkToTargetUntilCanAttackTarget : ActionWalk
     protected override void OnExitBehavior()
     {
     }
+
+    protected override bool IsTargetValid()
+    {
+        return false;
+    }
+
+    protected override FVector2 GetTargetPosition()
+    {
+        return FVector2.zero;
+    }
+
+    protected override SimulationEntity GetTargetEntity()
+    {
+        return null;
+    }
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using BlackLordInfo;
+using static BlackLordInfo;
 using DeterministicSimulation;
 
 public class LoadRequest

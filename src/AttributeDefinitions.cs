@@ -2,7 +2,7 @@ using System;
 
 using System.Collections.Generic;
 
-using BlackLordInfo;
+using static BlackLordInfo;
 
 /// <summary>
 /// Each attribute is named by a three-letter lowercase code. Codes must stay distinct, since a

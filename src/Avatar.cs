@@ -276,4 +276,30 @@ public class Avatar : WorldObject, WorldTransformListener
 	/// Takes a percent value in fint.
 	/// </summary>
 	public void SetHealthPercent(fint percent) { }
+
+	protected SndIdGame soundId;
+
+	public SndIdGame SoundId
+	{
+		get { return soundId; }
+	}
+
+	public void SetSoundId(SndIdGame soundId) { this.soundId = soundId; }
+
+	public void SetSoundId(AvatarSoundType soundType) { }
+
+	public AvatarEntry AvatarEntry
+	{
+		get { return avatarEntry; }
+	}
+
+	public AvatarViewProps AvatarWorldMapViewProps { get; set; }
+
+	public IntVector2 Size { get; protected set; }
+
+	public FVector2 Position
+	{
+		get { return worldTransform.position; }
+		set { worldTransform.position = value; }
+	}
 }

@@ -4,5 +4,6 @@
 public enum AvatarType
 {
     Hero,
-    Soul
+    Soul,
+    BOT
 }

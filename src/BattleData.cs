@@ -13,6 +13,7 @@ public abstract class  BattleData
     public BattleUserEventData[] userEvents;
     public BattleResultData result;
     public abstract string EnemyName { get; }
+    public virtual SquadData EnemySquadData { get { return null; } }
 	
     protected BattleData()
     { }

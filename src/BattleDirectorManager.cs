@@ -242,6 +242,11 @@ public class BattleDirectorMelee : BattleDirector
         waitingAttackAvatar = avatarData.avatar;
         waitingAttackAvatarTime = Simulation.fixedTime + 2;
     }
+
+    protected override bool OnValidateBattleDirector()
+    {
+        return false;
+    }
         
 
 }

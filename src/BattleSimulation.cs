@@ -43,8 +43,8 @@ public class BattleSimulation
         worldParameters = new WorldParameters();
         // The tile counts are stored as bytes, so the map width and height must each be within 0
         // to 255.
-        worldParameters.tileCountX = (byte)worldMap.Width;
-        worldParameters.tileCountY = (byte)worldMap.Height;
+        worldParameters.size.x = (byte)worldMap.Width;
+        worldParameters.size.y = (byte)worldMap.Height;
         simulationTemplate.AddComponentManager<World>(worldParameters);
         
         // Random
@@ -103,13 +103,13 @@ public class BattleSimulation
         avatarsManager = simulation.GetManager<AvatarsManager>();
 
         BattleTeamManagerParameters playerTeamParameters = new BattleTeamManagerParameters();
-        playerTeamParameters.avatarTeam = AvatarTeam.Team1;
-        playerTeamParameters.battleTeam = battleConfig.team1;        
+        playerTeamParameters.avatarTeam = AvatarTeam.Player;
+        playerTeamParameters.battleTeam = battleConfig.playerSquadData;        
         playerTeamParameters.automaticSkillActivation = playerAutomaticSkillActivation;
 
         BattleTeamManagerParameters enemyTeamParameters = new BattleTeamManagerParameters();
-        enemyTeamParameters.avatarTeam = AvatarTeam.Team2;        
-        enemyTeamParameters.battleTeam = battleConfig.team2;
+        enemyTeamParameters.avatarTeam = AvatarTeam.Enemy;        
+        enemyTeamParameters.battleTeam = battleConfig.EnemySquadData;
         enemyTeamParameters.automaticSkillActivation = enemyAutomaticSkillActivation;
         
         // Both teams use the same manager type and are told apart by avatarTeam.
@@ -123,13 +123,13 @@ public class BattleSimulation
         // GetCellCenterPosition on WorldPathfinderManager.
         AddEntitiesFromWorldMap(useView);        
 
-        simulation.AddManager<WorldPathfinderManager>();
+        simulation.AddManager<WorldPathFinder>();
 
         AddCoverPoints();        
 
         // Update member battle stats
-        BattleTeamManager playerTeamManager = simulation.GetManager<BattleTeamManager>(AvatarTeam.Team1);
-        BattleTeamManager enemyTeamManager = simulation.GetManager<BattleTeamManager>(AvatarTeam.Team2);
+        BattleTeamManager playerTeamManager = simulation.GetManager<BattleTeamManager>(AvatarTeam.Player);
+        BattleTeamManager enemyTeamManager = simulation.GetManager<BattleTeamManager>(AvatarTeam.Enemy);
 
         // Hero, gear and talent stats are added to both teams. CalculateStats runs only after all
         // three collections are in.
@@ -168,13 +168,13 @@ public class BattleSimulation
     /// </summary>
     private void AddCoverPoints()
     {
-        WorldPathfinderManager worldPathfinderManager = simulation.GetManager<WorldPathfinderManager>();
+        World worldPathfinderManager = simulation.GetManager<World>();
         
         for (int cellY = 0; cellY < worldPathfinderManager.CellCountY; cellY++)
         {
             for (int cellX = 0; cellX < worldPathfinderManager.CellCountX; cellX++)
             {
-                WorldPathfinderCell cell = worldPathfinderManager.GetCell(cellX, cellY);
+                WorldCell cell = worldPathfinderManager.GetCell(cellX, cellY);
                 
                 MapCellData topCell = worldMap.GetCell(cellX, cellY);
                 
@@ -210,7 +210,7 @@ public class BattleSimulation
             MapSpawnPositionsData playerSpawnPositions = worldMap.GetPlayerSpawnsPositions();
             MapSpawnPositionsData playerEndPositions = worldMap.GetPlayerEndPositions();
 
-            BattleTeamManager playerTeam = simulation.GetManager<BattleTeamManager>(AvatarTeam.Team1);
+            BattleTeamManager playerTeam = simulation.GetManager<BattleTeamManager>(AvatarTeam.Player);
 
             // Spawn and end positions are read by avatar index. Both arrays need at least as many
             // cells as the team has avatars.
@@ -230,20 +230,20 @@ public class BattleSimulation
                     entityWorldMapObjectDictionary.Add(avatar.EntityId, playerSpawnPositions.instances[i] as EntityWorldMapInstanceBase);
                                         
                     WorldMapObjectUtility.SetupUnitSlowProps(avatar, avatar.Size, spawnCell, endCell, worldMap);
-                    FVector2 spawnPosition = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(spawnCell.x, spawnCell.y);
-                    FVector2 endPosition = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(endCell.x, endCell.y);
+                    FVector2 spawnPosition = simulation.GetManager<World>().GetCellCenterPosition(spawnCell.x, spawnCell.y);
+                    FVector2 endPosition = simulation.GetManager<World>().GetCellCenterPosition(endCell.x, endCell.y);
                     avatar.AvatarWorldMapViewProps.endPosition = endPosition;
                     avatar.Position = spawnPosition;
                 }
                 else
                 {
-                    FVector2 position = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(spawnCell.x, spawnCell.y);
+                    FVector2 position = simulation.GetManager<World>().GetCellCenterPosition(spawnCell.x, spawnCell.y);
                     avatar.Position = position;
 
                     // Without a view, the view props are created here with zero spawning tiles, so
                     // the avatar starts directly at its spawn cell.
                     avatar.AvatarWorldMapViewProps = new AvatarViewProps();
-                    avatar.AvatarWorldMapViewProps.endPosition = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(endCell.x, endCell.y); ;
+                    avatar.AvatarWorldMapViewProps.endPosition = simulation.GetManager<World>().GetCellCenterPosition(endCell.x, endCell.y); ;
                     avatar.AvatarWorldMapViewProps.spawningTiles = 0;
 
                 }
@@ -259,7 +259,7 @@ public class BattleSimulation
         {
             MapSpawnPositionsData enemySpawnPositions = worldMap.GetEnemySpawnsPositions();
 
-            BattleTeamManager enemyTeam = simulation.GetManager<BattleTeamManager>(AvatarTeam.Team2);            
+            BattleTeamManager enemyTeam = simulation.GetManager<BattleTeamManager>(AvatarTeam.Enemy);            
 
             int count = enemyTeam.SortedAvatars.Length;
 
@@ -277,18 +277,18 @@ public class BattleSimulation
                     cell.x = worldMap.Width - enemySpawnPositions.cells[i].x - 1;
 
                     WorldMapObjectUtility.SetupUnitSlowProps(avatar, avatar.Size, cell, null, worldMap);
-                    FVector2 position = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(cell.x, cell.y);
+                    FVector2 position = simulation.GetManager<World>().GetCellCenterPosition(cell.x, cell.y);
                     avatar.Position = position;
                 }
                 else
                 {
 
-                    FVector2 position = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(cell.x, cell.y);
+                    FVector2 position = simulation.GetManager<World>().GetCellCenterPosition(cell.x, cell.y);
                     avatar.Position = position;
 
                     avatar.AvatarWorldMapViewProps = new AvatarViewProps();
                     // Without a view, an enemy's end position is its own spawn cell.
-                    avatar.AvatarWorldMapViewProps.endPosition = simulation.GetManager<WorldPathfinderManager>().GetCellCenterPosition(cell.x, cell.y);
+                    avatar.AvatarWorldMapViewProps.endPosition = simulation.GetManager<World>().GetCellCenterPosition(cell.x, cell.y);
                     avatar.AvatarWorldMapViewProps.spawningTiles = 0;
                 }
 

@@ -9,4 +9,7 @@ public struct BattleUserEventData
     public AvatarTeam team;
     public int avatarId;
     public fint time;
+    public string skillId;
+    public bool forceActivation;
+    public int activationTime;
 }

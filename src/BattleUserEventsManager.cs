@@ -42,7 +42,7 @@ public class BattleUserEventsManager : SimulationComponentManager
         {
             BattleUserEventData userEvent = userEvents[i];
 
-            if (userEvent.skillId == avatar.Member.Data.skillId)
+            if (userEvent.skillId == avatar.AvatarEntry.ActiveSkillId)
             {
                 userEvent.forceActivation = true;
                 // The activation time is set to 60 * 60 = 3600.

@@ -39,7 +39,7 @@ public class BehaviorTreeBlackboard
     {
         avatar.SetSoundId(sndId);
 
-        currentSoundType = AvatarSoundType.None;
+        currentSoundType = AvatarSoundType.NONE;
         currentSoundId = sndId;
     }
 

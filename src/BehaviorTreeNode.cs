@@ -40,6 +40,10 @@ public abstract class BehaviorTreeNode
     {
     }
 
+    protected virtual void OnReset()
+    {
+    }
+
     protected abstract bool OnValidate();
     protected abstract void OnEnterBehavior();
     protected abstract BehaviorState OnUpdate();

@@ -1,11 +1,24 @@
 using System;
 using System.Collections;
+using DeterministicSimulation;
 
 public class BingoBagChance {
 	const int BingoRepetitionsInsideBag = 1;
 	BitArray bag;
 	int bagValues;
 	int lastChance;
+
+	public BingoBagChance(int chance) {
+		Init(chance);
+	}
+
+	public BingoBagChance(BingoBagChance other) {
+		Init(other.lastChance);
+	}
+
+	public bool ShouldHappen(DeterministicRandom random) {
+		return false;
+	}
 
 	void Init(int chance) {
 		// A repeated chance skips the work.

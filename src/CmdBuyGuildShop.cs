@@ -8,4 +8,10 @@ public class CmdBuyGuildShop : GuildCommand
     /// </summary>
     private GuildShopEntry shopEntry;
     private int serverTime;
+
+    public CmdBuyGuildShop(GuildShopEntry shopEntry, int serverTime) : base("CmdBuyGuildShop")
+    {
+        this.shopEntry = shopEntry;
+        this.serverTime = serverTime;
+    }
 }

@@ -8,4 +8,10 @@ public class CmdBuyShop : GameServerCommand
     /// </summary>
     private ShopEntry shopEntry;
     private int serverTime;
+
+    public CmdBuyShop(ShopEntry shopEntry, int serverTime) : base("CmdBuyShop")
+    {
+        this.shopEntry = shopEntry;
+        this.serverTime = serverTime;
+    }
 }

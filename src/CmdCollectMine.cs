@@ -7,4 +7,9 @@ public class CmdCollectMine : GameServerCommand
     /// Client's gold total after collecting.
     /// </summary>
     private int goldAfterCollect;
+
+    public CmdCollectMine(int goldAfterCollect) : base("CmdCollectMine")
+    {
+        this.goldAfterCollect = goldAfterCollect;
+    }
 }

@@ -7,4 +7,9 @@ public class CmdCreateMultiplayerBattleData : GameServerCommand
     /// Battle time sent with the request.
     /// </summary>
     private int battleTime;
+
+    public CmdCreateMultiplayerBattleData(int battleTime) : base("CmdCreateMultiplayerBattleData")
+    {
+        this.battleTime = battleTime;
+    }
 }

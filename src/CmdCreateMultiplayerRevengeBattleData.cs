@@ -7,4 +7,9 @@ public class CmdCreateMultiplayerRevengeBattleData : GameServerCommand
     /// Battle time sent with the request.
     /// </summary>
     private int battleTime;
+
+    public CmdCreateMultiplayerRevengeBattleData(int battleTime) : base("CmdCreateMultiplayerRevengeBattleData")
+    {
+        this.battleTime = battleTime;
+    }
 }

@@ -7,4 +7,9 @@ public class CmdEndHeroCombination : GameServerCommand
     /// Hero whose combination ends.
     /// </summary>
     private HeroData hero;
+
+    public CmdEndHeroCombination(HeroData hero) : base("CmdEndHeroCombination")
+    {
+        this.hero = hero;
+    }
 }

@@ -7,4 +7,9 @@ public class CmdHireTavernHero : GameServerCommand
     /// Cost the client charged for hiring.
     /// </summary>
     private PriceData hireCost;
+
+    public CmdHireTavernHero(PriceData hireCost) : base("CmdHireTavernHero")
+    {
+        this.hireCost = hireCost;
+    }
 }

@@ -8,4 +8,10 @@ public class CmdSacrificeHero : GameServerCommand
     /// </summary>
     private int clientHeroXp;
     private int clientHeroLevel;
+
+    public CmdSacrificeHero(int clientHeroXp, int clientHeroLevel) : base("CmdSacrificeHero")
+    {
+        this.clientHeroXp = clientHeroXp;
+        this.clientHeroLevel = clientHeroLevel;
+    }
 }

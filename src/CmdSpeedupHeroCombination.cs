@@ -7,4 +7,9 @@ public class CmdSpeedupHeroCombination : GameServerCommand
     /// Hero whose combination is sped up.
     /// </summary>
     private HeroData hero;
+
+    public CmdSpeedupHeroCombination(HeroData hero) : base("CmdSpeedupHeroCombination")
+    {
+        this.hero = hero;
+    }
 }

@@ -8,4 +8,10 @@ public class CmdStartGuildUpgrade : GuildCommand
     /// </summary>
     private GuildUpgradeEntry upgradeEntry;
     private int serverTime;
+
+    public CmdStartGuildUpgrade(GuildUpgradeEntry upgradeEntry, int serverTime) : base("CmdStartGuildUpgrade")
+    {
+        this.upgradeEntry = upgradeEntry;
+        this.serverTime = serverTime;
+    }
 }

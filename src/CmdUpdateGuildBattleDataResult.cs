@@ -7,4 +7,9 @@ public class CmdUpdateGuildBattleDataResult : GuildWarCommand
     /// Guild battle result data.
     /// </summary>
     private GuildBattleData battleData;
+
+    public CmdUpdateGuildBattleDataResult(GuildBattleData battleData) : base("CmdUpdateGuildBattleDataResult")
+    {
+        this.battleData = battleData;
+    }
 }

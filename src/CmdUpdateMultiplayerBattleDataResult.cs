@@ -7,4 +7,9 @@ public class CmdUpdateMultiplayerBattleDataResult : GameServerCommand
     /// Gold the client counted as won.
     /// </summary>
     private int wonGold;
+
+    public CmdUpdateMultiplayerBattleDataResult(int wonGold) : base("CmdUpdateMultiplayerBattleDataResult")
+    {
+        this.wonGold = wonGold;
+    }
 }

@@ -8,4 +8,10 @@ public class CmdUpdateQuestArenaBattleDataResult : GameServerCommand
     /// </summary>
     private int battleTime;
     private int wonGold;
+
+    public CmdUpdateQuestArenaBattleDataResult(int battleTime, int wonGold) : base("CmdUpdateQuestArenaBattleDataResult")
+    {
+        this.battleTime = battleTime;
+        this.wonGold = wonGold;
+    }
 }

@@ -8,4 +8,10 @@ public class CmdUpdateSinglePlayerBattleDataResult : GameServerCommand
     /// </summary>
     private int battleTime;
     private int wonGold;
+
+    public CmdUpdateSinglePlayerBattleDataResult(int battleTime, int wonGold) : base("CmdUpdateSinglePlayerBattleDataResult")
+    {
+        this.battleTime = battleTime;
+        this.wonGold = wonGold;
+    }
 }

@@ -10,4 +10,9 @@ public class ConditionAmountEnemiesAlive : ConditionTreeNode
         this.minAmount = minAmount;
         this.maxAmount = maxAmount;
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

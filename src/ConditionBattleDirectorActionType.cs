@@ -7,5 +7,10 @@ public class ConditionBattleDirectorActionType : ConditionTreeNode
     public ConditionBattleDirectorActionType(BattleDirectorActionType actionType)
     {
         this.actionType = actionType;        
-    }    
+    }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

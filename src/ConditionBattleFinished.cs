@@ -6,5 +6,8 @@ public class ConditionBattleFinished : ConditionTreeNode
     {
     }
 
-
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -10,5 +10,10 @@ public class ConditionBattleTime : ConditionTreeNode
     {
         this.minTime = minTime;
         this.maxTime = maxTime;
-    }    
+    }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

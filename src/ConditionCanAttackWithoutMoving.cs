@@ -6,4 +6,9 @@ public class ConditionCanAttackWithoutMoving : ConditionTreeNode
     public ConditionCanAttackWithoutMoving()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -6,4 +6,9 @@ public class ConditionCanCover : ConditionTreeNode
     public ConditionCanCover()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -5,5 +5,10 @@ public class ConditionCollisionWithEnemy : ConditionTreeNode
 {
     public ConditionCollisionWithEnemy()
     {
-    }    
+    }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -6,4 +6,9 @@ public class ConditionFollowingBattleDirector : ConditionTreeNode
     {
 
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

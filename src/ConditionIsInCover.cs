@@ -5,5 +5,10 @@ public class ConditionIsInCover : ConditionTreeNode
 {
     public ConditionIsInCover()
     {
-    }    
+    }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -5,4 +5,9 @@ public class ConditionIsInSharedCover : ConditionTreeNode
     public ConditionIsInSharedCover()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

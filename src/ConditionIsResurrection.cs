@@ -6,4 +6,9 @@ public class ConditionIsResurrection : ConditionTreeNode
     public ConditionIsResurrection()
     {        
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -6,4 +6,9 @@ public class ConditionIsScared : ConditionTreeNode
     public ConditionIsScared()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -6,4 +6,9 @@ public class ConditionPotentialTargetBetterThanTarget : ConditionTreeNode
     public ConditionPotentialTargetBetterThanTarget() 
     {        
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -5,4 +5,9 @@ public class ConditionTargetSelected : ConditionTreeNode
     public ConditionTargetSelected()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -8,4 +8,9 @@ public class ConditionTeam : ConditionTreeNode
     {
         this.team = team;
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

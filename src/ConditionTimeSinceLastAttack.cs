@@ -11,5 +11,10 @@ public class ConditionTimeSinceLastAttack : ConditionTreeNode
         // The constructor always overwrites the field's initial value of 3.
         this.minValue = minValue;
         this.maxValue = maxValue;       
-    }    
+    }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -16,4 +16,14 @@ public abstract class ConditionTreeNode : BehaviorTreeNode
 
     protected override void OnEnterBehavior()
     { }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

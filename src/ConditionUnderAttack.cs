@@ -6,4 +6,9 @@ public class ConditionUnderAttack : ConditionTreeNode
     public ConditionUnderAttack()
     {
     }
+
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

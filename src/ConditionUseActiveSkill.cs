@@ -7,5 +7,8 @@ public class ConditionUseActiveSkill : ConditionTreeNode
     {        
     }
 
-    
+    protected override bool Evaluate()
+    {
+        return false;
+    }
 }

@@ -28,4 +28,14 @@ public class DecoratorCooldown : DecoratorTreeNode
 
         base.OnExitBehavior();
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

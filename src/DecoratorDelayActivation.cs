@@ -20,4 +20,13 @@ public class DecoratorDelayActivation : DecoratorTreeNode
         nextTime = blackboard.avatar.Simulation.fixedTime + blackboard.random.NextFint(minTime, maxTime);
     }
 
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -16,4 +16,14 @@ public class DecoratorIgnoreFail : DecoratorTreeNode
     protected override void OnExitBehavior()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

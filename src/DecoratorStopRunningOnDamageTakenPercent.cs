@@ -16,4 +16,14 @@ public class DecoratorStopRunningOnDamageTakenPercent : DecoratorTreeNode
     protected override void OnExitBehavior()
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

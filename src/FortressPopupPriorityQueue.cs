@@ -23,6 +23,11 @@ public abstract class UniqueSessionFortressPopupProvider : FortressPopupProvider
 
 	protected abstract void OnShowPopup();
 
+	public bool CanShowPopup()
+	{
+		return false;
+	}
+
 	public void ShowPopup()
 	{
 	}
@@ -36,6 +41,21 @@ public abstract class UniqueSessionFortressPopupProvider : FortressPopupProvider
 }
 public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
 {
+	public override bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public override int GetPriority()
+	{
+		return 0;
+	}
+
+	protected override bool OnCanShowPopup()
+	{
+		return false;
+	}
+
 	protected override void OnShowPopup()
 	{
 	}
@@ -45,6 +65,21 @@ public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
 /// </summary>
 public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 {
+	public bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public int GetPriority()
+	{
+		return 0;
+	}
+
+	public bool CanShowPopup()
+	{
+		return false;
+	}
+
 	public void ShowPopup()
 	{
 	}
@@ -55,12 +90,42 @@ public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 }
 public class NewSpecialOffersPopupProvider : UniqueSessionFortressPopupProvider
 {
+	public override bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public override int GetPriority()
+	{
+		return 0;
+	}
+
+	protected override bool OnCanShowPopup()
+	{
+		return false;
+	}
+
 	protected override void OnShowPopup()
 	{
 	}
 }
 public class NewBuildingUpgradeAvailablePopupProvider : FortressPopupProvider
 {
+	public bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public int GetPriority()
+	{
+		return 0;
+	}
+
+	public bool CanShowPopup()
+	{
+		return false;
+	}
+
 	public void ResetCriteria()
 	{
 	}
@@ -71,6 +136,21 @@ public class NewBuildingUpgradeAvailablePopupProvider : FortressPopupProvider
 }
 public class GuildUpdatesPopupProvider : FortressPopupProvider
 {
+	public bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public int GetPriority()
+	{
+		return 0;
+	}
+
+	public bool CanShowPopup()
+	{
+		return false;
+	}
+
 	public void ResetCriteria()
 	{
 	}
@@ -81,6 +161,21 @@ public class GuildUpdatesPopupProvider : FortressPopupProvider
 }
 public class NewBattlesPopupProvider : FortressPopupProvider
 {
+	public bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public int GetPriority()
+	{
+		return 0;
+	}
+
+	public bool CanShowPopup()
+	{
+		return false;
+	}
+
 	public void ResetCriteria()
 	{
 	}
@@ -91,6 +186,21 @@ public class NewBattlesPopupProvider : FortressPopupProvider
 }
 public class NewVaultsAvailablePopupProvider : UniqueSessionFortressPopupProvider
 {
+	public override bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public override int GetPriority()
+	{
+		return 0;
+	}
+
+	protected override bool OnCanShowPopup()
+	{
+		return false;
+	}
+
 	protected override void OnShowPopup()
 	{
 	}
@@ -98,6 +208,21 @@ public class NewVaultsAvailablePopupProvider : UniqueSessionFortressPopupProvide
 
 public class FrozenHeroAvailablePopupProvider : UniqueSessionFortressPopupProvider
 {
+	public override bool IgnorePriority()
+	{
+		return false;
+	}
+
+	public override int GetPriority()
+	{
+		return 0;
+	}
+
+	protected override bool OnCanShowPopup()
+	{
+		return false;
+	}
+
 	protected override void OnShowPopup()
 	{
 	}

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Badge threshold: the honor points needed and the title that goes with them.

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameSparks.Core;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Popup that animates honor points from a previous to a new total along a badge timeline.

@@ -1,7 +1,4 @@
 using UnityEngine;
-using GameSparks.Core;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Marker that slides along the honor timeline for the player or for a friend.

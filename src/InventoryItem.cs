@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Shows the amount of a single resource, identified by resourceId.

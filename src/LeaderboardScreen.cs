@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Leaderboard screen with a refresh countdown.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Shows the squad of the leaderboard entry that was selected.

@@ -1,7 +1,3 @@
-using DataTypes;
-using Extensions;
-using Map;
-using Services;
 using UnityEngine;
 
 /// <summary>
@@ -9,5 +5,13 @@ using UnityEngine;
 /// </summary>
 public class LocalNotificationEnergy : ILocalNotificationProvider
 {
+	public bool WillSchedule()
+	{
+		return false;
+	}
 
+	public LocalNotificationAbs GetLocalNotification()
+	{
+		return null;
+	}
 }

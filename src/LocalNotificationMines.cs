@@ -1,7 +1,4 @@
-using DataTypes;
 using DeterministicSimulation;
-using Services;
-using Map;
 using UnityEngine;
 
 /// <summary>
@@ -9,5 +6,13 @@ using UnityEngine;
 /// </summary>
 public class LocalNotificationMines : ILocalNotificationProvider
 {
+	public bool WillSchedule()
+	{
+		return false;
+	}
 
+	public LocalNotificationAbs GetLocalNotification()
+	{
+		return null;
+	}
 }

@@ -5,4 +5,14 @@ public sealed class LogicTreeNodeAnd : LogicTreeNode
     public LogicTreeNodeAnd()
     {
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -15,6 +15,8 @@ public class MultiplayerBattleData : BattleData
     public int playerDeltaHonorPoints;
     public int enemyDeltaHonorPoints;
     public int masterListUniqueIdentifier;
+    public override string EnemyName { get { return null; } }
+    public override SquadData EnemySquadData { get { return enemySquadData; } }
 }
 
 /// <summary>

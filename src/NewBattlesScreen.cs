@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameSparks.Api.Requests;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Lists the multiplayer battles for a map and offers replay or revenge.

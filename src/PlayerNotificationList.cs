@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameSparks.Api.Responses;
 
 /// <summary>
 /// Pooled scroll list of notifications; each item gets the click callback.

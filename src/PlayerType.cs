@@ -6,4 +6,6 @@ public enum PlayerType
 {
 	[Description("NORMAL")] Normal,
 	[Description("DEVELOPER")] Developer,
+	Guest,
+	Player,
 }

@@ -6,5 +6,6 @@ public enum Quality
 	LOW = 10,
 	STANDARD = 20,
 	HIGH = 30,
-	ULTRA = 40
+	ULTRA = 40,
+	UNINITIALIZED = 0
 }

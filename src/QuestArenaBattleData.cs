@@ -6,6 +6,7 @@ public class QuestArenaBattleData : BattleData
     public string questId;
     public int wonPlayCount;
     public QuestTemplateData template;
+    public override string EnemyName { get { return null; } }
 }
 
 public class QuestArenaUpdateResultData

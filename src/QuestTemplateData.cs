@@ -65,4 +65,12 @@ public partial class QuestTemplateData
     {
 
     }
+
+    private void GenerateWaves()
+    {
+    }
+
+    private void GenerateEnemies()
+    {
+    }
 }

@@ -68,7 +68,9 @@ public class SelectGearScreen : MonoBehaviour
 	/// </summary>
 	public static void GetAvailableGearAndStatus(HeroData hero, out List<GearEntry> available, out List<SelectGearStatus> availableStatus, out int applicableCount)
 	{
-
+		available = null;
+		availableStatus = null;
+		applicableCount = 0;
 	}
 
 	void OnGearClicked(GearEntry gearEntry)

@@ -28,4 +28,14 @@ public abstract class SelectorTreeNode : BehaviorTreeNodeWithChildren
     protected sealed override void OnExitBehavior()
     {        
     }
+
+    protected override bool OnValidate()
+    {
+        return false;
+    }
+
+    protected override BehaviorState OnUpdate()
+    {
+        return BehaviorState.Fail;
+    }
 }

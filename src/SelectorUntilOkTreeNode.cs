@@ -5,4 +5,19 @@ public class SelectorUntilOkTreeNode : SelectorTreeNode
 {
     public SelectorUntilOkTreeNode()
     { }
+
+    protected override bool ShouldContinueOnChildState(BehaviorState childState)
+    {
+        return false;
+    }
+
+    protected override BehaviorState GetStateToReturn(int lastChildIndex, BehaviorState lastIndexState)
+    {
+        return BehaviorState.Fail;
+    }
+
+    protected override BehaviorState GetStateToReturnIterationFinished()
+    {
+        return BehaviorState.Fail;
+    }
 }

@@ -23,6 +23,32 @@ public class ShopEntry : MasterListEntry
 	public int MinQuality;
 	public int MaxQuality;
 	public bool SaleOnly;
+
+	public ShopEntry()
+	{
+	}
+
+	public ShopEntry(ShopEntry entry)
+	{
+		Id = entry.Id;
+		Name = entry.Name;
+		Description = entry.Description;
+		Enabled = entry.Enabled;
+		Type = entry.Type;
+		Amount = entry.Amount;
+		Icon = entry.Icon;
+		IconGroup = entry.IconGroup;
+		CostGold = entry.CostGold;
+		CostGems = entry.CostGems;
+		IsIAP = entry.IsIAP;
+		PrizeId = entry.PrizeId;
+		MinLevel = entry.MinLevel;
+		MaxLevel = entry.MaxLevel;
+		MinQuality = entry.MinQuality;
+		MaxQuality = entry.MaxQuality;
+		SaleOnly = entry.SaleOnly;
+	}
+
 	/// <summary>
 	/// This method is static and protected, so GuildShopEntry can reuse it to fill the base fields
 	/// from a parsed JSON Hashtable.

@@ -24,6 +24,12 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 
 	private AvatarViewManager avatarViewManager;
 
+	public fint latestSimulationTime;
+
+	public fint delta;
+
+	public WorldMap latestWorldMap;
+
 	protected override void Initialize()
 	{
 	}

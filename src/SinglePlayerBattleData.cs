@@ -7,6 +7,7 @@ public class SinglePlayerBattleData: BattleData
 {
     public string singlePlayerId;
     public int wonPlayCount;
+    public override string EnemyName { get { return null; } }
 }
 
 public class SinglePlayerBattleProgressData

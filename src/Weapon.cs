@@ -56,6 +56,9 @@ public class Weapon
 	/// </summary>
 	private WeaponListener weaponListener;
 
+	public WeaponMeleeAnimation weaponAnimation;
+	public bool isMeleeWeapon;
+
 	/// <summary>
 	/// Starts at 1 so stamina use is unchanged until a multiplier is set.
 	/// </summary>
@@ -99,6 +102,10 @@ public class Weapon
         public void SetActiveParameters(WeaponEntry parameters)
         {
         }
+
+	public void SetAttacking(bool attacking)
+	{
+	}
 	#endregion
 		
 	#region PROJECTILES

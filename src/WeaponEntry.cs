@@ -1,5 +1,4 @@
 using DeterministicSimulation;
-using Map;
 
 /// <summary>
 /// Weapon master data. Every property setter is protected and has an empty body, so assigning

@@ -79,7 +79,7 @@ public abstract class WorldEntityView : MonoBehaviour, ISimulationEntityListener
         OnEntityViewDestroyed();
         
         // Assumes Init has run; a view destroyed before Init has a null simulationView here.
-        simulationView.RemoveEntityView(this);
+        simulationView.EntityViewDestroyed(this);
     }
 
     public void SnapToFloor()

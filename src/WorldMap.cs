@@ -33,6 +33,45 @@ public class WorldMap : MonoBehaviour
 	/// Static, so it is shared by all WorldMap instances.
 	/// </summary>
 	private static List<IntVector2> coverPointsList;
+
+	public int Width { get { return sizeX; } }
+	public int Height { get { return sizeY; } }
+
+	public bool Get(IntVector2 position)
+	{
+		return false;
+	}
+
+	public MapCellData GetCell(int x, int y)
+	{
+		return null;
+	}
+
+	public GameObject GetCellInstance(int x, int y)
+	{
+		return null;
+	}
+
+	public MapSpawnPositionsData GetPlayerSpawnsPositions()
+	{
+		return null;
+	}
+
+	public MapSpawnPositionsData GetPlayerEndPositions()
+	{
+		return null;
+	}
+
+	public MapSpawnPositionsData GetEnemySpawnsPositions()
+	{
+		return null;
+	}
+
+	public Vector3 SimPositionToWorldPosition(FVector2 position)
+	{
+		return Vector3.zero;
+	}
+
 	public void Start()
 	{
 	}

@@ -8,6 +8,9 @@ public class CmdCheat : GameServerCommand
 {
 	private string commandId;
 
+	public CmdCheat() : base("CmdCheat")
+	{}
+
 	/// <summary>
 	/// Receives the cheat id, three string parameters, the server time and the player, squad and
 	/// buildings state.
@@ -25,6 +28,9 @@ public abstract class CmdReadMasterList<T, E> : GameServerCommand where T : Mast
 	private string cacheData;
 	private int cacheVersion;
 	protected T masterList;
+
+	protected CmdReadMasterList(string name) : base(name)
+	{}
 
 	protected abstract E CreateEntry(object entryObj);
 

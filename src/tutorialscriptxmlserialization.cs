@@ -1,3 +1,4 @@
+using System.Text;
 using System.Xml.Serialization;
 using UnityEngine;
 
@@ -369,4 +370,290 @@ public class TutorialActionsAndConditions
 	[XmlArrayItemAttribute(typeof(TutorialActionPlayGoldGemsGift))]
 	[XmlArrayItemAttribute(typeof(TutorialActionSelectCampaign))]
 	public TutorialScriptElement[] List;
+}
+
+public abstract class TutorialAction : TutorialScriptElement
+{
+	public override bool ValidateParameters()
+	{
+		return false;
+	}
+
+	public override bool Validate()
+	{
+		return false;
+	}
+
+	public override void LogDebug(StringBuilder sb)
+	{
+	}
+}
+
+public abstract class TutorialCondition : TutorialScriptElement
+{
+	public override bool ValidateParameters()
+	{
+		return false;
+	}
+
+	public override bool Validate()
+	{
+		return false;
+	}
+
+	public override void LogDebug(StringBuilder sb)
+	{
+	}
+}
+
+public class TutorialActionCloseAllFlags : TutorialAction
+{
+}
+
+public class TutorialActionCloseCurrentPopup : TutorialAction
+{
+}
+
+public class TutorialActionDisableAttacks : TutorialAction
+{
+}
+
+public class TutorialActionDisableOtherActions : TutorialAction
+{
+}
+
+public class TutorialActionEnableAttacks : TutorialAction
+{
+}
+
+public class TutorialActionEnableOtherActions : TutorialAction
+{
+}
+
+public class TutorialActionGoFortress : TutorialAction
+{
+}
+
+public class TutorialActionGoSelectStage : TutorialAction
+{
+}
+
+public class TutorialActionHideArrow : TutorialAction
+{
+}
+
+public class TutorialActionHideContextMenu : TutorialAction
+{
+}
+
+public class TutorialActionHideTopBar : TutorialAction
+{
+}
+
+public class TutorialActionLookAtEnemy : TutorialAction
+{
+}
+
+public class TutorialActionLookAtPlayer : TutorialAction
+{
+}
+
+public class TutorialActionMakeEnemyWin : TutorialAction
+{
+}
+
+public class TutorialActionMakePlayerWin : TutorialAction
+{
+}
+
+public class TutorialActionOpenBuilding : TutorialAction
+{
+}
+
+public class TutorialActionOpenTransmutationWell : TutorialAction
+{
+}
+
+public class TutorialActionPauseGame : TutorialAction
+{
+}
+
+public class TutorialActionPlayCamera : TutorialAction
+{
+}
+
+public class TutorialActionPlayFortressDestroyed : TutorialAction
+{
+}
+
+public class TutorialActionPlayGoldGemsGift : TutorialAction
+{
+}
+
+public class TutorialActionReportTutorialStep : TutorialAction
+{
+}
+
+public class TutorialActionResetInvalidTarget : TutorialAction
+{
+}
+
+public class TutorialActionResetPopupTimer : TutorialAction
+{
+}
+
+public class TutorialActionResumeGame : TutorialAction
+{
+}
+
+public class TutorialActionResumeResultsScreen : TutorialAction
+{
+}
+
+public class TutorialActionSelectCampaign : TutorialAction
+{
+}
+
+public class TutorialActionSelectDeployHeroFromHoH : TutorialAction
+{
+}
+
+public class TutorialActionSelectSacrificeHeroFromAltar : TutorialAction
+{
+}
+
+public class TutorialActionSelectUpgradeHeroFromAltar : TutorialAction
+{
+}
+
+public class TutorialActionSetAvatarInvalidTarget : TutorialAction
+{
+}
+
+public class TutorialActionShowArrow : TutorialAction
+{
+}
+
+public class TutorialActionShowDialogue : TutorialAction
+{
+}
+
+public class TutorialActionShowInformationPopup : TutorialAction
+{
+}
+
+public class TutorialActionShowTopBar : TutorialAction
+{
+}
+
+public class TutorialActionShowUnlockedCampaignPopup : TutorialAction
+{
+}
+
+public class TutorialActionSpawnRunningEnemies : TutorialAction
+{
+}
+
+public class TutorialActionStartBattleIntroduction : TutorialAction
+{
+}
+
+public class TutorialActionStartSinglePlayerBattle : TutorialAction
+{
+}
+
+public class TutorialActionUpgradeBuilding : TutorialAction
+{
+}
+
+public class TutorialActions : TutorialAction
+{
+}
+
+public class TutorialConditionAnd : TutorialCondition
+{
+}
+
+public class TutorialConditionArmoryActivateBoost : TutorialCondition
+{
+}
+
+public class TutorialConditionAvatarActivateSkill : TutorialCondition
+{
+}
+
+public class TutorialConditionAvatarNearEnemy : TutorialCondition
+{
+}
+
+public class TutorialConditionAvatarSelect : TutorialCondition
+{
+}
+
+public class TutorialConditionBarracksClickHero : TutorialCondition
+{
+}
+
+public class TutorialConditionButtonIntroAnimation : TutorialCondition
+{
+}
+
+public class TutorialConditionClickAltarSacrificeSlot : TutorialCondition
+{
+}
+
+public class TutorialConditionClickAltarUpgradeSlot : TutorialCondition
+{
+}
+
+public class TutorialConditionClickBuilding : TutorialCondition
+{
+}
+
+public class TutorialConditionClickButton : TutorialCondition
+{
+}
+
+public class TutorialConditionClickHire : TutorialCondition
+{
+}
+
+public class TutorialConditionClickHoHSlot : TutorialCondition
+{
+}
+
+public class TutorialConditionDialogueClickNext : TutorialCondition
+{
+}
+
+public class TutorialConditionEnemyAppears : TutorialCondition
+{
+}
+
+public class TutorialConditionEnemySpawns : TutorialCondition
+{
+}
+
+public class TutorialConditionEquipGear : TutorialCondition
+{
+}
+
+public class TutorialConditionEventManual : TutorialCondition
+{
+}
+
+public class TutorialConditionNot : TutorialCondition
+{
+}
+
+public class TutorialConditionOr : TutorialCondition
+{
+}
+
+public class TutorialConditionTime : TutorialCondition
+{
+}
+
+public class TutorialConditions : TutorialCondition
+{
 }

@@ -113,6 +113,20 @@ namespace DeterministicSimulation
             rnd.Init(p.seed);
         }
 
+        public void ResetSeed()
+        {
+        }
+
+        public int Range(int min, int max)
+        {
+            return 0;
+        }
+
+        public fint NextFint(fint min, fint max)
+        {
+            return 0;
+        }
+
         /// <summary>
         /// Walks n down from the end, swapping slot n with the slot Range(0, n) returns. This takes
         /// Length - 1 draws, and none for 0 or 1 items. Clients stay in step only if they shuffle

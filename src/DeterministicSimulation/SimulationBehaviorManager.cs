@@ -13,7 +13,7 @@ namespace DeterministicSimulation
         protected override void OnInitDependencies()
         {
             // Must be resolved here, before ShuffleComponents is called.
-            random = Simulation.FindManager<DeterministicRandom>();
+            random = Simulation.GetManager<DeterministicRandom>();
         }
   
         /*

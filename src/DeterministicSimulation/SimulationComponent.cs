@@ -4,7 +4,12 @@ namespace DeterministicSimulation
 {
     public class SimulationComponent
     {
-        SimulationEntity entity;
+        protected SimulationEntity entity;
+        protected internal Simulation simulation;
+
+        public Simulation Simulation { get { return simulation; } }
+
+        public int EntityId { get { return entity.id; } }
 
         public SimulationComponent()
         {

@@ -192,6 +192,24 @@ namespace DeterministicSimulation {
         void UpdatePhysics() {
         }
 
+        public int CellCountX { get { return size.x; } }
+        public int CellCountY { get { return size.y; } }
+
+        public WorldCell GetCell(int x, int y) {
+            return cells[x + y * size.x];
+        }
+
+        public WorldCell GetCell(IntVector2 position) {
+            return GetCell(position.x, position.y);
+        }
+
+        public FVector2 GetCellCenterPosition(int x, int y) {
+            return FVector2.zero;
+        }
+
+        void SolveEadges(IntVector2 min, IntVector2 max, System.Action<IntVector2> action) {
+        }
+
         internal void RegisterComponentInCells(WorldTransform worldTransform) {
             SolveEadges(worldTransform.cells.min, worldTransform.cells.max, delegate (IntVector2 position) {
                 GetCell(position).AddWorldTransform(worldTransform);

@@ -87,6 +87,12 @@ namespace DeterministicSimulation
 			RemoveNeighbor(neighborIndex);
 		}
 
+        public void RemoveNeighbor(int neighborIndex) {
+        }
+
+        public void AddCoverPoint(CoverPoint coverPoint) {
+        }
+
         public void ResetPathFinderFlags(int pathQueryId) {
             if (this.pathQueryId == pathQueryId) {
                 return;

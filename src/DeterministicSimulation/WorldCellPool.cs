@@ -20,6 +20,10 @@ namespace DeterministicSimulation
             pool.Add(cell);
         }
 
+        public static WorldCell GetCell() {
+            return new WorldCell();
+        }
+
         public static void PreCreate(int size) {
             for(var i = 0; i < size; i++) {
                 pool.Add(new WorldCell());

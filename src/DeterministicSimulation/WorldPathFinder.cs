@@ -1,9 +1,13 @@
+using System.Collections.Generic;
+
 namespace DeterministicSimulation
 {
     public class WorldPathFinder : SimulationComponentManager
     {
         World world;
         int openSetCount = 0;
+
+        public List<WorldCell> path = new List<WorldCell>();
 
         /// <summary>
         /// Static, so query ids stay distinct across every finder instance.
@@ -21,7 +25,7 @@ namespace DeterministicSimulation
 
         protected override void OnInitDependencies()
         {
-        	world = simulation.FindManager<World>();
+        	world = simulation.GetManager<World>();
         }
 
 		protected override void OnInit (object parameters)

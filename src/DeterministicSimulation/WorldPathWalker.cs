@@ -23,6 +23,8 @@ namespace DeterministicSimulation
         protected FVector2 targetPosition; 
         protected SimulationEntity targetEntity;        
         protected bool walking;
+
+        public bool Walking { get { return walking; } }
         protected WorldTransform worldTransform;
 
         /*!

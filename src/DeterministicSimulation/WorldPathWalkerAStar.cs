@@ -20,9 +20,14 @@ namespace DeterministicSimulation
 			// Base first, so worldTransform is set before subclasses use it.
 			base.OnInitDependencies();
 
-			worldPathFinder = simulation.FindManager<WorldPathFinder>();			
+			worldPathFinder = simulation.GetManager<WorldPathFinder>();			
 		}						
                 
+		protected override bool OnFindPath()
+		{
+			return false;
+		}
+
 		protected override void OnStopWalking()
 		{
 		}

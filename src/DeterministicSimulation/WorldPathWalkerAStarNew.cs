@@ -105,6 +105,11 @@ namespace DeterministicSimulation
             }
         }
                 
+        bool CheckIfCanBetterOptimize()
+        {
+            return false;
+        }
+
         void UpdateNextPathPosition()
         {            
 			var next = nextPosition;

@@ -53,6 +53,10 @@ namespace DeterministicSimulation
             }
 		}
 		
+		void UpdateNextPathPosition()
+		{
+		}
+
 		protected override void OnUpdateWalking()
 		{
 			var delta = fint.One / simulation.deltaTime;

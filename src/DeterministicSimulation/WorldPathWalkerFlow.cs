@@ -18,12 +18,17 @@ namespace DeterministicSimulation
         {
             base.OnInitDependencies();
 
-            random = simulation.FindManager<DeterministicRandom>();
+            random = simulation.GetManager<DeterministicRandom>();
 
             // Starts with no smoothing history.
             lastDirection = new FVector2();
             lastFlowDirection = new FVector2();
         }
+
+		protected override bool OnFindPath()
+		{
+			return false;
+		}
 
 		protected override void OnStartWalking()
 		{

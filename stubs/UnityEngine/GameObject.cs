@@ -8,18 +8,33 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         bool isActive = true;
+        internal bool inScene;
 
         public GameObject() : this("New Game Object")
         {
         }
 
-        public GameObject(string name)
+        public GameObject(string name) : this(name, true)
+        {
+        }
+
+        // A prefab's template lives outside the scene: it gets no messages.
+        internal GameObject(string name, bool inScene)
         {
             this.name = name;
+            this.inScene = inScene;
             Transform t = new Transform();
             t.gameObject = this;
             components.Add(t);
-            Engine.roots.Add(t);
+            if (inScene)
+            {
+                Engine.roots.Add(t);
+            }
+        }
+
+        internal void SetActiveSilently(bool value)
+        {
+            isActive = value;
         }
 
         public Transform transform

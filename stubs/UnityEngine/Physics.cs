@@ -26,3 +26,10 @@ namespace UnityEngine
     {
     }
 }
+
+namespace UnityEngine
+{
+    public class BoxCollider : Collider
+    {
+    }
+}

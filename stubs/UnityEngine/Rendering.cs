@@ -62,6 +62,11 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float aspect { get; set; } = 16f / 9f;
         public CameraClearFlags clearFlags { get; set; }
+
+        public Ray ScreenPointToRay(Vector3 position)
+        {
+            return new Ray(transform.position, transform.forward);
+        }
     }
 
     public class Light : Behaviour

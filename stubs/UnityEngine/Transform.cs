@@ -21,6 +21,11 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
+        internal void SetParentSilently(Transform newParent)
+        {
+            parentTransform = newParent;
+        }
+
         public void SetParent(Transform newParent)
         {
             SetParent(newParent, true);
@@ -44,7 +49,7 @@ namespace UnityEngine
             {
                 newParent.children.Add(this);
             }
-            else
+            else if (gameObject.inScene)
             {
                 Engine.roots.Add(this);
             }

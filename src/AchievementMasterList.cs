@@ -1,0 +1,3 @@
+public class AchievementMasterList : MasterList<AchievementMasterList, AchievementEntry>
+{
+}

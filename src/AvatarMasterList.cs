@@ -1,0 +1,3 @@
+public class AvatarMasterList : MasterList<AvatarMasterList, AvatarEntry>
+{
+}

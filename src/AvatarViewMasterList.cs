@@ -1,0 +1,3 @@
+public class AvatarViewMasterList : MasterList<AvatarViewMasterList, AvatarViewEntry>
+{
+}

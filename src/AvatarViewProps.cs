@@ -1,0 +1,7 @@
+using DeterministicSimulation;
+
+public class AvatarViewProps
+{
+    public FVector2 endPosition;
+    public int spawningTiles;
+}

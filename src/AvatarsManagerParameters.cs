@@ -1,0 +1,4 @@
+public class AvatarsManagerParameters
+{
+	public int maxTeamMembers;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BackgroundView : MonoBehaviour
+{
+	public void Init(WorldMap worldMap)
+	{
+	}
+}

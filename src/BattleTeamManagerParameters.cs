@@ -1,0 +1,6 @@
+public class BattleTeamManagerParameters
+{
+    public AvatarTeam avatarTeam;
+    public SquadData battleTeam;
+    public bool automaticSkillActivation;
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace BmFont
+{
+    [Serializable]
+    public class FontCommon
+    {
+    }
+}

@@ -1,0 +1,3 @@
+public class BuildingLevelMasterList : MasterList<BuildingLevelMasterList, BuildingLevelEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class BuildingMasterList : MasterList<BuildingMasterList, BuildingEntry>
+{
+}

@@ -1,0 +1,6 @@
+public enum CollectionType
+{
+    Hero,
+    Gear,
+    Talent,
+}

@@ -1,0 +1,6 @@
+public static class ConsoleLog
+{
+    public static void Log(string message)
+    {
+    }
+}

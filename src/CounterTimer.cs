@@ -1,0 +1,9 @@
+public class CounterTimer
+{
+	public float time;
+
+	public CounterTimer(float time)
+	{
+		this.time = time;
+	}
+}

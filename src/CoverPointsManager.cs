@@ -1,0 +1,5 @@
+using DeterministicSimulation;
+
+public class CoverPointsManager : SimulationComponentManager
+{
+}

@@ -1,0 +1,6 @@
+namespace DeterministicSimulation
+{
+    public class EntityTemplate
+    {
+    }
+}

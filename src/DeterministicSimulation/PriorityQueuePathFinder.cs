@@ -1,0 +1,9 @@
+namespace DeterministicSimulation
+{
+    public class PriorityQueuePathFinder
+    {
+        public PriorityQueuePathFinder()
+        {
+        }
+    }
+}

@@ -1,0 +1,4 @@
+public class EntityWorldMapTerrainInstance : EntityWorldMapInstanceBase
+{
+    public object simulationParameters;
+}

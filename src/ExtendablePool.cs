@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class ExtendablePool<T> where T : MonoBehaviour, PoolableObject<T>
+{
+}

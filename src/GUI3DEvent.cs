@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GUI3DEvent
+{
+	public string guiEventName;
+	public Object target;
+}

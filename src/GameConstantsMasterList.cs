@@ -1,0 +1,3 @@
+public class GameConstantsMasterList : MasterList<GameConstantsMasterList, ConstantEntry>
+{
+}

@@ -1,0 +1,7 @@
+public static class GameServerCommandExtensions
+{
+	public static string VerboseToString(this GameServerCommand command)
+	{
+		return command.ToString();
+	}
+}

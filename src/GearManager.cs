@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using DeterministicSimulation;
+
+public class GearManager : SimulationComponentManager
+{
+    public List<MemberInstance> EntityCollection;
+}

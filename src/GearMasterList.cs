@@ -1,0 +1,3 @@
+public class GearMasterList : MasterList<GearMasterList, GearEntry>
+{
+}

@@ -1,0 +1,6 @@
+public class GuildCommand : GameServerCommand
+{
+    public GuildCommand(string name) : base(name)
+    {
+    }
+}

@@ -1,0 +1,3 @@
+public class GuildShopMasterList : MasterList<GuildShopMasterList, GuildShopEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class GuildUpgradeMasterList : MasterList<GuildUpgradeMasterList, GuildUpgradeEntry>
+{
+}

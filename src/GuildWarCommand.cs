@@ -1,0 +1,6 @@
+public class GuildWarCommand : GameServerCommand
+{
+    public GuildWarCommand(string name) : base(name)
+    {
+    }
+}

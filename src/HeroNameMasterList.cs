@@ -1,0 +1,3 @@
+public class HeroNameMasterList : MasterList<HeroNameMasterList, HeroNameEntry>
+{
+}

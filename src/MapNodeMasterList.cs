@@ -1,0 +1,3 @@
+public class MapNodeMasterList : MasterList<MapNodeMasterList, MapNodeEntry>
+{
+}

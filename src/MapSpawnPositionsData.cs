@@ -1,0 +1,7 @@
+using DeterministicSimulation;
+
+public class MapSpawnPositionsData
+{
+    public IntVector2[] cells;
+    public WorldMapEntity[] instances;
+}

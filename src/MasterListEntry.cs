@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class MasterListEntry
+{
+	public string Id;
+}

@@ -1,0 +1,4 @@
+public class Member
+{
+    public static MemberStats Stats;
+}

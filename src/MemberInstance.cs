@@ -1,0 +1,6 @@
+public class MemberInstance
+{
+    public void SendEvent(MemberEventId eventId, object data)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+public class MemberStats
+{
+    public object GetCollection(CollectionType type)
+    {
+        return null;
+    }
+}

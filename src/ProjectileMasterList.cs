@@ -1,0 +1,3 @@
+public class ProjectileMasterList : MasterList<ProjectileMasterList, ProjectileEntry>
+{
+}

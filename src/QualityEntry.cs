@@ -1,0 +1,5 @@
+public class QualityEntry
+{
+	public static QualityEntry instance;
+	public Quality value;
+}

@@ -1,0 +1,6 @@
+public abstract class ScrollListLayout<T> : ScrollList<T>
+{
+	public virtual void OnDisable()
+	{
+	}
+}

@@ -1,0 +1,3 @@
+public class ShopMarketMasterList : MasterList<ShopMarketMasterList, ShopMarketEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class ShopMasterList : MasterList<ShopMasterList, ShopEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class SinglePlayerEventsMasterList : MasterList<SinglePlayerEventsMasterList, SinglePlayerEventEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class SkillMasterList : MasterList<SkillMasterList, SkillEntry>
+{
+}

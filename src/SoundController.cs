@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class SoundController : MonoBehaviour
+{
+	private static SoundController instance;
+
+	public static SoundController GetInstance()
+	{
+		if (instance == null)
+		{
+			instance = new GameObject("SoundController").AddComponent<SoundController>();
+		}
+		return instance;
+	}
+
+	public void PlayPoolableSound(SoundPropDynamic sound, AudioSource source, bool loop, bool oneShot, PoolableSoundType type, bool ignorePause)
+	{
+	}
+
+	public void AddSoundPropToPoolInit(SoundPropDynamic sound)
+	{
+	}
+}

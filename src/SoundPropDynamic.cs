@@ -1,0 +1,6 @@
+[System.Serializable]
+public class SoundPropDynamic
+{
+	public string referenceSoundSourceAssetId;
+	public string SoundEffectAssetId;
+}

@@ -1,0 +1,3 @@
+public class TutorialStepMasterList : MasterList<TutorialStepMasterList, TutorialStepEntry>
+{
+}

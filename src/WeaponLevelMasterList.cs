@@ -1,0 +1,3 @@
+public class WeaponLevelMasterList : MasterList<WeaponLevelMasterList, WeaponLevelEntry>
+{
+}

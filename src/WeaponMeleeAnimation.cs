@@ -1,0 +1,4 @@
+public enum WeaponMeleeAnimation
+{
+	ATTACK_WAIT
+}

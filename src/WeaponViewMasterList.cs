@@ -1,0 +1,3 @@
+public class WeaponViewMasterList : MasterList<WeaponViewMasterList, WeaponViewEntry>
+{
+}

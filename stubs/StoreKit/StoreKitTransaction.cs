@@ -1,0 +1,4 @@
+// Stand-in for the StoreKit in-app purchase plugin: a completed purchase.
+public class StoreKitTransaction
+{
+}
