@@ -1,3 +1,5 @@
 public class AltarData : BuildingData
 {
+	public AltarData() : base(ALTAR_ID)
+	{}
 }

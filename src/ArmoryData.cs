@@ -1,3 +1,5 @@
 public class ArmoryData : BuildingData
 {
+	public ArmoryData() : base(ARMORY_ID)
+	{}
 }

@@ -10,18 +10,19 @@ public class AttributeDefinition
 	public fint MaxValue;
 	public fint DefaultValue;
 
-    /// <summary>
-    /// The body is empty, so none of the arguments reach the fields; they keep their default
-    /// values.
-    /// </summary>
     public AttributeDefinition(string modCode, fint minValue, fint maxValue, fint defaultValue)
     {
+        ModCode = modCode;
+        MinValue = minValue;
+        MaxValue = maxValue;
+        DefaultValue = defaultValue;
     }
 
     /// <summary>
-    /// Takes no default value, and the body is empty, so DefaultValue stays at its default.
+    /// Takes no default value, so DefaultValue is the minimum.
     /// </summary>
     public AttributeDefinition(string modCode, fint minValue, fint maxValue)
+        : this(modCode, minValue, maxValue, minValue)
     {
     }
 }

@@ -95,5 +95,73 @@ public class AttributeDefinitions
     /// </summary>
     private static Dictionary<string, int> hl = null;
 
-    static void Init() {}
+    static void Init()
+    {
+        attributes = new Dictionary<string, AttributeDefinition>();
+        Add(new AttributeDefinition(COVER_CHANCE, 0, 100));
+        Add(new AttributeDefinition(DODGE_CHANCE, 0, 100));
+        Add(new AttributeDefinition(ARMOR, 0, 100));
+        Add(new AttributeDefinition(MAGIC_ARMOR, 0, 100));
+        Add(new AttributeDefinition(POISON_ARMOR, 0, 100));
+        Add(new AttributeDefinition(FIRE_ARMOR, 0, 100));
+        Add(new AttributeDefinition(ICE_ARMOR, 0, 100));
+        Add(new AttributeDefinition(LIGHTNING_ARMOR, 0, 100));
+        Add(new AttributeDefinition(MELEE_DAMAGE, 0, 100000));
+        Add(new AttributeDefinition(RANGED_DAMAGE, 0, 100000));
+        Add(new AttributeDefinition(CRITICAL_DAMAGE_CHANCE, 0, 100));
+        Add(new AttributeDefinition(ACCURACY, 0, 100, 100));
+        Add(new AttributeDefinition(SPEED, 0, 100, 2));
+        Add(new AttributeDefinition(SPRINT_SPEED, 0, 100));
+        Add(new AttributeDefinition(LUCK, 0, 100));
+        Add(new AttributeDefinition(FOV_SHOOT_WALK, 0, 360));
+        Add(new AttributeDefinition(JUMP_INTO_BATTLE, 0, 100));
+        Add(new AttributeDefinition(MELEE_BLOCK_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RANGED_BLOCK_CHANCE, 0, 100));
+        Add(new AttributeDefinition(FOCUS_CHANCE, 0, 100));
+        Add(new AttributeDefinition(HEALTH, 0, 100000));
+        Add(new AttributeDefinition(LIFESTEAL, 0, 100));
+        Add(new AttributeDefinition(AVATAR_STAMINA_CONSUMPTION_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(AVATAR_SPEED_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(SPLASH_DAMAGE_RADIUS, 0, 100));
+        Add(new AttributeDefinition(RANGED_MULTISHOT_RANDOMIZE_TARGETS, 0, 1));
+        Add(new AttributeDefinition(RANGED_MULTISHOTS, 1, 10));
+        Add(new AttributeDefinition(COMBO_ATTACKS, 1, 10));
+        Add(new AttributeDefinition(RANGED_DEFLECT_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RANGED_BOUNCE_CHANCE, 0, 100));
+        Add(new AttributeDefinition(KNOCKDOWN_TIME_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(FLOOR_CRITICAL_DAMAGE_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(CRITICAL_DAMAGE_MULTIPLIER, 0, 10, 2));
+        Add(new AttributeDefinition(SPLASH_DAMAGE_RADIUS_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(RANGED_RANGE_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(ABSORPTION_CHANCE, 0, 100));
+        Add(new AttributeDefinition(EXPERIENCE_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(ENERGY_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(GOLD_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(RESOURCES_MULTIPLIER, 0, 10, 1));
+        Add(new AttributeDefinition(SKILL_INCREMENT, 0, 10));
+        Add(new AttributeDefinition(IGNORE_ARMOR_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RESIST_FEAR_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RESIST_POISON_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RESIST_SLOWDOWN_CHANCE, 0, 100));
+        Add(new AttributeDefinition(RESIST_FREEZE_CHANCE, 0, 100));
+        Add(new AttributeDefinition(STUN_CHANCE, 0, 100));
+        Add(new AttributeDefinition(KNOCKDOWN_CHANCE, 0, 100));
+        Add(new AttributeDefinition(TOSS_CHANCE, 0, 100));
+        Add(new AttributeDefinition(SLOWDOWN_CHANCE, 0, 100));
+    }
+
+    static void Add(AttributeDefinition definition)
+    {
+        attributes.Add(definition.ModCode, definition);
+    }
+
+    public static AttributeDefinition Get(string modCode)
+    {
+        if (attributes == null) {
+            Init();
+        }
+        AttributeDefinition definition;
+        attributes.TryGetValue(modCode, out definition);
+        return definition;
+    }
 }

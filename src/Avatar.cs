@@ -24,6 +24,21 @@ public class Avatar : WorldObject, WorldTransformListener
     /// gives 8 steps.
     /// </summary>
     private static fint IGNITE_STEP_TIME = fint.FromMilliseconds(250);
+
+	/// <summary>
+	/// How long the hit types of a DamageInfo disable an avatar, and how far a toss throws it.
+	/// </summary>
+	static fint HIT_KNOCKDOWN_TIME = 1;
+	static fint HIT_STUN_TIME = 2;
+	static fint HIT_SLOWDOWN_TIME = 3;
+	static fint HIT_TOSS_DISTANCE = 2;
+
+	/// <summary>
+	/// Stamina is spent by walking, one point a second at the base rate, and comes back while the
+	/// avatar stands.
+	/// </summary>
+	static fint MAX_STAMINA = 20;
+	static fint STAMINA_RECOVERY_PER_SECOND = 2;
     
 
 	int id;
@@ -43,7 +58,7 @@ public class Avatar : WorldObject, WorldTransformListener
 	/// </summary>
 	protected List<AttributeModifiers> attributeModifiers = new List<AttributeModifiers>();
 
-	protected int team;
+	protected AvatarTeam team;
 	protected AvatarType type;
 
 	protected Weapon activeWeapon = null;
@@ -157,125 +172,577 @@ public class Avatar : WorldObject, WorldTransformListener
 	/// </summary>
 	static Dictionary<string, int> hm = new Dictionary<string, int>();
 
-    protected override void OnInitDependencies() { }
-		
+    protected override void OnInitDependencies()
+	{
+		base.OnInitDependencies();
+		pathWalker = entity.FindComponent<AvatarPathWalker>();
+		avatarsManager = simulation.GetManager<AvatarsManager>();
+	}
 
-    protected override void OnInit(object parameters) { }
+    protected override void OnInit(object parameters)
+	{
+		AvatarParameters p = (AvatarParameters) parameters;
+		base.OnInit(p);
+		// OnInit runs before OnInitDependencies, so the weapons' dependencies are found here.
+		random = simulation.GetManager<DeterministicRandom>();
+		coverPointsManager = simulation.GetManager<CoverPointsManager>();
+		id = p.id;
+		team = p.team;
+		type = p.type;
+		avatarEntry = p.avatarEntry;
+		avatarLevelEntry = p.avatarLevelEntry;
+		avatarViewEntry = p.avatarViewEntry;
+		avatarQuality = p.quality;
+		avatarNumber = p.avatarNumber;
+		rotationSpeed = p.rotationSpeed;
+		isResurrection = p.isResurrection;
+		damageable = true;
+		stamina = MAX_STAMINA;
 
-    protected override void OnUpdate() { }
+		baseMaxHealth = avatarEntry.Health;
+		attributeModifiers.Add(new AttributeModifiers(new AttributeModifier[] {
+			new AttributeModifier(AttributeDefinitions.ARMOR, avatarEntry.Armor, AttributeModifierMode.Absolute) }));
+		if (avatarLevelEntry != null) {
+			attributeModifiers.Add(new AttributeModifiers(avatarLevelEntry.BaseAttributes));
+		}
+		attributeModifiers.Add(p.attributeModifiers);
+		attributeModifiers.Add(buffsAndDebufss);
+		attributes = new AvatarAttributes(this);
+		UpdateAttributes();
+		health = maxHealth;
 
-	private void UpdateStamina() { }
+		weaponDefault = CreateWeapon(p.weaponEntry, p.weaponLevelEntry, p.weaponViewEntry);
+		weaponMelee = CreateWeapon(p.secondaryWeaponEntry, p.secondaryWeaponLevelEntry, p.secondaryWeaponViewEntry);
+		SetActiveWeapon(weaponDefault);
 
-    protected override void OnTargetHit(DamageInfo finalDamage, WorldObject receiver) { }
-        
+		entity.AddComponent<AvatarPathWalker>(null);
+		behaviorTree = new AvatarBehaviorTree(this, p.automaticSkillActivation);
+	}
 
-    protected override void OnKilled(DamageInfo damage, WorldObject killer) { }
+	Weapon CreateWeapon(WeaponEntry weaponEntry, WeaponLevelEntry weaponLevelEntry, WeaponViewEntry weaponViewEntry)
+	{
+		if (weaponEntry == null) {
+			return null;
+		}
+		WeaponParameters weaponParameters = new WeaponParameters();
+		weaponParameters.weaponEntry = weaponEntry;
+		weaponParameters.weaponLevelEntry = weaponLevelEntry;
+		weaponParameters.weaponViewEntry = weaponViewEntry;
+		weaponParameters.avatar = this;
+		return new Weapon(weaponParameters, random, coverPointsManager);
+	}
+
+    protected override void OnUpdate()
+	{
+		fint delta = fint.One / simulation.deltaTime;
+		if (IsAlive) {
+			aliveTime += delta;
+		}
+		confusionTime = fint.Max(confusionTime - delta, 0);
+		knockDownTime = fint.Max(knockDownTime - delta, 0);
+		stunnedTime = fint.Max(stunnedTime - delta, 0);
+		if (scareTime > 0) {
+			scareTime -= delta;
+			if (scareTime <= 0) {
+				scareSource = null;
+			}
+		}
+		if (slowDownTime > 0) {
+			slowDownTime -= delta;
+			if (slowDownTime <= 0) {
+				UpdateAttributes();
+				if (avatarListener != null) {
+					avatarListener.OnSlowStateChange(false, 0);
+				}
+			}
+		}
+		if (frozen) {
+			frozenTime -= delta;
+			if (frozenTime <= 0) {
+				frozen = false;
+				if (avatarListener != null) {
+					avatarListener.OnFrozenStateChange(false, 0);
+				}
+			}
+		}
+		if (elementalDamage && simulation.fixedTime >= elementalDamageNextDamageTime) {
+			elementalDamageNextDamageTime += IGNITE_STEP_TIME;
+			elementalDamageTime -= IGNITE_STEP_TIME;
+			DamageInfo damage = new DamageInfo();
+			damage.amount = elementalDamagePerSecond * IGNITE_STEP_TIME;
+			// As explosion damage it cannot be dodged, blocked or deflected; armor still counts.
+			damage.damageType = DamageType.Explosion;
+			damage.damageElementType = elementalDamageElementType;
+			Damage(damage, FVector2.zero, elementalDamageByAvatar);
+			if (elementalDamage && elementalDamageTime <= 0) {
+				StopElementalDamage();
+			}
+		}
+		UpdateStamina();
+		behaviorTree.Update();
+		events.Clear();
+	}
+
+	private void UpdateStamina()
+	{
+		fint delta = fint.One / simulation.deltaTime;
+		if (pathWalker != null && pathWalker.Walking) {
+			stamina -= delta * attributes.StaminaConsumptionMultiplier * activeWeapon.StaminaConsumptionRateMultiplier;
+		} else {
+			stamina += delta * STAMINA_RECOVERY_PER_SECOND;
+		}
+		stamina = fint.Min(fint.Max(stamina, 0), MAX_STAMINA);
+	}
+
+    protected override void OnTargetHit(DamageInfo finalDamage, WorldObject receiver)
+	{
+		if (attributes.LifeSteal > 0) {
+			Heal(finalDamage.amount * attributes.LifeSteal / 100);
+		}
+		if (receiver.IsAlive == false) {
+			killedEnemies++;
+		}
+	}
+
+
+    protected override void OnKilled(DamageInfo damage, WorldObject killer)
+	{
+		SetDeathType((tossed || damage.hitType == HitType.Toss) ? AvatarDeathType.Toss : AvatarDeathType.Normal, damage, killer);
+		CancelDisablers();
+		if (elementalDamage) {
+			StopElementalDamage();
+		}
+		pathWalker.Stop();
+		activeWeapon.SetAttacking(false);
+	}
 
 	public void OnWeaponPrepared() { }
 
 	public void OnWeaponAttacked(AttackInfo attackInfo, DamageInfo damage) { }
 
-	protected void SetDeathType(AvatarDeathType deathType, DamageInfo damage, WorldObject killer) { }
+	protected void SetDeathType(AvatarDeathType deathType, DamageInfo damage, WorldObject killer)
+	{
+		this.deathType = deathType;
+		killerDamage = damage;
+		killerWorldObject = killer;
+	}
 
-    protected override void OnDodge(DamageInfo damage, WorldObject damager) { }
+    protected override void OnDodge(DamageInfo damage, WorldObject damager)
+	{
+		AvatarEvent avatarEvent = new AvatarEvent();
+		avatarEvent.type = AvatarEventType.Dodged;
+		avatarEvent.attacker = damager;
+		avatarEvent.damage = damage;
+		events.Enqueue(avatarEvent);
+	}
 
-	public void ForceTarget(WorldObject target) { }
+	/// <summary>
+	/// Dodge, block, deflect and absorb may turn the damage away, in that order; what gets through
+	/// is cut by the armor of its element, then its hit type takes effect.
+	/// </summary>
+	protected override bool OnDamage(ref DamageInfo damage, FVector2 damageDirection, WorldObject damager)
+	{
+		if (damage.ignoreAllDefenses == false) {
+			bool direct = damage.damageType != DamageType.Explosion;
+			if (direct && Roll(attributes.DodgeChance)) {
+				Miss(damage, damageDirection, damager);
+				OnDodge(damage, damager);
+				return false;
+			}
+			if (direct && Roll(damage.damageType == DamageType.Melee ? attributes.BlockMeleeChance : attributes.BlockRangedChance)) {
+				StartBlocking();
+				Miss(damage, damageDirection, damager);
+				return false;
+			}
+			if (damage.damageType == DamageType.Ranged && Roll(attributes.RangedDeflectChance)) {
+				DamageDeflected(damage, damager);
+				return false;
+			}
+			if (Roll(attributes.AbsorptionChance)) {
+				OnDamageAbsorbed();
+				return false;
+			}
+			if (Roll(damage.ignoreArmorChance) == false) {
+				damage.amount = damage.amount * (100 - attributes.GetArmor(damage.damageElementType)) / 100;
+			}
+		}
+		if (unkillable) {
+			damage.amount = fint.Max(fint.Min(damage.amount, health - 1), 0);
+		}
 
-	public void AddDynamicAttributeModifiers(AttributeModifiers attributeModifiers) { }
+		AvatarEvent avatarEvent = new AvatarEvent();
+		avatarEvent.type = AvatarEventType.Attacked;
+		avatarEvent.attacker = damager;
+		avatarEvent.damage = damage;
+		events.Enqueue(avatarEvent);
 
-	public void RemoveDynamicAttributeModifiers(AttributeModifiers attributeModifiers) { }
+		switch (damage.hitType) {
+			case HitType.Knockdown:
+				KnockDown(HIT_KNOCKDOWN_TIME);
+				break;
+			case HitType.Stunned:
+				Stun(HIT_STUN_TIME);
+				break;
+			case HitType.Slowdown:
+				Slowdown(HIT_SLOWDOWN_TIME);
+				break;
+			case HitType.Toss:
+				Toss(Position + damageDirection.normalized * HIT_TOSS_DISTANCE, TossType.Floor, HIT_KNOCKDOWN_TIME);
+				break;
+		}
+		return true;
+	}
 
-	void UpdateAttributes() { }
+	/// <summary>
+	/// Draws only for a chance above zero, in percent.
+	/// </summary>
+	bool Roll(fint chance)
+	{
+		return chance > 0 && random.Range(0, 99) < chance;
+	}
 
-	public void SetAvatarListener(AvatarListener avatarListener) { }
+	public void ForceTarget(WorldObject target)
+	{
+		behaviorTree.blackboard.target = target;
+	}
+
+	public void AddDynamicAttributeModifiers(AttributeModifiers attributeModifiers)
+	{
+		this.attributeModifiers.Add(attributeModifiers);
+		UpdateAttributes();
+	}
+
+	public void RemoveDynamicAttributeModifiers(AttributeModifiers attributeModifiers)
+	{
+		this.attributeModifiers.Remove(attributeModifiers);
+		UpdateAttributes();
+	}
+
+	void UpdateAttributes()
+	{
+		attributes.Update(attributeModifiers);
+		maxHealth = AvatarAttributes.Compute(attributeModifiers, AttributeDefinitions.HEALTH, baseMaxHealth);
+		health = fint.Min(health, maxHealth);
+	}
+
+	public void SetAvatarListener(AvatarListener avatarListener)
+	{
+		this.avatarListener = avatarListener;
+	}
 
 	/// <summary>
 	/// Each disabler takes a duration in fixed-point time.
 	/// </summary>
-	public void KnockDown(fint time) { }
+	public void KnockDown(fint time)
+	{
+		if (canBeDisabled) {
+			knockDownTime = time * attributes.KnockdownTimeMultiplier;
+			pathWalker.Stop();
+		}
+	}
 
-	public void Stun(fint time) { }
+	public void Stun(fint time)
+	{
+		if (canBeDisabled) {
+			stunnedTime = time;
+			pathWalker.Stop();
+			if (avatarListener != null) {
+				avatarListener.OnStunned(time);
+			}
+		}
+	}
 
-	public void Slowdown(fint time) { }
+	public void Slowdown(fint time)
+	{
+		if (canBeDisabled && Roll(attributes.ResistSlowdownChance) == false) {
+			slowDownTime = time;
+			UpdateAttributes();
+			if (avatarListener != null) {
+				avatarListener.OnSlowStateChange(true, time);
+			}
+		}
+	}
 
-	public void Toss(FVector2 toPosition, TossType tossType, fint knockdownTime) { }
+	public void Toss(FVector2 toPosition, TossType tossType, fint knockdownTime)
+	{
+		if (canBeDisabled && avatarEntry.CanBeTossed) {
+			tossed = true;
+			tossedToPosition = toPosition;
+			this.tossType = tossType;
+			tossedKnockdownTime = knockdownTime;
+			pathWalker.Stop();
+		}
+	}
 
-	public void Confuse(fint confusionTime) { }
+	public void Confuse(fint confusionTime)
+	{
+		if (canBeDisabled) {
+			this.confusionTime = confusionTime;
+		}
+	}
 
 	/// <summary>
 	/// By default the scare also changes state; pass false to only record the source and time.
 	/// </summary>
-	public void Scare(WorldObject source, fint scareTime, bool triggerStateChange = true) { }
+	public void Scare(WorldObject source, fint scareTime, bool triggerStateChange = true)
+	{
+		if (canBeDisabled && avatarEntry.CanBeScared && Roll(attributes.ResistFearChance) == false) {
+			scareSource = source;
+			this.scareTime = scareTime;
+			if (triggerStateChange) {
+				pathWalker.Stop();
+			}
+		}
+	}
 
-	public void TossEnded() { }
+	public void TossEnded()
+	{
+		tossed = false;
+		tossedWaitingOnFloor = false;
+		verticalPositionOffset = 0;
+	}
 
-	public void TossWaitingOnFloor() { }
+	public void TossWaitingOnFloor()
+	{
+		tossedWaitingOnFloor = true;
+	}
 
-	public void Jump(FVector2 toPosition, JumpType jumpType, WorldObject lookingAtTarget) { }
+	public void Jump(FVector2 toPosition, JumpType jumpType, WorldObject lookingAtTarget)
+	{
+		jumping = true;
+		jumpingToPosition = toPosition;
+		this.jumpType = jumpType;
+		jumpLookingAtTarget = lookingAtTarget;
+	}
 
-	public void JumpEnded() { }
+	public void JumpEnded()
+	{
+		jumping = false;
+		jumpLookingAtTarget = null;
+	}
 
-	public void StartBlocking() {  }
+	public void StartBlocking()
+	{
+		blocking = true;
+	}
 
-	public void StopBlocking() { }
+	public void StopBlocking()
+	{
+		blocking = false;
+	}
 
-	protected override void OnDamageDeflected(DamageInfo damage, WorldObject damager) { }
+	protected override void OnDamageDeflected(DamageInfo damage, WorldObject damager)
+	{
+		if (avatarListener != null) {
+			avatarListener.OnDamageDeflected(damage, damager);
+		}
+	}
 
-	protected virtual void OnElementalDamageHit(fint damagePerSecond, DamageElementType damageElementType, fint damageDuration, Avatar damager) { }
+	protected virtual void OnElementalDamageHit(fint damagePerSecond, DamageElementType damageElementType, fint damageDuration, Avatar damager)
+	{
+		elementalDamage = true;
+		elementalDamagePerSecond = damagePerSecond;
+		elementalDamageElementType = damageElementType;
+		elementalDamageTime = damageDuration;
+		elementalDamageNextDamageTime = simulation.fixedTime + IGNITE_STEP_TIME;
+		elementalDamageByAvatar = damager;
+		if (avatarListener != null) {
+			avatarListener.OnElementalDamageStateChange(true, damageElementType);
+		}
+	}
 
-	public void StartElementalDamage(fint damagePerSecond, DamageElementType damageElementType, fint damageDuration, Avatar damager) { }
+	public void StartElementalDamage(fint damagePerSecond, DamageElementType damageElementType, fint damageDuration, Avatar damager)
+	{
+		if (damageElementType == DamageElementType.Poison && Roll(attributes.ResistPoisonChance)) {
+			if (avatarListener != null) {
+				avatarListener.OnElementalDamageResisted(damageElementType);
+			}
+			return;
+		}
+		OnElementalDamageHit(damagePerSecond, damageElementType, damageDuration, damager);
+	}
     
-	public void StopElementalDamage() { }
+	public void StopElementalDamage()
+	{
+		elementalDamage = false;
+		if (avatarListener != null) {
+			avatarListener.OnElementalDamageStateChange(false, elementalDamageElementType);
+		}
+	}
 
-	public void Freeze(fint duration, Avatar damager) { }
+	public void Freeze(fint duration, Avatar damager)
+	{
+		if (canBeDisabled && Roll(attributes.ResistFreezeChance) == false) {
+			frozen = true;
+			frozenTime = duration;
+			pathWalker.Stop();
+			if (avatarListener != null) {
+				avatarListener.OnFrozenStateChange(true, duration);
+			}
+		}
+	}
 
-	public void SetVerticalPositionOffset(fint verticalPositionOffset) { }
+	public void SetVerticalPositionOffset(fint verticalPositionOffset)
+	{
+		this.verticalPositionOffset = verticalPositionOffset;
+	}
 
-	public void OnCollisionHit(WorldTransform other) { }
+	public void OnCollisionHit(WorldTransform other)
+	{
+		Avatar otherAvatar = other.Entity.FindComponent<Avatar>();
+		if (otherAvatar != null && otherAvatar.team != team && otherAvatar.IsAlive) {
+			AvatarEvent avatarEvent = new AvatarEvent();
+			avatarEvent.type = AvatarEventType.CollisionWithEnemy;
+			avatarEvent.collisionWithEnemy = otherAvatar;
+			events.Enqueue(avatarEvent);
+		}
+	}
 
-	public void SetActiveWeaponParameters(WeaponEntry parameters) { }
+	public void SetActiveWeaponParameters(WeaponEntry parameters)
+	{
+		activeWeapon.SetActiveParameters(parameters);
+	}
 
-	public void SetActiveWeapon(Weapon weapon) { }
+	public void SetActiveWeapon(Weapon weapon)
+	{
+		activeWeapon = weapon;
+	}
 
-	public void FollowBatttleDirector(BattleDirector battleDirector) { }
+	public void FollowBatttleDirector(BattleDirector battleDirector)
+	{
+		followingBattleDirector = battleDirector;
+	}
 
 	/// <summary>
 	/// Ends every active disabler at once.
 	/// </summary>
-	public void CancelDisablers() { }
+	public void CancelDisablers()
+	{
+		confusionTime = 0;
+		scareTime = 0;
+		scareSource = null;
+		knockDownTime = 0;
+		slowDownTime = 0;
+		stunnedTime = 0;
+		frozen = false;
+		frozenTime = 0;
+		UpdateAttributes();
+	}
 
-	public void SetUnkillable(bool unkillable) { }
+	public void SetUnkillable(bool unkillable)
+	{
+		this.unkillable = unkillable;
+	}
 
-	public void SetDisableAttacks(bool disable) { }
+	public void SetDisableAttacks(bool disable)
+	{
+		disableAttacks = disable;
+	}
 
-	public void SetInvalidTarget(bool invalid) { }
+	public void SetInvalidTarget(bool invalid)
+	{
+		invalidTarget = invalid;
+	}
 
-	public void Spawn() { }
+	public void Spawn()
+	{
+		CancelDisablers();
+		if (elementalDamage) {
+			StopElementalDamage();
+		}
+		tossed = false;
+		tossedWaitingOnFloor = false;
+		jumping = false;
+		blocking = false;
+		deathType = AvatarDeathType.Normal;
+		killerWorldObject = null;
+		aliveTime = 0;
+		stamina = MAX_STAMINA;
+		health = maxHealth;
+		events.Clear();
+	}
 
-	public void AddBuff(AttributeModifiers buff) { }
+	public void AddBuff(AttributeModifiers buff)
+	{
+		buffs.Add(buff);
+		UpdateBuffs();
+	}
 
-	public void RemoveBuff(AttributeModifiers buff) { }
+	public void RemoveBuff(AttributeModifiers buff)
+	{
+		buffs.Remove(buff);
+		UpdateBuffs();
+	}
 
-	public void AddDebuff(AttributeModifiers debuff) { }
+	public void AddDebuff(AttributeModifiers debuff)
+	{
+		debuffs.Add(debuff);
+		UpdateBuffs();
+	}
 
-	public void RemoveDebuff(AttributeModifiers debuff) { }
+	public void RemoveDebuff(AttributeModifiers debuff)
+	{
+		debuffs.Remove(debuff);
+		UpdateBuffs();
+	}
 
-	void UpdateBuffs() { }
+	void UpdateBuffs()
+	{
+		if (tmpBuffs == null) {
+			tmpBuffs = new List<AttributeModifier>();
+		}
+		tmpBuffs.Clear();
+		tmpDebuffs.Clear();
+		tmpBuffsAndDebuffs.Clear();
+		foreach (AttributeModifiers buff in buffs) {
+			tmpBuffs.AddRange(buff.Modifiers);
+		}
+		foreach (AttributeModifiers debuff in debuffs) {
+			tmpDebuffs.AddRange(debuff.Modifiers);
+		}
+		tmpBuffsAndDebuffs.AddRange(tmpBuffs);
+		tmpBuffsAndDebuffs.AddRange(tmpDebuffs);
+		buffsAndDebufss.Modifiers = tmpBuffsAndDebuffs.ToArray();
+		UpdateAttributes();
+		if (avatarListener != null) {
+			avatarListener.OnBuffDebuffChange(tmpBuffs.ToArray(), tmpDebuffs.ToArray());
+		}
+	}
 
-	public void SetCanWalk(bool canWalk) { }
+	public void SetCanWalk(bool canWalk)
+	{
+		this.canWalk = canWalk;
+	}
 
-	public void SetCanBeResurrected(bool canBeResurrected) { }
+	public void SetCanBeResurrected(bool canBeResurrected)
+	{
+		this.canBeResurrected = canBeResurrected;
+	}
 
-	public void SetCanUseSkillShot(bool canUseSkillShot) { }
+	public void SetCanUseSkillShot(bool canUseSkillShot)
+	{
+		this.canUseSkillShot = canUseSkillShot;
+	}
 
-	public void SetCanBeDisabled(bool canBeDisabled) { }
+	public void SetCanBeDisabled(bool canBeDisabled)
+	{
+		this.canBeDisabled = canBeDisabled;
+	}
 
-	public void OnDamageAbsorbed() { }
+	public void OnDamageAbsorbed()
+	{
+		if (avatarListener != null) {
+			avatarListener.OnDamageAbsorbed();
+		}
+	}
 
 	/// <summary>
 	/// Takes a percent value in fint.
 	/// </summary>
-	public void SetHealthPercent(fint percent) { }
+	public void SetHealthPercent(fint percent)
+	{
+		health = maxHealth * percent / 100;
+	}
 
 	protected SndIdGame soundId;
 
@@ -297,9 +764,22 @@ public class Avatar : WorldObject, WorldTransformListener
 
 	public IntVector2 Size { get; protected set; }
 
-	public FVector2 Position
-	{
-		get { return worldTransform.position; }
-		set { worldTransform.position = value; }
-	}
+	public int Id { get { return id; } }
+	public AvatarTeam Team { get { return team; } }
+	public AvatarAttributes Attributes { get { return attributes; } }
+	public Weapon ActiveWeapon { get { return activeWeapon; } }
+	public fint Stamina { get { return stamina; } }
+	public bool IsValidTarget { get { return IsAlive && invalidTarget == false; } }
+	public bool IsStunned { get { return stunnedTime > 0; } }
+	public bool IsKnockedDown { get { return knockDownTime > 0; } }
+	public bool IsSlowedDown { get { return slowDownTime > 0; } }
+	public bool IsFrozen { get { return frozen; } }
+	public bool IsTossed { get { return tossed; } }
+
+	/// <summary>
+	/// A stunned, knocked-down, frozen or tossed avatar can neither walk nor attack.
+	/// </summary>
+	public bool IsDisabled { get { return IsStunned || IsKnockedDown || frozen || tossed; } }
+	public bool CanAttack { get { return IsAlive && IsDisabled == false && disableAttacks == false; } }
+	public bool CanWalk { get { return IsAlive && IsDisabled == false && canWalk; } }
 }

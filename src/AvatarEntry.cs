@@ -119,4 +119,10 @@ public class AvatarEntry : MasterListEntry
 		get;
 		protected set;
 	}
+
+	public string FamilyKey
+	{
+		get;
+		protected set;
+	}
 }

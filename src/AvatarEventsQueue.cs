@@ -10,7 +10,23 @@ public class AvatarEventsQueue
 
 	public AvatarEventsQueue() { }
 
-    public void Clear() { }
+    public void Clear()
+    {
+        events.Clear();
+    }
 
-	public void Enqueue(AvatarEvent avatarEvent) { }
+	public void Enqueue(AvatarEvent avatarEvent)
+	{
+		events.Add(avatarEvent);
+	}
+
+	public int Count
+	{
+		get { return events.Count; }
+	}
+
+	public AvatarEvent this[int index]
+	{
+		get { return events[index]; }
+	}
 }

@@ -1,3 +1,5 @@
 public class BarracksData : BuildingData
 {
+	public BarracksData() : base(BARRACKS_ID)
+	{}
 }

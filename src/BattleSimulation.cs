@@ -62,7 +62,10 @@ public class BattleSimulation
         simulationTemplate.AddComponentManager<AvatarsManager>(avatarsManagerParameters);
 
         // Behavior
-        simulationTemplate.AddComponentManager<BehaviorTreeManagerTemplate>();
+        simulationTemplate.AddComponentManager<SimulationBehaviorManager>();
+
+        // Pathfinder, before any walker is spawned
+        simulationTemplate.AddComponentManager<WorldPathFinder>();
         
 
         // BattleDirectorManager
@@ -119,11 +122,8 @@ public class BattleSimulation
 
         battleUserEventsManager = simulation.GetManager<BattleUserEventsManager>();
 
-        // The avatars are spawned here, before the pathfinder manager exists. Positions come from
-        // GetCellCenterPosition on WorldPathfinderManager.
+        // Positions come from GetCellCenterPosition on World.
         AddEntitiesFromWorldMap(useView);        
-
-        simulation.AddManager<WorldPathFinder>();
 
         AddCoverPoints();        
 

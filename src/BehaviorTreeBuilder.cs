@@ -26,6 +26,27 @@ public class BehaviorTreeBuilder
         this.nodesStack.Clear();
     }
 
+    public BehaviorTreeNode Root
+    {
+        get { return root; }
+    }
+
+    /// <summary>
+    /// Adds a selector, logic node or decorator and makes it the node that takes the next nodes,
+    /// until PopNode. A decorator takes one child.
+    /// </summary>
+    public void PushNode(BehaviorTreeNode node, string name = null)
+    {
+        node.blackboard = blackboard;
+
+        bool isRoot = nodesStack.Count == 0;
+        AddChildrenToLastNode(node);
+        if (!isRoot)
+            nodesStack.Add(node);
+
+        node.debugName = name;
+    }
+
     public void PopNode()
     {
         nodesStack.RemoveAt(nodesStack.Count - 1);
@@ -63,7 +84,10 @@ public class BehaviorTreeBuilder
         {
             // The top of the stack must be a node that accepts children, or this cast throws.
             BehaviorTreeNode node = nodesStack[count - 1];
-            ((BehaviorTreeNodeWithChildren)node).AddChild(child);
+            if (node is BehaviorTreeNodeWithChild)
+                ((BehaviorTreeNodeWithChild)node).child = child;
+            else
+                ((BehaviorTreeNodeWithChildren)node).AddChild(child);
         }
     }
 }

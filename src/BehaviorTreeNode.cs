@@ -19,6 +19,10 @@ public abstract class BehaviorTreeNode
     public string debugName;
     public string debugFailReason;
     public BehaviorState lastState;
+    /// <summary>
+    /// Set when the node updates; ResetLastRunStateFlag clears it before each run of the tree.
+    /// </summary>
+    public bool lastRun;
 
     public BehaviorTreeBlackboard blackboard;
 
@@ -38,6 +42,51 @@ public abstract class BehaviorTreeNode
 
     public virtual void ResetLastRunStateFlag()
     {
+        lastRun = false;
+    }
+
+    /// <summary>
+    /// A node that is not running is validated and entered first; it exits once its update
+    /// returns Ok or Fail. A node that does not validate returns Fail.
+    /// </summary>
+    public BehaviorState Update()
+    {
+        lastRun = true;
+        if (!running)
+        {
+            if (!OnValidate())
+            {
+                lastState = BehaviorState.Fail;
+                return lastState;
+            }
+            OnEnterBehavior();
+            running = true;
+        }
+
+        lastState = OnUpdate();
+        if (lastState != BehaviorState.Running)
+        {
+            running = false;
+            OnExitBehavior();
+        }
+        return lastState;
+    }
+
+    public bool Validate()
+    {
+        return OnValidate();
+    }
+
+    /// <summary>
+    /// Exits the node if it is running.
+    /// </summary>
+    public void Abort()
+    {
+        if (running)
+        {
+            running = false;
+            OnExitBehavior();
+        }
     }
 
     protected virtual void OnReset()
@@ -59,6 +108,7 @@ public abstract class BehaviorTreeNodeWithChild : BehaviorTreeNode
     /// </summary>
     public override void ResetLastRunStateFlag()
     {
+        base.ResetLastRunStateFlag();
         if(child!=null)
             child.ResetLastRunStateFlag();
     }
@@ -70,9 +120,26 @@ public abstract class BehaviorTreeNodeWithChildren : BehaviorTreeNode
 
     public override void ResetLastRunStateFlag()
     {
+        base.ResetLastRunStateFlag();
+        if (children == null)
+            return;
         for(int i = 0; i < children.Count; i++)
         {
             children[i].ResetLastRunStateFlag();
+        }
+    }
+
+    /// <summary>
+    /// Exits every running child but the one at keepIndex.
+    /// </summary>
+    protected void AbortChildren(int keepIndex)
+    {
+        if (children == null)
+            return;
+        for (int i = 0; i < children.Count; i++)
+        {
+            if (i != keepIndex)
+                children[i].Abort();
         }
     }
 

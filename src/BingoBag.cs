@@ -1,3 +1,5 @@
+using DeterministicSimulation;
+
 /// <summary>
 /// Holds every value from min to max BingoRepetitionsInsideBag times, in ascending runs.
 /// </summary>
@@ -5,6 +7,23 @@ public class BingoBag {
     const int BingoRepetitionsInsideBag = 3;
     int[] bag;
     int bagValues;
+
+    public BingoBag(int min, int max) {
+        Init(min, max);
+    }
+
+    /// <summary>
+    /// Draws without putting back, like BingoBagChance; an empty bag is refilled.
+    /// </summary>
+    public int Next(DeterministicRandom random) {
+        if (bagValues < 0)
+            bagValues = bag.Length - 1;
+        int index = random.Range(0, bagValues);
+        int value = bag[index];
+        bag[index] = bag[bagValues];
+        bag[bagValues--] = value;
+        return value;
+    }
 
     void Init(int min, int max) {
         // obtain total values

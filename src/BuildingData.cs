@@ -20,7 +20,19 @@ public class BuildingData
 	protected int upEndTime;
 
 	public BuildingData(string id = "")
-	{}
+	{
+		this.id = id;
+	}
+
+	public string Id
+	{
+		get { return id; }
+	}
+
+	public int Level
+	{
+		get { return level; }
+	}
 
     public void SetBuildingDataToJson(Hashtable ht) 
     {
@@ -53,6 +65,8 @@ public class BuildingData
 	}
 	
 	public void SetLevel(int level)
-	{}
+	{
+		this.level = level;
+	}
 	
 }

@@ -25,7 +25,37 @@ public class BuildingsData
     private SessionVariable<List<BuildingData>> oldAvailableBuildingsUpgrades;
  
     public BuildingsData()
-    {}
+    {
+        Treasury = new TreasuryData();
+        Altar = new AltarData();
+        HeroesGuild = new HeroesGuildData();
+        Mines = new MinesData();
+        Armory = new ArmoryData();
+        SageTower = new SageTowerData();
+        Barracks = new BarracksData();
+        HallOfHeroes = new HallOfHeroesData();
+        Tavern = new TavernData();
+        TrainingGrounds = new TrainingGroundsData();
+        allBuildings = new BuildingData[] { Treasury, Altar, HeroesGuild, Mines, Armory, SageTower, Barracks, HallOfHeroes, Tavern, TrainingGrounds };
+    }
+
+    public static BuildingsData CreateFirstTime()
+    {
+        BuildingsData buildingsData = new BuildingsData();
+        foreach (BuildingData building in buildingsData.allBuildings)
+            building.SetLevel(1);
+        return buildingsData;
+    }
+
+    public BuildingData GetBuildingData(string id)
+    {
+        foreach (BuildingData building in allBuildings)
+        {
+            if (building.Id == id)
+                return building;
+        }
+        return null;
+    }
 
 	/// <summary>
 	/// May be null; the dummy server checks it before looking up the player.
@@ -35,6 +65,6 @@ public class BuildingsData
 		get
 		{ return playerId; }
 		set
-		{}
+		{ playerId = value; }
 	}
 }

@@ -19,11 +19,11 @@ public abstract class ConditionTreeNode : BehaviorTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return Evaluate();
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        return Evaluate() ? BehaviorState.Ok : BehaviorState.Fail;
     }
 }

@@ -22,7 +22,22 @@ public class DebugInfoData
     { }
 	
     public DebugInfoData(string commandId, PlayerData playerData)
-    { }
+    {
+        this.commandId = commandId;
+        gold = playerData.Gold;
+        gems = playerData.Gems;
+        honorPoints = playerData.HonorPoints;
+        spEnergy = playerData.SpEnergy;
+        mpEnergy = playerData.MpEnergy;
+        activeTutorialId = playerData.ActiveTutorialId;
+        activeTutorialStep = playerData.ActiveTutorialStep;
+        foreach (HeroData hero in playerData.Squad.Heroes)
+        {
+            totalSquadXp += hero.Xp;
+            totalSquadLevels += hero.Level;
+            totalSquadQualityPoints += hero.QualityPoints;
+        }
+    }
 
     public void Validate(DebugInfoData serverDebugInfo)
     {}

@@ -29,13 +29,17 @@ public class DecoratorCooldown : DecoratorTreeNode
         base.OnExitBehavior();
     }
 
+    /// <summary>
+    /// Not valid until the cooldown is over.
+    /// </summary>
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.Simulation.fixedTime >= nextTime && child.Validate();
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        running = true;
+        return child.Update();
     }
 }

@@ -22,11 +22,16 @@ public class DecoratorDelayActivation : DecoratorTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return child.Validate();
     }
 
+    /// <summary>
+    /// Running until the delay drawn on enter has passed, then the child's state.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        if (blackboard.avatar.Simulation.fixedTime < nextTime)
+            return BehaviorState.Running;
+        return child.Update();
     }
 }

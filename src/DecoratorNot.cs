@@ -10,11 +10,17 @@ public class DecoratorNot : DecoratorTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return true;
     }
 
+    /// <summary>
+    /// Ok and Fail swap; Running stays.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        BehaviorState state = child.Update();
+        if (state == BehaviorState.Running)
+            return state;
+        return (state == BehaviorState.Ok) ? BehaviorState.Fail : BehaviorState.Ok;
     }
 }

@@ -15,15 +15,31 @@ public class DecoratorStopRunningOnDamageTakenPercent : DecoratorTreeNode
 
     protected override void OnExitBehavior()
     {        
+        running = false;
+
+        base.OnExitBehavior();
     }
 
     protected override bool OnValidate()
     {
-        return false;
+        return child.Validate();
     }
 
+    /// <summary>
+    /// Fails once the avatar has lost more than maxDamageTakenPercent of its max health since the
+    /// child started running.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        if (!running)
+        {
+            running = true;
+            startRunningHealth = avatar.Health;
+        }
+
+        if ((startRunningHealth - avatar.Health) * 100 > maxDamageTakenPercent * avatar.MaxHealth)
+            return BehaviorState.Fail;
+        return child.Update();
     }
 }

@@ -16,5 +16,6 @@ public abstract class DecoratorTreeNode : BehaviorTreeNodeWithChild
 
     protected override void OnExitBehavior()
     {
+        child.Abort();
     }
 }

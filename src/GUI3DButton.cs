@@ -79,17 +79,19 @@ public class GUI3DButton : GUI3DInteractiveObject
 		
 	public void SetEnable(bool enable)
 	{				
-		
+		isEnabled = enable;
 	}
 
 	public override void OnMouseIn()
 	{		
-		
+		rolledOver = true;
+		DispatchEvent(new GUI3DOnRollOverEvent(this));
 	}
 
 	public override void OnMouseOut()
 	{		
-		
+		rolledOver = false;
+		DispatchEvent(new GUI3DOnRollOutEvent(this));
 	}
 
 	public override void OnClick()
@@ -99,12 +101,29 @@ public class GUI3DButton : GUI3DInteractiveObject
 
 	public override void OnPress(Vector3 position)
 	{		
-		
+		DispatchEvent(new GUI3DOnPressEvent(this));
 	}
 
+	/// <summary>
+	/// Raises the release event, then closes the popup (the transition follows once it is closed), or
+	/// closes every popup, and runs ExcuteTransition.
+	/// </summary>
 	public override void OnRelease()
 	{		
-		
+		DispatchEvent(new GUI3DOnReleaseEvent(this));
+		if (ClosePopup)
+		{
+			GUI3DPopupManager.Instance.CloseCurrentPopup(GUI3DPopupManager.PopupResult.Negative, OnClosePopup);
+			return;
+		}
+		if (CloseAllPopupsAndExecute)
+		{
+			GUI3DPopupManager.Instance.CloseAllPopups();
+		}
+		if (ExcuteTransition != "")
+		{
+			GUI3DManager.Instance.ExecuteTransition(ExcuteTransition, OnTransitionExecEnds);
+		}
 	}
 
 	public override void OnReleaseOutside()
@@ -114,12 +133,18 @@ public class GUI3DButton : GUI3DInteractiveObject
 
 	private void OnClosePopup(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
-		
+		if (ExcuteTransition != "")
+		{
+			GUI3DManager.Instance.ExecuteTransition(ExcuteTransition, OnTransitionExecEnds);
+		}
 	}
 
 	private void OnTransitionExecEnds(bool res)
 	{
-		
+		if (OnTransitionExecEnd != null)
+		{
+			OnTransitionExecEnd();
+		}
 	}
 
 	public override void OnDrag(Vector3 relativePosition)

@@ -96,6 +96,7 @@ public class GUI3DGenericTransition : GUI3DTransition
 	#region Transition state change methods
 	protected override void OnResetTransition()
 	{
+		timer = 0;
 	}
 	
 	protected override void OnStartTransition()
@@ -117,14 +118,31 @@ public class GUI3DGenericTransition : GUI3DTransition
 	
 	protected override void OnUpdate ()
 	{
+		timer += GUI3DTime.DeltaTime;
+		if (intro)
+		{
+			UpdateTransIn();
+		}
+		else
+		{
+			UpdateTransOut();
+		}
 	}
 
 	private void UpdateTransIn()
 	{
+		if (timer >= Mathf.Max(PositionIn ? DelayPositioningIn + DurationPosIn : 0, ScaleIn ? DelayScalingIn + DurationScaleIn : 0))
+		{
+			EndTransition();
+		}
 	}
 	
 	private void UpdateTransOut()
 	{
+		if (timer >= Mathf.Max(PositionOut ? DelayPositioningOut + DurationPosOut : 0, ScaleOut ? DelayScalingOut + DurationScaleOut : 0))
+		{
+			EndTransition();
+		}
 	}
 	
 	public void TestInTransition(float time)

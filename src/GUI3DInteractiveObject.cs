@@ -2,9 +2,14 @@ using UnityEngine;
 
 public class GUI3DInteractiveObject : GUI3DObject, IGUI3DInteractiveObject
 {
+	protected bool isEnabled = true;
+
+	/// <summary>
+	/// Only an enabled object that is visible gets input.
+	/// </summary>
 	public virtual bool CheckEventsEnabled()
 	{
-		return false;
+		return IsEnabled() && IsVisible();
 	}
 
 	public virtual bool IsDraggeable()
@@ -63,6 +68,6 @@ public class GUI3DInteractiveObject : GUI3DObject, IGUI3DInteractiveObject
 
 	public virtual bool IsEnabled()
 	{
-		return false;
+		return isEnabled;
 	}
 }

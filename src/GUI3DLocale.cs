@@ -28,6 +28,10 @@ public class GUI3DLocale
 	[XmlAttribute("id")]
 	public string Id
 	{
+		get
+		{
+			return locale_Id;
+		}
 		set
 		{
 			locale_Id = value;
@@ -37,6 +41,10 @@ public class GUI3DLocale
 	[XmlAttribute("text")]
 	public string Text
 	{
+		get
+		{
+			return locale_Text;
+		}
 		set
 		{
 			locale_Text = value;
@@ -46,6 +54,10 @@ public class GUI3DLocale
 	[XmlAttribute("scale_x")]
 	public float ScaleX
 	{
+		get
+		{
+			return locale_ScaleX;
+		}
 		set 
 		{
 			locale_ScaleX = value;
@@ -55,6 +67,10 @@ public class GUI3DLocale
 	[XmlAttribute("scale_y")]
 	public float ScaleY
 	{
+		get
+		{
+			return locale_ScaleY;
+		}
 		set 
 		{
 			locale_ScaleY = value;
@@ -64,6 +80,10 @@ public class GUI3DLocale
 	[XmlAttribute("pos_x")]
 	public float PosX
 	{
+		get
+		{
+			return locale_PosX;
+		}
 		set
 		{
 			locale_PosX = value;
@@ -73,6 +93,10 @@ public class GUI3DLocale
 	[XmlAttribute("pos_y")]
 	public float PosY
 	{
+		get
+		{
+			return locale_PosY;
+		}
 		set
 		{
 			locale_PosY = value;
@@ -82,6 +106,10 @@ public class GUI3DLocale
 	[XmlAttribute("volatile")]
 	public bool Volatile
 	{
+		get
+		{
+			return locale_Volatile;
+		}
 		set
 		{
 			locale_Volatile = value;

@@ -17,8 +17,32 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 
 	public float CurrentDepth
 	{
+		get
+		{
+			return currentDepth;
+		}
 		set 
 		{
+			currentDepth = value;
+		}
+	}
+
+	/// <summary>
+	/// Every GUI made from the GUI prefabs, by prefab name, shown or not.
+	/// </summary>
+	public Dictionary<string, GUI3D> ActiveGuis
+	{
+		get
+		{
+			return activeGuis;
+		}
+	}
+
+	public GUI3DTransitionManager TransitionManager
+	{
+		get
+		{
+			return transitionManager;
 		}
 	}
 
@@ -51,50 +75,99 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 	private int lastScreenWidth = 0;
 	private int lastScreenHeight = 0;
 
+	private GUI3DInteractiveObject pressedObject;
+	private GUI3DInteractiveObject rolledOverObject;
+	private Vector3 lastMousePosition;
+
+	/// <summary>
+	/// The GUIs are made first; callbacks added meanwhile (from their Awake) run once all exist.
+	/// </summary>
 	protected override void Initialize()
 	{
-
+		gameObject.AddComponent<GUI3DTime>();
+		currentDepth = InitialDepth;
+		initCallbacks = new List<InitCallback>();
+		delayInitCallbacks = true;
+		FillPrefabsDictionary();
+		PrecreateGUIs();
+		transitionManager = GetComponent<GUI3DTransitionManager>();
+		transitionManager.Init();
+		delayInitCallbacks = false;
+		InvokeInitCallbacks();
 	}
 
 	protected override void Destroy()
 	{
-		
+		foreach (GUI3D gui in activeGuis.Values)
+		{
+			Object.Destroy(gui.gameObject);
+		}
+		activeGuis.Clear();
 	}
 
 	public void AddInitCallback(InitCallback callback)
 	{
-
+		if (delayInitCallbacks)
+		{
+			initCallbacks.Add(callback);
+		}
+		else
+		{
+			callback();
+		}
 	}
 
 	private void InvokeInitCallbacks()
 	{
-
+		foreach (InitCallback callback in initCallbacks)
+		{
+			callback();
+		}
+		initCallbacks.Clear();
 	}
 
 	public void DeactivateGUI(string guiName)
 	{
+		activeGuis[guiName].gameObject.SetActive(false);
+	}
 
+	public GameObject GetPopupPrefab(string popupName)
+	{
+		return popupsPrefabs[popupName];
 	}
 
 	#region GUI Managment
 	private void PrecreateGUIs()
 	{
-
+		activeGuis = new Dictionary<string, GUI3D>();
+		foreach (KeyValuePair<string, GameObject> prefab in guiPrefabs)
+		{
+			GameObject go = (GameObject)Instantiate(prefab.Value);
+			go.name = prefab.Key;
+			go.SetActive(false);
+			activeGuis[prefab.Key] = go.GetComponent<GUI3D>();
+		}
 	}
 
 	public void HideOthers(string guiName)
 	{
-
+		HideOthers(activeGuis[guiName]);
 	}
 
 	public void HideOthers(GUI3D gui)
 	{
-
+		foreach (GUI3D other in activeGuis.Values)
+		{
+			if (other != gui)
+			{
+				other.SetVisible(false);
+			}
+		}
 	}
 
 	public void ExecuteTransition(string transition)
 	{
-
+		transitionManager.ExecuteTransition(transition);
 	}
 
 	/// <summary>
@@ -102,7 +175,7 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 	/// </summary>
 	public void ExecuteTransition(string transition, bool enqueue)
 	{
-		
+		transitionManager.ExecuteTransition(transition, null, enqueue);
 	}
 	
 	/// <summary>
@@ -111,7 +184,7 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 	/// </summary>
 	public void ExecuteTransition(string transition, GUI3DTransitionManager.OnTransitionExecEnd callback, bool enqueue = false, params object[] objs)
 	{
-
+		transitionManager.ExecuteTransition(transition, callback, enqueue, objs);
 	}
 		
 	#endregion
@@ -120,7 +193,27 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 
 	private void FillPrefabsDictionary()
 	{
+		guiPrefabs = new Dictionary<string, GameObject>();
+		popupsPrefabs = new Dictionary<string, GameObject>();
+		LoadPrefabs(guiPrefabs, GUICommonPrefabsDir);
+		LoadPrefabs(guiPrefabs, GUIPrefabsDir);
+		LoadPrefabs(popupsPrefabs, PopupsPrefabsDir);
+	}
 
+	private static void LoadPrefabs(Dictionary<string, GameObject> prefabs, string dir)
+	{
+		if (dir == null)
+		{
+			return;
+		}
+		foreach (Object asset in Resources.LoadAll(dir))
+		{
+			GameObject prefab = asset as GameObject;
+			if (prefab != null)
+			{
+				prefabs[prefab.name] = prefab;
+			}
+		}
 	}
 
 	public void SavePrefabListFile()
@@ -143,8 +236,90 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 
 	#endregion
 
+	/// <summary>
+	/// Casts the pointer through the GUI camera: the enabled object hit gets rolled over, pressed, dragged
+	/// and released; Escape releases the back button of the top popup or of the shown GUIs.
+	/// </summary>
 	void Update()
 	{
-			
+		GUI3DInteractiveObject hitObject = null;
+		RaycastHit hit;
+		if (Physics.Raycast(MainCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition), out hit))
+		{
+			hitObject = hit.collider.GetComponent<GUI3DInteractiveObject>();
+			if (hitObject != null && !hitObject.CheckEventsEnabled())
+			{
+				hitObject = null;
+			}
+		}
+		if (hitObject != rolledOverObject)
+		{
+			if (rolledOverObject != null)
+			{
+				rolledOverObject.OnMouseOut();
+			}
+			if (hitObject != null)
+			{
+				hitObject.OnMouseIn();
+			}
+			rolledOverObject = hitObject;
+		}
+		if (Input.GetMouseButtonDown(0) && hitObject != null)
+		{
+			pressedObject = hitObject;
+			pressedObject.OnDown();
+			pressedObject.OnPress(hit.point);
+		}
+		else if (Input.GetMouseButton(0) && pressedObject != null && pressedObject.IsDraggeable())
+		{
+			pressedObject.OnDrag(Input.mousePosition - lastMousePosition);
+		}
+		if (Input.GetMouseButtonUp(0) && pressedObject != null)
+		{
+			if (hitObject == pressedObject)
+			{
+				pressedObject.OnRelease();
+				pressedObject.OnClick();
+			}
+			else
+			{
+				pressedObject.OnReleaseOutside();
+			}
+			pressedObject = null;
+		}
+		lastMousePosition = Input.mousePosition;
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			GUI3DButton backButton = FindBackButton();
+			if (backButton != null)
+			{
+				backButton.OnRelease();
+			}
+		}
+	}
+
+	private GUI3DButton FindBackButton()
+	{
+		List<GUI3DButton> buttons = new List<GUI3DButton>();
+		GUI3DPopup popup = GUI3DPopupManager.Instance.CurrentPopup;
+		if (popup != null)
+		{
+			buttons.AddRange(popup.GetComponentsInChildren<GUI3DButton>());
+		}
+		else
+		{
+			foreach (GUI3D gui in activeGuis.Values)
+			{
+				buttons.AddRange(gui.GetComponentsInChildren<GUI3DButton>());
+			}
+		}
+		foreach (GUI3DButton button in buttons)
+		{
+			if (button.IsBackButton && button.CheckEventsEnabled())
+			{
+				return button;
+			}
+		}
+		return null;
 	}
 }

@@ -50,6 +50,10 @@ public class GUI3DNewspaperTransition : GUI3DTransition
 		
 	protected override void OnUpdate()
 	{
+		if (Advance(MaxScaleSpeed, MaxAcceleration))
+		{
+			EndTransition();
+		}
 	}
 
 	private void PoppingIn()

@@ -29,7 +29,11 @@ public class GUI3DPopFrontTransition : GUI3DTransition
 	#endregion
 	
 	protected override void OnUpdate()
-	{		
+	{
+		if (Advance(MaxScaleSpeed, MaxAcceleration))
+		{
+			EndTransition();
+		}
 	}
 
 	private void PoppingIn()

@@ -42,6 +42,10 @@ public class GUI3DSlideBounceTransition : GUI3DTransition
 	
 	protected override void OnUpdate()
 	{
+		if (Advance(MaxSpeed, MaxAcceleration))
+		{
+			EndTransition();
+		}
 	}
 	
 	private void SlideOut()

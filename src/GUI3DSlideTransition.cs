@@ -39,6 +39,10 @@ public class GUI3DSlideTransition : GUI3DTransition
 	
 	protected override void OnUpdate()
 	{
+		if (Advance(MaxSpeed, MaxAcceleration))
+		{
+			EndTransition();
+		}
 	}
 	
 	private void Slide()

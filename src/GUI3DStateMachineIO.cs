@@ -21,6 +21,17 @@ public class GUI3DStateMachineIO : ParserBase {
 		public void WriteTransitions(string filename, Dictionary<string, object> transitions) {
 
 		}
+		
+		/// <summary>
+		/// Reads Resources READ_TRANSITION_FILE + filename into nested dictionaries, one per group.
+		/// </summary>
+		public Dictionary<string, object> ReadTransitions(string filename) {
+			transitions = new Dictionary<string, object>();
+			dataStack = new Stack<Dictionary<string, object>>();
+			currentData = transitions;
+			Parse(((TextAsset)Resources.Load(READ_TRANSITION_FILE + filename)).text);
+			return transitions;
+		}
 			
 	#endregion
 	
@@ -37,31 +48,30 @@ public class GUI3DStateMachineIO : ParserBase {
 #region Callbacks
 	
 	protected override void OnOpenGroup(string group) {
-
+		Dictionary<string, object> data = new Dictionary<string, object>();
+		currentData[group] = data;
+		dataStack.Push(currentData);
+		currentData = data;
 	}
 
 	protected override void OnCloseGroup(string group) {
-		
-
+		currentData = dataStack.Pop();
 	}
 	
 	protected override void OnAssign(string varName, bool value) {
-		
-
+		currentData[varName] = value;
 	}
 	
 	protected override void OnAssign(string varName, string value) {
-		
-
+		currentData[varName] = value;
 	}
 	
 	protected override void OnAssign(string varName, float value) {
-		
-
+		currentData[varName] = value;
 	}
 	
 	protected override void OnError(string error) {
-
+		Debug.LogError("GUI3DStateMachineIO: " + error);
 	}
 
 #endregion

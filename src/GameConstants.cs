@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 /// <summary>
 /// Server-set tuning values. Each private constant is the key the server sends, and SetValue stores
@@ -185,5 +186,80 @@ public class GameConstants
 	/// </summary>
 	public static void SetValue(string code, string val)
 	{
+		switch (code)
+		{
+			case GAME_VERSION: ServerGameVersion = val; break;
+			case STARTING_AVATARS: StartingAvatars = KeyValueCollection.Parse(val); break;
+			case STARTING_GEMS: StartingGems = int.Parse(val); break;
+			case STARTING_GOLD: StartingGold = int.Parse(val); break;
+			case RUSH_GEM_COST_ARRAY: RushGemCostArray = KeyValueCollection.Parse(val); break;
+			case TAVERN_HIRE_1_GOLD: TavernHire1Gold = int.Parse(val); break;
+			case TAVERN_HIRE_1_GEMS: TavernHire1Gems = int.Parse(val); break;
+			case TAVERN_HIRE_1_DESCRIPTION: TavernHire1Description = val; break;
+			case TAVERN_HIRE_1_TITLE: TavernHire1Title = val; break;
+			case TAVERN_HIRE_2_GOLD: TavernHire2Gold = int.Parse(val); break;
+			case TAVERN_HIRE_2_GEMS: TavernHire2Gems = int.Parse(val); break;
+			case TAVERN_HIRE_2_DESCRIPTION: TavernHire2Description = val; break;
+			case TAVERN_HIRE_2_TITLE: TavernHire2Title = val; break;
+			case TAVERN_HIRE_3_GOLD: TavernHire3Gold = int.Parse(val); break;
+			case TAVERN_HIRE_3_GEMS: TavernHire3Gems = int.Parse(val); break;
+			case TAVERN_HIRE_3_DESCRIPTION: TavernHire3Description = val; break;
+			case TAVERN_HIRE_3_TITLE: TavernHire3Title = val; break;
+			case BATTLE_DIFFICULTY_VERY_EASY: BattleDifficultyVeryEasy = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_EASY: BattleDifficultyEasy = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_NORMAL: BattleDifficultyNormal = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_HARD: BattleDifficultyHard = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_VERY_HARD: BattleDifficultyVeryHard = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_VERY_EASY_HEALTH_LEFT: BattleDifficultyVeryEasyHealthLeft = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_EASY_HEALTH_LEFT: BattleDifficultyEasyHealthLeft = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_NORMAL_HEALTH_LEFT: BattleDifficultyNormalHealthLeft = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_HARD_HEALTH_LEFT: BattleDifficultyHardHealthLeft = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_VERY_HARD_HEALTH_LEFT: BattleDifficultyVeryHardHealthLeft = int.Parse(val); break;
+			case BATTLE_DIFFICULTY_NIGHTMARE_HEALTH_LEFT: BattleDifficultyNightmareHealthLeft = int.Parse(val); break;
+			case ALTAR_HERO_SACRIFICE_COST_GOLD: AltarHeroSacrificeCostGold = int.Parse(val); break;
+			case SACRIFICES_REQUIRED_TO_UPGRADE: SacrificesRequiredToUpgrade = Array.ConvertAll(val.Split(','), int.Parse); break;
+			case ALTAR_SACRIFICE_MIN_HERO_LEVEL: AltarSacrificeMinHeroLevel = int.Parse(val); break;
+			case HERO_XP_MIN_PERCENT: HeroXpMinPercent = int.Parse(val); break;
+			case HERO_XP_MIN_LEVEL_DIFF: HeroXpMinLevelDiff = int.Parse(val); break;
+			case HERO_XP_MAX_PERCENT: HeroXpMaxPercent = int.Parse(val); break;
+			case HERO_XP_MAX_LEVEL_DIFF: HeroXpMaxLevelDiff = int.Parse(val); break;
+			case HERO_XP_BATTLE_LOST_PERCENT: HeroXpBattleLostPercent = int.Parse(val); break;
+			case HERO_XP_HERO_DEATH_PERCENT: HeroXpHeroDeathPercent = int.Parse(val); break;
+			case BATTLE_TIE_GOLD: BattleTieGold = int.Parse(val); break;
+			case BATTLE_AVERAGE_ATTACKS_BETWEEN_SESSIONS: BattleAverageAttacksBetweenSessions = int.Parse(val); break;
+			case BUILDING_UPGRADE_MAX_SIMULTANEOUS: BuildingUpgradeMaxSimultaneous = int.Parse(val); break;
+			case BUY_RESOURCES_GOLD_PER_GEM: BuyResourcesGoldPerGem = int.Parse(val); break;
+			case BUY_RESOURCES_GEMS_PER_RESOURCE: BuyResourcesGemsPerResource = int.Parse(val); break;
+			case ENERGY_FULL_RECOVERY_COST_GEMS: EnergyFullRecoveryCostGems = int.Parse(val); break;
+			case SINGLE_PLAYER_MAX_ENERGY: SinglePlayerMaxEnergy = int.Parse(val); break;
+			case SINGLE_PLAYER_ENERGY_RECOVERY_TIME: SinglePlayerEnergyRecoveryTime = int.Parse(val); break;
+			case MULTIPLAYER_MAX_ENERGY: MultiplayerMaxEnergy = int.Parse(val); break;
+			case MULTIPLAYER_ENERGY_RECOVERY_TIME: MultiplayerEnergyRecoveryTime = int.Parse(val); break;
+			case AVATAR_COMBINATION_TIME_QUALITY1: AvatarCombinationTimeQuality1 = int.Parse(val); break;
+			case AVATAR_COMBINATION_TIME_QUALITY2: AvatarCombinationTimeQuality2 = int.Parse(val); break;
+			case AVATAR_COMBINATION_TIME_QUALITY3: AvatarCombinationTimeQuality3 = int.Parse(val); break;
+			case AVATAR_COMBINATION_TIME_QUALITY4: AvatarCombinationTimeQuality4 = int.Parse(val); break;
+			case AVATAR_COMBINATION_COST_GOLD_QUALITY1: AvatarCombinationCostGoldQuality1 = int.Parse(val); break;
+			case AVATAR_COMBINATION_COST_GOLD_QUALITY2: AvatarCombinationCostGoldQuality2 = int.Parse(val); break;
+			case AVATAR_COMBINATION_COST_GOLD_QUALITY3: AvatarCombinationCostGoldQuality3 = int.Parse(val); break;
+			case AVATAR_COMBINATION_COST_GOLD_QUALITY4: AvatarCombinationCostGoldQuality4 = int.Parse(val); break;
+			case CREATE_GUILD_COST_GOLD: CreateGuildCostGold = int.Parse(val); break;
+			case LIMITED_TIME_SALES_UNLOCK_BATTLES: LimitedTimeSalesUnlockBattles = int.Parse(val); break;
+			case VAULT_POPUP_UNLOCK_BATTLES: VaultPopupUnlockBattles = int.Parse(val); break;
+			case SINGLE_PLAYER_MIN_RANDOM_RESOURCE_PERCENT: SinglePlayerMinRandomResourcePercent = int.Parse(val); break;
+			case HONOR_BADGES: HonorBadges = KeyValueCollection.Parse(val); break;
+			case DRAMATIC_SACRIFICE: DramaticSacrifice = bool.Parse(val); break;
+			case PRIORITY_POPUP_QUEUE_TIME: PriorityPopupQueueTime = int.Parse(val); break;
+			case PRIORITY_POPUP_QUEUE_SIZE: PriorityPopupQueueSize = int.Parse(val); break;
+			case MULTIPLAYER_GOLD_BONUS: MultiPlayerGoldBonus = int.Parse(val); break;
+			case MULTIPLAYER_EXP_BONUS: MultiPlayerExpBonus = int.Parse(val); break;
+			case MULTIPLAYER_BUFF_BONUS: MultiPlayerBuffBonus = val; break;
+			case RESOURCE_AMOUNT_PER_TRANSMUTATION_POINT: ResourceAmountPerTransmutationPoints = int.Parse(val); break;
+			case TRANSMUTATION_UNLOCK_CAMPAIGN_ID: TransmutationUnlockCampaignId = val; break;
+			case TRANSMUTATION_POINT_THRESHOLDS: TransmutationPointTresholds = Array.ConvertAll(val.Split(','), int.Parse); break;
+			case ENABLE_QUALITY_UPGRADE: EnableQualityUpgrade = bool.Parse(val); break;
+			case SACRIFICE_BOUNS_PER_QUALITY: SacrificeBonusPerQuality = Array.ConvertAll(val.Split(','), int.Parse); break;
+			case MIN_TIME_BETWEEN_LOCAL_NOTIFICATIONS: MinTimeBetweenLocalNotifications = int.Parse(val); break;
+		}
 	}
 }

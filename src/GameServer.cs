@@ -14,6 +14,8 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     public const int MAX_SERVER_IDLE_TIME = 300;
     public const int ABOUT_TO_BE_IDLE_TIME = 255;
 
+    private const string PLAYER_ID_KEY = "playerId";
+
     public GameServerClientProtocolType clientProtocolType;
     public bool editorAutoRestartOnError;
     public int editorSimUnderAttackTimes;
@@ -35,12 +37,34 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     public event Action<bool> OnIdleChanged;
 
     protected override void Initialize() {
+        if (clientProtocolType == GameServerClientProtocolType.Dummy)
+            client = new GameServerClient(new GameServerClientProtocolDummy());
+        else
+            client = new GameServerClient(new GameServerClientProtocolBlacklord());
+        serverTime = new ServerTimeData();
     }
 
     public void Update() {
+        client.Update();
+        UpdateIdle(Time.deltaTime);
     }
 
     public void UpdateIdle(float deltaTime) {
+        if (!connected)
+            return;
+        idleTime += deltaTime;
+        bool idle = idleTime >= ABOUT_TO_BE_IDLE_TIME;
+        if (idle != lastIdleState) {
+            lastIdleState = idle;
+            if (OnIdleChanged != null)
+                OnIdleChanged(idle);
+        }
+        if (idleTime >= MAX_SERVER_IDLE_TIME && !serverError)
+            SetError("Session expired after " + MAX_SERVER_IDLE_TIME + " seconds idle", GameServerErrorType.UserIdle);
+    }
+
+    public int ServerTime {
+        get { return serverTime.GetServerTime(); }
     }
 
     /// <summary>
@@ -48,15 +72,27 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     /// that also carry a typed result. flushQueue defaults to false.
     /// </summary>
     void EnqueueCommand(GameServerCommand cmd, Action<bool> theEvent, bool flushQueue = false) {
+        EnqueueCommand<object>(cmd, (ok, userData) => theEvent(ok), flushQueue);
     }
 
     void EnqueueCommand<T1>(GameServerCommand cmd, Action<bool, T1> theEvent, bool flushQueue = false) {
+        cmd.OnResponseOkCallback = (parameters, userData) => theEvent(true, (T1)userData);
+        cmd.OnResponseErrorCallback = (status, errorDescription) => {
+            if (status == GameServerCommandResponseStatus.ServerError)
+                SetError(errorDescription, GameServerErrorType.Error);
+            theEvent(false, default(T1));
+        };
+        idleTime = 0;
+        client.EnqueueCommand(cmd);
+        if (flushQueue)
+            client.FlushQueue();
     }
 
     public void ReadPlayerData(string playerId, Action<bool, PlayerData> theEvent) {
     }
 
     public void PlayerNotIdle(Action<bool> theEvent) {
+        EnqueueCommand(new CmdPlayerNotIdle(), theEvent, true);
     }
 
     public void BuyResources(KeyValueCollection resources, Action<bool> theEvent) {
@@ -121,99 +157,151 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void ReadBattleConstantsMasterList(Action<bool, BattleConstantsMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<BattleConstantsMasterList, ConstantEntry>(), theEvent);
     }
 
     public void ReadGameConstantsMasterList(Action<bool, GameConstantsMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<GameConstantsMasterList, ConstantEntry>(), theEvent);
     }
 
     public void ReadSkillsMasterList(Action<bool, SkillMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<SkillMasterList, SkillEntry>(), theEvent);
     }
 
     public void ReadProjectilesMasterList(Action<bool, ProjectileMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<ProjectileMasterList, ProjectileEntry>(), theEvent);
     }
 
     public void ReadAvatarsMasterList(Action<bool, AvatarMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AvatarMasterList, AvatarEntry>(), theEvent);
     }
 
     public void ReadAvatarsLevelsMasterList(Action<bool, AvatarLevelMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AvatarLevelMasterList, AvatarLevelEntry>(), theEvent);
     }
 
     public void ReadAvatarsViewsMasterList(Action<bool, AvatarViewMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AvatarViewMasterList, AvatarViewEntry>(), theEvent);
     }
 
     public void ReadWeaponsMasterList(Action<bool, WeaponMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<WeaponMasterList, WeaponEntry>(), theEvent);
     }
 
     public void ReadWeaponsLevelsMasterList(Action<bool, WeaponLevelMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<WeaponLevelMasterList, WeaponLevelEntry>(), theEvent);
     }
 
     public void ReadWeaponsViewsMasterList(Action<bool, WeaponViewMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<WeaponViewMasterList, WeaponViewEntry>(), theEvent);
     }
 
     public void ReadAvatarsLevelsParametersMasterList(Action<bool, AvatarLevelParametersMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AvatarLevelParametersMasterList, AvatarLevelParametersEntry>(), theEvent);
     }
 
     public void ReadSinglePlayerMasterList(Action<bool, SinglePlayerMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<SinglePlayerMasterList, SinglePlayerEntry>(), theEvent);
     }
 
     public void ReadSinglePlayerEventsMasterList(Action<bool, SinglePlayerEventsMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<SinglePlayerEventsMasterList, SinglePlayerEventEntry>(), theEvent);
     }
 
     public void ReadBuildingsMasterList(Action<bool, BuildingMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<BuildingMasterList, BuildingEntry>(), theEvent);
     }
 
     public void ReadBuildingsLevelsMasterList(Action<bool, BuildingLevelMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<BuildingLevelMasterList, BuildingLevelEntry>(), theEvent);
     }
 
     public void ReadGearsMasterList(Action<bool, GearMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<GearMasterList, GearEntry>(), theEvent);
     }
 
     public void ReadBoostsMasterList(Action<bool, BoostMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<BoostMasterList, BoostEntry>(), theEvent);
     }
 
     public void ReadHeroNamesMasterList(Action<bool, HeroNameMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<HeroNameMasterList, HeroNameEntry>(), theEvent);
     }
 
     public void ReadResourcesMasterList(Action<bool, ResourceMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<ResourceMasterList, ResourceEntry>(), theEvent);
     }
 
     public void ReadTutorialStepsMasterList(Action<bool, TutorialStepMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<TutorialStepMasterList, TutorialStepEntry>(), theEvent);
     }
 
     public void ReadShopMasterList(Action<bool, ShopMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<ShopMasterList, ShopEntry>(), theEvent);
     }
 
     public void ReadTransmutationPrizesMasterList(Action<bool, TransmutationPrizesMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<TransmutationPrizesMasterList, TransmutationPrizeEntry>(), theEvent);
     }
 
     public void ReadShopMarketMasterList(Action<bool, ShopMarketMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<ShopMarketMasterList, ShopMarketEntry>(), theEvent);
     }
 
     public void ReadGuildShopMasterList(Action<bool, GuildShopMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<GuildShopMasterList, GuildShopEntry>(), theEvent);
     }
 
     public void ReadCampaignsMasterList(Action<bool, CampaignMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<CampaignMasterList, CampaignEntry>(), theEvent);
     }
 
     public void ReadMapNodeMasterList(Action<bool, MapNodeMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<MapNodeMasterList, MapNodeEntry>(), theEvent);
     }
 
     public void ReadMultiPlayerPrizesMasterList(Action<bool, MultiPlayerPrizesMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<MultiPlayerPrizesMasterList, MultiPlayerPrizeEntry>(), theEvent);
     }
 
     public void ReadAvatarCombinationMasterList(Action<bool, AvatarCombinationMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AvatarCombinationMasterList, AvatarCombinationEntry>(), theEvent);
     }
 
     public void ReadAchievementsMasterList(Action<bool, AchievementMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<AchievementMasterList, AchievementEntry>(), theEvent);
     }
 
     public void ReadGuildUpgradeMasterList(Action<bool, GuildUpgradeMasterList> theEvent) {
+        EnqueueCommand(new CmdReadMasterListEntries<GuildUpgradeMasterList, GuildUpgradeEntry>(), theEvent);
     }
 
     public void Login(Action<bool, LoginData> theEvent) {
+        string playerId = PlayerPrefs.GetString(PLAYER_ID_KEY);
+        if (playerId == "") {
+            playerId = PlayerData.GUEST_PLAYER_ID_PREFIX + Guid.NewGuid().ToString("N");
+            PlayerPrefs.SetString(PLAYER_ID_KEY, playerId);
+            PlayerPrefs.Save();
+        }
+        EnqueueCommand(new CmdLogin(playerId), (bool ok, LoginData loginData) => {
+            if (ok) {
+                SetSessionCookie(loginData.sessionCookie);
+                SetServerVersion(loginData.serverVersion);
+                SetServerTime(DateTime.UtcNow);
+                SetConnected(true);
+            }
+            theEvent(ok, loginData);
+        }, true);
     }
 
     public void SwitchLogin(string playerId, string token, Action<bool, LoginStatus> theEvent) {
+        EnqueueCommand(new CmdSwitchLogin(playerId, token), (bool ok, LoginStatus status) => {
+            if (ok) {
+                PlayerPrefs.SetString(PLAYER_ID_KEY, playerId);
+                PlayerPrefs.Save();
+            }
+            theEvent(ok, status);
+        }, true);
     }
 
     public void HireTavernHero(HireType hireType, Action<bool, TavernHireData> theEvent) {
@@ -381,23 +469,34 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void SetSessionCookie(string cookie) {
+        sessionCookie = cookie;
     }
 
     public void SetServerVersion(string version) {
+        serverVersion = version;
     }
 
     public void SetConnected(bool connected) {
+        this.connected = connected;
     }
 
     /// <summary>
     /// Takes a DateTime, while the command methods take serverTime as an int.
     /// </summary>
     public void SetServerTime(DateTime serverTime) {
+        this.serverTime.Init(serverTime);
     }
 
     public void SetError(string description, GameServerErrorType errorType) {
+        serverError = true;
+        serverErrorDescription = description;
+        serverErrorType = errorType;
     }
 
     public void ResetError() {
+        serverError = false;
+        serverErrorDescription = null;
+        serverErrorType = GameServerErrorType.None;
+        idleTime = 0;
     }
 }

@@ -17,20 +17,36 @@ public abstract class GameServerClientProtocol
     {
     }
 
+    public bool Waiting
+    {
+        get { return waiting; }
+    }
+
     public void Dispatch(GameServerCommandQueue queue)
     {
+        this.queue = queue;
+        waiting = true;
+        DoDispatch(queue.GetCommands());
     }
 	
     public void Update()
     {
+        DoUpdate();
     }
 
     public void Disconnect()
     {
+        DoDisconnect();
+        waiting = false;
+        queue = null;
     }
 	
     protected void HandleResponses(GameServerCommandResponse[] responses)
     {
+        GameServerCommandQueue handledQueue = queue;
+        waiting = false;
+        queue = null;
+        handledQueue.HandleResponses(responses);
     }
 	
     protected abstract void DoDispatch(GameServerCommand[] commands);
@@ -99,26 +115,43 @@ public class GameServerClient
 
 	public GameServerClient(GameServerClientProtocol clientProtocol)
 	{
+		this.clientProtocol = clientProtocol;
+		activeCommandQueue = new GameServerCommandQueue();
+		nextFlushTime = UnityEngine.Time.time + FLUSH_TIME;
+		nextCommandId = 1;
 	}
 
 	public void EnqueueCommand(GameServerCommand command)
 	{
+		command.Id = nextCommandId++;
+		activeCommandQueue.EnqueueCommand(command);
 	}
 
 	public void FlushQueue()
 	{
+		flush = true;
 	}
 
 	public void Disconnect()
 	{
+		clientProtocol.Disconnect();
 	}
 
 	public void Update()
 	{
+		clientProtocol.Update();
+		if ((flush || UnityEngine.Time.time >= nextFlushTime) && !clientProtocol.Waiting)
+			FlushQueueReal();
 	}
 
 	private void FlushQueueReal()
 	{
+		flush = false;
+		nextFlushTime = UnityEngine.Time.time + FLUSH_TIME;
+		if (activeCommandQueue.GetCommands().Length == 0)
+			return;
+		clientProtocol.Dispatch(activeCommandQueue);
+		activeCommandQueue = new GameServerCommandQueue();
 	}
 }
 
@@ -133,10 +166,31 @@ public class GameServerCommandResponse
 	
     public GameServerCommandResponse(int id, GameServerCommandResponseStatus status, Dictionary<string, object> parameters)
     {
+        this.id = id;
+        this.status = status;
+        this.parameters = parameters;
+    }
+
+    public int Id
+    {
+        get { return id; }
+    }
+
+    public GameServerCommandResponseStatus Status
+    {
+        get { return status; }
+    }
+
+    public Dictionary<string, object> Parameters
+    {
+        get { return parameters; }
     }
 	
     public void SetError(string description)
     {
+        if (parameters == null)
+            parameters = new Dictionary<string, object>();
+        parameters[GameServerCommand.PARAMETER_ERROR_DESCRIPTION] = description;
     }
 }
 
@@ -146,17 +200,41 @@ public class GameServerCommandQueue
 
     public GameServerCommandQueue()
     {
+        commands = new List<GameServerCommand>();
     }
 	
     public void EnqueueCommand(GameServerCommand command)
     {
+        commands.Add(command);
     }
 	
     public void ClearCommands()
     {
+        commands.Clear();
+    }
+
+    public GameServerCommand[] GetCommands()
+    {
+        return commands.ToArray();
     }
 
     public void HandleResponses(GameServerCommandResponse[] responses)
     {
+        foreach (GameServerCommand command in commands)
+        {
+            GameServerCommandResponse response = null;
+            foreach (GameServerCommandResponse candidate in responses)
+            {
+                if (candidate != null && candidate.Id == command.Id)
+                    response = candidate;
+            }
+            if (response == null)
+            {
+                response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Error, null);
+                response.SetError("No response for " + command.VerboseToString());
+            }
+            command.HandleResponse(response);
+        }
+        ClearCommands();
     }
 }

@@ -28,6 +28,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 
 	public GameServerClientProtocolDummy()
 	{
+		DataCache.Load();
 	}
 	
 	/// <summary>
@@ -124,24 +125,24 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 						// none remain, the squad is sent with no slots set.
 						heroesAvailable.AddRange(DataCache.MasterListHeroes.GetKeys());
 						// Remove heroes player already has.
-						foreach (HeroData hero in playerData.Heroes)
-							heroesAvailable.Remove(hero.Id);
+						foreach (HeroData hero in playerData.Squad.Heroes)
+							heroesAvailable.Remove(hero.AvatarId);
 
 						if (heroesAvailable.Count>0)
 						{
 							string randomHero = heroesAvailable.GetRandom();
 							// Slots 0 and 1 always get the same fixed heroes; only slot 2 comes
 							// from the unowned candidates.
-							squadData.SetHeroData(0, "mage01", HeroQuality.SlewHero, 1, "fireball_splash", "hero_stat_boost", "");
-							squadData.SetHeroData(1, "dwarf01", HeroQuality.Well, 1, "slow_enemies", "spd", "");
-							squadData.SetHeroData(2, randomHero, HeroQuality.ThreePips, 1, "regen_health", "", "");
+							squadData.SetHeroData(0, "mage01", HeroQuality.Quality1, 1, "fireball_splash", "hero_stat_boost", "");
+							squadData.SetHeroData(1, "dwarf01", HeroQuality.Quality2, 1, "slow_enemies", "spd", "");
+							squadData.SetHeroData(2, randomHero, HeroQuality.Quality3, 1, "regen_health", "", "");
 						}
 
                         // The Ok response is built and stored in responses[i] only inside this
                         // callback, so the slot stays null until the callback has run.
                         PlatformFriendsUtil.Instance.GetFriendIds((friendIds) =>
                             {
-                                DebugInfoData debugInfo = playerData.GenerateDebugInfo(cmdLogin.CommandId);
+                                DebugInfoData debugInfo = new DebugInfoData(cmdLogin.CommandId, playerData);
 								// This flag only decides whether the friend id list is added to
 								// the Ok parameters.
 								if (DummyDatabaseFriendManager.DUMMY_USE_SERVER_FRIENDS) {
@@ -179,7 +180,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                    {
 	                        // Player doesn't exist, create it and store it in the cache.
 	                        playerData = new PlayerData();
-	                        playerData.Heroes = new List<HeroData>();
+	                        playerData.PlayerId = playerId;
 	
 	                        SquadData squadData = new SquadData();
 	
@@ -225,51 +226,53 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                            hero3 = heroesAvailable[Random.Range(0,heroesAvailable.Count)];
 	
 	
-	                        // Every starter hero begins with 100 XP, Well quality and level 2 on
+	                        // Every starter hero begins with 100 XP, Quality2 and level 2 on
 	                        // that quality.
-	                        HeroData heroData1 = new HeroData();
-	                        heroData1.Id = hero1;
-	                        heroData1.XP = 100;
-	                        heroData1.Quality = HeroQuality.Well;
-	                        heroData1.LevelOnCurrentQuality = 2;
+	                        HeroData heroData1 = new HeroData(1);
+	                        heroData1.SetAvatarId(hero1);
+	                        heroData1.SetXp(100);
+	                        heroData1.SetQuality(HeroQuality.Quality2);
+	                        heroData1.SetLevel(2);
 	
-	                        HeroData heroData2 = new HeroData();
-	                        heroData2.Id = hero2;
-	                        heroData2.XP = 100;
-	                        heroData2.Quality = HeroQuality.Well;
-	                        heroData2.LevelOnCurrentQuality = 2;
+	                        HeroData heroData2 = new HeroData(2);
+	                        heroData2.SetAvatarId(hero2);
+	                        heroData2.SetXp(100);
+	                        heroData2.SetQuality(HeroQuality.Quality2);
+	                        heroData2.SetLevel(2);
 	
-	                        HeroData heroData3 = new HeroData();
-	                        heroData3.Id = hero3;
-	                        heroData3.XP = 100;
-	                        heroData3.Quality = HeroQuality.Well;
-	                        heroData3.LevelOnCurrentQuality = 2;
+	                        HeroData heroData3 = new HeroData(3);
+	                        heroData3.SetAvatarId(hero3);
+	                        heroData3.SetXp(100);
+	                        heroData3.SetQuality(HeroQuality.Quality2);
+	                        heroData3.SetLevel(2);
 	
 	                        // Heroes are added in slot order, and the squad below uses the same
-	                        // three ids in slots 0 to 2 at level 1 with no skills.
-	                        playerData.Heroes.Add(heroData1);
-	                        playerData.Heroes.Add(heroData2);
-	                        playerData.Heroes.Add(heroData3);
+	                        // three heroes in slots 0 to 2.
+	                        squadData.AddHero(heroData1, false);
+	                        squadData.AddHero(heroData2, false);
+	                        squadData.AddHero(heroData3, false);
 	
 	                        // Create squad taking into account the dropped heroes.
-	                        squadData.SetHeroData(0, heroData1.Id, heroData1.Quality, 1, "", "", "");
-	                        squadData.SetHeroData(1, heroData2.Id, heroData2.Quality, 1, "", "", "");
-	                        squadData.SetHeroData(2, heroData3.Id, heroData3.Quality, 1, "", "", "");
+	                        squadData.AddDeployHero(heroData1, 0);
+	                        squadData.AddDeployHero(heroData2, 1);
+	                        squadData.AddDeployHero(heroData3, 2);
 	
 	                        string firstMapId = DataCache.MasterListCampaigns.GetEntries()[0].Id;
-	                        string firstNodeId = DataCache.MasterListCampaigns.GetEntries()[0].MapNodes[0].Id;
+	                        string firstNodeId = DataCache.MasterListMapNodes.GetEntries()[0].Id;
 	
 	                        // Prizes.
 	                        List<PrizeData> prizes = new List<PrizeData>();
 	                        // Prize ids join the login, a per-slot tag and Time.time. The three
 	                        // differ from each other and from prizes given at another login time.
-	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_inity_" + Time.time, heroData1.Id));
-	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_initx_" + Time.time, heroData2.Id));
-	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_initz_" + Time.time, heroData3.Id));
+	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_inity_" + Time.time, heroData1.AvatarId));
+	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_initx_" + Time.time, heroData2.AvatarId));
+	                        prizes.Add(PrizeData.CreateInstanceHeroXp(cmdLogin.Login + "_initz_" + Time.time, heroData3.AvatarId));
 	
 	                        BuildingsData buildingsData = BuildingsData.CreateFirstTime();
+	                        playerData.Squad = squadData;
+	                        playerData.Buildings = buildingsData;
 	
-	                        DebugInfoData debugInfo = playerData.GenerateDebugInfo(command.Id);
+	                        DebugInfoData debugInfo = new DebugInfoData(cmdLogin.CommandId, playerData);
 							if (DummyDatabaseFriendManager.DUMMY_USE_SERVER_FRIENDS) {
 								Dictionary<string, object> parameters = new Dictionary<string, object> {
 	                            {ResponseParam.PlayerData, playerData},
@@ -301,82 +304,199 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                    });
 				}
 			}
-			else if (command is CmdGetMasterList<MasterListBuildings, BuildingMasterListEntry>) {
+			else if (command is CmdReadMasterList<BuildingMasterList, BuildingEntry>) {
 				// Each master-list request is answered from the DataCache list named in its call.
 				// A null CreateResponse leaves the slot empty.
-				response = ((CmdGetMasterList<MasterListBuildings, BuildingMasterListEntry>) command).CreateResponse(DataCache.MasterListBuildings);
+				response = ((CmdReadMasterList<BuildingMasterList, BuildingEntry>) command).CreateResponse(DataCache.MasterListBuildings);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListCompositions, CompositionMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListCompositions, CompositionMasterListEntry>) command).CreateResponse(DataCache.MasterListCompositions);
+			else if (command is CmdReadMasterList<MasterListCompositions, CompositionMasterListEntry>) {
+				response = ((CmdReadMasterList<MasterListCompositions, CompositionMasterListEntry>) command).CreateResponse(DataCache.MasterListCompositions);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListCoupons, CouponMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListCoupons, CouponMasterListEntry>) command).CreateResponse(DataCache.MasterListCoupons);
+			else if (command is CmdReadMasterList<MasterListCoupons, CouponMasterListEntry>) {
+				response = ((CmdReadMasterList<MasterListCoupons, CouponMasterListEntry>) command).CreateResponse(DataCache.MasterListCoupons);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>) command).CreateResponse(DataCache.MasterListHeroUpgrades);
+			else if (command is CmdReadMasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>) {
+				response = ((CmdReadMasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>) command).CreateResponse(DataCache.MasterListHeroUpgrades);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListHeroLevels, HeroLevelMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListHeroLevels, HeroLevelMasterListEntry>) command).CreateResponse(DataCache.MasterListHeroLevels);
+			else if (command is CmdReadMasterList<AvatarLevelMasterList, AvatarLevelEntry>) {
+				response = ((CmdReadMasterList<AvatarLevelMasterList, AvatarLevelEntry>) command).CreateResponse(DataCache.MasterListHeroLevels);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListHeroes, HeroMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListHeroes, HeroMasterListEntry>) command).CreateResponse(DataCache.MasterListHeroes);
+			else if (command is CmdReadMasterList<AvatarMasterList, AvatarEntry>) {
+				response = ((CmdReadMasterList<AvatarMasterList, AvatarEntry>) command).CreateResponse(DataCache.MasterListHeroes);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListRandomNames, RandomNameMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListRandomNames, RandomNameMasterListEntry>) command).CreateResponse(DataCache.MasterListHeroes);
+			else if (command is CmdReadMasterList<HeroNameMasterList, HeroNameEntry>) {
+				response = ((CmdReadMasterList<HeroNameMasterList, HeroNameEntry>) command).CreateResponse(DataCache.MasterListHeroNames);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListClanDiscipline, GuildUpgradeEntry>) {
-				response = ((CmdGetMasterList<MasterListClanDiscipline, GuildUpgradeEntry>) command).CreateResponse(DataCache.MasterListGuildUpgrades);
+			else if (command is CmdReadMasterList<GuildUpgradeMasterList, GuildUpgradeEntry>) {
+				response = ((CmdReadMasterList<GuildUpgradeMasterList, GuildUpgradeEntry>) command).CreateResponse(DataCache.MasterListGuildUpgrades);
 				if (response != null)
 					responses[i] = response;
 			}
-            else if (command is CmdGetMasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>) {
-                response = ((CmdGetMasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>) command).CreateResponse(DataCache.MasterListLimitedTimeSales);
+            else if (command is CmdReadMasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>) {
+                response = ((CmdReadMasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>) command).CreateResponse(DataCache.MasterListLimitedTimeSales);
                 if (response != null)
                     responses[i] = response;
             }
-            else if (command is CmdGetMasterList<MasterListAchievements, AchievementMasterListEntry>) {
-                response = ((CmdGetMasterList<MasterListAchievements, AchievementMasterListEntry>) command).CreateResponse(DataCache.MasterListAchievements);
+            else if (command is CmdReadMasterList<AchievementMasterList, AchievementEntry>) {
+                response = ((CmdReadMasterList<AchievementMasterList, AchievementEntry>) command).CreateResponse(DataCache.MasterListAchievements);
                 if (response != null)
                     responses[i] = response;
             }
-            else if (command is CmdGetMasterList<MasterListMultiplayerPrizes, MultiPlayerPrizeMasterListEntry>) {
-                response = ((CmdGetMasterList<MasterListMultiplayerPrizes, MultiPlayerPrizeMasterListEntry>) command).CreateResponse(DataCache.MasterListMultiplayerPrizes);
+            else if (command is CmdReadMasterList<MultiPlayerPrizesMasterList, MultiPlayerPrizeEntry>) {
+                response = ((CmdReadMasterList<MultiPlayerPrizesMasterList, MultiPlayerPrizeEntry>) command).CreateResponse(DataCache.MasterListMultiplayerPrizes);
                 if (response != null)
                     responses[i] = response;
             }
-			else if (command is CmdGetMasterList<MasterListCampaigns, CampaignMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListCampaigns, CampaignMasterListEntry>) command).CreateResponse(DataCache.MasterListCampaigns);
+			else if (command is CmdReadMasterList<CampaignMasterList, CampaignEntry>) {
+				response = ((CmdReadMasterList<CampaignMasterList, CampaignEntry>) command).CreateResponse(DataCache.MasterListCampaigns);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>) {
-				response = ((CmdGetMasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>) command).CreateResponse(DataCache.MasterListConsumeWithPrizes);
+			else if (command is CmdReadMasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>) {
+				response = ((CmdReadMasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>) command).CreateResponse(DataCache.MasterListConsumeWithPrizes);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListTransmutationOffer, VaultEntry>) {
-				response = ((CmdGetMasterList<MasterListTransmutationOffer, VaultEntry>) command).CreateResponse(DataCache.MasterListVaults);
+			else if (command is CmdReadMasterList<MasterListTransmutationOffer, VaultEntry>) {
+				response = ((CmdReadMasterList<MasterListTransmutationOffer, VaultEntry>) command).CreateResponse(DataCache.MasterListTransmutationOffer);
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdGetMasterList<MasterListVaults, VaultEntry>) {
-				response = ((CmdGetMasterList<MasterListVaults, VaultEntry>) command).CreateResponse(DataCache.MasterListVaults);
+			else if (command is CmdReadMasterList<MasterListVaults, VaultEntry>) {
+				response = ((CmdReadMasterList<MasterListVaults, VaultEntry>) command).CreateResponse(DataCache.MasterListVaults);
 				if (response != null)
 					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<BattleConstantsMasterList, ConstantEntry>) {
+				response = ((CmdReadMasterList<BattleConstantsMasterList, ConstantEntry>) command).CreateResponse(DataCache.MasterListBattleConstants);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<GameConstantsMasterList, ConstantEntry>) {
+				response = ((CmdReadMasterList<GameConstantsMasterList, ConstantEntry>) command).CreateResponse(DataCache.MasterListGameConstants);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<SkillMasterList, SkillEntry>) {
+				response = ((CmdReadMasterList<SkillMasterList, SkillEntry>) command).CreateResponse(DataCache.MasterListSkills);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<ProjectileMasterList, ProjectileEntry>) {
+				response = ((CmdReadMasterList<ProjectileMasterList, ProjectileEntry>) command).CreateResponse(DataCache.MasterListProjectiles);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<AvatarViewMasterList, AvatarViewEntry>) {
+				response = ((CmdReadMasterList<AvatarViewMasterList, AvatarViewEntry>) command).CreateResponse(DataCache.MasterListAvatarViews);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<WeaponMasterList, WeaponEntry>) {
+				response = ((CmdReadMasterList<WeaponMasterList, WeaponEntry>) command).CreateResponse(DataCache.MasterListWeapons);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<WeaponLevelMasterList, WeaponLevelEntry>) {
+				response = ((CmdReadMasterList<WeaponLevelMasterList, WeaponLevelEntry>) command).CreateResponse(DataCache.MasterListWeaponLevels);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<WeaponViewMasterList, WeaponViewEntry>) {
+				response = ((CmdReadMasterList<WeaponViewMasterList, WeaponViewEntry>) command).CreateResponse(DataCache.MasterListWeaponViews);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<AvatarLevelParametersMasterList, AvatarLevelParametersEntry>) {
+				response = ((CmdReadMasterList<AvatarLevelParametersMasterList, AvatarLevelParametersEntry>) command).CreateResponse(DataCache.MasterListAvatarLevelParameters);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<SinglePlayerMasterList, SinglePlayerEntry>) {
+				response = ((CmdReadMasterList<SinglePlayerMasterList, SinglePlayerEntry>) command).CreateResponse(DataCache.MasterListSinglePlayer);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<SinglePlayerEventsMasterList, SinglePlayerEventEntry>) {
+				response = ((CmdReadMasterList<SinglePlayerEventsMasterList, SinglePlayerEventEntry>) command).CreateResponse(DataCache.MasterListSinglePlayerEvents);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<BuildingLevelMasterList, BuildingLevelEntry>) {
+				response = ((CmdReadMasterList<BuildingLevelMasterList, BuildingLevelEntry>) command).CreateResponse(DataCache.MasterListBuildingLevels);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<GearMasterList, GearEntry>) {
+				response = ((CmdReadMasterList<GearMasterList, GearEntry>) command).CreateResponse(DataCache.MasterListGears);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<BoostMasterList, BoostEntry>) {
+				response = ((CmdReadMasterList<BoostMasterList, BoostEntry>) command).CreateResponse(DataCache.MasterListBoosts);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<ResourceMasterList, ResourceEntry>) {
+				response = ((CmdReadMasterList<ResourceMasterList, ResourceEntry>) command).CreateResponse(DataCache.MasterListResources);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<TutorialStepMasterList, TutorialStepEntry>) {
+				response = ((CmdReadMasterList<TutorialStepMasterList, TutorialStepEntry>) command).CreateResponse(DataCache.MasterListTutorialSteps);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<ShopMasterList, ShopEntry>) {
+				response = ((CmdReadMasterList<ShopMasterList, ShopEntry>) command).CreateResponse(DataCache.MasterListShop);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<TransmutationPrizesMasterList, TransmutationPrizeEntry>) {
+				response = ((CmdReadMasterList<TransmutationPrizesMasterList, TransmutationPrizeEntry>) command).CreateResponse(DataCache.MasterListTransmutationPrizes);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<ShopMarketMasterList, ShopMarketEntry>) {
+				response = ((CmdReadMasterList<ShopMarketMasterList, ShopMarketEntry>) command).CreateResponse(DataCache.MasterListShopMarket);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<GuildShopMasterList, GuildShopEntry>) {
+				response = ((CmdReadMasterList<GuildShopMasterList, GuildShopEntry>) command).CreateResponse(DataCache.MasterListGuildShop);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<MapNodeMasterList, MapNodeEntry>) {
+				response = ((CmdReadMasterList<MapNodeMasterList, MapNodeEntry>) command).CreateResponse(DataCache.MasterListMapNodes);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdReadMasterList<AvatarCombinationMasterList, AvatarCombinationEntry>) {
+				response = ((CmdReadMasterList<AvatarCombinationMasterList, AvatarCombinationEntry>) command).CreateResponse(DataCache.MasterListAvatarCombinations);
+				if (response != null)
+					responses[i] = response;
+			}
+			else if (command is CmdSwitchLogin || command is CmdPlayerNotIdle)
+			{
+				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
+
+				// Create response.
+				responses[i] = response;
 			}
 			else if (command is CmdSetAppVersion)
 			{
@@ -424,7 +544,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 MultiplayerBattleData multiplayerData = DataCache.GetBattleData(playerId);
                 if (multiplayerData != null)
                 {
-                    enemyName = multiplayerData.OpponentName;
+                    enemyName = multiplayerData.EnemyName;
                 }
                 else if (opponentData != null)
                 {
@@ -512,7 +632,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 {
                     foreach (PlayerData player in fakeOpponents)
                     {
-                        if (player.Id == playerId)
+                        if (player.PlayerId == playerId)
                         {
                             opponentData = player;
                             dataCreated = true;
@@ -544,7 +664,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                             newOpponentData.OpponentLevel = DataCache.zLevel + 3;
                         
                         // Generate name?
-                        newOpponentData.OpponentName = "nameless" + roll;
+                        newOpponentData.enemyName = "nameless" + roll;
 
                         // Generate conservative or aggressive?
                         if (Random.Range(0, 10) <= 6)
@@ -562,7 +682,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                         int totalSquadXp = newOpponentData.OpponentLevel * 50 + newOpponentData.OpponentLevel * newOpponentData.OpponentLevel * 100;
                         
                         // Generate squad.
-                        newOpponentData.OpponentSquad = DataCache.DummyHeroesGenerator.CreateRandomHeroes(
+                        newOpponentData.enemySquadData = DataCache.DummyHeroesGenerator.CreateRandomHeroes(
                             3, totalSquadXp
                             );
                         ((CmdMultiplayerBattleGetByOpponent)command).BattleData = newOpponentData;
@@ -745,7 +865,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 
                 // Training grounds start hero training for slots 0 to GetHeroesInTrainingCount()-1
                 // instead of an upgrade. Every other building starts an upgrade at serverTime.
-                if (cmdBuildingUpgradeStart.Id == BuildingDataConstants.TRAINING_GROUNDS_ID)
+                if (cmdBuildingUpgradeStart.Id == BuildingData.TRAINING_GROUNDS_ID)
                 {
                     TrainingGroundsData data = (TrainingGroundsData)building;
                     for (int i2 = 0; i2 < data.GetHeroesInTrainingCount(); i2++)
@@ -970,15 +1090,15 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				CmdAltarRecruit campaignAltarRecruit = (CmdAltarRecruit) command;
 				PlayerData playerData = DataCache.GetPlayerData(campaignAltarRecruit.UserId);
 
-				string heroId = campaignAltarRecruit.AltarEntry.Hero.Id;
-				HeroMasterListEntry heroMaster = DataCache.MasterListHeroes.GetEntry(heroId);
+				string heroId = campaignAltarRecruit.AltarEntry.Hero.AvatarId;
+				AvatarEntry heroMaster = DataCache.MasterListHeroes.GetEntry(heroId);
 
 				// One armory unit of the recruited hero's family is consumed; the hero must be in
 				// the master list.
-				playerData.Armory.RemoveOne(heroMaster.FamilyKey);
+				playerData.Inventory.RemoveResources(heroMaster.FamilyKey, 1);
 
 				Dictionary<string, object> parameters = new Dictionary<string, object>();
-				parameters.Add("Armory", playerData.Armory);
+				parameters.Add("Armory", playerData.Inventory);
 				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
 				
 				// Create response.
@@ -1091,68 +1211,68 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
         SquadData squad = new SquadData();
 
         PlayerData player1 = new PlayerData();
-        player1.Id = "dummyBot1";
+        player1.PlayerId = "dummyBot1";
         player1.Name = "Dummy 1";
         player1.HonorPoints = -1;
         player1.Squad = new SquadData();
-        squad.SetHeroData(0, "zCh_zKold", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "hood013", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "mage014", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "zCh_zKold", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "hood013", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "mage014", HeroQuality.Quality3, 1, "", "", "");
         player1.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player1);
         
         PlayerData player2 = new PlayerData();
-        player2.Id = "dummyBot2";
+        player2.PlayerId = "dummyBot2";
         player2.Name = "Dummy 2";
         player2.HonorPoints = -1;
         player2.Squad = new SquadData();
-        squad.SetHeroData(0, "thief016", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "thief015", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "marksmen015", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "thief016", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "thief015", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "marksmen015", HeroQuality.Quality3, 1, "", "", "");
         player2.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player2);
         
         PlayerData player3 = new PlayerData();
-        player3.Id = "dummyBot3";
+        player3.PlayerId = "dummyBot3";
         player3.Name = "Dummy 3";
         player3.HonorPoints = -1;
         player3.Squad = new SquadData();
-        squad.SetHeroData(0, "mage018", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "marksmen017", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "mage017", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "mage018", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "marksmen017", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "mage017", HeroQuality.Quality3, 1, "", "", "");
         player3.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player3);
         
         PlayerData player4 = new PlayerData();
-        player4.Id = "dummyBot4";
+        player4.PlayerId = "dummyBot4";
         player4.Name = "Dummy 4";
         player4.HonorPoints = -1;
         player4.Squad = new SquadData();
-        squad.SetHeroData(0, "assassin014", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "thief017", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "thief014", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "assassin014", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "thief017", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "thief014", HeroQuality.Quality3, 1, "", "", "");
         player4.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player4);
         
         PlayerData player5 = new PlayerData();
-        player5.Id = "dummyBot5";
+        player5.PlayerId = "dummyBot5";
         player5.Name = "Dummy 5";
         player5.HonorPoints = -1;
         player5.Squad = new SquadData();
-        squad.SetHeroData(0, "warrior027", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "warrior024", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "warrior021", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "warrior027", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "warrior024", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "warrior021", HeroQuality.Quality3, 1, "", "", "");
         player5.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player5);
         
         PlayerData player6 = new PlayerData();
-        player6.Id = "dummyBot6";
+        player6.PlayerId = "dummyBot6";
         player6.Name = "Dummy 6";
         player6.HonorPoints = -1;
         player6.Squad = new SquadData();
-        squad.SetHeroData(0, "druid020", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(1, "marksmen016", HeroQuality.ThreePips, 1, "", "", "");
-        squad.SetHeroData(2, "shaman025", HeroQuality.ThreePips, 1, "", "", "");
+        squad.SetHeroData(0, "druid020", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(1, "marksmen016", HeroQuality.Quality3, 1, "", "", "");
+        squad.SetHeroData(2, "shaman025", HeroQuality.Quality3, 1, "", "", "");
         player6.Squad = (SquadData)squad.Clone();
         fakeOpponents.Add(player6);
     }

@@ -21,9 +21,12 @@ public class GameServerCommand
 	private OnResponseErrorDelegate onResponseErrorCallback;
     protected GameServerCommandRegisterDebugInfoWhen registerDebugInfoWhen;
     protected DebugInfoData debugInfo = null;
+	protected object userData;
 
 	public GameServerCommand(string name)
 	{
+		this.name = name;
+		commandParameters = new Dictionary<string, object>();
 	}
 	
 	public int Id
@@ -31,29 +34,48 @@ public class GameServerCommand
 		get
 		{ return id; }
 		set
-		{}
+		{ id = value; }
+	}
+
+	public string CommandId
+	{
+		get
+		{ return id.ToString(); }
 	}
 	
 	public DebugInfoData DebugInfo
 	{
 		set
-		{}
+		{ debugInfo = value; }
 	}
 
 	public OnResponseOkDelegate OnResponseOkCallback
 	{
 		set
-		{}
+		{ onResponseOkCallback = value; }
 	}
 
 	public OnResponseErrorDelegate OnResponseErrorCallback
 	{
 		set
-		{}
+		{ onResponseErrorCallback = value; }
 	}
 	
 	public void HandleResponse(GameServerCommandResponse response)
-	{}
+	{
+		if (response.Status == GameServerCommandResponseStatus.Ok)
+		{
+			ValidateResponse(response);
+			onResponseOkCallback(response.Parameters, userData);
+		}
+		else
+		{
+			object description = null;
+			if (response.Parameters != null)
+				response.Parameters.TryGetValue(PARAMETER_ERROR_DESCRIPTION, out description);
+			onResponseErrorCallback(response.Status, (string)description);
+		}
+	}
 
 	protected virtual void ValidateResponse(GameServerCommandResponse response)
 	{}

@@ -17,7 +17,37 @@ public class HeroData
 
     public HeroData(int id)
     {
+        this.id = id;
+    }
 
+    public int Id
+    {
+        get { return id; }
+    }
+
+    public string AvatarId
+    {
+        get { return avatarId; }
+    }
+
+    public HeroQuality Quality
+    {
+        get { return quality; }
+    }
+
+    public int Level
+    {
+        get { return level; }
+    }
+
+    public int Xp
+    {
+        get { return xp; }
+    }
+
+    public int QualityPoints
+    {
+        get { return qualityPoints; }
     }
 
     public void SetId(int id)
@@ -31,6 +61,7 @@ public class HeroData
 
     public void SetAvatarId(string id)
     {
+        avatarId = id;
     }
     
     public void SetNameId(int id)
@@ -39,6 +70,7 @@ public class HeroData
 
     public void SetQuality(HeroQuality quality)
     {
+        this.quality = quality;
     }
 
     public void SetQualityPoints(int qualityPoints)
@@ -47,14 +79,17 @@ public class HeroData
 
     public void SetLevel(int level)
     {
+        this.level = level;
     }
 
     public void SetXp(int xp)
     {
+        this.xp = xp;
     }
 
     public void SetSquad(SquadData squad)
     {
+        this.squad = squad;
     }
 
     /// <summary>

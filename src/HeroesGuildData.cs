@@ -1,3 +1,5 @@
 public class HeroesGuildData : BuildingData
 {
+	public HeroesGuildData() : base(HEROES_GUILD_ID)
+	{}
 }

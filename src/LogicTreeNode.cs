@@ -13,5 +13,6 @@ public abstract class LogicTreeNode : BehaviorTreeNodeWithChildren
 
     protected override void OnExitBehavior()
     {
+        AbortChildren(-1);
     }
 }

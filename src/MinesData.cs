@@ -10,6 +10,9 @@ public class MinesData : BuildingData
 	public int coinsProductionPerHour;		// per hour, so we do some logic to calculate the amount of coins to produce.
 	public int coinsCapacity;				// Maximum number if coints stored.
 	
+	public MinesData() : base(MINES_ID)
+	{}
+
 	public void SetFullPercent(int serverTime, int percent)
 	{
 	}

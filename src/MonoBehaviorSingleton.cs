@@ -12,6 +12,21 @@ public class MonoBehaviorSingleton<T> : MonoBehaviour where T : MonoBehaviorSing
 		get { return instance; }
 	}
 
+	private void Awake()
+	{
+		instance = (T)this;
+		Initialize();
+	}
+
+	private void OnDestroy()
+	{
+		Destroy();
+		if (instance == this)
+		{
+			instance = null;
+		}
+	}
+
 	protected virtual void Initialize()
 	{
 	}

@@ -22,6 +22,14 @@ public class MonoBehaviorSingletonGUI3D<T> : MonoBehaviour, IGUI3DInit where T :
     */
     public void Awake ()
 	{
+        instance = this;
+        awakeCalled = true;
+        needInitialization = true;
+    }
+
+    public static T Instance
+    {
+        get { return (T)instance; }
     }
 
     /**
@@ -49,6 +57,12 @@ public class MonoBehaviorSingletonGUI3D<T> : MonoBehaviour, IGUI3DInit where T :
     */
     public void OnDestroy ()
 	{
+        Destroy();
+        destroyed = true;
+        if (instance == this)
+        {
+            instance = null;
+        }
     }
 
 

@@ -15,7 +15,11 @@ public class MultiplayerBattleData : BattleData
     public int playerDeltaHonorPoints;
     public int enemyDeltaHonorPoints;
     public int masterListUniqueIdentifier;
-    public override string EnemyName { get { return null; } }
+    public string enemyName;
+    public string OpponentUserId;
+    public int OpponentLevel;
+    public BattleMode OpponentBattleMode;
+    public override string EnemyName { get { return enemyName; } }
     public override SquadData EnemySquadData { get { return enemySquadData; } }
 }
 

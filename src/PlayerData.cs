@@ -8,9 +8,10 @@ public class PlayerData
     /// <summary>
     /// Only the start of the id is checked against this prefix; the rest of the id can be anything.
     /// </summary>
-    private const string GUEST_PLAYER_ID_PREFIX = "guest-";
+    public const string GUEST_PLAYER_ID_PREFIX = "guest-";
 
     private string playerId;
+    private string name;
     private PlayerType playerType;
     private int gold;
     private int gems;
@@ -53,6 +54,17 @@ public class PlayerData
 
     public GuildData GuildData;
 
+    public List<FriendData> Friends = new List<FriendData>();
+    public int newFrozenSlotCost;
+    public int TimeWhenFirstBuildingUpgraded;
+
+    public PlayerData()
+    {
+        gold = GameConstants.StartingGold;
+        gems = GameConstants.StartingGems;
+        energySinglePlayer = GameConstants.SinglePlayerMaxEnergy;
+        energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
+    }
 
 
     
@@ -62,6 +74,7 @@ public class PlayerData
     /// </summary>
     public string PlayerId
     {
+        get { return this.playerId; }
         set  
         {
             this.playerId = value;
@@ -85,6 +98,7 @@ public class PlayerData
     /// </summary>
     public int Gold
     {
+        get { return this.gold; }
         set { this.gold = value; }
     }
 
@@ -95,7 +109,62 @@ public class PlayerData
 
     public int Gems
     {
+        get { return this.gems; }
         set { this.gems = value; }
+    }
+
+    public string Name
+    {
+        get { return this.name; }
+        set { this.name = value; }
+    }
+
+    public int HonorPoints
+    {
+        get { return this.honorPoints; }
+        set { this.honorPoints = value; }
+    }
+
+    public int SpEnergy
+    {
+        get { return this.energySinglePlayer; }
+    }
+
+    public int MpEnergy
+    {
+        get { return this.energyMultiplayer; }
+    }
+
+    public string ActiveTutorialId
+    {
+        get { return this.activeTutorialId; }
+    }
+
+    public int ActiveTutorialStep
+    {
+        get { return this.activeTutorialStep; }
+    }
+
+    public InventoryData Inventory
+    {
+        get { return this.inventory; }
+    }
+
+    public SquadData Squad
+    {
+        get { return this.squadData; }
+        set { this.squadData = value; }
+    }
+
+    public BuildingsData Buildings
+    {
+        get { return this.buildingsData; }
+        set { this.buildingsData = value; }
+    }
+
+    public PlayerData Clone()
+    {
+        return (PlayerData)MemberwiseClone();
     }
 
 

@@ -9,5 +9,6 @@ public enum PrizeType
 	Gear,
 	Boost,
 	Resource,
-	Hero
+	Hero,
+	HeroXp
 }

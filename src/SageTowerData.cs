@@ -11,6 +11,9 @@ public class SageTowerData : BuildingData
 	private HeroQuality combinationAvatar1Quality;
 	private HeroQuality combinationAvatar2Quality;
 
+	public SageTowerData() : base(SAGE_TOWER_ID)
+	{}
+
     /// <summary>
     /// Both heroes are passed in with the combination id and server time when the combination
     /// starts.

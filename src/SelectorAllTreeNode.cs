@@ -8,16 +8,16 @@ public class SelectorAllTreeNode : SelectorTreeNode
 
     protected override bool ShouldContinueOnChildState(BehaviorState childState)
     {
-        return false;
+        return childState != BehaviorState.Running;
     }
 
     protected override BehaviorState GetStateToReturn(int lastChildIndex, BehaviorState lastIndexState)
     {
-        return BehaviorState.Fail;
+        return lastIndexState;
     }
 
     protected override BehaviorState GetStateToReturnIterationFinished()
     {
-        return BehaviorState.Fail;
+        return BehaviorState.Ok;
     }
 }

@@ -24,18 +24,43 @@ public abstract class SelectorTreeNode : BehaviorTreeNodeWithChildren
 
     protected sealed override void OnEnterBehavior()
     {        
+        if (!resumeFromLastRunningNode)
+            lastRunningChildrenIndex = 0;
     }
     protected sealed override void OnExitBehavior()
     {        
+        AbortChildren(-1);
     }
 
     protected override bool OnValidate()
     {
-        return false;
+        return true;
     }
 
+    /// <summary>
+    /// Updates the children in order until the hooks stop on a child's state; a child left
+    /// running earlier and not kept running now is exited.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        BehaviorState state = GetStateToReturnIterationFinished();
+        int runningIndex = -1;
+        int count = (children == null) ? 0 : children.Count;
+
+        for (int i = resumeFromLastRunningNode ? lastRunningChildrenIndex : 0; i < count; i++)
+        {
+            BehaviorState childState = children[i].Update();
+            if (childState == BehaviorState.Running)
+                runningIndex = i;
+            if (!ShouldContinueOnChildState(childState))
+            {
+                state = GetStateToReturn(i, childState);
+                break;
+            }
+        }
+
+        lastRunningChildrenIndex = System.Math.Max(runningIndex, 0);
+        AbortChildren(runningIndex);
+        return state;
     }
 }

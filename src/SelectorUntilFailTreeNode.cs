@@ -8,16 +8,16 @@ public class SelectorUntilFailTreeNode : SelectorTreeNode
 
     protected override bool ShouldContinueOnChildState(BehaviorState childState)
     {
-        return false;
+        return childState == BehaviorState.Ok;
     }
 
     protected override BehaviorState GetStateToReturn(int lastChildIndex, BehaviorState lastIndexState)
     {
-        return BehaviorState.Fail;
+        return lastIndexState;
     }
 
     protected override BehaviorState GetStateToReturnIterationFinished()
     {
-        return BehaviorState.Fail;
+        return BehaviorState.Ok;
     }
 }

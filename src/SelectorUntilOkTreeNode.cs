@@ -8,12 +8,12 @@ public class SelectorUntilOkTreeNode : SelectorTreeNode
 
     protected override bool ShouldContinueOnChildState(BehaviorState childState)
     {
-        return false;
+        return childState == BehaviorState.Fail;
     }
 
     protected override BehaviorState GetStateToReturn(int lastChildIndex, BehaviorState lastIndexState)
     {
-        return BehaviorState.Fail;
+        return lastIndexState;
     }
 
     protected override BehaviorState GetStateToReturnIterationFinished()

@@ -9,5 +9,6 @@ public enum ServerPrizeType
 	Gear,
 	Boost,
 	Resource,
-	Hero
+	Hero,
+	HeroXp
 }

@@ -11,6 +11,13 @@ public class ServerTimeData
 
     public void Init(DateTime serverTime)
     {
+        clientToServerOffset = serverTime - DateTime.UtcNow;
+    }
 
+    public int GetServerTime()
+    {
+        int time = (int)new DateTimeOffset(DateTime.UtcNow + clientToServerOffset).ToUnixTimeSeconds();
+        lastReurnedServerTime = Math.Max(time, lastReurnedServerTime);
+        return lastReurnedServerTime;
     }
 }

@@ -26,6 +26,20 @@ public class SquadData
     /// </summary>
     private static List<AttributeModifier> tmpModifiers = null;
 
+    public SquadData()
+    {
+        heroes = new List<HeroData>();
+        deployHeroesIds = new List<int>();
+        activeBoosts = new List<ActiveBoostData>();
+        equippedGearsIds = new List<string>();
+        trainingHeroes = new List<TrainingHeroData>();
+    }
+
+    public List<HeroData> Heroes
+    {
+        get { return this.heroes; }
+    }
+
     public int BarracksCapacity
     {
         set { this.barracksCapacity = value; }
@@ -58,6 +72,10 @@ public class SquadData
     /// </summary>
     public void AddHero(HeroData hero, bool validateCapacity = true)
     {
+        if (validateCapacity && heroes.Count >= barracksCapacity)
+            return;
+        heroes.Add(hero);
+        hero.SetSquad(this);
     }
 
     public void RemoveHero(HeroData hero)
@@ -66,6 +84,39 @@ public class SquadData
 
     public void AddDeployHero(HeroData hero, int slot)
     {
+        if (slot < deployHeroesIds.Count)
+            deployHeroesIds[slot] = hero.Id;
+        else
+            deployHeroesIds.Add(hero.Id);
+    }
+
+    /// <summary>
+    /// Puts a new hero of the given avatar, quality and level in the hero list and the deploy list
+    /// at slot, replacing the one there. The skill ids come from the avatar, not from here.
+    /// </summary>
+    public void SetHeroData(int slot, string avatarId, HeroQuality quality, int level, string skill1, string skill2, string skill3)
+    {
+        HeroData hero = new HeroData(slot);
+        hero.SetAvatarId(avatarId);
+        hero.SetQuality(quality);
+        hero.SetLevel(level);
+        hero.SetSquad(this);
+        if (slot < heroes.Count)
+            heroes[slot] = hero;
+        else
+            heroes.Add(hero);
+        AddDeployHero(hero, slot);
+    }
+
+    public object Clone()
+    {
+        SquadData clone = (SquadData)MemberwiseClone();
+        clone.heroes = new List<HeroData>(heroes);
+        clone.deployHeroesIds = new List<int>(deployHeroesIds);
+        clone.activeBoosts = new List<ActiveBoostData>(activeBoosts);
+        clone.equippedGearsIds = new List<string>(equippedGearsIds);
+        clone.trainingHeroes = new List<TrainingHeroData>(trainingHeroes);
+        return clone;
     }
 
     public void RemoveDeployHero(HeroData hero)

@@ -25,6 +25,19 @@ public struct TargetInfo
 		this.targetPosition = targetPosition;
 	}
 	
+	public WorldObject TargetWorldObject
+	{
+		get { return targetWorldObject; }
+	}
+
+	/// <summary>
+	/// The object's current position when an object is targeted.
+	/// </summary>
+	public FVector2 TargetPosition
+	{
+		get { return targetWorldObject != null ? targetWorldObject.Position : targetPosition; }
+	}
+	
 	/// <summary>
 	/// Returns to the empty state: no object and position zero.
 	/// </summary>

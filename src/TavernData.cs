@@ -1,3 +1,5 @@
 public class TavernData : BuildingData
 {
+	public TavernData() : base(TAVERN_ID)
+	{}
 }

@@ -1,3 +1,5 @@
 public class TreasuryData : BuildingData
 {
+	public TreasuryData() : base(TREASURY_ID)
+	{}
 }

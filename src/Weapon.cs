@@ -58,6 +58,12 @@ public class Weapon
 
 	public WeaponMeleeAnimation weaponAnimation;
 	public bool isMeleeWeapon;
+	private bool attacking;
+
+	/// <summary>
+	/// The damage roll moves the damage by up to DamageRandomOffset, in this many steps each way.
+	/// </summary>
+	private const int DAMAGE_ROLL_STEPS = 10;
 
 	/// <summary>
 	/// Starts at 1 so stamina use is unchanged until a multiplier is set.
@@ -69,11 +75,34 @@ public class Weapon
 	#region INIT
 	public Weapon(WeaponParameters parameters, DeterministicRandom random, CoverPointsManager coverPointsManager)
 	{
+		avatar = parameters.avatar;
+		this.random = random;
+		this.coverPointsManager = coverPointsManager;
+
+		weaponParametersDefault = parameters.weaponEntry;
+		weaponLevelParametersDefault = parameters.weaponLevelEntry;
+		weaponViewParametersDefault = parameters.weaponViewEntry;
+		weaponParametersMelee = weaponParametersDefault.SecondaryMeleeModeParameters;
+		weaponLevelParametersMelee = weaponLevelParametersDefault;
+		weaponViewParametersMelee = weaponViewParametersDefault;
+
+		AvatarAttributes attributes = avatar.Attributes;
+		randomDamageBag = new BingoBag(-DAMAGE_ROLL_STEPS, DAMAGE_ROLL_STEPS);
+		randomCriticalBag = new BingoBagChance(attributes.CriticalDamageChance.ToInt());
+		randomHitBag = new BingoBagChance(attributes.HitChance.ToInt());
+		randomStunBag = new BingoBagChance(attributes.StunChance.ToInt());
+		randomKnockdownBag = new BingoBagChance(attributes.KnockdownChance.ToInt());
+		randomSlowdownBag = new BingoBagChance(attributes.SlowdownChance.ToInt());
+		randomTossBag = new BingoBagChance(attributes.TossChance.ToInt());
+
+		projectileTemplateProjectileParameters = new ProjectileParameters();
+		SetActiveParameters(weaponParametersDefault);
 	}
 	#endregion
 	#region PROPERTIES
 	public fint StaminaConsumptionRateMultiplier
 	{
+		get { return staminaConsumptionRateMultiplier; }
 		set 
 		{
 			staminaConsumptionRateMultiplier = value;
@@ -97,14 +126,143 @@ public class Weapon
 	
 	public void SetWeaponListener(WeaponListener weaponListener)
 	{
+		this.weaponListener = weaponListener;
 	}
 
+        /// <summary>
+        /// Switches between the weapon's default entry and its secondary melee mode.
+        /// </summary>
         public void SetActiveParameters(WeaponEntry parameters)
         {
+		bool melee = (parameters != weaponParametersDefault);
+		activeWeaponParameters = parameters;
+		activeWeaponLevelParameters = melee ? weaponLevelParametersMelee : weaponLevelParametersDefault;
+		activeWeaponViewParameters = melee ? weaponViewParametersMelee : weaponViewParametersDefault;
+		isMeleeWeapon = (parameters.WeaponType == WeaponType.Melee);
+		timeBetweenShots = fint.One / activeWeaponLevelParameters.Rate;
+		magazineProjectilesLeft = activeWeaponLevelParameters.MagazineSize;
+
+		projectileTemplateProjectileParameters.weaponEntry = activeWeaponParameters;
+		projectileTemplateProjectileParameters.weaponLevelEntry = activeWeaponLevelParameters;
+		projectileTemplateProjectileParameters.projectileEntry = activeWeaponLevelParameters.Projectile;
         }
 
 	public void SetAttacking(bool attacking)
 	{
+		this.attacking = attacking;
+	}
+
+	public WeaponEntry ActiveParameters
+	{
+		get { return activeWeaponParameters; }
+	}
+
+	public fint Range
+	{
+		get { return isMeleeWeapon ? activeWeaponLevelParameters.Range : activeWeaponLevelParameters.Range * avatar.Attributes.RangedRangeMultiplier; }
+	}
+
+	public bool IsInRange(WorldObject target)
+	{
+		fint range = Range;
+		return (target.Position - avatar.Position).sqrMagnitude <= range * range;
+	}
+
+	/// <summary>
+	/// The avatar can attack, the time between shots has passed since the last attack and no
+	/// reload is going on.
+	/// </summary>
+	public bool CanAttack
+	{
+		get
+		{
+			fint time = avatar.Simulation.fixedTime;
+			return avatar.CanAttack && (lastAttackTime == 0 || time >= lastAttackTime + timeBetweenShots) && time >= recoveringFromShotUntilTime;
+		}
+	}
+
+	/// <summary>
+	/// Rolls an attack on the target: whether it hits, its damage by distance with the random
+	/// offset, the avatar's damage attributes, a critical and a hit type.
+	/// </summary>
+	public void GetAttack(WorldObject target, out AttackInfo attackInfo, out DamageInfo damage)
+	{
+		AvatarAttributes attributes = avatar.Attributes;
+		WeaponEntry entry = activeWeaponParameters;
+		FVector2 delta = target.Position - avatar.Position;
+
+		attackInfo = new AttackInfo();
+		attackInfo.source = avatar;
+		attackInfo.target = new TargetInfo(target);
+		attackInfo.sqrDistance = delta.sqrMagnitude;
+		attackInfo.hitTarget = randomHitBag.ShouldHappen(random);
+
+		fint range = Range;
+		fint distanceFactor = (range > 0) ? fint.Min(delta.magnitude / range, fint.One) : 0;
+		fint amount = entry.DamageAtMinRange + (entry.DamageAtMaxRange - entry.DamageAtMinRange) * distanceFactor;
+		amount += entry.DamageRandomOffset * randomDamageBag.Next(random) / DAMAGE_ROLL_STEPS;
+		if (isMeleeWeapon) {
+			amount = (amount + attributes.MeleeDamage) * attributes.MeleeDamageMultiplier;
+		} else {
+			amount = (amount + attributes.RangedDamage) * attributes.RangedDamageMultiplier;
+		}
+
+		damage = new DamageInfo();
+		damage.damageType = entry.DamageType;
+		damage.damageElementType = entry.DamageElementType;
+		damage.ignoreArmorChance = attributes.IgnoreArmorChance;
+		damage.critical = randomCriticalBag.ShouldHappen(random);
+		if (damage.critical) {
+			amount *= attributes.CriticalDamageMultiplier;
+			Avatar targetAvatar = target as Avatar;
+			if (targetAvatar != null && targetAvatar.IsKnockedDown) {
+				amount *= attributes.FloorCriticalDamageMultiplier;
+			}
+		}
+		damage.amount = amount;
+		lastShotCritical = damage.critical;
+
+		if (randomStunBag.ShouldHappen(random)) {
+			damage.hitType = HitType.Stunned;
+		} else if (randomKnockdownBag.ShouldHappen(random)) {
+			damage.hitType = HitType.Knockdown;
+		} else if (randomSlowdownBag.ShouldHappen(random)) {
+			damage.hitType = HitType.Slowdown;
+		} else if (randomTossBag.ShouldHappen(random)) {
+			damage.hitType = HitType.Toss;
+		}
+	}
+
+	/// <summary>
+	/// Carries out a rolled attack: a weapon with a projectile fires it, any other hits or misses
+	/// at once.
+	/// </summary>
+	public void Attack(AttackInfo attackInfo, DamageInfo damage)
+	{
+		fint time = avatar.Simulation.fixedTime;
+		lastAttackTime = time;
+		attacking = true;
+		if (activeWeaponLevelParameters.MagazineSize > 0 && --magazineProjectilesLeft <= 0) {
+			magazineProjectilesLeft = activeWeaponLevelParameters.MagazineSize;
+			recoveringFromShotUntilTime = time + activeWeaponLevelParameters.ReloadTime;
+		}
+
+		FVector2 direction = (attackInfo.target.TargetPosition - avatar.Position).normalized;
+		if (isMeleeWeapon == false && activeWeaponLevelParameters.Projectile != null) {
+			projectileTemplateProjectileParameters.attackInfo = attackInfo;
+			projectileTemplateProjectileParameters.damage = damage;
+			projectileTemplateProjectileParameters.bounceChance = avatar.Attributes.RangedBounceChance;
+			avatar.Simulation.AddEntityImmediately<Projectile>(projectileTemplateProjectileParameters, true);
+		} else if (attackInfo.hitTarget) {
+			WeaponUtils.HitTarget(attackInfo, damage, direction, 0, null, false);
+		} else {
+			WeaponUtils.MissTarget(attackInfo, damage, direction, 0, null);
+		}
+
+		avatar.OnWeaponAttacked(attackInfo, damage);
+		if (weaponListener != null) {
+			weaponListener.OnAttack(attackInfo, damage);
+		}
 	}
 	#endregion
 		

@@ -1,8 +1,7 @@
 using DeterministicSimulation;
 
 /// <summary>
-/// Weapon master data. Every property setter is protected and has an empty body, so assigning
-/// through a property changes nothing; values live only in the private fields.
+/// Weapon master data. Every property setter is protected and stores into its private field.
 /// </summary>
 public class WeaponEntry : MasterListEntry
 {
@@ -20,21 +19,21 @@ public class WeaponEntry : MasterListEntry
     /// </summary>
     public WeaponEntry SecondaryMeleeModeParameters;
     /// <summary>
-    /// Stored as an id string beside the resolved SecondaryMeleeModeParameters entry; nothing here
-    /// fills one from the other.
+    /// Stored as an id string beside the resolved SecondaryMeleeModeParameters entry.
     /// </summary>
     private string secondaryMeleeModeParametersWeaponId;
     private KeyValueCollection damageMultiplierByTag;
     public WeaponType WeaponType
     { 
         get { return weaponType; }
-        protected set {}
+        protected set { weaponType = value; }
     }
     public DamageType DamageType
     { 
         get { return damageType; }
         protected set 
         {
+            damageType = value;
         }
     }
     public fint DamageAtMinRange
@@ -42,6 +41,7 @@ public class WeaponEntry : MasterListEntry
         get { return damageAtMinRange; }
         protected set 
         {
+            damageAtMinRange = value;
         }
     }
     public fint DamageAtMaxRange
@@ -49,6 +49,7 @@ public class WeaponEntry : MasterListEntry
         get { return damageAtMaxRange; }
         protected set 
         {
+            damageAtMaxRange = value;
         }
     }
     public fint DamageRandomOffset
@@ -56,6 +57,7 @@ public class WeaponEntry : MasterListEntry
         get { return damageRandomOffset; }
         protected set 
         {
+            damageRandomOffset = value;
         }
     }
     public DamageElementType DamageElementType
@@ -63,6 +65,7 @@ public class WeaponEntry : MasterListEntry
         get { return damageElementType; }
         protected set 
         {
+            damageElementType = value;
         }
     }
     public WeaponSplashType SplashType
@@ -70,6 +73,7 @@ public class WeaponEntry : MasterListEntry
         get { return splashType; }
         protected set 
         {
+            splashType = value;
         }
     }
     public fint SplashDamage
@@ -77,6 +81,7 @@ public class WeaponEntry : MasterListEntry
         get { return splashDamage; }
         protected set 
         {
+            splashDamage = value;
         }
     }
     public bool AllowShootAndWalk
@@ -84,6 +89,7 @@ public class WeaponEntry : MasterListEntry
         get { return allowShootAndWalk; }
         protected set 
         {
+            allowShootAndWalk = value;
         }
     }
     public string SecondaryMeleeModeParametersWeaponId
@@ -91,6 +97,7 @@ public class WeaponEntry : MasterListEntry
         get { return secondaryMeleeModeParametersWeaponId; }
         protected set 
         {
+            secondaryMeleeModeParametersWeaponId = value;
         }
     }
     public KeyValueCollection DamageMultiplierByTag
@@ -98,6 +105,7 @@ public class WeaponEntry : MasterListEntry
         get { return damageMultiplierByTag; }
         protected set 
         {
+            damageMultiplierByTag = value;
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Xml.XPath;
 using DeterministicSimulation;
 using UnityEngine;
@@ -36,6 +38,36 @@ public abstract class CmdReadMasterList<T, E> : GameServerCommand where T : Mast
 
 	private static void SaveToCache(string masterListId, string data, int version)
 	{}
+
+	public GameServerCommandResponse CreateResponse(T list)
+	{
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		parameters.Add(ResponseParam.Entries, list.GetEntries());
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, parameters);
+	}
+
+	protected override void ValidateResponse(GameServerCommandResponse response)
+	{
+		masterList = new T();
+		foreach (object entryObj in (IEnumerable)response.Parameters[ResponseParam.Entries])
+			masterList.AddEntry(CreateEntry(entryObj));
+		MasterList<T, E>.Instance = masterList;
+		userData = masterList;
+	}
+}
+
+/// <summary>
+/// Reads a master list whose entries arrive as entry objects, as the dummy server sends them.
+/// </summary>
+public class CmdReadMasterListEntries<T, E> : CmdReadMasterList<T, E> where T : MasterList<T, E>, new() where E : MasterListEntry
+{
+	public CmdReadMasterListEntries() : base("CmdRead" + typeof(T).Name)
+	{}
+
+	protected override E CreateEntry(object entryObj)
+	{
+		return (E)entryObj;
+	}
 }
 
 public class ParametersUtil
@@ -78,4 +110,430 @@ public class VaultPrizeResult
 {
 	public PrizeData prizeData;
 	public string vaultPrizeId;
+}
+
+public class CmdLogin : GameServerCommand
+{
+	public string Login;
+
+	public CmdLogin(string login) : base("CmdLogin")
+	{
+		Login = login;
+	}
+
+	protected override void ValidateResponse(GameServerCommandResponse response)
+	{
+		LoginData loginData = new LoginData();
+		loginData.status = LoginStatus.Ok;
+		loginData.serverVersion = GameConstants.ServerGameVersion;
+		loginData.playerData = (PlayerData)response.Parameters[ResponseParam.PlayerData];
+		userData = loginData;
+	}
+}
+
+public class CmdSwitchLogin : GameServerCommand
+{
+	public string PlayerId;
+	public string Token;
+
+	public CmdSwitchLogin(string playerId, string token) : base("CmdSwitchLogin")
+	{
+		PlayerId = playerId;
+		Token = token;
+	}
+
+	protected override void ValidateResponse(GameServerCommandResponse response)
+	{
+		userData = LoginStatus.Ok;
+	}
+}
+
+public class CmdPlayerNotIdle : GameServerCommand
+{
+	public CmdPlayerNotIdle() : base("CmdPlayerNotIdle")
+	{}
+}
+
+public class CmdSetAppVersion : GameServerCommand
+{
+	public CmdSetAppVersion() : base("CmdSetAppVersion")
+	{}
+}
+
+public class CmdSquadModify : GameServerCommand
+{
+	public CmdSquadModify() : base("CmdSquadModify")
+	{}
+}
+
+public class CmdSquadPowerUpsModify : GameServerCommand
+{
+	public CmdSquadPowerUpsModify() : base("CmdSquadPowerUpsModify")
+	{}
+}
+
+public class CmdBattleSimulate : GameServerCommand
+{
+	public string UserId;
+	public DummyBattleResult BattleResult;
+
+	public CmdBattleSimulate() : base("CmdBattleSimulate")
+	{}
+
+	public GameServerCommandResponse ExecuteBattle(Dictionary<string, object> parameters, DummyBattleResult battleResult)
+	{
+		BattleResult = battleResult;
+		return null;
+	}
+}
+
+public class CmdBattleCreate : GameServerCommand
+{
+	public CmdBattleCreate() : base("CmdBattleCreate")
+	{}
+
+	public GameServerCommandResponse ExecuteBattle()
+	{
+		return null;
+	}
+}
+
+public class CmdCampaignCollect : GameServerCommand
+{
+	public CmdCampaignCollect() : base("CmdCampaignCollect")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdMatchFind : GameServerCommand
+{
+	public CmdMatchFind() : base("CmdMatchFind")
+	{}
+
+	public GameServerCommandResponse Execute(List<PlayerData> opponents)
+	{
+		return null;
+	}
+}
+
+public class CmdMultiplierBattleStartCollect : GameServerCommand
+{
+	public CmdMultiplierBattleStartCollect() : base("CmdMultiplierBattleStartCollect")
+	{}
+}
+
+public class CmdMultiplayerBattleResult : GameServerCommand
+{
+	public CmdMultiplayerBattleResult() : base("CmdMultiplayerBattleResult")
+	{}
+
+	public GameServerCommandResponse ExecuteBattle()
+	{
+		return null;
+	}
+}
+
+public class CmdMultiplayerBattleUpdate : GameServerCommand
+{
+	public CmdMultiplayerBattleUpdate() : base("CmdMultiplayerBattleUpdate")
+	{}
+
+	public GameServerCommandResponse ExecuteBattle()
+	{
+		return null;
+	}
+}
+
+public class CmdMultiplayerBattleGetByOpponent : GameServerCommand
+{
+	public string OpponentId;
+	public MultiplayerBattleData BattleData;
+
+	public CmdMultiplayerBattleGetByOpponent() : base("CmdMultiplayerBattleGetByOpponent")
+	{}
+}
+
+public class CmdCampaignCheatProgress : GameServerCommand
+{
+	public CmdCampaignCheatProgress() : base("CmdCampaignCheatProgress")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdCampaignCheatProgressComplete : GameServerCommand
+{
+	public CmdCampaignCheatProgressComplete() : base("CmdCampaignCheatProgressComplete")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdCampaignCheckpoint : GameServerCommand
+{
+	public CmdCampaignCheckpoint() : base("CmdCampaignCheckpoint")
+	{}
+}
+
+public class CmdCampaignFreezeHero : GameServerCommand
+{
+	public CmdCampaignFreezeHero() : base("CmdCampaignFreezeHero")
+	{}
+}
+
+public class CmdCampaignUnfreezeHero : GameServerCommand
+{
+	public CmdCampaignUnfreezeHero() : base("CmdCampaignUnfreezeHero")
+	{}
+}
+
+public class CmdConsumeDataWithPrizes : GameServerCommand
+{
+	public CmdConsumeDataWithPrizes() : base("CmdConsumeDataWithPrizes")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdConsumeGold : GameServerCommand
+{
+	public int Amount;
+
+	public CmdConsumeGold() : base("CmdConsumeGold")
+	{}
+}
+
+public class CmdConsumeGems : GameServerCommand
+{
+	public int Amount;
+
+	public CmdConsumeGems() : base("CmdConsumeGems")
+	{}
+}
+
+public class CmdConsumeSpEnergy : GameServerCommand
+{
+	public string UserId;
+
+	public CmdConsumeSpEnergy() : base("CmdConsumeSpEnergy")
+	{}
+}
+
+public class CmdConsumeMpEnergy : GameServerCommand
+{
+	public CmdConsumeMpEnergy() : base("CmdConsumeMpEnergy")
+	{}
+}
+
+public class CmdConsumeProgressive : GameServerCommand
+{
+	public CmdConsumeProgressive() : base("CmdConsumeProgressive")
+	{}
+}
+
+public class CmdAddToKey : GameServerCommand
+{
+	public string Key;
+
+	public CmdAddToKey() : base("CmdAddToKey")
+	{}
+}
+
+public class CmdBuildingUpgradeStart : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public new string Id;
+
+	public CmdBuildingUpgradeStart() : base("CmdBuildingUpgradeStart")
+	{}
+}
+
+public class CmdBuildingUpgradeCancel : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public new string Id;
+
+	public CmdBuildingUpgradeCancel() : base("CmdBuildingUpgradeCancel")
+	{}
+}
+
+public class CmdBuildingUpgradeCheat : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public new string Id;
+
+	public CmdBuildingUpgradeCheat() : base("CmdBuildingUpgradeCheat")
+	{}
+}
+
+public class CmdBuildingUpgradeComplete : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public new string Id;
+
+	public CmdBuildingUpgradeComplete() : base("CmdBuildingUpgradeComplete")
+	{}
+}
+
+public class CmdHeroTrainingComplete : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public bool Refresh;
+	public int Slot;
+
+	public CmdHeroTrainingComplete() : base("CmdHeroTrainingComplete")
+	{}
+}
+
+public class CmdDonationStart : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public new string Id;
+
+	public CmdDonationStart() : base("CmdDonationStart")
+	{}
+}
+
+public class CmdMinesCollect : GameServerCommand
+{
+	public BuildingsData BuildingsData;
+	public string PlayerId;
+
+	public CmdMinesCollect() : base("CmdMinesCollect")
+	{}
+}
+
+public class CmdFindOpponent : GameServerCommand
+{
+	public string CurrentPlayerId;
+
+	public CmdFindOpponent() : base("CmdFindOpponent")
+	{}
+}
+
+public class CmdCampaignRefreshProgress : GameServerCommand
+{
+	public CmdCampaignRefreshProgress() : base("CmdCampaignRefreshProgress")
+	{}
+
+	public GameServerCommandResponse CreateResponse()
+	{
+		return null;
+	}
+}
+
+public class CmdCampaignBuyFrozenHeroSlot : GameServerCommand
+{
+	public string UserId;
+
+	public CmdCampaignBuyFrozenHeroSlot() : base("CmdCampaignBuyFrozenHeroSlot")
+	{}
+
+	public GameServerCommandResponse CreateResponse(int frozenSlotCost)
+	{
+		return null;
+	}
+}
+
+public class CmdAltarRecruit : GameServerCommand
+{
+	public string UserId;
+	public AltarEntry AltarEntry;
+
+	public CmdAltarRecruit() : base("CmdAltarRecruit")
+	{}
+}
+
+public class CmdAchievementClaim : GameServerCommand
+{
+	public CmdAchievementClaim() : base("CmdAchievementClaim")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdMasterFeedData : GameServerCommand
+{
+	public CmdMasterFeedData() : base("CmdMasterFeedData")
+	{}
+}
+
+public class CmdTransmutationTrade : GameServerCommand
+{
+	public CmdTransmutationTrade() : base("CmdTransmutationTrade")
+	{}
+
+	public GameServerCommandResponse CreateResponse(string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdChatRefreshChannel : GameServerCommand
+{
+	public CmdChatRefreshChannel() : base("CmdChatRefreshChannel")
+	{}
+
+	public GameServerCommandResponse CreateResponse()
+	{
+		return null;
+	}
+}
+
+public class CmdChatSendMessage : GameServerCommand
+{
+	public CmdChatSendMessage() : base("CmdChatSendMessage")
+	{}
+
+	public GameServerCommandResponse CreateResponse()
+	{
+		return null;
+	}
+}
+
+public class CmdReleaseHero : GameServerCommand
+{
+	public CmdReleaseHero() : base("CmdReleaseHero")
+	{}
+}
+
+public class CmdShopOpenChest : GameServerCommand
+{
+	public CmdShopOpenChest() : base("CmdShopOpenChest")
+	{}
+
+	public GameServerCommandResponse CreateResponse(MasterListShopChestRates chestRates, string cookie)
+	{
+		return null;
+	}
+}
+
+public class CmdVaultCollect : GameServerCommand
+{
+	public string UserId;
+	public string VaultId;
+
+	public CmdVaultCollect() : base("CmdVaultCollect")
+	{}
+
+	public GameServerCommandResponse CreateResponse(MasterListVaults vaults, string cookie)
+	{
+		return null;
+	}
 }

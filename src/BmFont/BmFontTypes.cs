@@ -16,16 +16,26 @@ namespace BmFont
         [XmlAttribute("id")]
         public int ID
         {
+            get
+            {
+                return id;
+            }
             set
             {
+                id = value;
             }
         }
 
         [XmlAttribute("file")]
         public string File
         {
+            get
+            {
+                return file;
+            }
             set
             {
+                file = value;
             }
         }
     }
@@ -51,72 +61,117 @@ namespace BmFont
         [XmlAttribute("id")]
         public int ID
         {
+            get
+            {
+                return id;
+            }
             set
             {
+                id = value;
             }
         }
 
         [XmlAttribute("x")]
         public int X
         {
+            get
+            {
+                return x;
+            }
             set
             {
+                x = value;
             }
         }
 
         [XmlAttribute("y")]
         public int Y
         {
+            get
+            {
+                return y;
+            }
             set
             {
+                y = value;
             }
         }
 
         [XmlAttribute("width")]
         public int Width
         {
+            get
+            {
+                return width;
+            }
             set
             {
+                width = value;
             }
         }
 
         [XmlAttribute("height")]
         public int Height
         {
+            get
+            {
+                return height;
+            }
             set
             {
+                height = value;
             }
         }
 
         [XmlAttribute("xoffset")]
         public int XOffset
         {
+            get
+            {
+                return xOffset;
+            }
             set
             {
+                xOffset = value;
             }
         }
 
         [XmlAttribute("yoffset")]
         public int YOffset
         {
+            get
+            {
+                return yOffset;
+            }
             set
             {
+                yOffset = value;
             }
         }
 
         [XmlAttribute("xadvance")]
         public int XAdvance
         {
+            get
+            {
+                return xAdvance;
+            }
             set
             {
+                xAdvance = value;
             }
         }
 
         [XmlAttribute("page")]
         public int Page
         {
+            get
+            {
+                return page;
+            }
             set
             {
+                page = value;
             }
         }
 
@@ -127,8 +182,13 @@ namespace BmFont
         [XmlAttribute("chnl")]
         public int Channel
         {
+            get
+            {
+                return channel;
+            }
             set
             {
+                channel = value;
             }
         }
     }
@@ -147,24 +207,39 @@ namespace BmFont
         [XmlAttribute("first")]
         public int First
         {
+            get
+            {
+                return first;
+            }
             set
             {
+                first = value;
             }
         }
 
         [XmlAttribute("second")]
         public int Second
         {
+            get
+            {
+                return second;
+            }
             set
             {
+                second = value;
             }
         }
 
         [XmlAttribute("amount")]
         public int Amount
         {
+            get
+            {
+                return amount;
+            }
             set
             {
+                amount = value;
             }
         }
     }

@@ -21,10 +21,10 @@ namespace BmFont
 		}
 	
 		[XmlElement("info")]
-		public FontInfo Info { set {} }
+		public FontInfo Info { get { return info; } set { info = value; } }
 	
 		[XmlElement("common")]
-		public FontCommon Common { set {} }
+		public FontCommon Common { get { return common; } set { common = value; } }
 	
 		/// <summary>
 		/// Expects a pages wrapper element holding page items. XML element names are
@@ -32,14 +32,14 @@ namespace BmFont
 		/// </summary>
 		[XmlArray("pages")]
 		[XmlArrayItem("page")]
-		public FontPage[] Pages { set {} }
+		public FontPage[] Pages { get { return pages; } set { pages = value; } }
 	
 		[XmlArray("chars")]
 		[XmlArrayItem("char")]
-		public FontChar[] Chars { set {} }
+		public FontChar[] Chars { get { return chars; } set { chars = value; } }
 	
 		[XmlArray("kernings")]
 		[XmlArrayItem("kerning")]
-		public FontKerning[] Kernings { set {} }
+		public FontKerning[] Kernings { get { return kernings; } set { kernings = value; } }
 	}
 }

@@ -1,12 +1,20 @@
+using System.IO;
 using System.Xml.Serialization;
 
 namespace BmFont
 {
     /// <summary>
-    /// Declares no members, so it holds no state and loads nothing by itself.
+    /// Reads a font from the XML that BMFont writes.
     /// </summary>
     public class FontLoader
     {
-
+        public static FontFile Load(string xml)
+        {
+            XmlSerializer deserializer = new XmlSerializer(typeof(FontFile));
+            using (TextReader reader = new StringReader(xml))
+            {
+                return (FontFile)deserializer.Deserialize(reader);
+            }
+        }
     }
 }

@@ -69,6 +69,7 @@ namespace DeterministicSimulation
         /// </summary>
         public void Reset() {
             C = 362436;
+            I = 4095;
             Q[0] = seed;
             // uint addition wraps modulo 2^32.
             Q[1] = seed + PHI;
@@ -79,6 +80,22 @@ namespace DeterministicSimulation
                 // E.g. Q[3] = Q[0] ^ Q[1] ^ PHI ^ 3; each entry depends only on earlier ones.
                 Q[i] = Q[i - 3] ^ Q[i - 2] ^ PHI ^ i;
             }
+        }
+
+        /// <summary>
+        /// Complementary multiply-with-carry step over the lag table.
+        /// </summary>
+        public uint Next() {
+            I = (I + 1) & 4095;
+            ulong t = A * Q[I] + C;
+            C = (uint)(t >> 32);
+            uint x = (uint)t + C;
+            if (x < C) {
+                x++;
+                C++;
+            }
+            Q[I] = 0xfffffffe - x;
+            return Q[I];
         }
     }
 
@@ -113,18 +130,28 @@ namespace DeterministicSimulation
             rnd.Init(p.seed);
         }
 
+        /// <summary>
+        /// The draws repeat from the first one of the current seed.
+        /// </summary>
         public void ResetSeed()
         {
+            rnd.Reset();
         }
 
+        /// <summary>
+        /// From min to max, both included.
+        /// </summary>
         public int Range(int min, int max)
         {
-            return 0;
+            return min + (int)(rnd.Next() % (uint)(max - min + 1));
         }
 
+        /// <summary>
+        /// From min to max in MaxValue steps, both included.
+        /// </summary>
         public fint NextFint(fint min, fint max)
         {
-            return 0;
+            return min + (max - min) * Range(0, MaxValue) / MaxValue;
         }
 
         /// <summary>

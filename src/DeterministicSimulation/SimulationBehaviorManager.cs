@@ -21,6 +21,9 @@ namespace DeterministicSimulation
          */
         protected override void OnUpdateComponents()
         {
+            for (int i = 0; i < components.Count; i++) {
+                components[i].Update();
+            }
         }
 
         public void ShuffleComponents()

@@ -4,10 +4,12 @@ namespace DeterministicSimulation
 {
     public class SimulationComponent
     {
-        protected SimulationEntity entity;
+        protected internal SimulationEntity entity;
         protected internal Simulation simulation;
 
         public Simulation Simulation { get { return simulation; } }
+
+        public SimulationEntity Entity { get { return entity; } }
 
         public int EntityId { get { return entity.id; } }
 

@@ -6,8 +6,48 @@ namespace DeterministicSimulation
 
         public Simulation Simulation { get { return simulation; } }
 
+        /// <summary>
+        /// Tells apart managers of one type for Simulation.GetManager(key).
+        /// </summary>
+        public object key;
+
         public SimulationComponentManager()
         {
+        }
+
+        internal void InternalInit(object parameters)
+        {
+            OnInit(parameters);
+        }
+
+        internal void InternalInitDependencies()
+        {
+            OnInitDependencies();
+        }
+
+        internal void InternalUpdate()
+        {
+            OnUpdate();
+        }
+
+        internal void InternalDestroy()
+        {
+            OnDestroy();
+        }
+
+        internal void InternalAddComponent(SimulationComponent component)
+        {
+            OnComponentAdded(component);
+        }
+
+        internal void InternalRemoveComponent(SimulationComponent component)
+        {
+            OnComponentRemoved(component);
+        }
+
+        internal virtual bool HandlesComponent(SimulationComponent component)
+        {
+            return false;
         }
 
         protected virtual void OnInit(object parameters)

@@ -14,6 +14,11 @@ namespace DeterministicSimulation
         List<TComponent> componentsToAdd = new List<TComponent>();
         List<TComponent> componentsToRemove = new List<TComponent>();
 
+        internal sealed override bool HandlesComponent(SimulationComponent component)
+        {
+            return component is TComponent;
+        }
+
         protected sealed override void OnComponentAdded(SimulationComponent component)
         {
             TComponent t = component as TComponent;

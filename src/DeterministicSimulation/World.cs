@@ -21,9 +21,9 @@ namespace DeterministicSimulation {
 
         public static fint CELLS_PER_METER_FINT = 2;
 
-        public static fint CELL_SIZE;
-        public static fint HALF_CELL_SIZE;
-        public static FVector2 CELL_OFFSET;
+        public static fint CELL_SIZE = fint.One / CELLS_PER_METER;
+        public static fint HALF_CELL_SIZE = CELL_SIZE / 2;
+        public static FVector2 CELL_OFFSET = new FVector2(HALF_CELL_SIZE, HALF_CELL_SIZE);
 
         static fint MIN_DISTANCE;
         
@@ -187,9 +187,33 @@ namespace DeterministicSimulation {
          */
         protected override void OnUpdateComponents() {
                 UpdateAllCellsWalkRadius();
+
+                for (int i = 0; i < components.Count; i++) {
+                    components[i].lastSimulationPosition = components[i].position;
+                    components[i].UpdateCells(this);
+                }
+                UpdatePhysics();
         }
 
+        /// <summary>
+        /// Solid transforms sharing a cell collide when at least one is dynamic; both are told.
+        /// </summary>
         void UpdatePhysics() {
+            collisions.Clear();
+            for (int i = 0; i < components.Count; i++) {
+                WorldTransform t1 = components[i];
+                for (int j = i + 1; j < components.Count; j++) {
+                    WorldTransform t2 = components[j];
+                    if (t1.solid && t2.solid && (t1.isDynamic || t2.isDynamic) && t1.cells.min == t2.cells.min) {
+                        collisions.Add(new WorldCollisionInfo(t1, t2));
+                    }
+                }
+            }
+
+            for (int i = 0; i < collisions.Count; i++) {
+                collisions[i].t1.CollisionHit(collisions[i].t2);
+                collisions[i].t2.CollisionHit(collisions[i].t1);
+            }
         }
 
         public int CellCountX { get { return size.x; } }
@@ -203,11 +227,31 @@ namespace DeterministicSimulation {
             return GetCell(position.x, position.y);
         }
 
+        /// <summary>
+        /// Null outside the grid.
+        /// </summary>
+        public WorldCell GetCell(FVector2 position) {
+            IntVector2 p = GetCellPosition(position);
+            if (p.x < 0 || p.x >= size.x || p.y < 0 || p.y >= size.y) {
+                return null;
+            }
+            return GetCell(p);
+        }
+
+        public IntVector2 GetCellPosition(FVector2 position) {
+            return new IntVector2((position.x * CELLS_PER_METER).ToInt(), (position.y * CELLS_PER_METER).ToInt());
+        }
+
         public FVector2 GetCellCenterPosition(int x, int y) {
-            return FVector2.zero;
+            return new FVector2(x * CELL_SIZE, y * CELL_SIZE) + CELL_OFFSET;
         }
 
         void SolveEadges(IntVector2 min, IntVector2 max, System.Action<IntVector2> action) {
+            for (int i = min.x; i <= max.x; i++) {
+                for (int j = min.y; j <= max.y; j++) {
+                    action(new IntVector2(i, j));
+                }
+            }
         }
 
         internal void RegisterComponentInCells(WorldTransform worldTransform) {

@@ -88,6 +88,14 @@ namespace DeterministicSimulation
 		}
 
         public void RemoveNeighbor(int neighborIndex) {
+            if (neighborIndex < 0) {
+                return;
+            }
+            neighborsCount--;
+            for (int i = neighborIndex; i < neighborsCount; i++) {
+                neighbors[i] = neighbors[i + 1];
+            }
+            neighbors[neighborsCount] = null;
         }
 
         public void AddCoverPoint(CoverPoint coverPoint) {

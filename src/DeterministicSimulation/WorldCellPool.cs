@@ -21,7 +21,12 @@ namespace DeterministicSimulation
         }
 
         public static WorldCell GetCell() {
-            return new WorldCell();
+            if (pool.Count == 0) {
+                return new WorldCell();
+            }
+            WorldCell cell = pool[pool.Count - 1];
+            pool.RemoveAt(pool.Count - 1);
+            return cell;
         }
 
         public static void PreCreate(int size) {

@@ -23,13 +23,34 @@ namespace DeterministicSimulation
 			worldPathFinder = simulation.GetManager<WorldPathFinder>();			
 		}						
                 
+		/// <summary>
+		/// The positions run from the start, through the path's cell centres, to the target;
+		/// reversed for a backwards walk.
+		/// </summary>
 		protected override bool OnFindPath()
 		{
-			return false;
+			pathPositions.Clear();
+			if (worldPathFinder.FindPath(startingPosition, targetPosition) == false) {
+				return false;
+			}
+
+			World world = simulation.GetManager<World>();
+			pathPositions.Add(startingPosition);
+			for (int i = 1; i < worldPathFinder.path.Count - 1; i++) {
+				IntVector2 cell = worldPathFinder.path[i].position;
+				pathPositions.Add(world.GetCellCenterPosition(cell.x, cell.y));
+			}
+			pathPositions.Add(targetPosition);
+
+			if (walkDirection == WalkDirection.Backwards) {
+				pathPositions.Reverse();
+			}
+			return true;
 		}
 
 		protected override void OnStopWalking()
 		{
+			pathPositions.Clear();
 		}
 	}
 }

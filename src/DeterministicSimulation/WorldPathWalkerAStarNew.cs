@@ -80,7 +80,7 @@ namespace DeterministicSimulation
 					ignoreDynamicEntitiesOnOptimize = (ignoreDynamicEntitiesWhileWalking || forceIgnoreDynamicEntitiesTime > 0);
 
 					// Advances the target point for as long as CheckIfCanBetterOptimize allows.
-					while ((ignoreDynamicEntitiesOnOptimize && (walkDirection == WalkDirection.Forward) ? pathIndex < (pathPositions.Count - 1) : pathIndex > 0) && CheckIfCanBetterOptimize()) {
+					while ((ignoreDynamicEntitiesOnOptimize && ((walkDirection == WalkDirection.Forward) ? pathIndex < (pathPositions.Count - 1) : pathIndex > 0)) && CheckIfCanBetterOptimize()) {
 						if (walkDirection == WalkDirection.Forward) {
 							++pathIndex;
 						} else {
@@ -105,9 +105,24 @@ namespace DeterministicSimulation
             }
         }
                 
+        /// <summary>
+        /// The point after nextPosition can be aimed at directly when every cell of the rectangle
+        /// between the walker's cell and that point's cell is free.
+        /// </summary>
         bool CheckIfCanBetterOptimize()
         {
-            return false;
+            World world = simulation.GetManager<World>();
+            IntVector2 from = world.GetCellPosition(worldTransform.position);
+            IntVector2 to = world.GetCellPosition(pathPositions[(walkDirection == WalkDirection.Forward) ? pathIndex + 1 : pathIndex - 1]);
+
+            for (int i = System.Math.Min(from.x, to.x); i <= System.Math.Max(from.x, to.x); i++) {
+                for (int j = System.Math.Min(from.y, to.y); j <= System.Math.Max(from.y, to.y); j++) {
+                    if (world.GetCell(i, j).cost == WorldCell.COST_INFINITY) {
+                        return false;
+                    }
+                }
+            }
+            return true;
         }
 
         void UpdateNextPathPosition()

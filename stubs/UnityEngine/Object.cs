@@ -102,6 +102,11 @@ namespace UnityEngine
             return gameObject.GetComponent(type);
         }
 
+        public T[] GetComponents<T>()
+        {
+            return gameObject.GetComponents<T>();
+        }
+
         public T GetComponentInChildren<T>()
         {
             return gameObject.GetComponentInChildren<T>();

@@ -53,6 +53,22 @@ namespace UnityEngine
             return null;
         }
 
+        public static Object[] LoadAll(string path)
+        {
+            List<Object> found = new List<Object>();
+            string dir = Path.Combine(Root, path);
+            if (Directory.Exists(dir))
+            {
+                string[] files = Directory.GetFiles(dir);
+                Array.Sort(files, StringComparer.Ordinal);
+                foreach (string file in files)
+                {
+                    found.Add(Load(path + "/" + Path.GetFileNameWithoutExtension(file)));
+                }
+            }
+            return found.ToArray();
+        }
+
         public static T Load<T>(string path) where T : Object
         {
             return Load(path) as T;

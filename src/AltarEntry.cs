@@ -1,0 +1,4 @@
+public class AltarEntry
+{
+	public HeroData Hero;
+}

@@ -1,0 +1,5 @@
+public enum BattleMode
+{
+	Conservative,
+	Aggressive
+}

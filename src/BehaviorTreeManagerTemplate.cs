@@ -1,5 +1,0 @@
-using DeterministicSimulation;
-
-public class BehaviorTreeManagerTemplate : SimulationComponentManager
-{
-}

@@ -1,0 +1,205 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The offline backend's store: players (kept on disk by SaveGameDataStorage), multiplayer battles by
+/// opponent id, and the master lists read from Resources/Data.
+/// </summary>
+public static class DataCache
+{
+	public static int zLevel;
+
+	public static BattleConstantsMasterList MasterListBattleConstants;
+	public static GameConstantsMasterList MasterListGameConstants;
+	public static SkillMasterList MasterListSkills;
+	public static ProjectileMasterList MasterListProjectiles;
+	public static AvatarMasterList MasterListHeroes;
+	public static AvatarLevelMasterList MasterListHeroLevels;
+	public static AvatarViewMasterList MasterListAvatarViews;
+	public static WeaponMasterList MasterListWeapons;
+	public static WeaponLevelMasterList MasterListWeaponLevels;
+	public static WeaponViewMasterList MasterListWeaponViews;
+	public static AvatarLevelParametersMasterList MasterListAvatarLevelParameters;
+	public static SinglePlayerMasterList MasterListSinglePlayer;
+	public static SinglePlayerEventsMasterList MasterListSinglePlayerEvents;
+	public static BuildingMasterList MasterListBuildings;
+	public static BuildingLevelMasterList MasterListBuildingLevels;
+	public static GearMasterList MasterListGears;
+	public static BoostMasterList MasterListBoosts;
+	public static HeroNameMasterList MasterListHeroNames;
+	public static ResourceMasterList MasterListResources;
+	public static TutorialStepMasterList MasterListTutorialSteps;
+	public static ShopMasterList MasterListShop;
+	public static TransmutationPrizesMasterList MasterListTransmutationPrizes;
+	public static ShopMarketMasterList MasterListShopMarket;
+	public static GuildShopMasterList MasterListGuildShop;
+	public static CampaignMasterList MasterListCampaigns;
+	public static MapNodeMasterList MasterListMapNodes;
+	public static MultiPlayerPrizesMasterList MasterListMultiplayerPrizes;
+	public static AvatarCombinationMasterList MasterListAvatarCombinations;
+	public static AchievementMasterList MasterListAchievements;
+	public static GuildUpgradeMasterList MasterListGuildUpgrades;
+	public static MasterListCompositions MasterListCompositions;
+	public static MasterListCoupons MasterListCoupons;
+	public static MasterListHeroUpgrades MasterListHeroUpgrades;
+	public static MasterListLimitedTimeSales MasterListLimitedTimeSales;
+	public static MasterListConsumeWithPrizes MasterListConsumeWithPrizes;
+	public static MasterListTransmutationOffer MasterListTransmutationOffer;
+	public static MasterListVaults MasterListVaults;
+	public static MasterListShopChestRates MasterListShopChestRates;
+
+	private static Dictionary<string, PlayerData> players = new Dictionary<string, PlayerData>();
+	private static Dictionary<string, MultiplayerBattleData> battles = new Dictionary<string, MultiplayerBattleData>();
+
+	/// <summary>
+	/// Reads every master list, applies the game constants and forgets the players and battles held
+	/// in memory; players are read again from their saves.
+	/// </summary>
+	public static void Load()
+	{
+		MasterListBattleConstants = LoadMasterList<BattleConstantsMasterList, ConstantEntry>();
+		MasterListGameConstants = LoadMasterList<GameConstantsMasterList, ConstantEntry>();
+		MasterListSkills = LoadMasterList<SkillMasterList, SkillEntry>();
+		MasterListProjectiles = LoadMasterList<ProjectileMasterList, ProjectileEntry>();
+		MasterListHeroes = LoadMasterList<AvatarMasterList, AvatarEntry>();
+		MasterListHeroLevels = LoadMasterList<AvatarLevelMasterList, AvatarLevelEntry>();
+		MasterListAvatarViews = LoadMasterList<AvatarViewMasterList, AvatarViewEntry>();
+		MasterListWeapons = LoadMasterList<WeaponMasterList, WeaponEntry>();
+		MasterListWeaponLevels = LoadMasterList<WeaponLevelMasterList, WeaponLevelEntry>();
+		MasterListWeaponViews = LoadMasterList<WeaponViewMasterList, WeaponViewEntry>();
+		MasterListAvatarLevelParameters = LoadMasterList<AvatarLevelParametersMasterList, AvatarLevelParametersEntry>();
+		MasterListSinglePlayer = LoadMasterList<SinglePlayerMasterList, SinglePlayerEntry>();
+		MasterListSinglePlayerEvents = LoadMasterList<SinglePlayerEventsMasterList, SinglePlayerEventEntry>();
+		MasterListBuildings = LoadMasterList<BuildingMasterList, BuildingEntry>();
+		MasterListBuildingLevels = LoadMasterList<BuildingLevelMasterList, BuildingLevelEntry>();
+		MasterListGears = LoadMasterList<GearMasterList, GearEntry>();
+		MasterListBoosts = LoadMasterList<BoostMasterList, BoostEntry>();
+		MasterListHeroNames = LoadMasterList<HeroNameMasterList, HeroNameEntry>();
+		MasterListResources = LoadMasterList<ResourceMasterList, ResourceEntry>();
+		MasterListTutorialSteps = LoadMasterList<TutorialStepMasterList, TutorialStepEntry>();
+		MasterListShop = LoadMasterList<ShopMasterList, ShopEntry>();
+		MasterListTransmutationPrizes = LoadMasterList<TransmutationPrizesMasterList, TransmutationPrizeEntry>();
+		MasterListShopMarket = LoadMasterList<ShopMarketMasterList, ShopMarketEntry>();
+		MasterListGuildShop = LoadMasterList<GuildShopMasterList, GuildShopEntry>();
+		MasterListCampaigns = LoadMasterList<CampaignMasterList, CampaignEntry>();
+		MasterListMapNodes = LoadMasterList<MapNodeMasterList, MapNodeEntry>();
+		MasterListMultiplayerPrizes = LoadMasterList<MultiPlayerPrizesMasterList, MultiPlayerPrizeEntry>();
+		MasterListAvatarCombinations = LoadMasterList<AvatarCombinationMasterList, AvatarCombinationEntry>();
+		MasterListAchievements = LoadMasterList<AchievementMasterList, AchievementEntry>();
+		MasterListGuildUpgrades = LoadMasterList<GuildUpgradeMasterList, GuildUpgradeEntry>();
+		MasterListCompositions = LoadMasterList<MasterListCompositions, CompositionMasterListEntry>();
+		MasterListCoupons = LoadMasterList<MasterListCoupons, CouponMasterListEntry>();
+		MasterListHeroUpgrades = LoadMasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>();
+		MasterListLimitedTimeSales = LoadMasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>();
+		MasterListConsumeWithPrizes = LoadMasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>();
+		MasterListTransmutationOffer = LoadMasterList<MasterListTransmutationOffer, VaultEntry>();
+		MasterListVaults = LoadMasterList<MasterListVaults, VaultEntry>();
+		MasterListShopChestRates = LoadMasterList<MasterListShopChestRates, ShopChestRateMasterListEntry>();
+
+		foreach (ConstantEntry constant in MasterListGameConstants.GetEntries())
+			GameConstants.SetValue(constant.Id, constant.Value);
+
+		players.Clear();
+		battles.Clear();
+	}
+
+	private static T LoadMasterList<T, E>() where T : MasterList<T, E>, new() where E : MasterListEntry, new()
+	{
+		TextAsset data = Resources.Load("Data/" + typeof(T).Name) as TextAsset;
+		T masterList = data != null ? MasterListReader.Read<T, E>(data.text) : new T();
+		MasterList<T, E>.Instance = masterList;
+		return masterList;
+	}
+
+	public static void SetPlayerData(PlayerData playerData)
+	{
+		players[playerData.PlayerId] = playerData;
+		SaveGameDataStorage.Instance.Save(playerData);
+	}
+
+	public static PlayerData GetPlayerData(string playerId)
+	{
+		PlayerData playerData;
+		if (!players.TryGetValue(playerId, out playerData))
+		{
+			playerData = SaveGameDataStorage.Instance.Load(playerId);
+			if (playerData != null)
+				players[playerId] = playerData;
+		}
+		return playerData;
+	}
+
+	public static bool HasPlayerData(string playerId)
+	{
+		return GetPlayerData(playerId) != null;
+	}
+
+	public static void RemovePlayerData(string playerId)
+	{
+		players.Remove(playerId);
+		SaveGameDataStorage.Instance.Delete(playerId);
+	}
+
+	public static int GetNumPlayerData()
+	{
+		return players.Count;
+	}
+
+	public static PlayerData GetRandomPlayerData()
+	{
+		if (players.Count == 0)
+			return null;
+		return new List<PlayerData>(players.Values).GetRandom();
+	}
+
+	public static void AddBattleData(MultiplayerBattleData battleData)
+	{
+		battles[battleData.OpponentUserId] = battleData;
+	}
+
+	public static void UpdateBattleData(MultiplayerBattleData battleData)
+	{
+		battles[battleData.OpponentUserId] = battleData;
+	}
+
+	public static void SetBattleData(List<MultiplayerBattleData> battleDatas)
+	{
+		battles.Clear();
+		foreach (MultiplayerBattleData battleData in battleDatas)
+			AddBattleData(battleData);
+	}
+
+	public static MultiplayerBattleData GetBattleData(string opponentId)
+	{
+		MultiplayerBattleData battleData;
+		battles.TryGetValue(opponentId, out battleData);
+		return battleData;
+	}
+
+	public static bool HasBattleData(string opponentId)
+	{
+		return battles.ContainsKey(opponentId);
+	}
+
+	public static string GetRndHeroId()
+	{
+		return MasterListHeroes.GetKeys().GetRandom();
+	}
+
+	public static class DummyHeroesGenerator
+	{
+		/// <summary>
+		/// A squad of count random heroes sharing totalSquadXp evenly.
+		/// </summary>
+		public static SquadData CreateRandomHeroes(int count, int totalSquadXp)
+		{
+			SquadData squadData = new SquadData();
+			for (int i = 0; i < count; i++)
+			{
+				squadData.SetHeroData(i, GetRndHeroId(), HeroQuality.Quality1, 1, "", "", "");
+				squadData.Heroes[i].SetXp(totalSquadXp / count);
+			}
+			return squadData;
+		}
+	}
+}

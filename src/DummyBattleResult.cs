@@ -1,0 +1,4 @@
+public class DummyBattleResult
+{
+	public string EnemyUserName;
+}

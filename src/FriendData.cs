@@ -1,0 +1,4 @@
+public class FriendData
+{
+	public string PlayerId;
+}

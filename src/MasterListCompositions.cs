@@ -1,0 +1,3 @@
+public class MasterListCompositions : MasterList<MasterListCompositions, CompositionMasterListEntry>
+{
+}

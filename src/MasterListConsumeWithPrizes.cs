@@ -1,0 +1,3 @@
+public class MasterListConsumeWithPrizes : MasterList<MasterListConsumeWithPrizes, ConsumeWithPrizesMasterListEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class MasterListCoupons : MasterList<MasterListCoupons, CouponMasterListEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class MasterListHeroUpgrades : MasterList<MasterListHeroUpgrades, HeroUpgradeMasterListEntry>
+{
+}

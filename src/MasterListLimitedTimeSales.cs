@@ -1,0 +1,3 @@
+public class MasterListLimitedTimeSales : MasterList<MasterListLimitedTimeSales, LimitedTimeSaleMasterListEntry>
+{
+}

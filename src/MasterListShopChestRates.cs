@@ -1,0 +1,3 @@
+public class MasterListShopChestRates : MasterList<MasterListShopChestRates, ShopChestRateMasterListEntry>
+{
+}

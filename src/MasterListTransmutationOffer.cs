@@ -1,0 +1,3 @@
+public class MasterListTransmutationOffer : MasterList<MasterListTransmutationOffer, VaultEntry>
+{
+}

@@ -1,0 +1,3 @@
+public class MasterListVaults : MasterList<MasterListVaults, VaultEntry>
+{
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Friend ids from the player's platform account. This build has no platform account, so the list
+/// is empty.
+/// </summary>
+public class PlatformFriendsUtil
+{
+	public static readonly PlatformFriendsUtil Instance = new PlatformFriendsUtil();
+
+	public void GetFriendIds(Action<List<string>> onFriendIds)
+	{
+		onFriendIds(new List<string>());
+	}
+}

@@ -1,0 +1,5 @@
+public enum PrizeOrigin
+{
+	None,
+	FromTrainingGrounds
+}

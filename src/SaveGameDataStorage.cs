@@ -1,0 +1,78 @@
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
+using UnityEngine;
+
+/// <summary>
+/// Keeps each player of the offline backend in a file under Application.persistentDataPath: a
+/// checksum line, then the player's fields as JSON. CheckTamper refuses a save whose data no longer
+/// matches its checksum.
+/// </summary>
+public class SaveGameDataStorage
+{
+	public static readonly SaveGameDataStorage Instance = new SaveGameDataStorage();
+
+	private static readonly JsonSerializerOptions jsonOptions = new JsonSerializerOptions
+	{
+		ReferenceHandler = ReferenceHandler.Preserve,
+		TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { UseFields } }
+	};
+
+	private IEncryption encryption = new Encryption();
+
+	public void Save(PlayerData playerData)
+	{
+		string data = JsonSerializer.Serialize(playerData, jsonOptions);
+		File.WriteAllText(GetPath(playerData.PlayerId), encryption.GetMD5(data, playerData.PlayerId) + "\n" + data);
+	}
+
+	public PlayerData Load(string playerId)
+	{
+		string path = GetPath(playerId);
+		if (!File.Exists(path))
+			return null;
+		string[] save = File.ReadAllText(path).Split('\n', 2);
+		return JsonSerializer.Deserialize<PlayerData>(save[1], jsonOptions);
+	}
+
+	public void Delete(string playerId)
+	{
+		File.Delete(GetPath(playerId));
+	}
+
+	/// <summary>
+	/// True when the player's save is untouched since it was written (or there is none).
+	/// </summary>
+	public bool CheckTamper(string playerId, PlayerData playerData)
+	{
+		string path = GetPath(playerId);
+		if (!File.Exists(path))
+			return true;
+		string[] save = File.ReadAllText(path).Split('\n', 2);
+		return save[0] == encryption.GetMD5(save[1], playerId);
+	}
+
+	private static string GetPath(string playerId)
+	{
+		return Path.Combine(Application.persistentDataPath, playerId + ".save");
+	}
+
+	private static void UseFields(JsonTypeInfo typeInfo)
+	{
+		if (typeInfo.Kind != JsonTypeInfoKind.Object)
+			return;
+		typeInfo.Properties.Clear();
+		foreach (FieldInfo field in typeInfo.Type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+		{
+			JsonPropertyInfo property = typeInfo.CreateJsonPropertyInfo(field.FieldType, field.Name);
+			property.Get = field.GetValue;
+			property.Set = field.SetValue;
+			typeInfo.Properties.Add(property);
+		}
+		if (typeInfo.CreateObject == null)
+			typeInfo.CreateObject = () => RuntimeHelpers.GetUninitializedObject(typeInfo.Type);
+	}
+}

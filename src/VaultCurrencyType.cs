@@ -1,0 +1,5 @@
+public enum VaultCurrencyType
+{
+	Gold,
+	Gem
+}

@@ -1,0 +1,5 @@
+public class VaultEntry : MasterListEntry
+{
+	public VaultCurrencyType CurrencyType;
+	public int CurrencyAmount;
+}
