@@ -61,33 +61,5 @@ namespace UnityEngine
             return Euler(new Vector3(x, y, z));
         }
 
-        public static Quaternion LookRotation(Vector3 forward)
-        {
-            Vector3 f = forward.normalized;
-            float yaw = (float)Math.Atan2(f.x, f.z) * Mathf.Rad2Deg;
-            float pitch = -(float)Math.Asin(Mathf.Clamp(f.y, -1, 1)) * Mathf.Rad2Deg;
-            return Euler(pitch, yaw, 0);
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                Vector3 f = this * Vector3.forward;
-                Vector3 u = this * Vector3.up;
-                float yaw = (float)Math.Atan2(f.x, f.z) * Mathf.Rad2Deg;
-                float pitch = -(float)Math.Asin(Mathf.Clamp(f.y, -1, 1)) * Mathf.Rad2Deg;
-                Vector3 unrolledUp = Euler(pitch, yaw, 0) * Vector3.up;
-                Vector3 unrolledRight = Euler(pitch, yaw, 0) * Vector3.right;
-                float roll = (float)Math.Atan2(-Vector3.Dot(u, unrolledRight), Vector3.Dot(u, unrolledUp)) * Mathf.Rad2Deg;
-                return new Vector3(Repeat360(pitch), Repeat360(yaw), Repeat360(roll));
-            }
-        }
-
-        static float Repeat360(float angle)
-        {
-            angle %= 360f;
-            return angle < 0 ? angle + 360f : angle;
-        }
     }
 }

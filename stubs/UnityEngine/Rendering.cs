@@ -20,10 +20,6 @@ namespace UnityEngine
         {
         }
 
-        public Material(Material source)
-        {
-        }
-
         public Color color { get; set; }
 
         public bool SetPass(int pass)
@@ -52,7 +48,6 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
     }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
@@ -61,7 +56,6 @@ namespace UnityEngine
     {
         public float orthographicSize { get; set; } = 5f;
         public float aspect { get; set; } = 16f / 9f;
-        public CameraClearFlags clearFlags { get; set; }
 
         public Ray ScreenPointToRay(Vector3 position)
         {

@@ -57,26 +57,12 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random(0);
 
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
-        }
-
-        // Integer form: max is excluded.
+        // max is excluded.
         public static int Range(int min, int max)
         {
             return max <= min ? min : generator.Next(min, max);
         }
 
         // Float form: max is included.
-        public static float Range(float min, float max)
-        {
-            return min + (float)generator.NextDouble() * (max - min);
-        }
-
-        public static float value
-        {
-            get { return (float)generator.NextDouble(); }
-        }
     }
 }

@@ -78,14 +78,7 @@ namespace UnityEngine
 
         public Vector3 localEulerAngles
         {
-            get { return localRotation.eulerAngles; }
             set { localRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
         }
 
         public Vector3 forward
@@ -93,29 +86,9 @@ namespace UnityEngine
             get { return rotation * Vector3.forward; }
         }
 
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
 
         public Transform Find(string path)
@@ -156,15 +129,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 direction)
         {
             return rotation * direction;
-        }
-
-        public void LookAt(Vector3 target)
-        {
-            Vector3 dir = target - position;
-            if (dir.sqrMagnitude > 0)
-            {
-                rotation = Quaternion.LookRotation(dir);
-            }
         }
 
         public IEnumerator GetEnumerator()
