@@ -10,11 +10,15 @@ public class ActionAim : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        WorldObject target = blackboard.target;
+        return target != null && target.IsAlive && blackboard.avatar.ActiveWeapon.isMeleeWeapon == false;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        avatar.LookAt(blackboard.target.Position);
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Aiming;
+        return avatar.ActiveWeapon.CanAttack ? BehaviorState.Ok : BehaviorState.Running;
     }
 }

@@ -37,20 +37,56 @@ public class ActionAttackTarget : ActionTreeNode
     private static List<Avatar> tmpMultishotTargets = null;    
 
     protected override void OnEnterBehavior()
-    {        
+    {
+        attacks = 0;
     }
 
     protected override void OnExitBehavior()
-    {        
+    {
+        blackboard.avatar.ActiveWeapon.SetAttacking(false);
     }
 
     protected override bool OnValidate()
     {
-        return false;
+        return CanAttackTarget();
     }
 
+    /// <summary>
+    /// The target is in reach, or attack validation is being ignored, and the avatar can attack.
+    /// </summary>
+    private bool CanAttackTarget()
+    {
+        Avatar avatar = blackboard.avatar;
+        WorldObject target = blackboard.target;
+        return target != null && target.IsAlive && avatar.CanAttack &&
+            (blackboard.IgnoreAttackValidation || avatar.ActiveWeapon.IsInRange(target));
+    }
+
+    /// <summary>
+    /// Attacks each time the weapon is ready; Ok once the target is dead or maxAttacks attacks
+    /// were made, Fail when the target can no longer be attacked from here.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        WorldObject target = blackboard.target;
+        if (target == null || target.IsAlive == false || attacks >= maxAttacks)
+            return BehaviorState.Ok;
+        if (CanAttackTarget() == false)
+            return BehaviorState.Fail;
+
+        avatar.LookAt(target.Position);
+        Weapon weapon = avatar.ActiveWeapon;
+        if (weapon.CanAttack)
+        {
+            AttackInfo attackInfo;
+            DamageInfo damage;
+            weapon.GetAttack(target, out attackInfo, out damage);
+            weapon.Attack(attackInfo, damage);
+            attacks++;
+            blackboard.lastAttackTime = blackboard.Time;
+            blackboard.animationInfo.flags = damage.critical ? AvatarAnimationFlags.AttackingCritical : AvatarAnimationFlags.Attacking;
+        }
+        return (target.IsAlive && attacks < maxAttacks) ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

@@ -28,21 +28,56 @@ public class ActionDead : ActionTreeNode
     public ActionDead()
     { }
 
+    /// <summary>
+    /// A toss death flies to the toss position first; any other death lies down at once.
+    /// </summary>
     protected override void OnEnterBehavior()
     {
+        Avatar avatar = blackboard.avatar;
+        avatar.pathWalker.Stop();
+        tossType = avatar.TossType;
+        moveFrom = avatar.Position;
+        moveTo = avatar.TossedToPosition;
+        moveTime = (moveTo - moveFrom).magnitude / TOSS_SPEED;
+        moveVerticalSpeed = HALF_GRAVITY * moveTime;
+        state = (avatar.DeathType == AvatarDeathType.Toss && avatar.IsTossed) ? ActionDeadState.Moving : ActionDeadState.Dead;
+        stateTime = blackboard.Time;
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Dead;
     }
 
     protected override void OnExitBehavior()
     {
+        blackboard.avatar.TossEnded();
     }
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.IsAlive == false;
     }
 
+    /// <summary>
+    /// Running for as long as the avatar stays dead.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        if (avatar.IsAlive)
+            return BehaviorState.Ok;
+
+        if (state == ActionDeadState.Moving)
+        {
+            fint time = blackboard.Time - stateTime;
+            avatar.Entity.worldTransform.MoveTo(moveTo, TOSS_SPEED * blackboard.DeltaTime);
+            if (time < moveTime)
+            {
+                avatar.SetVerticalPositionOffset(moveVerticalSpeed * time - HALF_GRAVITY * time * time);
+            }
+            else
+            {
+                avatar.SetVerticalPositionOffset(0);
+                state = ActionDeadState.Dead;
+            }
+        }
+        return BehaviorState.Running;
     }
 }

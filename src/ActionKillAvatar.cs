@@ -8,16 +8,17 @@ public class ActionKillAvatar : ActionTreeNode
     }
     
     protected override void OnEnterBehavior()
-    {                        
+    {
+        blackboard.avatar.Kill(new DamageInfo(), null);
     }
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.IsAlive;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        return BehaviorState.Ok;
     }
 }

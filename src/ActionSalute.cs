@@ -21,11 +21,21 @@ public class ActionSalute : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.IsAlive;
     }
 
+    /// <summary>
+    /// Salutes for SALUTE_TIME after a random delay of up to MAX_DELAY, drawn on the first update.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        if (time == 0)
+            delay = blackboard.random.NextFint(0, MAX_DELAY);
+        time += blackboard.DeltaTime;
+        if (time < delay)
+            return BehaviorState.Running;
+
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Saluting;
+        return (time < delay + SALUTE_TIME) ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

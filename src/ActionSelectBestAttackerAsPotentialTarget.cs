@@ -9,11 +9,29 @@ public class ActionSelectBestAttackerAsPotentialTarget : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.HasEvent(AvatarEventType.Attacked);
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        AvatarEventsQueue events = avatar.events;
+        Avatar best = null;
+        fint bestSqrDistance = 0;
+        for (int i = 0; i < events.Count; i++)
+        {
+            Avatar attacker = events[i].attacker as Avatar;
+            if (events[i].type != AvatarEventType.Attacked || attacker == null || attacker.Team == avatar.Team || attacker.IsValidTarget == false)
+                continue;
+            fint sqrDistance = (attacker.Position - avatar.Position).sqrMagnitude;
+            if (best == null || sqrDistance < bestSqrDistance)
+            {
+                best = attacker;
+                bestSqrDistance = sqrDistance;
+            }
+        }
+
+        blackboard.potentialTarget = best;
+        return (best != null) ? BehaviorState.Ok : BehaviorState.Fail;
     }
 }

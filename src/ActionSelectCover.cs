@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections.Generic;
+using DeterministicSimulation;
 
 public class ActionSelectCover : ActionTreeNode
 {
@@ -11,11 +13,34 @@ public class ActionSelectCover : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.coverPointsManager != null;
     }
 
+    /// <summary>
+    /// Takes the nearest free cover point within maxCoverDistance, giving back the one held.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        List<CoverPoint> coverPoints = avatar.coverPointsManager.coverPoints;
+        CoverPoint best = null;
+        fint bestSqrDistance = maxCoverDistance * maxCoverDistance;
+        for (int i = 0; i < coverPoints.Count; i++)
+        {
+            fint sqrDistance = (coverPoints[i].position - avatar.Position).sqrMagnitude;
+            if (coverPoints[i].busyState == CoverPointBusyState.Idle && sqrDistance <= bestSqrDistance)
+            {
+                best = coverPoints[i];
+                bestSqrDistance = sqrDistance;
+            }
+        }
+        if (best == null)
+            return BehaviorState.Fail;
+
+        if (blackboard.cover != null)
+            blackboard.cover.busyState = CoverPointBusyState.Idle;
+        best.busyState = CoverPointBusyState.AvatarRunningToCover;
+        blackboard.cover = best;
+        return BehaviorState.Ok;
     }
 }

@@ -11,11 +11,19 @@ public class ActionSelectNewTarget : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.IsAlive;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        Avatar target = avatar.avatarsManager.GetNearestEnemy(avatar, avatar.Position,
+            onlyInRange ? AvatarTargetQueryFlags.InRange : AvatarTargetQueryFlags.None, null);
+        if (target == null)
+            return BehaviorState.Fail;
+
+        blackboard.lastTarget = blackboard.target;
+        blackboard.target = target;
+        return BehaviorState.Ok;
     }
 }

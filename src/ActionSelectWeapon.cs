@@ -10,11 +10,18 @@ public class ActionSelectWeapon : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.target != null;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        // The melee weapon is taken whenever it reaches the target.
+        Avatar avatar = blackboard.avatar;
+        Weapon weapon = avatar.DefaultWeapon;
+        if (avatar.MeleeWeapon != null && (weapon == null || avatar.MeleeWeapon.IsInRange(blackboard.target)))
+            weapon = avatar.MeleeWeapon;
+        if (weapon != avatar.ActiveWeapon)
+            avatar.SetActiveWeapon(weapon);
+        return BehaviorState.Ok;
     }
 }

@@ -8,11 +8,21 @@ public class ActionSelectWeaponMode : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.target != null;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        // A weapon with a melee mode uses it on targets nearer than MIN_RANGE.
+        Avatar avatar = blackboard.avatar;
+        Weapon weapon = avatar.ActiveWeapon;
+        if (weapon.MeleeParameters == null)
+            return BehaviorState.Ok;
+
+        bool near = (blackboard.target.Position - avatar.Position).sqrMagnitude < MIN_RANGE * MIN_RANGE;
+        WeaponEntry parameters = near ? weapon.MeleeParameters : weapon.DefaultParameters;
+        if (parameters != weapon.ActiveParameters)
+            avatar.SetActiveWeaponParameters(parameters);
+        return BehaviorState.Ok;
     }
 }

@@ -10,11 +10,18 @@ public class ActionSetTargetFromBattleDirector : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.FollowingBattleDirector != null;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        Avatar avatar = blackboard.avatar;
+        BattleDirector battleDirector = avatar.FollowingBattleDirector;
+        Avatar opponent = (battleDirector.Avatar1 == avatar) ? battleDirector.Avatar2 : battleDirector.Avatar1;
+        if (opponent == null)
+            return BehaviorState.Fail;
+
+        blackboard.target = opponent;
+        return BehaviorState.Ok;
     }
 }

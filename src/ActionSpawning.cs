@@ -26,25 +26,44 @@ public class ActionSpawning : ActionTreeNode
     {        
     }
 
+    private bool spawned;
+    private fint startTime;
+
     protected override void OnEnterBehavior()
-    {        
+    {
+        startTime = blackboard.Time;
+        UpdateVerticalPositionOffset();
     }
 
     protected override void OnExitBehavior()
     {
+        spawned = true;
+        blackboard.avatar.SetVerticalPositionOffset(0);
     }
 
+    /// <summary>
+    /// Falls from SPAWNING_HEIGHT and stays on the ground.
+    /// </summary>
     private void UpdateVerticalPositionOffset()
     {
+        fint time = blackboard.Time - startTime;
+        blackboard.avatar.SetVerticalPositionOffset(fint.Max(SPAWNING_HEIGHT - HALF_GRAVITY * time * time, 0));
     }
 
+    /// <summary>
+    /// Once, when the avatar first runs its tree.
+    /// </summary>
     protected override bool OnValidate()
     {
-        return false;
+        return spawned == false && blackboard.avatar.IsAlive;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        UpdateVerticalPositionOffset();
+        fint time = blackboard.Time - startTime;
+        blackboard.animationInfo.flags = (HALF_GRAVITY * time * time < SPAWNING_HEIGHT) ? AvatarAnimationFlags.SpawnFalling : AvatarAnimationFlags.SpawnEnding;
+        fint spawningTime = blackboard.avatar.AvatarEntry.IsBoss ? SPAWNING_TIME_BOSS : SPAWNING_TIME;
+        return (time < spawningTime) ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

@@ -9,11 +9,14 @@ public class ActionUsePotentialTarget : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.potentialTarget != null;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        blackboard.lastTarget = blackboard.target;
+        blackboard.target = blackboard.potentialTarget;
+        blackboard.potentialTarget = null;
+        return BehaviorState.Ok;
     }
 }

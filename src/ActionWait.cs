@@ -9,11 +9,12 @@ public class ActionWait : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return true;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Idle;
+        return BehaviorState.Running;
     }
 }

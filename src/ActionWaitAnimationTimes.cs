@@ -9,11 +9,14 @@ public class ActionWaitAnimationTimes : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        Avatar avatar = blackboard.avatar;
+        return avatar.CanAttack && avatar.ActiveWeapon.CanAttack == false;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        // The attack animation lasts until the weapon can attack again.
+        Avatar avatar = blackboard.avatar;
+        return (avatar.CanAttack && avatar.ActiveWeapon.CanAttack == false) ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

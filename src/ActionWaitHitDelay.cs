@@ -15,11 +15,15 @@ public class ActionWaitHitDelay : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.Time < blackboard.avatar.HitDelayTime;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        if (blackboard.Time >= blackboard.avatar.HitDelayTime)
+            return BehaviorState.Ok;
+
+        blackboard.animationInfo.flags = animationFlagsToSet;
+        return BehaviorState.Running;
     }
 }

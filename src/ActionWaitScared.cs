@@ -9,11 +9,12 @@ public class ActionWaitScared : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.IsScared;
     }
 
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Idle;
+        return blackboard.avatar.IsScared ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

@@ -9,14 +9,32 @@ public class ActionWalkBackwardsAwayFromTargetAndShooting : ActionWalk
         :base()
     {}
 
+    FVector2 awayPosition;
+
+    /// <summary>
+    /// A ranged weapon backs away from a target nearer than ActionSelectWeaponMode.MIN_RANGE.
+    /// </summary>
     protected override bool IsTargetValid()
     {
-        return false;
+        Avatar avatar = blackboard.avatar;
+        WorldObject target = blackboard.target;
+        fint minRange = ActionSelectWeaponMode.MIN_RANGE;
+        return target != null && target.IsAlive && avatar.ActiveWeapon.isMeleeWeapon == false &&
+            (target.Position - avatar.Position).sqrMagnitude < minRange * minRange;
     }
 
+    /// <summary>
+    /// MIN_RANGE meters straight away from the target, found again when the target moves.
+    /// </summary>
     protected override FVector2 GetTargetPosition()
     {
-        return FVector2.zero;
+        FVector2 position = blackboard.avatar.Position;
+        if (blackboard.target.Position != lastTargetPosition)
+        {
+            lastTargetPosition = blackboard.target.Position;
+            awayPosition = position + (position - lastTargetPosition).normalized * ActionSelectWeaponMode.MIN_RANGE;
+        }
+        return awayPosition;
     }
 
     protected override SimulationEntity GetTargetEntity()

@@ -18,28 +18,33 @@ public class ActionWalkConfused : ActionWalk
 
     protected override void OnEnterBehavior()
     {
+        base.OnEnterBehavior();
+        roamToPosition = GetRandomPosition(ROAMING_DISTANCE_MIN, ROAMING_DISTANCE_MAX);
     }
     
     protected override void OnTargetReached()
     {
+        roamToPosition = GetRandomPosition(ROAMING_DISTANCE_MIN, ROAMING_DISTANCE_MAX);
     }
 
     protected override void OnTargetNotReached()
-    {        
+    {
+        roamToPosition = GetRandomPosition(ROAMING_DISTANCE_MIN, ROAMING_DISTANCE_MAX);
     }
 
     protected override void OnExitBehavior()
     {
+        base.OnExitBehavior();
     }
 
     protected override bool IsTargetValid()
     {
-        return false;
+        return blackboard.avatar.IsConfused;
     }
 
     protected override FVector2 GetTargetPosition()
     {
-        return FVector2.zero;
+        return roamToPosition;
     }
 
     protected override SimulationEntity GetTargetEntity()

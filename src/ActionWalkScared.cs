@@ -21,33 +21,63 @@ public class ActionWalkScared : ActionWalk
     }
 
     protected override void OnEnterBehavior()
-    {        
+    {
+        base.OnEnterBehavior();
+        source = blackboard.avatar.ScareSource;
+        targetPositionMinTime = 0;
+        UpdateTargetPosition(true);
     }
         
+    /// <summary>
+    /// Flees SCARE_RADIUS meters straight away from the source, kept inside the world. The flee
+    /// position follows the source when it changes cell, at most every
+    /// MIN_TIME_BETWEEN_TARGET_POSITION_RECALCULATION.
+    /// </summary>
     private void UpdateTargetPosition(bool ignoreSourceCell)
-    {                    
+    {
+        Avatar avatar = blackboard.avatar;
+        World world = avatar.Simulation.GetManager<World>();
+        IntVector2 cell = world.GetCellPosition(source.Position);
+        fint time = blackboard.Time;
+        if ((ignoreSourceCell == false && cell == sourceCell) || time < targetPositionMinTime)
+            return;
+        sourceCell = cell;
+        targetPositionMinTime = time + MIN_TIME_BETWEEN_TARGET_POSITION_RECALCULATION;
+
+        targetPosition = avatar.Position + (avatar.Position - source.Position).normalized * SCARE_RADIUS;
+        if (world.GetCell(targetPosition) == null)
+        {
+            IntVector2 targetCell = world.GetCellPosition(targetPosition);
+            targetPosition = world.GetCellCenterPosition(System.Math.Max(0, System.Math.Min(world.CellCountX - 1, targetCell.x)),
+                System.Math.Max(0, System.Math.Min(world.CellCountY - 1, targetCell.y)));
+        }
     }
       
     protected override void OnTargetReached()
     {
+        UpdateTargetPosition(true);
     }
 
     protected override void OnTargetNotReached()
     {
+        UpdateTargetPosition(true);
     }
 
     protected override void OnExitBehavior()
     {
+        source = null;
+        base.OnExitBehavior();
     }
 
     protected override bool IsTargetValid()
     {
-        return false;
+        return blackboard.avatar.IsScared;
     }
 
     protected override FVector2 GetTargetPosition()
     {
-        return FVector2.zero;
+        UpdateTargetPosition(false);
+        return targetPosition;
     }
 
     protected override SimulationEntity GetTargetEntity()

@@ -18,15 +18,24 @@ public class ActionWalkToEndPosition : ActionWalk
     }
 
     protected override void OnTargetNotReached()
-    {        
+    {
+        walkingToEndPosition = false;
     }
 
     protected override void OnExitBehavior()
     {
+        walkingToEndPosition = false;
+        base.OnExitBehavior();
     }
 
+    /// <summary>
+    /// The walk to the end position does not wait for stamina.
+    /// </summary>
     protected override void OnEnterBehavior()
     {
+        base.OnEnterBehavior();
+        walkingToEndPosition = true;
+        ignoreStamina = true;
     }
 
     protected override void OnWalking()
@@ -35,12 +44,12 @@ public class ActionWalkToEndPosition : ActionWalk
 
     protected override bool IsTargetValid()
     {
-        return false;
+        return blackboard.avatar.AvatarWorldMapViewProps != null;
     }
 
     protected override FVector2 GetTargetPosition()
     {
-        return FVector2.zero;
+        return blackboard.avatar.AvatarWorldMapViewProps.endPosition;
     }
 
     protected override SimulationEntity GetTargetEntity()

@@ -12,30 +12,51 @@ public class ActionWalkToTargetUntilCanAttackTarget : ActionWalk
     {
     }
 
+    /// <summary>
+    /// The walk follows the target's position only when it changes cell, so the path is not
+    /// searched again at every step of the target.
+    /// </summary>
     void UpdateCachePosition()
-    {        
+    {
+        WorldObject target = blackboard.target;
+        IntVector2 cell = blackboard.avatar.Simulation.GetManager<World>().GetCellPosition(target.Position);
+        if (target != cacheTarget || cell != cacheTargetCellPosition)
+        {
+            cacheTarget = target;
+            cachePosition = target.Position;
+            cacheTargetCellPosition = cell;
+        }
     }
 
+    /// <summary>
+    /// The walk ends as soon as the weapon reaches the target.
+    /// </summary>
     protected override void OnWalking()
-    {        
+    {
+        Avatar avatar = blackboard.avatar;
+        if (avatar.ActiveWeapon.IsInRange(blackboard.target))
+            avatar.pathWalker.Stop();
     }
     
     protected override void OnExitBehavior()
     {
+        cacheTarget = null;
+        base.OnExitBehavior();
     }
 
     protected override bool IsTargetValid()
     {
-        return false;
+        return blackboard.target != null && blackboard.target.IsAlive;
     }
 
     protected override FVector2 GetTargetPosition()
     {
-        return FVector2.zero;
+        UpdateCachePosition();
+        return cachePosition;
     }
 
     protected override SimulationEntity GetTargetEntity()
     {
-        return null;
+        return blackboard.target.Entity;
     }
 }

@@ -782,4 +782,27 @@ public class Avatar : WorldObject, WorldTransformListener
 	public bool IsDisabled { get { return IsStunned || IsKnockedDown || frozen || tossed; } }
 	public bool CanAttack { get { return IsAlive && IsDisabled == false && disableAttacks == false; } }
 	public bool CanWalk { get { return IsAlive && IsDisabled == false && canWalk; } }
+
+	public Weapon DefaultWeapon { get { return weaponDefault; } }
+	public Weapon MeleeWeapon { get { return weaponMelee; } }
+	public bool IsConfused { get { return confusionTime > 0; } }
+	public bool IsScared { get { return scareSource != null; } }
+	public WorldObject ScareSource { get { return scareSource; } }
+	public FVector2 TossedToPosition { get { return tossedToPosition; } }
+	public TossType TossType { get { return tossType; } }
+	public fint TossedKnockdownTime { get { return tossedKnockdownTime; } }
+	public bool IsJumping { get { return jumping; } }
+	public JumpType JumpType { get { return jumpType; } }
+	public FVector2 JumpingToPosition { get { return jumpingToPosition; } }
+	public WorldObject JumpLookingAtTarget { get { return jumpLookingAtTarget; } }
+	public bool IsBlocking { get { return blocking; } }
+	public fint HitDelayTime { get { return hitDelayTime; } }
+	public bool IsResurrection { get { return isResurrection; } }
+	public AvatarDeathType DeathType { get { return deathType; } }
+	public BattleDirector FollowingBattleDirector { get { return followingBattleDirector; } }
+
+	public void LookAt(FVector2 position)
+	{
+		worldTransform.LookAt(position.x, position.y);
+	}
 }

@@ -17,6 +17,8 @@ public class AvatarPathWalker : WorldPathWalkerAStarNew
 	/// </summary>
 	static fint MIN_SIDEWALK_DISTANCE = 1;
 
+	public bool Sidewalking { get { return sidewalking; } }
+
     protected override void OnInitDependencies()
 	{
 		base.OnInitDependencies();

@@ -6,6 +6,8 @@ using DeterministicSimulation;
 /// </summary>
 public class AvatarsManager : SimulationComponentManagerTemplate<Avatar>
 {
+	public List<Avatar> Avatars { get { return components; } }
+
 	public Avatar GetAvatar(AvatarTeam team, int id)
 	{
 		foreach (Avatar avatar in components) {

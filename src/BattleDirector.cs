@@ -44,6 +44,32 @@ public abstract class BattleDirector : SimulationBehavior
             OnUpdateBattleDirector();
     }
     
+    public Avatar Avatar1
+    {
+        get { return avatar1; }
+    }
+
+    public Avatar Avatar2
+    {
+        get { return avatar2; }
+    }
+
+    /// <summary>
+    /// False once stopped or when the director's own validation fails.
+    /// </summary>
+    public bool IsValid
+    {
+        get { return avatar1 != null && OnValidateBattleDirector(); }
+    }
+
+    /// <summary>
+    /// The action issued for one of the two avatars, or null.
+    /// </summary>
+    public virtual BattleDirectorAction GetAction(Avatar avatar)
+    {
+        return (avatar == avatar1) ? actionAvatar1 : actionAvatar2;
+    }
+
     protected override void OnDestroy()
     {
         avatar1 = null;

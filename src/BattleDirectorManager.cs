@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using DeterministicSimulation;
 
 /// <summary>
@@ -18,8 +19,45 @@ public class BattleDirectorManager : SimulationComponentManagerTemplate<BattleDi
         avatarsManager = simulation.GetManager<AvatarsManager>();
     }
 
+    /// <summary>
+    /// Ends the directors that are no longer valid, then pairs two melee avatars that target each
+    /// other within reach under a new melee director. The directors update as behaviors.
+    /// </summary>
     protected override void OnUpdateComponents()
     {
+        for (int i = 0; i < components.Count; i++)
+        {
+            BattleDirector battleDirector = components[i];
+            if (battleDirector.Avatar1 != null && !battleDirector.IsValid)
+            {
+                battleDirector.Avatar1.FollowBatttleDirector(null);
+                battleDirector.Avatar2.FollowBatttleDirector(null);
+                battleDirector.Stop();
+                battleDirector.DestroySelfEntity();
+            }
+        }
+
+        List<Avatar> avatars = avatarsManager.Avatars;
+        for (int i = 0; i < avatars.Count; i++)
+        {
+            Avatar avatar = avatars[i];
+            Avatar opponent = avatar.behaviorTree.blackboard.target as Avatar;
+            if (CanFollowMeleeDirector(avatar) && CanFollowMeleeDirector(opponent) &&
+                opponent.behaviorTree.blackboard.target == avatar && avatar.ActiveWeapon.IsInRange(opponent))
+            {
+                MeleeBattleDirectorParameters parameters = new MeleeBattleDirectorParameters();
+                parameters.avatar1 = avatar;
+                parameters.avatar2 = opponent;
+                BattleDirector battleDirector = simulation.AddEntityImmediately<BattleDirectorMelee>(parameters, true);
+                avatar.FollowBatttleDirector(battleDirector);
+                opponent.FollowBatttleDirector(battleDirector);
+            }
+        }
+    }
+
+    bool CanFollowMeleeDirector(Avatar avatar)
+    {
+        return avatar != null && avatar.IsAlive && avatar.FollowingBattleDirector == null && avatar.ActiveWeapon.isMeleeWeapon;
     }
 }
 
@@ -95,22 +133,22 @@ public class BattleDirectorMelee : BattleDirector
     }
 
     /// <summary>
-    /// The order matters. Attack times are refreshed first, stale actions are cleared next, and
-    /// only then are new actions issued.
+    /// The order matters. The attack time of an avatar whose attack was just issued is refreshed
+    /// first, stale actions are cleared next, and only then are new actions issued.
     /// </summary>
     protected override void OnUpdateBattleDirector()
     {        
         var attackFrequency = 2.0f;
         var time = Simulation.fixedTime;
 
-        if (avatar1Data.canAttackTime < time)
+        if (avatar1Data.action != null && avatar1Data.canAttackTime < time)
         {            
             // With attackFrequency 2, the next attack comes 1 + 0.75 to 0.95 s later, that is,
             // 1.75 to 1.95 s after now.
             avatar1Data.canAttackTime = time + (attackFrequency / 2) + random.NextFint(waitPostShotTimeMin, waitPostShotTimeMax);
         }
 
-        if(avatar2Data.canAttackTime < time)
+        if(avatar2Data.action != null && avatar2Data.canAttackTime < time)
         {
             avatar2Data.canAttackTime = time + (attackFrequency / 2) + random.NextFint(waitPostShotTimeMin, waitPostShotTimeMax);            
         }
@@ -243,9 +281,18 @@ public class BattleDirectorMelee : BattleDirector
         waitingAttackAvatarTime = Simulation.fixedTime + 2;
     }
 
+    /// <summary>
+    /// The duel lasts while both avatars live and still reach each other.
+    /// </summary>
     protected override bool OnValidateBattleDirector()
     {
-        return false;
+        return avatar1.IsAlive && avatar2.IsAlive && avatar1.ActiveWeapon.IsInRange(avatar2);
+    }
+
+    public override BattleDirectorAction GetAction(Avatar avatar)
+    {
+        BattleDirectorMeleeAvatarData avatarData = (avatar == avatar1) ? avatar1Data : avatar2Data;
+        return (avatarData.action != null) ? avatarData.action : base.GetAction(avatar);
     }
         
 

@@ -73,4 +73,40 @@ public class BehaviorTreeBlackboard
     {
         this.ignoreAttackValidationUntilTime = - 1;
     }
+
+    public bool IgnoreAttackValidation
+    {
+        get { return Time < ignoreAttackValidationUntilTime; }
+    }
+
+    public fint Time
+    {
+        get { return avatar.Simulation.fixedTime; }
+    }
+
+    /// <summary>
+    /// The seconds of one simulation tick.
+    /// </summary>
+    public fint DeltaTime
+    {
+        get { return fint.One / avatar.Simulation.deltaTime; }
+    }
+
+    public int EnemiesAlive
+    {
+        get { return avatar.avatarsManager.CountAlive(avatar.Team == AvatarTeam.Player ? AvatarTeam.Enemy : AvatarTeam.Player); }
+    }
+
+    /// <summary>
+    /// True when an event of the type was raised on the avatar since its last tick.
+    /// </summary>
+    public bool HasEvent(AvatarEventType type)
+    {
+        for (int i = 0; i < avatar.events.Count; i++)
+        {
+            if (avatar.events[i].type == type)
+                return true;
+        }
+        return false;
+    }
 }

@@ -13,6 +13,7 @@ public class ConditionAmountEnemiesAlive : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        int enemiesAlive = blackboard.EnemiesAlive;
+        return enemiesAlive >= minAmount && enemiesAlive <= maxAmount;
     }
 }

@@ -11,6 +11,10 @@ public class ConditionBattleDirectorActionType : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        BattleDirector battleDirector = blackboard.avatar.FollowingBattleDirector;
+        if (battleDirector == null)
+            return false;
+        BattleDirectorAction action = battleDirector.GetAction(blackboard.avatar);
+        return action != null && action.actionType == actionType;
     }
 }

@@ -8,6 +8,6 @@ public class ConditionBattleFinished : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.EnemiesAlive == 0;
     }
 }

@@ -14,6 +14,7 @@ public class ConditionBattleTime : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        fint time = blackboard.Time;
+        return time >= minTime && time <= maxTime;
     }
 }

@@ -9,6 +9,9 @@ public class ConditionCanAttackWithoutMoving : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        Avatar avatar = blackboard.avatar;
+        WorldObject target = blackboard.target;
+        return target != null && target.IsAlive && avatar.CanAttack &&
+            (blackboard.IgnoreAttackValidation || avatar.ActiveWeapon.IsInRange(target));
     }
 }

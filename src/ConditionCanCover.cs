@@ -9,6 +9,7 @@ public class ConditionCanCover : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        Avatar avatar = blackboard.avatar;
+        return avatar.coverPointsManager != null && avatar.ActiveWeapon.isMeleeWeapon == false;
     }
 }

@@ -9,6 +9,6 @@ public class ConditionCollisionWithEnemy : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.HasEvent(AvatarEventType.CollisionWithEnemy);
     }
 }

@@ -9,6 +9,6 @@ public class ConditionFollowingBattleDirector : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.avatar.FollowingBattleDirector != null;
     }
 }

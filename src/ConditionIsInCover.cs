@@ -9,6 +9,7 @@ public class ConditionIsInCover : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        CoverPoint cover = blackboard.cover;
+        return cover != null && blackboard.avatar.Position == cover.position;
     }
 }

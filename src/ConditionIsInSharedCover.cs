@@ -8,6 +8,6 @@ public class ConditionIsInSharedCover : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.cover != null && blackboard.cover.busyState == CoverPointBusyState.SharedCover;
     }
 }

@@ -9,6 +9,6 @@ public class ConditionIsResurrection : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.avatar.IsResurrection;
     }
 }

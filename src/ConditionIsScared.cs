@@ -9,6 +9,6 @@ public class ConditionIsScared : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.avatar.IsScared;
     }
 }

@@ -9,6 +9,15 @@ public class ConditionPotentialTargetBetterThanTarget : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        WorldObject potentialTarget = blackboard.potentialTarget;
+        WorldObject target = blackboard.target;
+        if (potentialTarget == null || potentialTarget == target || potentialTarget.IsAlive == false)
+            return false;
+        if (target == null || target.IsAlive == false)
+            return true;
+
+        // A nearer attacker is only worth the switch when it is nearer by the minimum distance.
+        FVector2 position = blackboard.avatar.Position;
+        return (potentialTarget.Position - position).magnitude + ActionSelectBestAttackerAsPotentialTarget.MIN_SWITCH_DISTANCE < (target.Position - position).magnitude;
     }
 }

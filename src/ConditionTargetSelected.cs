@@ -8,6 +8,6 @@ public class ConditionTargetSelected : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.target != null && blackboard.target.IsAlive;
     }
 }

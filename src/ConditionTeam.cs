@@ -11,6 +11,6 @@ public class ConditionTeam : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.avatar.Team == team;
     }
 }

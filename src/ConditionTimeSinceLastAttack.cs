@@ -15,6 +15,7 @@ public class ConditionTimeSinceLastAttack : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        fint timeSinceLastAttack = blackboard.Time - blackboard.lastAttackTime;
+        return timeSinceLastAttack >= minValue && timeSinceLastAttack <= maxValue;
     }
 }

@@ -9,6 +9,6 @@ public class ConditionUnderAttack : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.HasEvent(AvatarEventType.Attacked);
     }
 }

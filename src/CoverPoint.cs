@@ -5,6 +5,7 @@ public class CoverPoint
     public FVector2 position;
     public int id;
     public CoverType type;
+    public CoverPointBusyState busyState;
 
     public CoverPoint(FVector2 position, int id, CoverType type)
     {

@@ -74,6 +74,7 @@ public class FortressTopBarScreen : MonoBehaviour
 		// property.
 		set
 		{
+			visibleInTutorial = value;
 		}
 	}
 	
@@ -82,6 +83,8 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	public void Awake()
 	{
+		visibleInTutorial = true;
+		honorPointsButton.AddEventListener<GUI3DOnReleaseEvent>(OnHonorClick);
 	}
 	
     // ======================================
@@ -134,6 +137,11 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// <param name="g">The 3D gui.</param>
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		bool ignoreTransitions = System.Array.IndexOf(ignoreTransitionsInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) >= 0;
+		topBarContainerTransition.IgnoringThisTransition = ignoreTransitions;
+		buttonsContainerTransition.IgnoringThisTransition = ignoreTransitions;
+		Update();
 	}
 	
 	/// <summary>
@@ -141,6 +149,10 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateResources()
 	{
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		goldAmount.SetAmount(player.Gold);
+		gemsAmount.SetAmount(player.Gems);
+		goldBar.Progress = Mathf.Clamp01((float)player.Gold / player.GoldCapacity);
 	}
 	
 	/// <summary>
@@ -148,6 +160,11 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateVisibility()
 	{
+		bool visible = visibleInTutorial && System.Array.IndexOf(hideInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) < 0;
+		if (topBarContainer.activeSelf != visible)
+		{
+			topBarContainer.SetActive(visible);
+		}
 	}
 	
 	/// <summary>
@@ -155,6 +172,7 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateHonorPoints()
 	{
+		honorPointsAmount.Text = GameManager.Instance.LoginData.playerData.HonorPoints.ToString();
 	}
 	
 	/// <summary>
@@ -162,6 +180,9 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{
+		UpdateResources();
+		UpdateHonorPoints();
+		UpdateVisibility();
 	}
 	
 	/// <summary>
@@ -209,5 +230,7 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// <param name="evt">Event information.</param>
 	private void OnHonorClick(GUI3DOnReleaseEvent evt)
 	{
+		int honorPoints = GameManager.Instance.LoginData.playerData.HonorPoints;
+		HonorProgressPopup.Show(honorPoints, honorPoints, null, false, false);
 	}
 }

@@ -104,6 +104,7 @@ public class PlayerData
 
     public int GoldCapacity
     {
+        get { return this.goldCapacity; }
         set { this.goldCapacity = value; }
     }
 

@@ -157,6 +157,16 @@ public class Weapon
 		get { return activeWeaponParameters; }
 	}
 
+	public WeaponEntry DefaultParameters
+	{
+		get { return weaponParametersDefault; }
+	}
+
+	public WeaponEntry MeleeParameters
+	{
+		get { return weaponParametersMelee; }
+	}
+
 	public fint Range
 	{
 		get { return isMeleeWeapon ? activeWeaponLevelParameters.Range : activeWeaponLevelParameters.Range * avatar.Attributes.RangedRangeMultiplier; }

@@ -98,6 +98,21 @@ namespace UnityEngine
     {
     }
 
+    // Immediate-mode GUI: nothing is drawn and no OnGUI is sent, so a field keeps its text and no
+    // button is ever pressed.
+    public static class GUI
+    {
+        public static string TextField(Rect position, string text)
+        {
+            return text;
+        }
+
+        public static bool Button(Rect position, string text)
+        {
+            return false;
+        }
+    }
+
     public struct Rect
     {
         public float x;
