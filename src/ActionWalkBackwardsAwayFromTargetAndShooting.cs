@@ -23,17 +23,26 @@ public class ActionWalkBackwardsAwayFromTargetAndShooting : ActionWalk
             (target.Position - avatar.Position).sqrMagnitude < minRange * minRange;
     }
 
+    protected override void OnEnterBehavior()
+    {
+        base.OnEnterBehavior();
+        UpdateAwayPosition();
+    }
+
     /// <summary>
-    /// MIN_RANGE meters straight away from the target, found again when the target moves.
+    /// MIN_RANGE meters straight away from the target.
     /// </summary>
-    protected override FVector2 GetTargetPosition()
+    void UpdateAwayPosition()
     {
         FVector2 position = blackboard.avatar.Position;
+        lastTargetPosition = blackboard.target.Position;
+        awayPosition = position + (position - lastTargetPosition).normalized * ActionSelectWeaponMode.MIN_RANGE;
+    }
+
+    protected override FVector2 GetTargetPosition()
+    {
         if (blackboard.target.Position != lastTargetPosition)
-        {
-            lastTargetPosition = blackboard.target.Position;
-            awayPosition = position + (position - lastTargetPosition).normalized * ActionSelectWeaponMode.MIN_RANGE;
-        }
+            UpdateAwayPosition();
         return awayPosition;
     }
 

@@ -134,9 +134,10 @@ public class AvatarAITests
         Assert.NotNull(avatar.FollowingBattleDirector);
         Assert.Same(avatar.FollowingBattleDirector, enemy.FollowingBattleDirector);
 
+        // Each attacks at most once every 1.75 s instead of ten times a second.
         fint health = avatar.Health + enemy.Health;
         Step(simulation, 4);
         fint lost = health - avatar.Health - enemy.Health;
-        Assert.True(lost > 0 && lost <= 30);
+        Assert.True(lost > 0 && lost <= 60);
     }
 }
