@@ -401,6 +401,16 @@ public class Avatar : WorldObject, WorldTransformListener
 		return chance > 0 && random.Range(0, 99) < chance;
 	}
 
+	/// <summary>
+	/// Activates the avatar's active skill, when it has one.
+	/// </summary>
+	public void ActivateSkill()
+	{
+		if (activeSkill != null) {
+			activeSkill.Activate();
+		}
+	}
+
 	public void ForceTarget(WorldObject target)
 	{
 		behaviorTree.blackboard.target = target;
@@ -765,6 +775,7 @@ public class Avatar : WorldObject, WorldTransformListener
 	public IntVector2 Size { get; protected set; }
 
 	public int Id { get { return id; } }
+	public int KilledEnemies { get { return killedEnemies; } }
 	public AvatarTeam Team { get { return team; } }
 	public AvatarAttributes Attributes { get { return attributes; } }
 	public Weapon ActiveWeapon { get { return activeWeapon; } }

@@ -30,6 +30,18 @@ public class BattleSimulation
     private AvatarsManager avatarsManager;
     private BattleUserEventsManager battleUserEventsManager;
     private Dictionary<int, WorldMapEntity> entityWorldMapObjectDictionary = new Dictionary<int, WorldMapEntity>();
+
+    private fint battleTime;
+    private BattleEndCondition endCondition = BattleEndCondition.None;
+    private BattleEndStats endStats;
+
+    public Simulation Simulation { get { return simulation; } }
+    public BattleEndCondition EndCondition { get { return endCondition; } }
+
+    /// <summary>
+    /// Null until the battle has ended.
+    /// </summary>
+    public BattleEndStats EndStats { get { return endStats; } }
     
     /// <summary>
     /// The template registers its component managers here. All of them exist before the simulation
@@ -45,6 +57,7 @@ public class BattleSimulation
         // to 255.
         worldParameters.size.x = (byte)worldMap.Width;
         worldParameters.size.y = (byte)worldMap.Height;
+        worldParameters.map = worldMap;
         simulationTemplate.AddComponentManager<World>(worldParameters);
         
         // Random
@@ -71,7 +84,8 @@ public class BattleSimulation
         // BattleDirectorManager
         simulationTemplate.AddComponentManager<BattleDirectorManager>();
 
-            
+        simulationTemplate.AddComponentManager<CoverPointsManager>();
+        simulationTemplate.AddComponentManager<GearManager>();
     }
 
     /// <summary>
@@ -95,7 +109,8 @@ public class BattleSimulation
         this.worldMap = newWorldMap;
 
         CreateSimulationTemplate();
-
+        battleUserEventsManagerParameters.userEvents = battleConfig.userEvents;
+        battleTime = battleConfig.battleTime;
         
         simulation = new Simulation();
         simulation.Init(simulationTemplate, simulationListener);
@@ -152,6 +167,40 @@ public class BattleSimulation
         // Randomization runs last, after the simulation is initialized, and draws from the seeded
         // DeterministicRandom.
         RandomizeSimulationBehaviors();
+
+        endCondition = BattleEndCondition.WaitingEndCondition;
+    }
+
+    /// <summary>
+    /// One tick of the battle. It ends when one side or neither is left, or with both left when the
+    /// battle time is up; the winner is the side left alone. Steps after the end do nothing.
+    /// </summary>
+    public void Step()
+    {
+        if (endStats != null)
+            return;
+
+        simulation.Update();
+
+        int playerAlive = avatarsManager.CountAlive(AvatarTeam.Player);
+        int enemyAlive = avatarsManager.CountAlive(AvatarTeam.Enemy);
+        if (playerAlive > 0 && enemyAlive > 0)
+        {
+            if (simulation.fixedTime < battleTime)
+                return;
+            endCondition = BattleEndCondition.BothAlive;
+        }
+        else
+        {
+            endCondition = (playerAlive + enemyAlive > 0) ? BattleEndCondition.OneAlive : BattleEndCondition.NoneAlive;
+        }
+
+        endStats = new BattleEndStats();
+        endStats.WinningTeam = AvatarTeam.None;
+        if (endCondition == BattleEndCondition.OneAlive)
+            endStats.WinningTeam = (playerAlive > 0) ? AvatarTeam.Player : AvatarTeam.Enemy;
+        endStats.PlayerStats = simulation.GetManager<BattleTeamManager>(AvatarTeam.Player).GetEndStats();
+        endStats.EnemyStats = simulation.GetManager<BattleTeamManager>(AvatarTeam.Enemy).GetEndStats();
     }
 
     private void RandomizeSimulationBehaviors()
@@ -177,6 +226,8 @@ public class BattleSimulation
                 WorldCell cell = worldPathfinderManager.GetCell(cellX, cellY);
                 
                 MapCellData topCell = worldMap.GetCell(cellX, cellY);
+                if (topCell == null)
+                    continue;
                 
                 int coverPositionsCount = topCell.coverPositions.Length;
                 for (int i = 0; i < coverPositionsCount; i++)
@@ -268,13 +319,12 @@ public class BattleSimulation
                 Avatar avatar = simulation.AddEntityImmediately<Avatar>(enemyTeam.SortedAvatars[i], true);
 
                 IntVector2 cell = enemySpawnPositions.cells[i];
+                // The enemy column is mirrored: for a width of 20, x = 3 becomes 16.
+                cell.x = worldMap.Width - enemySpawnPositions.cells[i].x - 1;
 
                 if (useView)
                 {
                     entityWorldMapObjectDictionary.Add(avatar.EntityId, enemySpawnPositions.instances[i] as EntityWorldMapInstanceBase);
-                    // In view mode the enemy column is mirrored: for a width of 20, x = 3 becomes
-                    // 16. The non-view branch uses the cell as stored.
-                    cell.x = worldMap.Width - enemySpawnPositions.cells[i].x - 1;
 
                     WorldMapObjectUtility.SetupUnitSlowProps(avatar, avatar.Size, cell, null, worldMap);
                     FVector2 position = simulation.GetManager<World>().GetCellCenterPosition(cell.x, cell.y);

@@ -1,19 +1,108 @@
+using System.Collections.Generic;
 using DeterministicSimulation;
 
+/// <summary>
+/// One team of the battle: the parameters of its deployed heroes in deploy order, the stats its
+/// members share, and its end stats.
+/// </summary>
 public class BattleTeamManager : SimulationComponentManager
 {
     public AvatarParameters[] SortedAvatars;
 
+    private AvatarTeam avatarTeam;
+    private AvatarsManager avatarsManager;
+    private List<AttributeModifiers> memberStats = new List<AttributeModifiers>();
+
     protected override void OnInit(object parameters)
     {
-        key = ((BattleTeamManagerParameters)parameters).avatarTeam;
+        BattleTeamManagerParameters p = (BattleTeamManagerParameters)parameters;
+        key = avatarTeam = p.avatarTeam;
+        // The team is added after the template's managers and used before the simulation's
+        // second Init, so the avatars manager is found here.
+        avatarsManager = simulation.GetManager<AvatarsManager>();
+
+        List<int> deployHeroesIds = p.battleTeam.DeployHeroesIds;
+        SortedAvatars = new AvatarParameters[deployHeroesIds.Count];
+        for (int i = 0; i < deployHeroesIds.Count; i++)
+        {
+            int id = deployHeroesIds[i];
+            SortedAvatars[i] = CreateAvatarParameters(p.battleTeam.Heroes.Find(hero => hero.Id == id), p.automaticSkillActivation);
+        }
     }
 
-    public void AddMemberStats(object stats)
+    /// <summary>
+    /// The level rows are those of the hero's level, the view row that of its quality.
+    /// </summary>
+    private AvatarParameters CreateAvatarParameters(HeroData hero, bool automaticSkillActivation)
     {
+        AvatarEntry avatarEntry = AvatarMasterList.Instance.GetEntry(hero.AvatarId);
+        WeaponLevelEntry weaponLevelEntry = WeaponLevelMasterList.Instance.GetEntry(avatarEntry.WeaponId + "_" + hero.Level);
+        if (weaponLevelEntry.ProjectileId != null)
+            weaponLevelEntry.Projectile = ProjectileMasterList.Instance.GetEntry(weaponLevelEntry.ProjectileId);
+
+        AvatarParameters parameters = new AvatarParameters();
+        parameters.id = hero.Id;
+        parameters.team = avatarTeam;
+        parameters.quality = hero.Quality;
+        parameters.automaticSkillActivation = automaticSkillActivation;
+        parameters.avatarEntry = avatarEntry;
+        parameters.avatarLevelEntry = AvatarLevelMasterList.Instance.GetEntry(hero.AvatarId + "_" + hero.Level);
+        parameters.avatarViewEntry = AvatarViewMasterList.Instance.GetEntry(hero.AvatarId + "_" + hero.Quality);
+        parameters.weaponEntry = WeaponMasterList.Instance.GetEntry(avatarEntry.WeaponId);
+        parameters.weaponLevelEntry = weaponLevelEntry;
+        parameters.weaponViewEntry = WeaponViewMasterList.Instance.GetEntry(avatarEntry.WeaponId);
+        parameters.attributeModifiers = new AttributeModifiers();
+        return parameters;
     }
 
+    public void AddMemberStats(List<AttributeModifiers> stats)
+    {
+        memberStats.AddRange(stats);
+    }
+
+    /// <summary>
+    /// Gives the team's avatars the stats added so far, at full health.
+    /// </summary>
     public void CalculateStats()
     {
+        foreach (Avatar avatar in avatarsManager.Avatars)
+        {
+            if (avatar.Team != avatarTeam)
+                continue;
+            foreach (AttributeModifiers stats in memberStats)
+                avatar.AddDynamicAttributeModifiers(stats);
+            avatar.SetHealthPercent(100);
+        }
+    }
+
+    /// <summary>
+    /// The living avatars with their health, the dead, and each avatar's kills by its id.
+    /// </summary>
+    public BattleTeamEndStats GetEndStats()
+    {
+        BattleTeamEndStats stats = new BattleTeamEndStats();
+        stats.HeroesAliveId = new List<int>();
+        stats.HeroesAliveHealth = new List<fint>();
+        stats.KilledEnemiesById = new Dictionary<int, int>();
+        foreach (Avatar avatar in avatarsManager.Avatars)
+        {
+            if (avatar.Team != avatarTeam)
+                continue;
+            stats.Heroes++;
+            stats.MaxHealth += avatar.MaxHealth;
+            stats.KilledEnemiesById[avatar.Id] = avatar.KilledEnemies;
+            if (avatar.IsAlive)
+            {
+                stats.HeroesAlive++;
+                stats.FinalHealth += avatar.Health;
+                stats.HeroesAliveId.Add(avatar.Id);
+                stats.HeroesAliveHealth.Add(avatar.Health);
+            }
+            else
+            {
+                stats.HeroesDead++;
+            }
+        }
+        return stats;
     }
 }

@@ -47,11 +47,22 @@ public class BattleUserEventsManager : SimulationComponentManager
                 userEvent.forceActivation = true;
                 // The activation time is set to 60 * 60 = 3600.
                 userEvent.activationTime = 60 * 60; // Hardcode lazy activation;
+                userEvents[i] = userEvent;
             }
         }
     }
 
+    /// <summary>
+    /// Fires, in their order, the events whose time has come.
+    /// </summary>
     protected override void OnUpdate()
     {
+        while (lastUserEventIndex < userEvents.Count && userEvents[lastUserEventIndex].time <= simulation.fixedTime)
+        {
+            BattleUserEventData userEvent = userEvents[lastUserEventIndex++];
+            Avatar avatar = avatarsManager.GetAvatar(userEvent.team, userEvent.avatarId);
+            if (userEvent.type == BattleUserEventType.ActivateSkill && avatar != null)
+                avatar.ActivateSkill();
+        }
     }
 }

@@ -3,5 +3,5 @@ using DeterministicSimulation;
 
 public class GearManager : SimulationComponentManager
 {
-    public List<MemberInstance> EntityCollection;
+    public List<MemberInstance> EntityCollection = new List<MemberInstance>();
 }

@@ -1,4 +1,4 @@
 public class Member
 {
-    public static MemberStats Stats;
+    public static MemberStats Stats = new MemberStats();
 }

@@ -1,5 +1,10 @@
 public abstract class Skill
 {
+	public void Activate()
+	{
+		OnActivated();
+	}
+
 	protected virtual void OnActivated()
 	{
 	}

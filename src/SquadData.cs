@@ -40,6 +40,11 @@ public class SquadData
         get { return this.heroes; }
     }
 
+    public List<int> DeployHeroesIds
+    {
+        get { return this.deployHeroesIds; }
+    }
+
     public int BarracksCapacity
     {
         set { this.barracksCapacity = value; }

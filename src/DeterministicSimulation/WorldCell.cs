@@ -24,6 +24,7 @@ namespace DeterministicSimulation
 
         public List<WorldTransform> childs;
         public List<WorldMetadata> metadatas;
+        public List<CoverPoint> coverPoints;
 
         public int walkRadius;
 
@@ -51,6 +52,7 @@ namespace DeterministicSimulation
             // for components            
             childs = new List<WorldTransform>();
             metadatas = new List<WorldMetadata>();
+            coverPoints = new List<CoverPoint>();
         }
 
         public void Clear() {
@@ -99,6 +101,7 @@ namespace DeterministicSimulation
         }
 
         public void AddCoverPoint(CoverPoint coverPoint) {
+            coverPoints.Add(coverPoint);
         }
 
         public void ResetPathFinderFlags(int pathQueryId) {

@@ -59,6 +59,11 @@ namespace DeterministicSimulation
             return FromRaw((long)(ulong)x);
         }
 
+        public static fint Parse(string text)
+        {
+            return double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public float ToFloat()
         {
             return (float)raw / ONE_RAW;

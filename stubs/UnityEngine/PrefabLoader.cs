@@ -4,7 +4,8 @@
 //   Name                an object; its depth in the tree is its indent / 2 (two spaces a level)
 //   Name !inactive      an object that starts inactive
 //   +Type               adds a component of that type (simple or full name) to the last object
-//   field = value       sets a field or property of the last component. Values: numbers, true/false,
+//   field = value       sets a field or property of the last component (of the object's Transform
+//                       before any +Type, e.g. localPosition). Values: numbers, true/false,
 //                       enum names, text (optionally in "quotes"), (x, y, z) for Vector3/Vector2/Color,
 //                       @path for an object of this tree (names from the root joined by '/', '.' the
 //                       root), @path:Type for a component of it, [a, b, c] for arrays and lists.
@@ -67,7 +68,7 @@ namespace UnityEngine
                     }
                     stack.Add(go);
                     last = go;
-                    component = null;
+                    component = go.transform;
                 }
             }
             foreach (KeyValuePair<Component, string> a in assignments)
