@@ -48,18 +48,7 @@ public class ActionAttackTarget : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return CanAttackTarget();
-    }
-
-    /// <summary>
-    /// The target is in reach, or attack validation is being ignored, and the avatar can attack.
-    /// </summary>
-    private bool CanAttackTarget()
-    {
-        Avatar avatar = blackboard.avatar;
-        WorldObject target = blackboard.target;
-        return target != null && target.IsAlive && avatar.CanAttack &&
-            (blackboard.IgnoreAttackValidation || avatar.ActiveWeapon.IsInRange(target));
+        return blackboard.CanAttackTarget;
     }
 
     /// <summary>
@@ -72,7 +61,7 @@ public class ActionAttackTarget : ActionTreeNode
         WorldObject target = blackboard.target;
         if (target == null || target.IsAlive == false || attacks >= maxAttacks)
             return BehaviorState.Ok;
-        if (CanAttackTarget() == false)
+        if (blackboard.CanAttackTarget == false)
             return BehaviorState.Fail;
 
         avatar.LookAt(target.Position);

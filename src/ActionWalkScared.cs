@@ -47,9 +47,8 @@ public class ActionWalkScared : ActionWalk
         targetPosition = avatar.Position + (avatar.Position - source.Position).normalized * SCARE_RADIUS;
         if (world.GetCell(targetPosition) == null)
         {
-            IntVector2 targetCell = world.GetCellPosition(targetPosition);
-            targetPosition = world.GetCellCenterPosition(System.Math.Max(0, System.Math.Min(world.CellCountX - 1, targetCell.x)),
-                System.Math.Max(0, System.Math.Min(world.CellCountY - 1, targetCell.y)));
+            IntVector2 targetCell = world.GetCellPositionClamped(targetPosition);
+            targetPosition = world.GetCellCenterPosition(targetCell.x, targetCell.y);
         }
     }
       

@@ -396,7 +396,7 @@ public class Avatar : WorldObject, WorldTransformListener
 	/// <summary>
 	/// Draws only for a chance above zero, in percent.
 	/// </summary>
-	bool Roll(fint chance)
+	public bool Roll(fint chance)
 	{
 		return chance > 0 && random.Range(0, 99) < chance;
 	}
@@ -806,7 +806,6 @@ public class Avatar : WorldObject, WorldTransformListener
 	public JumpType JumpType { get { return jumpType; } }
 	public FVector2 JumpingToPosition { get { return jumpingToPosition; } }
 	public WorldObject JumpLookingAtTarget { get { return jumpLookingAtTarget; } }
-	public bool IsBlocking { get { return blocking; } }
 	public fint HitDelayTime { get { return hitDelayTime; } }
 	public bool IsResurrection { get { return isResurrection; } }
 	public AvatarDeathType DeathType { get { return deathType; } }

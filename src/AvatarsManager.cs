@@ -44,15 +44,6 @@ public class AvatarsManager : SimulationComponentManagerTemplate<Avatar>
 		return (flags & AvatarTargetQueryFlags.AttackDirectly) == 0 || avatar.ActiveWeapon.CanAttack;
 	}
 
-	public void GetEnemies(Avatar avatar, AvatarTargetQueryFlags flags, List<Avatar> result)
-	{
-		foreach (Avatar other in components) {
-			if (IsEnemy(avatar, other, flags)) {
-				result.Add(other);
-			}
-		}
-	}
-
 	public void GetAllies(Avatar avatar, List<Avatar> result)
 	{
 		foreach (Avatar other in components) {

@@ -54,12 +54,9 @@ public abstract class BattleDirector : SimulationBehavior
         get { return avatar2; }
     }
 
-    /// <summary>
-    /// False once stopped or when the director's own validation fails.
-    /// </summary>
     public bool IsValid
     {
-        get { return avatar1 != null && OnValidateBattleDirector(); }
+        get { return OnValidateBattleDirector(); }
     }
 
     /// <summary>

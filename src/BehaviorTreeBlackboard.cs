@@ -74,9 +74,17 @@ public class BehaviorTreeBlackboard
         this.ignoreAttackValidationUntilTime = - 1;
     }
 
-    public bool IgnoreAttackValidation
+    /// <summary>
+    /// The target lives and is in reach, or attack validation is being ignored, and the avatar can
+    /// attack.
+    /// </summary>
+    public bool CanAttackTarget
     {
-        get { return Time < ignoreAttackValidationUntilTime; }
+        get
+        {
+            return target != null && target.IsAlive && avatar.CanAttack &&
+                (Time < ignoreAttackValidationUntilTime || avatar.ActiveWeapon.IsInRange(target));
+        }
     }
 
     public fint Time

@@ -9,9 +9,6 @@ public class ConditionCanAttackWithoutMoving : ConditionTreeNode
 
     protected override bool Evaluate()
     {
-        Avatar avatar = blackboard.avatar;
-        WorldObject target = blackboard.target;
-        return target != null && target.IsAlive && avatar.CanAttack &&
-            (blackboard.IgnoreAttackValidation || avatar.ActiveWeapon.IsInRange(target));
+        return blackboard.CanAttackTarget;
     }
 }

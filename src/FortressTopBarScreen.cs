@@ -137,7 +137,6 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// <param name="g">The 3D gui.</param>
 	private void OnGui3dInit(GUI3D g)
 	{
-		gui3d = g;
 		bool ignoreTransitions = System.Array.IndexOf(ignoreTransitionsInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) >= 0;
 		topBarContainerTransition.IgnoringThisTransition = ignoreTransitions;
 		buttonsContainerTransition.IgnoringThisTransition = ignoreTransitions;
@@ -161,10 +160,7 @@ public class FortressTopBarScreen : MonoBehaviour
 	private void UpdateVisibility()
 	{
 		bool visible = visibleInTutorial && System.Array.IndexOf(hideInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) < 0;
-		if (topBarContainer.activeSelf != visible)
-		{
-			topBarContainer.SetActive(visible);
-		}
+		topBarContainer.SetActive(visible);
 	}
 	
 	/// <summary>

@@ -491,14 +491,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				if (response != null)
 					responses[i] = response;
 			}
-			else if (command is CmdSwitchLogin || command is CmdPlayerNotIdle)
-			{
-				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
-
-				// Create response.
-				responses[i] = response;
-			}
-			else if (command is CmdSetAppVersion)
+			else if (command is CmdSetAppVersion || command is CmdSwitchLogin || command is CmdPlayerNotIdle)
 			{
 				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
 				

@@ -12,10 +12,8 @@ public class Projectile : SimulationBehavior
 	ProjectileEntry projectileEntry;
 	fint bounceChance;
 	int bounces;
-	fint distanceTravelled;
 
 	WorldTransform worldTransform;
-	DeterministicRandom random;
 	ProjectileListener projectileListener;
 
 	protected override void OnInit(object parameters)
@@ -25,7 +23,6 @@ public class Projectile : SimulationBehavior
 		damage = p.damage;
 		projectileEntry = p.projectileEntry;
 		bounceChance = p.bounceChance;
-		random = simulation.GetManager<DeterministicRandom>();
 		worldTransform = entity.worldTransform;
 		worldTransform.position = attackInfo.source.Position;
 	}
@@ -42,11 +39,9 @@ public class Projectile : SimulationBehavior
 		fint step = projectileEntry.Speed / simulation.deltaTime;
 		if (distance > step) {
 			worldTransform.position += delta * (step / distance);
-			distanceTravelled += step;
 			return;
 		}
 		worldTransform.position = attackInfo.target.TargetPosition;
-		distanceTravelled += distance;
 
 		FVector2 direction = delta.normalized;
 		WorldObject target = attackInfo.target.TargetWorldObject;
@@ -64,7 +59,7 @@ public class Projectile : SimulationBehavior
 	bool Bounce(WorldObject hitObject)
 	{
 		Avatar source = attackInfo.source as Avatar;
-		if (source == null || bounces >= projectileEntry.MaxBounces || bounceChance <= 0 || random.Range(0, 99) >= bounceChance) {
+		if (source == null || bounces >= projectileEntry.MaxBounces || source.Roll(bounceChance) == false) {
 			return false;
 		}
 		Avatar next = source.avatarsManager.GetNearestEnemy(source, worldTransform.position, AvatarTargetQueryFlags.None, hitObject);

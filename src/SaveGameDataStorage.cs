@@ -31,10 +31,9 @@ public class SaveGameDataStorage
 
 	public PlayerData Load(string playerId)
 	{
-		string path = GetPath(playerId);
-		if (!File.Exists(path))
+		string[] save = Read(playerId);
+		if (save == null)
 			return null;
-		string[] save = File.ReadAllText(path).Split('\n', 2);
 		return JsonSerializer.Deserialize<PlayerData>(save[1], jsonOptions);
 	}
 
@@ -48,11 +47,21 @@ public class SaveGameDataStorage
 	/// </summary>
 	public bool CheckTamper(string playerId, PlayerData playerData)
 	{
+		string[] save = Read(playerId);
+		if (save == null)
+			return true;
+		return save[0] == encryption.GetMD5(save[1], playerId);
+	}
+
+	/// <summary>
+	/// The checksum line and the data of the player's save, or null when there is none.
+	/// </summary>
+	private static string[] Read(string playerId)
+	{
 		string path = GetPath(playerId);
 		if (!File.Exists(path))
-			return true;
-		string[] save = File.ReadAllText(path).Split('\n', 2);
-		return save[0] == encryption.GetMD5(save[1], playerId);
+			return null;
+		return File.ReadAllText(path).Split('\n', 2);
 	}
 
 	private static string GetPath(string playerId)

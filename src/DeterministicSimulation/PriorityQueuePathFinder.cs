@@ -47,11 +47,8 @@ namespace DeterministicSimulation
 
             int i = 0;
             int count = heap.Count;
-            while (count > 0) {
+            while (i * 2 + 1 < count) {
                 int child = i * 2 + 1;
-                if (child >= count) {
-                    break;
-                }
                 if (child + 1 < count && heap[child + 1].costPathfinder < heap[child].costPathfinder) {
                     child++;
                 }

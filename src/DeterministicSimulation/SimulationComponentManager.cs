@@ -2,7 +2,7 @@ namespace DeterministicSimulation
 {
     public class SimulationComponentManager
     {
-        public Simulation simulation;
+        protected internal Simulation simulation;
 
         public Simulation Simulation { get { return simulation; } }
 

@@ -242,6 +242,16 @@ namespace DeterministicSimulation {
             return new IntVector2((position.x * CELLS_PER_METER).ToInt(), (position.y * CELLS_PER_METER).ToInt());
         }
 
+        /// <summary>
+        /// The nearest cell of the grid to the position.
+        /// </summary>
+        public IntVector2 GetCellPositionClamped(FVector2 position) {
+            IntVector2 p = GetCellPosition(position);
+            p.x = System.Math.Max(0, System.Math.Min(size.x - 1, p.x));
+            p.y = System.Math.Max(0, System.Math.Min(size.y - 1, p.y));
+            return p;
+        }
+
         public FVector2 GetCellCenterPosition(int x, int y) {
             return new FVector2(x * CELL_SIZE, y * CELL_SIZE) + CELL_OFFSET;
         }

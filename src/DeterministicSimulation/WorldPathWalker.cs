@@ -23,8 +23,6 @@ namespace DeterministicSimulation
         protected FVector2 targetPosition; 
         protected SimulationEntity targetEntity;        
         protected bool walking;
-
-        public bool Walking { get { return walking; } }
         protected WorldTransform worldTransform;
 
         /*!
@@ -35,6 +33,8 @@ namespace DeterministicSimulation
         protected int collisionMask;
         protected WalkDirection walkDirection;
         protected bool ignoreDynamicEntitiesWhileWalking = true;
+
+        public bool Walking { get { return walking; } }
                 
         protected WorldPathWalker()
         {

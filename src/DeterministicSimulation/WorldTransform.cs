@@ -1,5 +1,3 @@
-using System;
-
 namespace DeterministicSimulation
 {
     public class WorldTransform : WorldMetadata
@@ -69,9 +67,7 @@ namespace DeterministicSimulation
         /// </summary>
         internal void UpdateCells(World world)
         {
-            IntVector2 cell = world.GetCellPosition(position);
-            cell.x = Math.Max(0, Math.Min(world.CellCountX - 1, cell.x));
-            cell.y = Math.Max(0, Math.Min(world.CellCountY - 1, cell.y));
+            IntVector2 cell = world.GetCellPositionClamped(position);
             if (registered && cells.min == cell) {
                 return;
             }
