@@ -3,8 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 
 /// <summary>
-/// The game's IEncryption: hex MD5 of a string joined with a variable value, and AES-CBC with a key
-/// derived from a string.
+/// The game's IEncryption: hex MD5 of a string joined with a variable value. Nothing encrypts data.
 /// </summary>
 public class Encryption : IEncryption
 {
@@ -15,21 +14,11 @@ public class Encryption : IEncryption
 
 	public string EncryptData(string Message, string key)
 	{
-		using (Aes aes = CreateAes(key))
-			return Convert.ToBase64String(aes.EncryptCbc(Encoding.UTF8.GetBytes(Message), aes.IV));
+		throw new NotSupportedException();
 	}
 
 	public string DecryptData(string Message, string key)
 	{
-		using (Aes aes = CreateAes(key))
-			return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(Message), aes.IV));
-	}
-
-	private static Aes CreateAes(string key)
-	{
-		Aes aes = Aes.Create();
-		aes.Key = MD5.HashData(Encoding.UTF8.GetBytes(key));
-		aes.IV = new byte[16];
-		return aes;
+		throw new NotSupportedException();
 	}
 }
