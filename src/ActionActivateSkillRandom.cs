@@ -15,13 +15,22 @@ public class ActionActivateSkillRandom : ActionTreeNode
     {
     }
 
+    /// <summary>
+    /// Once the scheduled time has come, while the active skill can be activated and an enemy lives.
+    /// </summary>
     protected override bool OnValidate()
     {
-        return false;
+        Avatar avatar = blackboard.avatar;
+        return avatar.ActiveSkill != null && avatar.ActiveSkill.CanActivate && blackboard.Time >= nextActivationTime && blackboard.EnemiesAlive > 0;
     }
 
+    /// <summary>
+    /// Activates the skill on an even draw, and fails either way so the tree goes on.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
+        if (blackboard.random.NextFint(0, 100) < 50)
+            blackboard.avatar.ActivateSkill();
         return BehaviorState.Fail;
     }
 }

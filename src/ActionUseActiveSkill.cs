@@ -9,6 +9,8 @@ public class ActionUseActiveSkill : ActionTreeNode
     
     protected override void OnEnterBehavior()
     {
+        blackboard.lastSkillActivationTime = blackboard.Time;
+        blackboard.avatar.pathWalker.Stop();
     }
 
     protected override void OnExitBehavior()
@@ -17,11 +19,15 @@ public class ActionUseActiveSkill : ActionTreeNode
 
     protected override bool OnValidate()
     {
-        return false;
+        return blackboard.avatar.ActiveSkill != null && blackboard.avatar.ActiveSkill.IsCasting;
     }
 
+    /// <summary>
+    /// The avatar stands casting until the cast is over.
+    /// </summary>
     protected override BehaviorState OnUpdate()
     {
-        return BehaviorState.Fail;
+        blackboard.animationInfo.flags = AvatarAnimationFlags.Skill;
+        return blackboard.avatar.ActiveSkill.IsCasting ? BehaviorState.Running : BehaviorState.Ok;
     }
 }

@@ -215,6 +215,10 @@ public class Avatar : WorldObject, WorldTransformListener
 		weaponMelee = CreateWeapon(p.secondaryWeaponEntry, p.secondaryWeaponLevelEntry, p.secondaryWeaponViewEntry);
 		SetActiveWeapon(weaponDefault);
 
+		activeSkill = Skill.Create(p.activeSkill, p.activeSkillLevel, this);
+		skills = System.Array.FindAll(new Skill[] { activeSkill, Skill.Create(p.passiveSkill1, p.passiveSkill1Level, this),
+			Skill.Create(p.passiveSkill2, p.passiveSkill2Level, this) }, skill => skill != null);
+
 		entity.AddComponent<AvatarPathWalker>(null);
 		behaviorTree = new AvatarBehaviorTree(this, p.automaticSkillActivation);
 	}
@@ -279,6 +283,13 @@ public class Avatar : WorldObject, WorldTransformListener
 			}
 		}
 		UpdateStamina();
+		// Passive skills activate themselves whenever they are ready.
+		foreach (Skill skill in skills) {
+			skill.Update();
+			if (skill != activeSkill) {
+				skill.Activate();
+			}
+		}
 		behaviorTree.Update();
 		events.Clear();
 	}
@@ -302,6 +313,12 @@ public class Avatar : WorldObject, WorldTransformListener
 		if (receiver.IsAlive == false) {
 			killedEnemies++;
 		}
+		Avatar enemy = receiver as Avatar;
+		if (enemy != null) {
+			foreach (Skill skill in skills) {
+				skill.TargetHit(finalDamage, enemy);
+			}
+		}
 	}
 
 
@@ -314,11 +331,19 @@ public class Avatar : WorldObject, WorldTransformListener
 		}
 		pathWalker.Stop();
 		activeWeapon.SetAttacking(false);
+		foreach (Skill skill in skills) {
+			skill.AvatarDeath();
+		}
 	}
 
 	public void OnWeaponPrepared() { }
 
-	public void OnWeaponAttacked(AttackInfo attackInfo, DamageInfo damage) { }
+	public void OnWeaponAttacked(AttackInfo attackInfo, DamageInfo damage)
+	{
+		foreach (Skill skill in skills) {
+			skill.WeaponAttack(attackInfo, damage);
+		}
+	}
 
 	protected void SetDeathType(AvatarDeathType deathType, DamageInfo damage, WorldObject killer)
 	{
@@ -376,6 +401,13 @@ public class Avatar : WorldObject, WorldTransformListener
 		avatarEvent.damage = damage;
 		events.Enqueue(avatarEvent);
 
+		Avatar attacker = damager as Avatar;
+		if (attacker != null) {
+			foreach (Skill skill in skills) {
+				skill.AvatarHit(damage, attacker);
+			}
+		}
+
 		switch (damage.hitType) {
 			case HitType.Knockdown:
 				KnockDown(HIT_KNOCKDOWN_TIME);
@@ -402,13 +434,11 @@ public class Avatar : WorldObject, WorldTransformListener
 	}
 
 	/// <summary>
-	/// Activates the avatar's active skill, when it has one.
+	/// Activates the avatar's active skill, when it has one and it can be activated.
 	/// </summary>
-	public void ActivateSkill()
+	public bool ActivateSkill()
 	{
-		if (activeSkill != null) {
-			activeSkill.Activate();
-		}
+		return activeSkill != null && activeSkill.Activate();
 	}
 
 	public void ForceTarget(WorldObject target)
@@ -605,6 +635,9 @@ public class Avatar : WorldObject, WorldTransformListener
 			avatarEvent.type = AvatarEventType.CollisionWithEnemy;
 			avatarEvent.collisionWithEnemy = otherAvatar;
 			events.Enqueue(avatarEvent);
+			foreach (Skill skill in skills) {
+				skill.AvatarCollision(otherAvatar);
+			}
 		}
 	}
 
@@ -795,6 +828,8 @@ public class Avatar : WorldObject, WorldTransformListener
 	public bool CanWalk { get { return IsAlive && IsDisabled == false && canWalk; } }
 
 	public Weapon DefaultWeapon { get { return weaponDefault; } }
+	public Skill ActiveSkill { get { return activeSkill; } }
+	public bool CanBeResurrected { get { return canBeResurrected; } }
 	public Weapon MeleeWeapon { get { return weaponMelee; } }
 	public bool IsConfused { get { return confusionTime > 0; } }
 	public bool IsScared { get { return scareSource != null; } }

@@ -111,6 +111,7 @@ public class AvatarAttributes
 	public fint RangedDeflectChance { get { return rangedDeflectChance; } }
 	public fint RangedBounceChance { get { return rangedBounceChance; } }
 	public fint StaminaConsumptionMultiplier { get { return avatarStaminaConsumptionMultiplier; } }
+	public int MaxRangedMultishots { get { return maxRangedMultishots; } }
 
 	/// <summary>
 	/// Fear and bleed damage meet the magic armor.

@@ -47,6 +47,14 @@ public class AvatarBehaviorTree
 		builder.PopNode();
 		builder.PopNode();
 
+		if (automaticSkillActivation) {
+			builder.AddAction(new ActionActivateSkillRandom());
+		}
+		builder.PushNode(new SelectorUntilFailTreeNode(), "Skill");
+		builder.AddCondition(new ConditionUseActiveSkill());
+		builder.AddAction(new ActionUseActiveSkill());
+		builder.PopNode();
+
 		// A paired melee avatar attacks only when its director says so, and circles meanwhile.
 		builder.PushNode(new SelectorUntilFailTreeNode(), "BattleDirector");
 		builder.AddCondition(new ConditionFollowingBattleDirector());

@@ -52,7 +52,27 @@ public class BattleTeamManager : SimulationComponentManager
         parameters.weaponLevelEntry = weaponLevelEntry;
         parameters.weaponViewEntry = WeaponViewMasterList.Instance.GetEntry(avatarEntry.WeaponId);
         parameters.attributeModifiers = new AttributeModifiers();
+
+        AvatarLevelParametersEntry levelParameters = AvatarLevelParametersMasterList.Instance.GetEntry(hero.Level.ToString());
+        parameters.activeSkill = GetSkill(hero, 0, avatarEntry.ActiveSkillId);
+        parameters.passiveSkill1 = GetSkill(hero, 1, avatarEntry.PassiveSkill1Id);
+        parameters.passiveSkill2 = GetSkill(hero, 2, avatarEntry.PassiveSkill2Id);
+        if (levelParameters != null)
+        {
+            parameters.activeSkillLevel = levelParameters.ActiveSkillLevel;
+            parameters.passiveSkill1Level = levelParameters.PassiveSkill1Level;
+            parameters.passiveSkill2Level = levelParameters.PassiveSkill2Level;
+        }
         return parameters;
+    }
+
+    /// <summary>
+    /// The hero's skill of that slot, else the avatar's own.
+    /// </summary>
+    private static SkillEntry GetSkill(HeroData hero, int slot, string avatarSkillId)
+    {
+        string id = (hero.SkillIds != null && string.IsNullOrEmpty(hero.SkillIds[slot]) == false) ? hero.SkillIds[slot] : avatarSkillId;
+        return string.IsNullOrEmpty(id) ? null : SkillMasterList.Instance.GetEntry(id);
     }
 
     public void AddMemberStats(List<AttributeModifiers> stats)

@@ -7,8 +7,11 @@ public class ConditionUseActiveSkill : ConditionTreeNode
     {        
     }
 
+    /// <summary>
+    /// True while the avatar's active skill is being cast.
+    /// </summary>
     protected override bool Evaluate()
     {
-        return false;
+        return blackboard.avatar.ActiveSkill != null && blackboard.avatar.ActiveSkill.IsCasting;
     }
 }

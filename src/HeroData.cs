@@ -14,6 +14,7 @@ public class HeroData
     private int nameId;
     private int killCount;
     private int qualityPoints;
+    private string[] skillIds;
 
     public HeroData(int id)
     {
@@ -48,6 +49,20 @@ public class HeroData
     public int QualityPoints
     {
         get { return qualityPoints; }
+    }
+
+    /// <summary>
+    /// The ids of the active skill and the two passive ones; null or empty where the avatar's own
+    /// skill is used.
+    /// </summary>
+    public string[] SkillIds
+    {
+        get { return skillIds; }
+    }
+
+    public void SetSkillIds(string[] skillIds)
+    {
+        this.skillIds = skillIds;
     }
 
     public void SetId(int id)

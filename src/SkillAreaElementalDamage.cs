@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class SkillAreaElementalDamage : Skill
 {
-	private static fint TIME_BETWEEN_CHECKS;
+	private static fint TIME_BETWEEN_CHECKS = 0.5f;
 
 	private fint damageAmount;
 
@@ -28,21 +28,39 @@ public class SkillAreaElementalDamage : Skill
 
 	protected override void OnCasted()
 	{
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		damageDuration = GetFint(SkillParameterType.DamageDuration);
+		damageElementType = GetDamageElementType();
+		radius = GetFint(SkillParameterType.Radius);
+		poisonedAvatars = new List<Avatar>();
+		checkTime = Time;
 	}
 
 	protected override void OnDeactivated()
 	{
+		poisonedAvatars.Clear();
 	}
 
 	protected override void OnUpdate()
 	{
+		if (Time >= checkTime) {
+			checkTime += TIME_BETWEEN_CHECKS;
+			DoElementalDamage();
+		}
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
 	}
 
 	private void DoElementalDamage()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			if (poisonedAvatars.Contains(enemy) == false) {
+				poisonedAvatars.Add(enemy);
+				enemy.StartElementalDamage(damageAmount, damageElementType, damageDuration, avatar);
+			}
+		}
 	}
 }

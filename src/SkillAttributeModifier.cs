@@ -4,9 +4,12 @@ public class SkillAttributeModifier : Skill
 
 	protected override void OnCasted()
 	{
+		modifiers = GetAttributeModifiers(SkillParameterType.Attributes);
+		avatar.AddDynamicAttributeModifiers(modifiers);
 	}
 
 	protected override void OnDeactivated()
 	{
+		avatar.RemoveDynamicAttributeModifiers(modifiers);
 	}
 }

@@ -8,9 +8,13 @@ public class SkillBoneArmor : Skill
 
 	protected override void OnCasted()
 	{
+		damageAbsorption = GetFint(SkillParameterType.DamagePercent);
+		healthToAbsorb = avatar.MaxHealth * damageAbsorption / 100;
+		avatar.Heal(healthToAbsorb);
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, false, avatar.Position, 0, SkillTargetBuffType.Buff);
 	}
 }

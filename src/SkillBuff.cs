@@ -4,13 +4,19 @@ public class SkillBuff : Skill
 
 	protected override void OnCasted()
 	{
+		modifiers = GetAttributeModifiers(SkillParameterType.AttributesBuff);
+		avatar.AddBuff(modifiers);
 	}
 
 	protected override void OnDeactivated()
 	{
+		avatar.RemoveBuff(modifiers);
 	}
 
 	protected override void OnTargetHit(DamageInfo damage, Avatar enemy)
 	{
+		if (listener != null) {
+			listener.OnSkillTriggerEffect(this, enemy);
+		}
 	}
 }

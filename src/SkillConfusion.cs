@@ -13,9 +13,14 @@ public class SkillConfusion : Skill
 
 	protected override void OnCasted()
 	{
+		radius = GetFint(SkillParameterType.Radius);
+		ConfuseCloseAvatars();
 	}
 
 	private void ConfuseCloseAvatars()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			enemy.Confuse(GetFint(SkillParameterType.DamageDuration));
+		}
 	}
 }

@@ -19,9 +19,17 @@ public class SkillDamageMeleeAttacker : Skill
 	/// </summary>
 	static SkillDamageMeleeAttacker()
 	{
+		MIN_TIME_BETWEEN_ATTACKS = 1;
 	}
 
 	protected override void OnAvatarHit(DamageInfo damage, Avatar attacker)
 	{
+		damageElementType = GetDamageElementType();
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		chance = GetFint(SkillParameterType.Chance);
+		if (attacker != null && damage.damageType == DamageType.Melee && Time >= lastHitTime + MIN_TIME_BETWEEN_ATTACKS && avatar.Roll(chance)) {
+			lastHitTime = Time;
+			Damage(attacker, CreateDamage(damageAmount, damageElementType));
+		}
 	}
 }

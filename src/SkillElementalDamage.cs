@@ -20,9 +20,18 @@ public class SkillElementalDamage : Skill
 	/// </summary>
 	static SkillElementalDamage()
 	{
+		MIN_TIME_BETWEEN_ATTACKS = 1;
 	}
 
 	protected override void OnTargetHit(DamageInfo damage, Avatar enemy)
 	{
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		chance = GetFint(SkillParameterType.Chance);
+		damageDuration = GetFint(SkillParameterType.DamageDuration);
+		damageElementType = GetDamageElementType();
+		if (enemy.IsAlive && Time >= lastHitTime + MIN_TIME_BETWEEN_ATTACKS && avatar.Roll(chance)) {
+			lastHitTime = Time;
+			enemy.StartElementalDamage(damageAmount, damageElementType, damageDuration, avatar);
+		}
 	}
 }

@@ -15,14 +15,19 @@ public struct SkillParameterValue
 [Serializable]
 public class SkillEntry : MasterListEntryComplex
 {
-	public static int MAX_LEVEL;
+	public static int MAX_LEVEL = 10;
 	/// <summary>
 	/// Parameters keyed by type. The static tables map each SkillType to its allowed parameters and
 	/// give each parameter's data type.
 	/// </summary>
 	private Dictionary<SkillParameterType, SkillParameterValue> parameters;
 	private static SkillParameterType[][] skillParameterTypeXSkillType;
-	private static SkillParameterDataType[] skillParameterDataTypeXParameterType;
+	private static SkillParameterDataType[] skillParameterDataTypeXParameterType = {
+		SkillParameterDataType.None, SkillParameterDataType.Fint, SkillParameterDataType.Fint,
+		SkillParameterDataType.DamageElementType, SkillParameterDataType.Fint, SkillParameterDataType.Fint,
+		SkillParameterDataType.Fint, SkillParameterDataType.Fint, SkillParameterDataType.AttributeModifiers,
+		SkillParameterDataType.AttributeModifiers, SkillParameterDataType.Fint, SkillParameterDataType.String,
+		SkillParameterDataType.Fint };
 	public string Icon
 	{
 		get;
@@ -53,6 +58,46 @@ public class SkillEntry : MasterListEntryComplex
 		get;
 		protected set;
 	}
+	/// <summary>
+	/// Reads "Type=min|max" pairs split by semicolons, e.g. "Radius=3;Attributes=dmg:10%|dmg:30%";
+	/// a single value is both min and max.
+	/// </summary>
+	protected string Parameters
+	{
+		set
+		{
+			parameters = new Dictionary<SkillParameterType, SkillParameterValue>();
+			foreach (string pair in value.Split(';')) {
+				string[] typeValue = pair.Split('=');
+				SkillParameterType type = (SkillParameterType) Enum.Parse(typeof(SkillParameterType), typeValue[0].Trim());
+				string[] minMax = typeValue[1].Split('|');
+				SkillParameterValue parameter = new SkillParameterValue();
+				parameter.type = skillParameterDataTypeXParameterType[(int) type];
+				parameter.min = ParseValue(parameter.type, minMax[0].Trim());
+				parameter.max = ParseValue(parameter.type, minMax[minMax.Length - 1].Trim());
+				parameters[type] = parameter;
+			}
+		}
+	}
+
+	static object ParseValue(SkillParameterDataType type, string text)
+	{
+		switch (type) {
+			case SkillParameterDataType.Fint:
+				return fint.Parse(text);
+			case SkillParameterDataType.AttributeModifiers:
+				return new AttributeModifiers(text);
+			case SkillParameterDataType.DamageElementType:
+				return Enum.Parse(typeof(DamageElementType), text);
+		}
+		return text;
+	}
+
+	public SkillParameterValue GetParameter(SkillParameterType type)
+	{
+		return parameters[type];
+	}
+
 	/// <summary>
 	/// Checks the parameters against the static tables for this SkillType.
 	/// </summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class SkillExplosionAndFakeDeath : Skill
 {
-	private static fint RECOVER_TIME;
+	private static fint RECOVER_TIME = 2;
 
 	private DamageElementType damageElementType;
 
@@ -23,21 +23,41 @@ public class SkillExplosionAndFakeDeath : Skill
 
 	protected override void OnActivated()
 	{
+		damageElementType = GetDamageElementType();
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		radius = GetFint(SkillParameterType.Radius);
+		selfDamageHealthPercent = GetFint(SkillParameterType.SelfDamageHealthPercent);
+		selfDamageDone = false;
 	}
 
 	protected override void OnCasted()
 	{
+		DoSelfDamage();
+		DoExplosionDamage();
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
 	}
 
 	private void DoSelfDamage()
 	{
+		if (selfDamageDone) {
+			return;
+		}
+		selfDamageDone = true;
+		DamageInfo damage = CreateDamage(avatar.Health * selfDamageHealthPercent / 100, damageElementType);
+		damage.selfInflicted = true;
+		damage.ignoreAllDefenses = true;
+		avatar.Damage(damage, FVector2.zero, null);
+		avatar.KnockDown(RECOVER_TIME);
 	}
 
 	private void DoExplosionDamage()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			Damage(enemy, CreateDamage(damageAmount, damageElementType));
+		}
 	}
 }

@@ -9,5 +9,6 @@ public class SkillFakeDeath : Skill
 	/// </summary>
 	static SkillFakeDeath()
 	{
+		RECOVER_TIME = 2;
 	}
 }

@@ -21,21 +21,39 @@ public class SkillFallingArrows : Skill
 
 	protected override void OnActivated()
 	{
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		radius = GetFint(SkillParameterType.Radius);
+		target = GetTarget();
+		targetPosition = (target != null) ? target.Position : avatar.Position;
+		timeCounter = 0;
 	}
 
 	protected override void OnDeactivated()
 	{
+		target = null;
 	}
 
 	protected override void OnUpdate()
 	{
+		timeCounter += DeltaTime;
+		if (timeCounter >= 1) {
+			timeCounter -= 1;
+			DoDamage();
+		}
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		WorldObject nextTarget = GetTarget();
+		if (nextTarget != null) {
+			AddTargets(targetInfo, true, nextTarget.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
+		}
 	}
 
 	private void DoDamage()
 	{
+		foreach (Avatar enemy in GetAvatars(true, targetPosition, radius)) {
+			Damage(enemy, CreateDamage(damageAmount, DamageElementType.Normal));
+		}
 	}
 }

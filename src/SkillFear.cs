@@ -15,13 +15,20 @@ public class SkillFear : Skill
 
 	protected override void OnCasted()
 	{
+		radius = GetFint(SkillParameterType.Radius);
+		fearDuration = GetFint(SkillParameterType.DamageDuration);
+		ScareCloseAvatars();
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
 	}
 
 	private void ScareCloseAvatars()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			enemy.Scare(avatar, fearDuration);
+		}
 	}
 }

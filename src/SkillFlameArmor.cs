@@ -4,11 +4,11 @@ using UnityEngine;
 
 public class SkillFlameArmor : Skill
 {
-	private static fint MIN_TIME_BETWEEN_ATTACKS;
+	private static fint MIN_TIME_BETWEEN_ATTACKS = 1;
 
-	private static fint TIME_BETWEEN_SHOCKWAVES;
+	private static fint TIME_BETWEEN_SHOCKWAVES = 2;
 
-	private static fint FLAME_ARMOR_SHOCKWAVE_RADIUS;
+	private static fint FLAME_ARMOR_SHOCKWAVE_RADIUS = 2;
 
 	private DamageElementType damageElementType;
 
@@ -31,25 +31,48 @@ public class SkillFlameArmor : Skill
 
 	protected override void OnCasted()
 	{
+		damageElementType = GetDamageElementType();
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		chance = GetFint(SkillParameterType.Chance);
+		damageDuration = GetFint(SkillParameterType.DamageDuration);
+		modifiers = GetAttributeModifiers(SkillParameterType.AttributesBuff);
+		avatar.AddBuff(modifiers);
+		nextShockwaveTime = Time + TIME_BETWEEN_SHOCKWAVES;
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, FLAME_ARMOR_SHOCKWAVE_RADIUS, SkillTargetBuffType.Debuff);
 	}
 
 	protected override void OnDeactivated()
 	{
+		avatar.RemoveBuff(modifiers);
 	}
 
 	protected override void OnAvatarHit(DamageInfo damage, Avatar attacker)
 	{
+		if (attacker != null && damage.damageType == DamageType.Melee && Time >= lastHitTime + MIN_TIME_BETWEEN_ATTACKS && avatar.Roll(chance)) {
+			lastHitTime = Time;
+			attacker.StartElementalDamage(damageAmount, damageElementType, damageDuration, avatar);
+		}
 	}
 
 	protected override void OnUpdate()
 	{
+		if (Time >= nextShockwaveTime) {
+			nextShockwaveTime += TIME_BETWEEN_SHOCKWAVES;
+			DoShockwaveDamage();
+		}
 	}
 
 	private void DoShockwaveDamage()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, FLAME_ARMOR_SHOCKWAVE_RADIUS)) {
+			Damage(enemy, CreateDamage(damageAmount, damageElementType));
+		}
+		if (listener != null) {
+			listener.OnSkillTriggerEffect(this, FLAME_ARMOR_SHOCKWAVE_RADIUS);
+		}
 	}
 }

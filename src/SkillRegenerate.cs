@@ -14,13 +14,20 @@ public class SkillRegenerate : Skill
 	/// </summary>
 	static SkillRegenerate()
 	{
+		TIME_BETWEEN_HEALS = 1;
 	}
 
 	protected override void OnActivated()
 	{
+		healRate = GetFint(SkillParameterType.HealRate);
+		nextHealTime = Time;
 	}
 
 	protected override void OnUpdate()
 	{
+		if (Time >= nextHealTime) {
+			nextHealTime += TIME_BETWEEN_HEALS;
+			avatar.Heal(healRate * TIME_BETWEEN_HEALS);
+		}
 	}
 }

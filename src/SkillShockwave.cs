@@ -19,13 +19,25 @@ public class SkillShockwave : Skill
 
 	protected override void OnCasted()
 	{
+		damageElementType = GetDamageElementType();
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		radius = GetFint(SkillParameterType.Radius);
+		freezeChance = GetFint(SkillParameterType.Chance);
+		DoShockwaveDamage();
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
 	}
 
 	private void DoShockwaveDamage()
 	{
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			Damage(enemy, CreateDamage(damageAmount, damageElementType));
+			if (enemy.IsAlive && avatar.Roll(freezeChance)) {
+				enemy.Freeze(GetFint(SkillParameterType.DamageDuration), avatar);
+			}
+		}
 	}
 }

@@ -15,13 +15,22 @@ public class SkillStomp : Skill
 
 	protected override void OnCasted()
 	{
+		damageAmount = GetFint(SkillParameterType.DamageBase);
+		radius = GetFint(SkillParameterType.Radius);
+		DoStompDamage();
 	}
 
 	protected override void OnGetTargetInfo(SkillTargetInfo targetInfo)
 	{
+		AddTargets(targetInfo, true, avatar.Position, GetFint(SkillParameterType.Radius), SkillTargetBuffType.Debuff);
 	}
 
 	private void DoStompDamage()
 	{
+		DamageInfo damage = CreateDamage(damageAmount, DamageElementType.Normal);
+		damage.hitType = HitType.Knockdown;
+		foreach (Avatar enemy in GetAvatars(true, avatar.Position, radius)) {
+			Damage(enemy, damage);
+		}
 	}
 }

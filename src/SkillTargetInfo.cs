@@ -1,3 +1,8 @@
-public class SkillTargetInfo
+using System.Collections.Generic;
+
+/// <summary>
+/// The targets a skill would reach, one SkillTarget each.
+/// </summary>
+public class SkillTargetInfo : List<SkillTarget>
 {
 }

@@ -97,7 +97,7 @@ public class SquadData
 
     /// <summary>
     /// Puts a new hero of the given avatar, quality and level in the hero list and the deploy list
-    /// at slot, replacing the one there. The skill ids come from the avatar, not from here.
+    /// at slot, replacing the one there. An empty skill id leaves the avatar's own skill.
     /// </summary>
     public void SetHeroData(int slot, string avatarId, HeroQuality quality, int level, string skill1, string skill2, string skill3)
     {
@@ -105,6 +105,7 @@ public class SquadData
         hero.SetAvatarId(avatarId);
         hero.SetQuality(quality);
         hero.SetLevel(level);
+        hero.SetSkillIds(new string[] { skill1, skill2, skill3 });
         hero.SetSquad(this);
         if (slot < heroes.Count)
             heroes[slot] = hero;

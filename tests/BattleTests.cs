@@ -6,7 +6,7 @@ using Xunit;
 public class BattleTests
 {
     // The heroes a new player gets against the first bot's squad, on the shipped map.
-    static MultiplayerBattleData Battle(int seed)
+    internal static MultiplayerBattleData Battle(int seed)
     {
         Control.Reset();
         DataCache.Load();
@@ -25,11 +25,11 @@ public class BattleTests
         return battle;
     }
 
-    static BattleSimulation Start(MultiplayerBattleData battle, ISimulationListener listener, bool useView)
+    internal static BattleSimulation Start(MultiplayerBattleData battle, ISimulationListener listener, bool useView, bool playerAutomaticSkillActivation = true)
     {
         WorldMap map = ((GameObject)Resources.Load("Maps/" + battle.mapId)).GetComponent<WorldMap>();
         BattleSimulation battleSimulation = new BattleSimulation();
-        battleSimulation.InitSimulation(listener, battle, map, battle.seed, useView, true, true);
+        battleSimulation.InitSimulation(listener, battle, map, battle.seed, useView, playerAutomaticSkillActivation, true);
         return battleSimulation;
     }
 

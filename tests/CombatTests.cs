@@ -14,7 +14,7 @@ public class CombatTests
         return entry;
     }
 
-    static Simulation Create()
+    internal static Simulation Create()
     {
         SimulationTemplate template = new SimulationTemplate();
         WorldParameters world = new WorldParameters();
@@ -32,7 +32,7 @@ public class CombatTests
         return simulation;
     }
 
-    static Avatar Spawn(Simulation simulation, AvatarTeam team, fint x, fint armor, string mods, ProjectileEntry projectile = null)
+    internal static Avatar Spawn(Simulation simulation, AvatarTeam team, fint x, fint armor, string mods, ProjectileEntry projectile = null, SkillEntry skill = null)
     {
         AvatarParameters parameters = new AvatarParameters();
         parameters.team = team;
@@ -43,6 +43,7 @@ public class CombatTests
             "DamageAtMinRange", (fint)10, "DamageAtMaxRange", (fint)10);
         parameters.weaponLevelEntry = Entry<WeaponLevelEntry>("Rate", (fint)1, "Range", (fint)8);
         parameters.weaponLevelEntry.Projectile = projectile;
+        parameters.activeSkill = skill;
 
         Avatar avatar = simulation.AddEntityImmediately<Avatar>(parameters, true);
         avatar.Position = new FVector2(x, 5);
@@ -50,7 +51,7 @@ public class CombatTests
         return avatar;
     }
 
-    static void Step(Simulation simulation, fint seconds)
+    internal static void Step(Simulation simulation, fint seconds)
     {
         for (fint time = 0; time < seconds; time += fint.One / simulation.deltaTime)
         {
