@@ -291,6 +291,10 @@ public class Avatar : WorldObject, WorldTransformListener
 			}
 		}
 		behaviorTree.Update();
+		if (avatarListener != null) {
+			avatarListener.OnUpdateAnimation(behaviorTree.blackboard.animationInfo);
+			avatarListener.OnUpdateSound(behaviorTree.blackboard.currentSoundId, behaviorTree.blackboard.currentSoundType);
+		}
 		events.Clear();
 	}
 
@@ -801,6 +805,11 @@ public class Avatar : WorldObject, WorldTransformListener
 	public AvatarEntry AvatarEntry
 	{
 		get { return avatarEntry; }
+	}
+
+	public AvatarViewEntry AvatarViewEntry
+	{
+		get { return avatarViewEntry; }
 	}
 
 	public AvatarViewProps AvatarWorldMapViewProps { get; set; }

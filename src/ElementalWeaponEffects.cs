@@ -17,6 +17,10 @@ public class ElementalWeaponEffects : MonoBehaviour, WeaponViewListener
 		
 		// Needs a SwordWeaponView on the same GameObject; otherwise weaponView stays null.
 		weaponView = GetComponent<SwordWeaponView>();
+		if (weaponView != null)
+		{
+			weaponView.AddWeaponViewListener(this);
+		}
 	}
 	
 	public void OnWeaponPreview()
@@ -42,6 +46,10 @@ public class ElementalWeaponEffects : MonoBehaviour, WeaponViewListener
 	
 	public void OnWeaponSkillDisable()
 	{
+		foreach(ParticleSystem ps in elementalParticles)
+		{
+			ps.gameObject.SetActive(false);
+		}
 	}
 	
 	public void OnWeaponDeath()

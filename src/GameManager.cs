@@ -2,15 +2,19 @@ using UnityEngine;
 
 /// <summary>
 /// The game's start component: creates the scene's singletons, reads the master lists, shows the login
-/// screen and keeps the session (the login data and the game state) once logged in.
+/// screen, keeps the session (the login data and the game state) once logged in, and plays battles.
 /// </summary>
 public class GameManager : MonoBehaviorSingleton<GameManager>
 {
 	private const string GUI_MANAGER_PREFAB = "GUI/GUI3DManager";
 	private const string SHOW_FORTRESS_TRANSITION = "ShowFortress";
+	private const string MAPS_DIR = "Maps/";
 
 	private LoginData loginData;
 	private GameState state;
+	private BattleData battleData;
+	private GameMode gameMode;
+	private WorldMap worldMap;
 
 	public LoginData LoginData
 	{
@@ -20,6 +24,16 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	public GameState State
 	{
 		get { return state; }
+	}
+
+	public BattleData BattleData
+	{
+		get { return battleData; }
+	}
+
+	public GameMode GameMode
+	{
+		get { return gameMode; }
 	}
 
 	protected override void Initialize()
@@ -102,5 +116,97 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		LoginScreen.HideGUI();
 		state = GameState.Fortress;
 		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
+	}
+
+	/// <summary>
+	/// Plays a battle that a screen created, or in a replay mode one whose user events are given: its
+	/// map is loaded on the next frame.
+	/// </summary>
+	public void StartBattle(BattleData battleData, GameMode gameMode)
+	{
+		this.battleData = battleData;
+		this.gameMode = gameMode;
+		state = GameState.LoadingLevel;
+	}
+
+	public void Update()
+	{
+		if (state == GameState.LoadingLevel)
+		{
+			worldMap = ((GameObject)Instantiate(Resources.Load(MAPS_DIR + GetMapId(battleData)))).GetComponent<WorldMap>();
+			SimulationView.Instance.InitSimulation(battleData, worldMap, battleData.seed, true);
+			state = GameState.PlayingLevel;
+		}
+		else if (state == GameState.PlayingLevel)
+		{
+			SimulationView.Instance.UpdateSimulation();
+			BattleEndStats endStats = SimulationView.Instance.BattleSimulation.EndStats;
+			if (endStats != null)
+			{
+				state = GameState.PlayingLevelEnd;
+				battleData.result = CreateResult(endStats);
+				UpdateBattleResult(SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleUserEventsManager>().UserEvents);
+			}
+		}
+	}
+
+	private static string GetMapId(BattleData battleData)
+	{
+		if (battleData is MultiplayerBattleData)
+			return ((MultiplayerBattleData)battleData).mapId;
+		if (battleData is GuildBattleData)
+			return ((GuildBattleData)battleData).mapId;
+		if (battleData is QuestArenaBattleData)
+			return ((QuestArenaBattleData)battleData).template.ArenaMapId;
+		return SinglePlayerMasterList.Instance.GetEntry(((SinglePlayerBattleData)battleData).singlePlayerId).MapId;
+	}
+
+	private static BattleResultData CreateResult(BattleEndStats endStats)
+	{
+		BattleResultData result = new BattleResultData();
+		result.result = (endStats.WinningTeam == AvatarTeam.Player) ? BattleResultDataType.PlayerWon : (endStats.WinningTeam == AvatarTeam.Enemy) ? BattleResultDataType.EnemyWon : BattleResultDataType.Tie;
+		result.playerHeroesAliveIds = endStats.PlayerStats.HeroesAliveId;
+		result.playerHeroesAliveHealth = endStats.PlayerStats.HeroesAliveHealth.ConvertAll(health => health.ToInt());
+		result.playerKilledEnemiesById = endStats.PlayerStats.KilledEnemiesById;
+		result.enemyHeroesAliveIds = endStats.EnemyStats.HeroesAliveId;
+		result.enemyHeroesAliveHealth = endStats.EnemyStats.HeroesAliveHealth.ConvertAll(health => health.ToInt());
+		result.enemyKilledEnemiesById = endStats.EnemyStats.KilledEnemiesById;
+		return result;
+	}
+
+	/// <summary>
+	/// Each kind of battle reports its result through its own request; a replay reports none.
+	/// </summary>
+	private void UpdateBattleResult(BattleUserEventData[] userEvents)
+	{
+		GameServer server = GameServer.Instance;
+		switch (gameMode)
+		{
+			case GameMode.Multiplayer:
+				server.UpdateMultiplayerBattleResult((MultiplayerBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				break;
+			case GameMode.Guild:
+				server.UpdateGuildBattleResult((GuildBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				break;
+			case GameMode.QuestArena:
+				server.UpdateQuestArenaBattleResult((QuestArenaBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				break;
+			case GameMode.SinglePlayer:
+				server.UpdateSinglePlayerBattleResult(server.ServerTime, (SinglePlayerBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				break;
+			default:
+				OnBattleResultUpdated(true);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The battle is taken down; the fortress, still shown, is back until a results screen shows.
+	/// </summary>
+	private void OnBattleResultUpdated(bool ok)
+	{
+		SimulationView.Instance.DestroySimulation();
+		Destroy(worldMap.gameObject);
+		state = ok ? GameState.Fortress : GameState.ServerError;
 	}
 }

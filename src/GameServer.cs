@@ -127,6 +127,10 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void UpdateMultiplayerBattleResult(MultiplayerBattleData battleData, BattleUserEventData[] userEvents, Action<bool, UpdateMultiPlayerBattleDataResultResponse> theEvent) {
+        CmdMultiplayerBattleResult cmd = new CmdMultiplayerBattleResult();
+        cmd.BattleData = battleData;
+        cmd.UserEvents = userEvents;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ReadBattleLog(Action<bool, MultiplayerBattleLogData> theEvent) {

@@ -60,15 +60,33 @@ public class GunWeaponView : WeaponView
 	//Aquellas armas que puedan, al equiparse, cambiar el lugar de los muzzles.
 	public void OverrideMuzzles(Transform[] overrideMuzzles = null, Transform[] overrideExhausts = null)
 	{
+		if (overrideMuzzles != null)
+		{
+			muzzles = overrideMuzzles;
+		}
+		if (overrideExhausts != null)
+		{
+			exhausts = overrideExhausts;
+		}
 	}
 	
 	//Muestra el flash de la punta del. cuando corresponde. Se supone que se muestra cada vez que dispara cada bala.
 	protected void ShowMuzzleFlash()
 	{
+		if (muzzles.Length > 0)
+		{
+			ShowMuzzle(muzzles[muzzleIndex], unparentMuzzle);
+			muzzleIndex = (muzzleIndex + 1) % muzzles.Length;
+		}
 	}
 
 	protected void ShowWeaponExhaust()
 	{
+		if (exhausts.Length > 0)
+		{
+			ShowMuzzle(exhausts[exhaustIndex], unparentExhaust);
+			exhaustIndex = (exhaustIndex + 1) % exhausts.Length;
+		}
 	}
 
 	//Se muestra cuando el avatar comienza a sacar el arma de la funda (cuando aun esta en pose idle.
@@ -100,14 +118,17 @@ public class GunWeaponView : WeaponView
 	//Estados del arma, siempre notifica, porque trata de sincronizar una llamada AttackStart siempre tenga que ser seguida de una llmada AttackStop.
 	public override void OnWeaponAnimationAttackStart()
 	{
+		weapon.SetAttacking(true);
 	}
 
 	public override void OnWeaponAnimationAttackStop()
 	{
+		weapon.SetAttacking(false);
 	}
 	
 	public override void PreLoadAssets()
 	{
+		base.PreLoadAssets();
 	}
 
 }

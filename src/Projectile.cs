@@ -27,6 +27,11 @@ public class Projectile : SimulationBehavior
 		worldTransform.position = attackInfo.source.Position;
 	}
 
+	public AttackInfo AttackInfo
+	{
+		get { return attackInfo; }
+	}
+
 	public void SetProjectileListener(ProjectileListener projectileListener)
 	{
 		this.projectileListener = projectileListener;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Pooled view of one simulation projectile. It is both the element type of its pool and the
 /// listener for that projectile's hit and retarget callbacks.
 /// </summary>
-public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, ProjectileListener
+public class ProjectileView : WorldEntityViewSimple, PoolableObject<ProjectileView>, ProjectileListener
 {
 	protected Projectile bullet;
 
@@ -44,18 +44,27 @@ public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, P
 	/// </summary>
 	public override void Awake()
 	{
+		base.Awake();
+		sounds = GetComponent<ProjectileViewSounds>();
 	}
 
 	public void OnRetrieve(ExtendablePool<ProjectileView> pool)
 	{
+		projPool = pool;
+		hitEffectShown = false;
 	}
 
 	public void OnReturn()
 	{
+		bullet = null;
+		sourceAvatar = null;
+		targetAvatar = null;
+		weaponView = null;
 	}
 
 	public void ReturnProjectileToPool()
 	{
+		projPool.Return(this);
 	}
 
 	protected override void OnEntityDestroyed()
@@ -64,6 +73,12 @@ public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, P
 
 	protected override void OnInit()
 	{
+		base.OnInit();
+		bullet = simulationEntity.FindComponent<Projectile>();
+		bullet.SetProjectileListener(this);
+		projectileMissedAtBirth = bullet.AttackInfo.hitTarget == false;
+		InitSourcePosition();
+		InitTargetPosition();
 	}
 
 	/// <summary>
@@ -71,6 +86,13 @@ public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, P
 	/// </summary>
 	public void OnProjectileHit(bool hit, fint speed, DamageInfo damage, fint distanceTravelled, WorldObject hitObject)
 	{
+		this.damage = damage;
+		if (hit && hitEffectShown == false)
+		{
+			hitEffectShown = true;
+			PlayHitSound(damage.critical);
+		}
+		OnProjectileViewHit(hit, speed, distanceTravelled, hitObject);
 	}
 
 	/// <summary>
@@ -86,22 +108,38 @@ public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, P
 
 	protected void PlayHitSound(bool critical)
 	{
+		SoundPropDynamic sound = (sounds == null) ? null : critical ? sounds.hitCriticalSound : sounds.hitNormalSound;
+		if (sound != null)
+		{
+			SoundController.GetInstance().PlayPoolableSound(sound, audio, false, true, PoolableSoundType.MEDIUM, false);
+		}
 	}
 
 	private void FindTargetCollider()
 	{
+		targetCollider = (targetAvatar != null) ? targetAvatar.GetComponentInChildren<Collider>() : null;
 	}
 
 	private void InitSourcePosition()
 	{
+		sourceAvatar = simulationView.GetEntityView(bullet.AttackInfo.source.EntityId) as AvatarView;
+		weaponView = (sourceAvatar != null) ? sourceAvatar.weaponView : null;
 	}
 
 	private void InitTargetPosition()
 	{
+		WorldObject target = bullet.AttackInfo.target.TargetWorldObject;
+		targetAvatar = (target != null) ? simulationView.GetEntityView(target.EntityId) as AvatarView : null;
+		targetTransform = (targetAvatar != null) ? targetAvatar.viewTrans : null;
+		FindTargetCollider();
 	}
 
 	public override void PreLoadAssets()
 	{
+		if (sounds != null)
+		{
+			sounds.PreLoadAssets();
+		}
 	}
 
 	/// <summary>
@@ -110,6 +148,8 @@ public class ProjectileView : WorldEntityView, PoolableObject<ProjectileView>, P
 	/// </summary>
 	public void OnProjectileRetarget(bool miss)
 	{
+		InitTargetPosition();
+		OnProjectileViewRetargeted();
 	}
 
 	protected virtual void OnProjectileViewRetargeted()

@@ -14,9 +14,19 @@ public class ProjectileViewSounds : MonoBehaviour
 	/// </summary>
 	public void Awake()
 	{
+		if (hitNormalSound != null)
+		{
+			hitNormalSound.referenceSoundSourceAssetId = hitNormalSound.SoundEffectAssetId;
+		}
+		if (hitCriticalSound != null)
+		{
+			hitCriticalSound.referenceSoundSourceAssetId = hitCriticalSound.SoundEffectAssetId;
+		}
 	}
 
 	public void PreLoadAssets()
 	{
+		SoundController.GetInstance().AddSoundPropToPoolInit(hitNormalSound);
+		SoundController.GetInstance().AddSoundPropToPoolInit(hitCriticalSound);
 	}
 }

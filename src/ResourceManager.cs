@@ -13,8 +13,11 @@ public class ResourceManager : MonoBehaviour
 		return instance;
 	}
 
+	/// <summary>
+	/// A bundle's assets are read from its folder in Resources.
+	/// </summary>
 	public T LoadAsset<T>(string bundleName, string assetName) where T : Object
 	{
-		return null;
+		return Resources.Load<T>(bundleName + "/" + assetName);
 	}
 }

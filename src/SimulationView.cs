@@ -30,35 +30,130 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 
 	public WorldMap latestWorldMap;
 
+	private ExtendablePool<ProjectileView> projectilePool;
+
+	public event System.Action<SimulationView> SimulationCreated;
+
+	public event System.Action<SimulationView> SimulationDestroyed;
+
+	public BattleSimulation BattleSimulation
+	{
+		get { return battleSimulation; }
+	}
+
 	protected override void Initialize()
 	{
+		avatarViewManager = new AvatarViewManager();
+		projectilePool = new ExtendablePool<ProjectileView>(Resources.Load<GameObject>("Views/ProjectileView").GetComponent<ProjectileView>());
+		worldView = new GameObject("WorldView").AddComponent<WorldView>();
 	}
 
+	/// <summary>
+	/// The player's heroes use their skills when tapped or from the battle's user events, the enemies
+	/// on their own.
+	/// </summary>
 	public void InitSimulation(BattleData battleConfig, WorldMap newWorldMap, int seed, bool useView)
 	{
+		worldMap = latestWorldMap = newWorldMap;
+		latestSimulationTime = Time.time;
+		battleSimulation = new BattleSimulation();
+		battleSimulation.InitSimulation(this, battleConfig, newWorldMap, seed, useView, false, true);
+		worldView.Init(battleSimulation.Simulation.GetManager<World>(), newWorldMap);
 	}
 
+	/// <summary>
+	/// The views of the entities go with them, at the end of the frame.
+	/// </summary>
 	public void DestroySimulation()
 	{
+		battleSimulation.Destroy();
+		battleSimulation = null;
+		worldView.Destroy();
+		if (SimulationDestroyed != null)
+		{
+			SimulationDestroyed(this);
+		}
 	}
 
 	public void SimulationInitialized()
 	{
+		if (SimulationCreated != null)
+		{
+			SimulationCreated(this);
+		}
 	}
 
+	/// <summary>
+	/// An avatar gets its avatar view, a projectile a view from the pool, any other entity a world
+	/// object view.
+	/// </summary>
 	public void EntityAdded(SimulationEntity entity)
 	{
+		delta = fint.One / entity.simulation.deltaTime;
+		WorldEntityView view;
+		Avatar avatar = entity.FindComponent<Avatar>();
+		if (avatar != null)
+		{
+			view = avatarViewManager.CreateAvatarView(avatar.AvatarViewEntry);
+		}
+		else if (entity.FindComponent<Projectile>() != null)
+		{
+			view = projectilePool.Retrieve();
+		}
+		else
+		{
+			view = new GameObject("Entity" + entity.id).AddComponent<WorldObjectView>();
+		}
+		if (view is ProjectileView == false)
+		{
+			entity.AddListener(view);
+		}
+		worldEntityViews[entity.id] = view;
+		view.Init(entity, this);
 	}
 
+	/// <summary>
+	/// A projectile's view goes back to its pool; the other views destroy themselves.
+	/// </summary>
 	public void EntityDestroyed(SimulationEntity entity)
 	{
+		ProjectileView projectileView = GetEntityView(entity.id) as ProjectileView;
+		if (projectileView != null)
+		{
+			worldEntityViews.Remove(entity.id);
+			projectileView.ReturnProjectileToPool();
+		}
 	}
 
 	public void EntityViewDestroyed(WorldEntityView entityView)
 	{
+		foreach (KeyValuePair<int, WorldEntityView> pair in worldEntityViews)
+		{
+			if (pair.Value == entityView)
+			{
+				worldEntityViews.Remove(pair.Key);
+				return;
+			}
+		}
 	}
 
+	public WorldEntityView GetEntityView(int entityId)
+	{
+		WorldEntityView view;
+		worldEntityViews.TryGetValue(entityId, out view);
+		return view;
+	}
+
+	/// <summary>
+	/// The simulation catches up with the frames' time, one tick of delta seconds at a time, until
+	/// the battle has ended.
+	/// </summary>
 	public void UpdateSimulation()
 	{
+		while (battleSimulation.EndStats == null && Time.time >= latestSimulationTime + delta)
+		{
+			latestSimulationTime += delta;
+			battleSimulation.Step();
+		}
 	}
 }

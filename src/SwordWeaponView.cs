@@ -16,15 +16,23 @@ public class SwordWeaponView : WeaponView
 	{ 
 		set
 		{
+			trailEnabled = value;
+			if (trail != null)
+			{
+				trail.gameObject.SetActive(value);
+			}
 		}
 	}
 
 	public override void OnWeaponAnimationAttackStart()
 	{
+		TrailEnabled = true;
 	}
 	
 	public override void OnWeaponAnimationAttackStop()
 	{
+		TrailEnabled = false;
+		weapon.SetAttacking(false);
 	}
 	
 	protected override void OnInit(bool isPreview)
@@ -46,6 +54,8 @@ public class SwordWeaponView : WeaponView
 		// Takes the first SwordTrail among the children; trail is null if the prefab has none.
 		trail = trailGo.GetComponentInChildren<SwordTrail>();
 		trailGo.transform.parent = transform;
+		preview = isPreview;
+		TrailEnabled = false;
 	}
 
 	public void OnDrawGizmos()

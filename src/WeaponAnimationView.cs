@@ -25,19 +25,23 @@ public class WeaponAnimationView : MonoBehaviour
 	#region arco
 	public void StartDrawArrow()
 	{
+		StartWeaponAnimation();
 	}
 	public void StopDrawArrow()
 	{
+		StopWeaponAnimation();
 	}
 	#endregion
 	
 	#region armaDeFuego
 	public void OnStopSwing()
 	{
+		StopWeaponAnimation();
 	}
 
 	public void OnStartSwing()
 	{
+		StartWeaponAnimation();
 	}
 	#endregion
 	
@@ -46,10 +50,24 @@ public class WeaponAnimationView : MonoBehaviour
 	#region Weapon_events
 	public void StartWeaponAnimation()
 	{
+		foreach (WeaponView view in new WeaponView[] { weaponView, secondaryView, meleeView })
+		{
+			if (view != null)
+			{
+				view.OnWeaponAnimationAttackStart();
+			}
+		}
 	}
 	
 	public void StopWeaponAnimation()
 	{
+		foreach (WeaponView view in new WeaponView[] { weaponView, secondaryView, meleeView })
+		{
+			if (view != null)
+			{
+				view.OnWeaponAnimationAttackStop();
+			}
+		}
 	}
 	#endregion
 }

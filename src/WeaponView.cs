@@ -74,6 +74,7 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	{
 		set
 		{
+			canBury = value;
 		}
 	}
 	
@@ -90,6 +91,13 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	/// </summary>
 	public void Init(AvatarView avatarView, Weapon weapon, Transform bind)
 	{
+		this.avatarView = avatarView;
+		this.weapon = weapon;
+		parentTrans = bind;
+		trans.SetParent(bind);
+		weapon.SetWeaponListener(this);
+		InitializeSkinnableRenderers();
+		OnInit(false);
 	}
 
 	//Cada weapon que cambie algo lo debe definir en Init. Editar el originalWeaponColor en cada caso.
@@ -118,19 +126,45 @@ public class WeaponView : MonoBehaviour, WeaponListener
 
 	protected void SetMaterial(Material matWeapon, Material matHero)
 	{
+		weaponMaterial = matWeapon;
+		ReplaceMaterial(matWeapon);
 	}
 	
 
 	protected void ReplaceMaterial(Material matWeaponToReplace, Material matWeaponWith, Material matHeroToReplace, Material matHeroWith)
 	{
+		foreach (Renderer renderer in skinnableRenderers)
+		{
+			if (renderer.material == matWeaponToReplace)
+			{
+				renderer.material = matWeaponWith;
+			}
+		}
 	}
 
 	public void InitPreview(AvatarView avatarView, Transform bind, WeaponLevelEntry previewWeaponLevelEntry, WeaponViewEntry previewWeaponViewEntry)
 	{
+		this.avatarView = avatarView;
+		this.previewWeaponLevelEntry = previewWeaponLevelEntry;
+		this.previewWeaponViewEntry = previewWeaponViewEntry;
+		parentTrans = bind;
+		trans.SetParent(bind);
+		foreach (GameObject go in disableInPreviewMode)
+		{
+			go.SetActive(false);
+		}
+		foreach (WeaponViewListener listener in weaponViewListeners)
+		{
+			listener.OnWeaponPreview();
+		}
+		InitializeSkinnableRenderers();
+		OnInit(true);
 	}
 	
 	private void InitializeSkinnableRenderers()
 	{
+		skinnableRenderers = GetComponentsInChildren<Renderer>();
+		skinnableRenderersInfo = GetComponentsInChildren<HeroMeshRendererInfo>();
 	}
 
         public void SetPassthroughColor(Color c)
@@ -139,6 +173,7 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	
 	public void SetPreviewMaterialGray(bool gray)
 	{
+		ReplaceMaterial(gray ? weaponGrayMaterial : weaponMaterial);
 	}
 	
 	/// <summary>
@@ -157,6 +192,20 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	/// </summary>
 	public void PlayAttackSound(DamageInfo damageInfo)
 	{
+		SoundPropDynamic sound;
+		if (weapon.isMeleeWeapon)
+		{
+			sound = damageInfo.critical ? sounds.attackMeleeCriticalSound : sounds.attackMeleeNormalSound;
+		}
+		else
+		{
+			sound = damageInfo.critical ? sounds.attackCriticalSound : sounds.attackNormalSound;
+		}
+		lastAttackTime = Time.time;
+		if (sound != null)
+		{
+			SoundController.GetInstance().PlayPoolableSound(sound, audio, false, true, PoolableSoundType.MEDIUM, false);
+		}
 	}
 	
 	private void StopLoopingSound()
@@ -178,10 +227,17 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	
 	public void OnAvatarDeath()
 	{
+		weaponDead = true;
+		weaponDeadTime = Time.time;
+		foreach (WeaponViewListener listener in weaponViewListeners)
+		{
+			listener.OnWeaponDeath();
+		}
 	}
 
 	public void Update ()
 	{
+		OnUpdate();
 	}
 
 	protected virtual void OnUpdate()
@@ -198,10 +254,18 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	
 	public void EnableWeaponSkill()
 	{
+		foreach (WeaponViewListener listener in weaponViewListeners)
+		{
+			listener.OnWeaponSkillEnable();
+		}
 	}
 
 	public void DisableWeaponSkill()
 	{
+		foreach (WeaponViewListener listener in weaponViewListeners)
+		{
+			listener.OnWeaponSkillDisable();
+		}
 	}
    
 	/// <summary>
@@ -222,6 +286,7 @@ public class WeaponView : MonoBehaviour, WeaponListener
 
 	public void AddWeaponViewListener(WeaponViewListener l)
 	{
+		weaponViewListeners.Add(l);
 	}
 
 	/// <summary>
@@ -241,5 +306,9 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	/// </summary>
 	public virtual void PreLoadAssets()
 	{
+		if (sounds != null)
+		{
+			sounds.PreLoadAssets();
+		}
 	}
 }

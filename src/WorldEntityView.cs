@@ -19,12 +19,13 @@ public abstract class WorldEntityView : MonoBehaviour, ISimulationEntityListener
 
     public virtual void Awake()
     {
-        
+        trans = transform;
+        viewTrans = (view != null) ? view.transform : trans;
     }
 
     public void ShowDebugComponent()
     {
-        
+        gameObject.AddComponent<WorldEntityViewDebug>();
     }
 
     /// <summary>
@@ -78,12 +79,16 @@ public abstract class WorldEntityView : MonoBehaviour, ISimulationEntityListener
     {
         OnEntityViewDestroyed();
         
-        // Assumes Init has run; a view destroyed before Init has a null simulationView here.
-        simulationView.EntityViewDestroyed(this);
+        // A view destroyed before Init, as a running enemy's, has no simulation view.
+        if (simulationView != null)
+        {
+            simulationView.EntityViewDestroyed(this);
+        }
     }
 
     public void SnapToFloor()
     {
+        viewTrans.position = new Vector3(viewTrans.position.x, 0, viewTrans.position.z);
     }
 
     public virtual void PreLoadAssets()

@@ -2,15 +2,18 @@ using DeterministicSimulation;
 using UnityEngine;
 
 /// <summary>
-/// Receives hit, miss, kill and heal callbacks for a world object; every handler does nothing
-/// unless a subclass overrides it.
+/// Follows a world object and receives its hit, miss, kill and heal callbacks; every handler does
+/// nothing unless a subclass overrides it.
 /// </summary>
-public class WorldObjectView : WorldEntityView, WorldObjectListener
+public class WorldObjectView : WorldEntityViewSimple, WorldObjectListener
 {
     protected WorldObject worldObject;
 
     protected override void OnInit()
     {
+        base.OnInit();
+        worldObject = simulationEntity.FindComponent<WorldObject>();
+        worldObject.SetWorldObjectListener(this);
     }
 
     public virtual void OnWorldObjectHit(WorldObject worldObject, DamageInfo finalDamage, FVector2 damageDirection, WorldObject damager)

@@ -26,10 +26,15 @@ public class WorldView: MonoBehaviour
 
 	public void Init(World world, WorldMap worldMap)
 	{
+		this.worldMap = worldMap;
+		initialized = true;
 	}
 
 	public void Destroy()
 	{
+		enemiesSpawner.Destroy();
+		worldMap = null;
+		initialized = false;
 	}
     
     public void SpawnRunningEnemies(HeroData[] enemies, Vector3 runFromPosition, Vector3 runToPosition)

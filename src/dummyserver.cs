@@ -228,12 +228,19 @@ public class CmdMultiplierBattleStartCollect : GameServerCommand
 
 public class CmdMultiplayerBattleResult : GameServerCommand
 {
+	public MultiplayerBattleData BattleData;
+	public BattleUserEventData[] UserEvents;
+
 	public CmdMultiplayerBattleResult() : base("CmdMultiplayerBattleResult")
 	{}
 
+	/// <summary>
+	/// Takes the battle's result; it wins no prizes yet.
+	/// </summary>
 	public GameServerCommandResponse ExecuteBattle()
 	{
-		return null;
+		userData = new UpdateMultiPlayerBattleDataResultResponse();
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
 	}
 }
 
