@@ -812,6 +812,11 @@ public class Avatar : WorldObject, WorldTransformListener
 		get { return avatarViewEntry; }
 	}
 
+	public AvatarLevelEntry AvatarLevelEntry
+	{
+		get { return avatarLevelEntry; }
+	}
+
 	public AvatarViewProps AvatarWorldMapViewProps { get; set; }
 
 	public IntVector2 Size { get; protected set; }

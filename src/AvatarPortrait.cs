@@ -10,9 +10,21 @@ public class AvatarPortrait : GUI3DObject
 
     public void Init(Avatar avatar)
     {
+        this.avatar = avatar;
+        emptySlot.gameObject.SetActive(false);
+        emptySlotLock.gameObject.SetActive(false);
+        avatarPortraitButton.Init(avatar, order);
+        activeSkillButton.gameObject.SetActive(true);
+        activeSkillButton.Init(avatar, order);
     }
 
     public void Hide(bool force, bool showEmptySlot, bool showLock)
     {
+        avatar = null;
+        avatarPortraitButton.Hide();
+        activeSkillButton.Hide(force);
+        activeSkillButton.gameObject.SetActive(false);
+        emptySlot.gameObject.SetActive(showEmptySlot);
+        emptySlotLock.gameObject.SetActive(showLock);
     }
 }

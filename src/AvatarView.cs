@@ -53,6 +53,15 @@ public class AvatarView : WorldObjectView, AvatarListener
 		listeners.Add(listener);
 	}
 
+	public override void OnWorldObjectHit(WorldObject worldObject, DamageInfo finalDamage, FVector2 damageDirection, WorldObject damager)
+	{
+		// The damage shows while the HUD's feedback panel is on screen.
+		if (DamageFeedbackPanel.Instance != null && DamageFeedbackPanel.Instance.gameObject.activeInHierarchy)
+		{
+			DamageFeedbackPanel.Instance.ShowFeedback(worldObject, damager, view, finalDamage);
+		}
+	}
+
 	public override void OnWorldObjectKilled(WorldObject worldObject, WorldObject killer)
 	{
 		foreach (WeaponView view in new WeaponView[] { weaponView, meleeWeaponView })

@@ -24,6 +24,8 @@ public class CombatFeedback : MonoBehaviour
 
     public void Awake()
     {
+        trans = transform;
+        timer = new CounterTimer(0);
     }
 
     protected virtual void OnShow(WorldObject worldObjectDamaged, WorldObject damager, GameObject goDamaged)
@@ -32,6 +34,14 @@ public class CombatFeedback : MonoBehaviour
 
     public void Show(WorldObject worldObjectDamaged, WorldObject damager, GameObject goDamaged, string textString, float scaleMultiplier, Color color)
     {
+        followingTransform = goDamaged.transform;
+        parentZ = trans.localPosition.z;
+        this.scaleMultiplier = scaleMultiplier;
+        timer.time = 0;
+        UpdateText(textString, worldObjectDamaged);
+        UpdatePosition();
+        UpdateScale(0);
+        OnShow(worldObjectDamaged, damager, goDamaged);
     }
 
     /// <summary>
@@ -39,18 +49,25 @@ public class CombatFeedback : MonoBehaviour
     /// </summary>
     public void Show(WorldObject worldObjectDamaged, WorldObject damager, GameObject goDamaged, DamageInfo damage, float scaleMultiplier = 1f)
     {
+        // A critical hit shows bigger.
+        Show(worldObjectDamaged, damager, goDamaged, damage.amount.ToInt().ToString(), damage.critical ? scaleMultiplier * 1.5f : scaleMultiplier, damage.critical ? Color.yellow : Color.white);
     }
 
     private void UpdatePosition()
     {
+        // It rises from over the damaged object at its speed.
+        Vector3 position = followingTransform.position + Vector3.up * (2 + speed * timer.time);
+        trans.position = new Vector3(position.x, position.y, parentZ);
     }
 
     private void UpdateText(string textString, WorldObject worldObjectDamaged)
     {
+        text.Text = textString;
     }
 
     private void UpdateScale(float t)
     {
+        trans.localScale = Vector3.one * scaleMultiplier;
     }
 
     private void UpdateAlpha(float t)
@@ -59,5 +76,13 @@ public class CombatFeedback : MonoBehaviour
 
     public void Update()
     {
+        timer.time += Time.deltaTime;
+        if (timer.time >= duration)
+        {
+            DamageFeedbackPanel.Instance.RemoveFeedback(this);
+            return;
+        }
+        UpdatePosition();
+        UpdateScale(timer.time / duration);
     }
 }

@@ -23,18 +23,22 @@ public class GameCircleFeedback : GameFeedback
 
 	protected override void OnSelect()
 	{
+		UpdateCircle();
 	}
 
 	protected override void UpdateStarting()
 	{
+		UpdateCircle();
 	}
 
 	protected override void UpdateIdle()
 	{
+		UpdateCircle();
 	}
 
 	protected override void UpdateEnding()
 	{
+		UpdateCircle();
 	}
 
 	private void UpdateColors()
@@ -43,5 +47,8 @@ public class GameCircleFeedback : GameFeedback
 
 	private void UpdateCircle()
 	{
+		// On the target, as wide as the feedback's scale.
+		trans.position = targetTransform.position;
+		trans.localScale = Vector3.one * (size * feedbackScale);
 	}
 }

@@ -17,6 +17,7 @@ public class GameCooldownFeedback : GameFeedback
 
 	protected override void OnSelect()
 	{
+		UpdatePositioning();
 	}
 
 	protected override void UpdateHidden()
@@ -29,6 +30,7 @@ public class GameCooldownFeedback : GameFeedback
 
 	protected override void UpdateIdle()
 	{
+		UpdatePositioning();
 	}
 
 	protected override void UpdateEnding()
@@ -41,5 +43,8 @@ public class GameCooldownFeedback : GameFeedback
 
 	private void UpdatePositioning()
 	{
+		// Over the source, as long as the value's part of its size.
+		trans.position = sourceTransform.position + Vector3.up * 2;
+		trans.localScale = new Vector3(size * value, 1, 1);
 	}
 }

@@ -49,8 +49,16 @@ public class GameFeedback : MonoBehaviour
 
 	protected bool blinking;
 
+	public bool IsHidden
+	{
+		get { return currentState == State.Hidden; }
+	}
+
 	public virtual void Awake()
 	{
+		trans = transform;
+		timer = new CounterTimer(0);
+		Initialize();
 	}
 
 	/// <summary>
@@ -58,6 +66,7 @@ public class GameFeedback : MonoBehaviour
 	/// </summary>
 	public void SetBlinking(bool blinking)
 	{
+		this.blinking = blinking;
 	}
 
 	/// <summary>
@@ -65,6 +74,7 @@ public class GameFeedback : MonoBehaviour
 	/// </summary>
 	public void SetValue(float value)
 	{
+		this.value = value;
 	}
 
 	protected virtual void Initialize()
@@ -77,6 +87,14 @@ public class GameFeedback : MonoBehaviour
 	/// </summary>
 	public void Select(Transform sourceTransform, Transform targetTransform, float animationLength, float feedbackScale, FeedbackType feedbackType, bool aerial)
 	{
+		this.sourceTransform = sourceTransform;
+		this.targetTransform = targetTransform;
+		this.feedbackScale = feedbackScale;
+		this.feedbackType = feedbackType;
+		this.aerial = aerial;
+		timer.time = animationLength;
+		currentState = State.Starting;
+		OnSelect();
 	}
 
 	protected virtual void OnSelect()
@@ -85,6 +103,9 @@ public class GameFeedback : MonoBehaviour
 
 	public void Unselect(float animationLength)
 	{
+		timer.time = animationLength;
+		currentState = State.Ending;
+		OnUnselect();
 	}
 
 	protected virtual void OnUnselect()
@@ -93,6 +114,25 @@ public class GameFeedback : MonoBehaviour
 
 	public void Update()
 	{
+		// Starting and Ending last the animation length given to Select and Unselect.
+		timer.time = Mathf.Max(timer.time - Time.deltaTime, 0);
+		switch (currentState)
+		{
+			case State.Hidden:
+				UpdateHidden();
+				break;
+			case State.Starting:
+				UpdateStarting();
+				currentState = (timer.time > 0) ? State.Starting : State.Idle;
+				break;
+			case State.Idle:
+				UpdateIdle();
+				break;
+			case State.Ending:
+				UpdateEnding();
+				currentState = (timer.time > 0) ? State.Ending : State.Hidden;
+				break;
+		}
 	}
 
 	protected virtual void UpdateHidden()

@@ -21,18 +21,22 @@ public class GameLineFeedback : GameFeedback
 
 	protected override void OnSelect()
 	{
+		UpdateLine();
 	}
 
 	protected override void UpdateStarting()
 	{
+		UpdateLine();
 	}
 
 	protected override void UpdateIdle()
 	{
+		UpdateLine();
 	}
 
 	protected override void UpdateEnding()
 	{
+		UpdateLine();
 	}
 
 	private void UpdateColors()
@@ -41,5 +45,8 @@ public class GameLineFeedback : GameFeedback
 
 	private void UpdateLine()
 	{
+		// From the source to the target.
+		trans.position = (sourceTransform.position + targetTransform.position) / 2;
+		trans.localScale = new Vector3(width, 1, (targetTransform.position - sourceTransform.position).magnitude);
 	}
 }

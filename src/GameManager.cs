@@ -9,6 +9,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private const string GUI_MANAGER_PREFAB = "GUI/GUI3DManager";
 	private const string SHOW_FORTRESS_TRANSITION = "ShowFortress";
 	private const string MAPS_DIR = "Maps/";
+	private const string SHOW_HUD_TRANSITION = "ShowHud";
 
 	private LoginData loginData;
 	private GameState state;
@@ -31,9 +32,9 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		get { return battleData; }
 	}
 
-	public GameMode GameMode
+	public bool IsReplay
 	{
-		get { return gameMode; }
+		get { return gameMode == GameMode.ReplaySinglePlayer || gameMode == GameMode.ReplayMultiplayer || gameMode == GameMode.ReplayMultiplayerCheat || gameMode == GameMode.ReplayQuestArena || gameMode == GameMode.ReplayGuild; }
 	}
 
 	protected override void Initialize()
@@ -41,6 +42,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		state = GameState.LoadingGame;
 		new GameObject("GameServer").AddComponent<GameServer>();
 		new GameObject("SimulationView").AddComponent<SimulationView>();
+		new GameObject("CameraDirector").AddComponent<CameraDirector>();
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";
 		Instantiate(Resources.Load(GUI_MANAGER_PREFAB));
@@ -134,6 +136,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		if (state == GameState.LoadingLevel)
 		{
 			worldMap = ((GameObject)Instantiate(Resources.Load(MAPS_DIR + GetMapId(battleData)))).GetComponent<WorldMap>();
+			GUI3DManager.Instance.ExecuteTransition(SHOW_HUD_TRANSITION);
 			SimulationView.Instance.InitSimulation(battleData, worldMap, battleData.seed, true);
 			state = GameState.PlayingLevel;
 		}
@@ -143,11 +146,26 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 			BattleEndStats endStats = SimulationView.Instance.BattleSimulation.EndStats;
 			if (endStats != null)
 			{
-				state = GameState.PlayingLevelEnd;
-				battleData.result = CreateResult(endStats);
-				UpdateBattleResult(SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleUserEventsManager>().UserEvents);
+				EndBattle(CreateResult(endStats));
 			}
 		}
+	}
+
+	/// <summary>
+	/// Quitting ends the battle at once as the player's surrender.
+	/// </summary>
+	public void QuitBattle()
+	{
+		BattleResultData result = new BattleResultData();
+		result.result = BattleResultDataType.PlayerSurrender;
+		EndBattle(result);
+	}
+
+	private void EndBattle(BattleResultData result)
+	{
+		state = GameState.PlayingLevelEnd;
+		battleData.result = result;
+		UpdateBattleResult(SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleUserEventsManager>().UserEvents);
 	}
 
 	private static string GetMapId(BattleData battleData)
@@ -207,6 +225,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	{
 		SimulationView.Instance.DestroySimulation();
 		Destroy(worldMap.gameObject);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
 		state = ok ? GameState.Fortress : GameState.ServerError;
 	}
 }

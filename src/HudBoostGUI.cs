@@ -7,9 +7,13 @@ public class HudBoostGUI : BoostGUI
 
     public override void Init(BoostEntry boostEntry, Action<BoostEntry> boostClickedCallback)
     {
+        base.Init(boostEntry, boostClickedCallback);
+        bgStat.SetVisible(true);
+        silhouette.SetVisible(false);
     }
 
     public override void Hide()
     {
+        base.Hide();
     }
 }

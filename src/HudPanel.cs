@@ -4,13 +4,17 @@ public class HudPanel : SimulationGUIObject
 
     public override void Awake()
     {
+        base.Awake();
+        transition = GetComponent<GUI3DTransition>();
     }
 
     protected override void OnSimulationCreated()
     {
+        transition.StartTransition(true);
     }
 
     protected override void OnSimulationDestroyed()
     {
+        transition.StartTransition(false);
     }
 }

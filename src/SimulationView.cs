@@ -30,6 +30,11 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 
 	public WorldMap latestWorldMap;
 
+	/// <summary>
+	/// A paused battle takes no steps; its time stands still.
+	/// </summary>
+	public bool paused;
+
 	private ExtendablePool<ProjectileView> projectilePool;
 
 	public event System.Action<SimulationView> SimulationCreated;
@@ -150,6 +155,11 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 	/// </summary>
 	public void UpdateSimulation()
 	{
+		if (paused)
+		{
+			latestSimulationTime += Time.deltaTime;
+			return;
+		}
 		while (battleSimulation.EndStats == null && Time.time >= latestSimulationTime + delta)
 		{
 			latestSimulationTime += delta;

@@ -33,10 +33,23 @@ public class SkillTargetFeedback : MonoBehaviour, PoolableObject<SkillTargetFeed
 	/// </summary>
 	public void Initialize(SkillTarget targetInfo, Skill skill)
 	{
+		this.targetInfo = targetInfo;
+		this.skill = skill;
+		toRemove = false;
+		sourceAvatarView = (AvatarView)SimulationView.Instance.GetEntityView(targetInfo.source.EntityId);
+		targetAvatarView = (AvatarView)SimulationView.Instance.GetEntityView(targetInfo.target.EntityId);
+		GameFeedback.FeedbackType type = (targetInfo.buffType == SkillTargetBuffType.Debuff) ? GameFeedback.FeedbackType.Negative : GameFeedback.FeedbackType.Positive;
+		circle.Select(sourceAvatarView.viewTrans, targetAvatarView.viewTrans, feedbackVelocity, targetInfo.targetRadius.ToFloat(), type, targetInfo.aerial);
+		GameFeedback line = (targetInfo.displacement == SkillTargetDisplacement.None) ? normalLine : displacementLine;
+		line.Select(sourceAvatarView.viewTrans, targetAvatarView.viewTrans, feedbackVelocity, 1, type, targetInfo.aerial);
 	}
 
 	public void RemoveFeedback()
 	{
+		toRemove = true;
+		circle.Unselect(feedbackVelocity);
+		normalLine.Unselect(feedbackVelocity);
+		displacementLine.Unselect(feedbackVelocity);
 	}
 
 	private void UpdateDisplacement()
@@ -49,17 +62,30 @@ public class SkillTargetFeedback : MonoBehaviour, PoolableObject<SkillTargetFeed
 
 	private void UpdateCasting()
 	{
+		// The circle blinks while the skill is cast.
+		skillCooldown = !skill.CanActivate;
+		circle.SetBlinking(skill.IsCasting);
 	}
 
 	public void Update()
 	{
+		if (toRemove && circle.IsHidden)
+		{
+			pool.Return(this);
+		}
+		else if (!toRemove)
+		{
+			UpdateCasting();
+		}
 	}
 
 	public void OnRetrieve(ExtendablePool<SkillTargetFeedback> pool)
 	{
+		this.pool = pool;
 	}
 
 	public void OnReturn()
 	{
+		skill = null;
 	}
 }

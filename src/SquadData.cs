@@ -40,6 +40,11 @@ public class SquadData
         get { return this.heroes; }
     }
 
+    public List<ActiveBoostData> ActiveBoosts
+    {
+        get { return activeBoosts; }
+    }
+
     public List<int> DeployHeroesIds
     {
         get { return this.deployHeroesIds; }

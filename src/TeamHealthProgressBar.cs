@@ -16,13 +16,33 @@ public class TeamHealthProgressBar : SimulationGUIObject
 
     public override void Awake()
     {
+        base.Awake();
+        progressBar = GetComponent<GUI3DProgressBar>();
     }
 
     protected override void OnSimulationCreated()
     {
+        avatarsManager = SimulationView.Instance.BattleSimulation.Simulation.GetManager<AvatarsManager>();
+        avatars = avatarsManager.Avatars.FindAll(avatar => avatar.Team == team);
+        maxHealth = 0;
+        foreach (Avatar avatar in avatars)
+        {
+            maxHealth += avatar.MaxHealth.ToFloat();
+        }
+        lowHelathWarningPlayed = false;
     }
 
     public void Update()
     {
+        if (avatars == null)
+        {
+            return;
+        }
+        float health = 0;
+        foreach (Avatar avatar in avatars)
+        {
+            health += avatar.Health.ToFloat();
+        }
+        progressBar.Progress = health / maxHealth;
     }
 }
