@@ -34,6 +34,30 @@ public class BuildingData
 		get { return level; }
 	}
 
+	/// <summary>
+	/// The level row of the building's level, and of the level an upgrade leads to (null past the
+	/// last one).
+	/// </summary>
+	public BuildingLevelEntry LevelEntry
+	{
+		get { return BuildingLevelMasterList.Instance.GetEntry(id + "_" + level); }
+	}
+
+	public BuildingLevelEntry NextLevelEntry
+	{
+		get { return BuildingLevelMasterList.Instance.GetEntry(id + "_" + (level + 1)); }
+	}
+
+	public bool IsUpgrading
+	{
+		get { return upEndTime > 0; }
+	}
+
+	public int UpEndTime
+	{
+		get { return upEndTime; }
+	}
+
     public void SetBuildingDataToJson(Hashtable ht) 
     {
     }
@@ -50,18 +74,23 @@ public class BuildingData
 	/// </summary>
 	public void StartUpgrade(int serverTime)
 	{
+		upEndTime = serverTime + NextLevelEntry.UpgradeTime;
 	}
 	
 	public void CheatAddTime(int time)
 	{
+		upEndTime += time;
 	}
 	
 	public void EndUpgrade()
 	{
+		level++;
+		upEndTime = 0;
 	}
 	
 	public void CancelUpgrade()
 	{
+		upEndTime = 0;
 	}
 	
 	public void SetLevel(int level)

@@ -47,6 +47,11 @@ public class BuildingsData
         return buildingsData;
     }
 
+    public BuildingData[] AllBuildings
+    {
+        get { return allBuildings; }
+    }
+
     public BuildingData GetBuildingData(string id)
     {
         foreach (BuildingData building in allBuildings)

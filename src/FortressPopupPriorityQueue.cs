@@ -25,11 +25,13 @@ public abstract class UniqueSessionFortressPopupProvider : FortressPopupProvider
 
 	public bool CanShowPopup()
 	{
-		return false;
+		return !hasShownPopup && OnCanShowPopup();
 	}
 
 	public void ShowPopup()
 	{
+		hasShownPopup = true;
+		OnShowPopup();
 	}
 
 	/// <summary>
@@ -37,6 +39,7 @@ public abstract class UniqueSessionFortressPopupProvider : FortressPopupProvider
 	/// </summary>
 	public void ResetCriteria()
 	{
+		hasShownPopup = false;
 	}
 }
 public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
@@ -161,6 +164,8 @@ public class GuildUpdatesPopupProvider : FortressPopupProvider
 }
 public class NewBattlesPopupProvider : FortressPopupProvider
 {
+	private const string SHOW_NEW_BATTLES_TRANSITION = "ShowNewBattles";
+
 	public bool IgnorePriority()
 	{
 		return false;
@@ -168,20 +173,26 @@ public class NewBattlesPopupProvider : FortressPopupProvider
 
 	public int GetPriority()
 	{
-		return 0;
+		return 1;
 	}
 
+	/// <summary>
+	/// The battles fought against the player since its last session, from its login.
+	/// </summary>
 	public bool CanShowPopup()
 	{
-		return false;
+		MultiplayerBattleData[] newBattles = GameManager.Instance.LoginData.newBattles;
+		return newBattles != null && newBattles.Length > 0;
 	}
 
 	public void ResetCriteria()
 	{
+		GameManager.Instance.LoginData.newBattles = null;
 	}
 
 	public void ShowPopup()
 	{
+		GUI3DManager.Instance.ExecuteTransition(SHOW_NEW_BATTLES_TRANSITION);
 	}
 }
 public class NewVaultsAvailablePopupProvider : UniqueSessionFortressPopupProvider
@@ -254,21 +265,45 @@ public class PopupPriorityQueue
 
 	public PopupPriorityQueue()
 	{
+		providers = new List<FortressPopupProvider>();
+		queue = new List<FortressPopupProvider>();
 	}
 
 	public void Add(FortressPopupProvider provider)
 	{
+		providers.Add(provider);
 	}
 
+	/// <summary>
+	/// Evaluates once GameConstants.PriorityPopupQueueTime has passed since the last evaluation.
+	/// </summary>
 	public void TryEvaluate()
 	{
+		if (Time.time >= evaluationTime)
+		{
+			Evaluate();
+		}
 	}
 
 	public void ForceEvaluate()
 	{
+		Evaluate();
 	}
 
+	/// <summary>
+	/// The providers that can show, those that ignore priority first and the others from the highest
+	/// priority, show their popups up to GameConstants.PriorityPopupQueueSize.
+	/// </summary>
 	private void Evaluate()
 	{
+		evaluationTime = Time.time + GameConstants.PriorityPopupQueueTime;
+		queue = providers.FindAll(provider => provider.CanShowPopup() && provider.IgnorePriority());
+		List<FortressPopupProvider> byPriority = providers.FindAll(provider => provider.CanShowPopup() && !provider.IgnorePriority());
+		byPriority.Sort((a, b) => b.GetPriority().CompareTo(a.GetPriority()));
+		queue.AddRange(byPriority);
+		for (currentPopupCount = 0; currentPopupCount < queue.Count && currentPopupCount < GameConstants.PriorityPopupQueueSize; currentPopupCount++)
+		{
+			queue[currentPopupCount].ShowPopup();
+		}
 	}
 }

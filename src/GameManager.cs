@@ -16,6 +16,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private BattleData battleData;
 	private GameMode gameMode;
 	private WorldMap worldMap;
+	private PopupPriorityQueue popupQueue;
 
 	public LoginData LoginData
 	{
@@ -115,6 +116,13 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 			return;
 		}
 		loginData = data;
+		popupQueue = new PopupPriorityQueue();
+		foreach (FortressPopupProvider provider in new FortressPopupProvider[] { new NewQuestAvailablePopupProvider(), new NewGuildWarStartedPopupProvider(),
+			new NewSpecialOffersPopupProvider(), new NewBuildingUpgradeAvailablePopupProvider(), new GuildUpdatesPopupProvider(),
+			new NewBattlesPopupProvider(), new NewVaultsAvailablePopupProvider(), new FrozenHeroAvailablePopupProvider() })
+		{
+			popupQueue.Add(provider);
+		}
 		LoginScreen.HideGUI();
 		state = GameState.Fortress;
 		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
@@ -131,9 +139,16 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		state = GameState.LoadingLevel;
 	}
 
+	/// <summary>
+	/// In the fortress the popup queue picks the popups to show; a battle is loaded, played and ended.
+	/// </summary>
 	public void Update()
 	{
-		if (state == GameState.LoadingLevel)
+		if (state == GameState.Fortress)
+		{
+			popupQueue.TryEvaluate();
+		}
+		else if (state == GameState.LoadingLevel)
 		{
 			worldMap = ((GameObject)Instantiate(Resources.Load(MAPS_DIR + GetMapId(battleData)))).GetComponent<WorldMap>();
 			GUI3DManager.Instance.ExecuteTransition(SHOW_HUD_TRANSITION);

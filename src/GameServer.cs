@@ -67,6 +67,10 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         get { return serverTime.GetServerTime(); }
     }
 
+    PlayerData Player {
+        get { return GameManager.Instance.LoginData.playerData; }
+    }
+
     /// <summary>
     /// Two overloads: one for callbacks that carry only the bool, and a generic one for callbacks
     /// that also carry a typed result. flushQueue defaults to false.
@@ -291,7 +295,8 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
             if (ok) {
                 SetSessionCookie(loginData.sessionCookie);
                 SetServerVersion(loginData.serverVersion);
-                SetServerTime(DateTime.UtcNow);
+                // The login answer holds no time: the server's clock is taken to be the game's.
+                SetServerTime(DateTimeOffset.FromUnixTimeSeconds(Time.realtimeSinceStartup.ConvertToUnixSecondsUTC()).UtcDateTime);
                 SetConnected(true);
             }
             theEvent(ok, loginData);
@@ -315,6 +320,10 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void CollectMineGold(int collectTime, Action<bool> theEvent) {
+        CmdMinesCollect cmd = new CmdMinesCollect();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void EquipGear(GearEntry gear, int slot, Action<bool> theEvent) {
@@ -333,12 +342,25 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void StartBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {
+        CmdBuildingUpgradeStart cmd = new CmdBuildingUpgradeStart();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.Id = building.Id;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void EndBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {
+        CmdBuildingUpgradeComplete cmd = new CmdBuildingUpgradeComplete();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.Id = building.Id;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void SpeedupBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {
+        CmdBuildingUpgradeComplete cmd = new CmdBuildingUpgradeComplete();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.Id = building.Id;
+        cmd.Speedup = true;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void GetQuestTemplate(string questId, Action<bool, QuestTemplateData> theEvent) {
@@ -369,10 +391,24 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     public void SpeedupHeroCombination(int serverTime, Action<bool, HeroData> theEvent) {
     }
 
+    /// <summary>
+    /// Training starts as the training grounds' upgrade command does, with the hero and its slot.
+    /// </summary>
     public void StartTrainingHero(HeroData hero, int slot, int serverTime, Action<bool> theEvent) {
+        CmdBuildingUpgradeStart cmd = new CmdBuildingUpgradeStart();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.Id = BuildingData.TRAINING_GROUNDS_ID;
+        cmd.Hero = hero;
+        cmd.Slot = slot;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void EndTrainingHero(int slot, bool refresh, int serverTime, Action<bool> theEvent) {
+        CmdHeroTrainingComplete cmd = new CmdHeroTrainingComplete();
+        cmd.BuildingsData = Player.Buildings;
+        cmd.Slot = slot;
+        cmd.Refresh = refresh;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void StartFrozenHero(MapNodeEntry entry, int serverTime, Action<bool> theEvent) {

@@ -271,6 +271,10 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                        BuildingsData buildingsData = BuildingsData.CreateFirstTime();
 	                        playerData.Squad = squadData;
 	                        playerData.Buildings = buildingsData;
+	                        buildingsData.PlayerId = playerId;
+	                        buildingsData.Mines.lastCoinsTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
+	                        foreach (BuildingData building in buildingsData.AllBuildings)
+	                            playerData.OnBuildingLevelChanged(building, squadData, buildingsData.Mines.lastCoinsTime);
 	
 	                        DebugInfoData debugInfo = new DebugInfoData(cmdLogin.CommandId, playerData);
 							if (DummyDatabaseFriendManager.DUMMY_USE_SERVER_FRIENDS) {
@@ -855,11 +859,14 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add(ResponseParam.BuildingsData, cmdBuildingUpgradeStart.BuildingsData);
+                PlayerData player = DataCache.GetPlayerData(buildingData.PlayerId);
+                bool started = true;
 
                 // Training grounds start hero training for slots 0 to GetHeroesInTrainingCount()-1
                 // instead of an upgrade. Every other building starts an upgrade at serverTime.
                 if (cmdBuildingUpgradeStart.Id == BuildingData.TRAINING_GROUNDS_ID)
                 {
+                    player.StartTrainingHero(cmdBuildingUpgradeStart.Hero, cmdBuildingUpgradeStart.Slot, serverTime);
                     TrainingGroundsData data = (TrainingGroundsData)building;
                     for (int i2 = 0; i2 < data.GetHeroesInTrainingCount(); i2++)
                     {
@@ -882,7 +889,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 }
                 else
                 {
-                    building.StartUpgrade(serverTime);
+                    // Past the simultaneous limit, or without the price, the upgrade is refused.
+                    started = player.StartUpgradeBuilding(building, serverTime);
 				}
 				
 				// Check if it's first time.
@@ -893,7 +901,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					playerData.TimeWhenFirstBuildingUpgraded = serverTime;
 				}
 
-                response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
+                response = new GameServerCommandResponse(command.Id, started ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, parameters);
+                SetPlayerData(player);
                 
                 // Create response.
                 responses[i] = response;
@@ -939,9 +948,13 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				Dictionary<string, object> parameters = new Dictionary<string, object>();
 				parameters.Add(ResponseParam.BuildingsData, cmdBuildingUpgradeComplete.BuildingsData);
 				
-				building.EndUpgrade();
+				// An upgrade ends when its time is up, or sped up for gems.
+				int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
+				PlayerData player = DataCache.GetPlayerData(buildingData.PlayerId);
+				bool ended = cmdBuildingUpgradeComplete.Speedup ? player.SpeedupUpgradeBuilding(building, player.Squad, serverTime) : player.EndUpgradeBuilding(building, player.Squad, serverTime);
+				SetPlayerData(player);
 				
-				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
+				response = new GameServerCommandResponse(command.Id, ended ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, parameters);
 				
 				// Create response.
 				responses[i] = response;
@@ -965,7 +978,9 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					parameters.Add(cmdHeroTrainingComplete.CommandId, prize);
 				}
 
-				data.EndTrainingHero(cmdHeroTrainingComplete.Slot, cmdHeroTrainingComplete.Refresh, serverTime);
+				PlayerData player = DataCache.GetPlayerData(cmdHeroTrainingComplete.BuildingsData.PlayerId);
+				player.EndTrainingHero(cmdHeroTrainingComplete.Slot, cmdHeroTrainingComplete.Refresh, serverTime);
+				SetPlayerData(player);
 				
 				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
 				
@@ -1006,6 +1021,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				int collectedGold = building.lastCoins;
 
 				building.Collect(serverTime, DataCache.GetPlayerData(cmdMinesCollect.PlayerId));
+				SetPlayerData(DataCache.GetPlayerData(cmdMinesCollect.PlayerId));
 				
 				parameters.Add(ResponseParam.GoldCollected, collectedGold);
 			

@@ -112,6 +112,15 @@ public class HeroData
     /// </summary>
     protected void AddXp(int wonXp, bool allowEvolution)
     {
+        // Each level's NextLevelXp leads to the next level, while the avatar has a row for it.
+        xp += wonXp;
+        AvatarLevelParametersEntry entry = AvatarLevelParametersMasterList.Instance.GetEntry(level.ToString());
+        while (entry != null && xp >= entry.NextLevelXp && AvatarLevelMasterList.Instance.GetEntry(avatarId + "_" + (level + 1)) != null)
+        {
+            xp -= entry.NextLevelXp;
+            level++;
+            entry = AvatarLevelParametersMasterList.Instance.GetEntry(level.ToString());
+        }
     }
 
     /// <summary>
@@ -127,5 +136,6 @@ public class HeroData
 
     public void AddTrainingXp(int xp)
     {
+        AddXp(xp, false);
     }
 }

@@ -13,8 +13,17 @@ public class MinesData : BuildingData
 	public MinesData() : base(MINES_ID)
 	{}
 
+	/// <summary>
+	/// The gold produced since the last collect, up to the capacity.
+	/// </summary>
+	public int GetCoins(int serverTime)
+	{
+		return System.Math.Min((serverTime - lastCoinsTime) * coinsProductionPerHour / 3600, coinsCapacity);
+	}
+
 	public void SetFullPercent(int serverTime, int percent)
 	{
+		lastCoinsTime = serverTime - coinsCapacity * percent / 100 * 3600 / coinsProductionPerHour;
 	}
 	
 	/// <summary>
@@ -23,9 +32,12 @@ public class MinesData : BuildingData
 	/// </summary>
 	public override void CollectFromServer(int serverTime)
 	{
+		lastCoins = GetCoins(serverTime);
 	}
 	
 	public void Collect(int collectTime, PlayerData playerData)
 	{
+		playerData.Gold = System.Math.Min(playerData.Gold + lastCoins, playerData.GoldCapacity);
+		lastCoinsTime = collectTime;
 	}
 }

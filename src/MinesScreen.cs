@@ -18,21 +18,38 @@ public class MinesScreen : BuildingScreen
 	
 	public override void Awake()
 	{
+		base.Awake();
+		collectButton.AddEventListener<GUI3DOnReleaseEvent>(OnCollectClick);
 	}
 
 	protected override void OnGui3dInit (GUI3D g)
 	{
+		base.OnGui3dInit(g);
+		UpdateCoins(true);
 	}
 	
 	private void UpdateCoins(bool firstTime)
 	{
+		MinesData mines = (MinesData)building;
+		int coins = mines.GetCoins(GameServer.Instance.ServerTime);
+		productionText.Text = mines.coinsProductionPerHour.ToString();
+		capacityText.Text = mines.coinsCapacity.ToString();
+		capacityBar.Progress = (float)coins / mines.coinsCapacity;
+		capacityBarText.Text = coins.ToString();
+		nextUpdateTime = Time.time + 1;
 	}
 	
 	public override void Update ()
 	{
+		base.Update();
+		if (building != null && Time.time >= nextUpdateTime)
+		{
+			UpdateCoins(false);
+		}
 	}
 		
 	private void OnCollectClick(GUI3DOnReleaseEvent evt)
 	{
+		GameServer.Instance.CollectMineGold(GameServer.Instance.ServerTime, ok => UpdateCoins(false));
 	}
 }

@@ -196,38 +196,133 @@ public class PlayerData
     /// <summary>
     /// The building, training and combination methods take serverTime so that end times follow the
     /// server clock.
+    ///
+    /// An upgrade starts while fewer than the simultaneous limit run, for the next level's price; it
+    /// ends when its time is up, or at once for the gems its time left costs.
     /// </summary>
-    public void StartUpgradeBuilding(BuildingData building, int serverTime)
+    public bool StartUpgradeBuilding(BuildingData building, int serverTime)
     {
+        BuildingLevelEntry next = building.NextLevelEntry;
+        int upgrading = System.Array.FindAll(buildingsData.AllBuildings, other => other.IsUpgrading).Length;
+        if (next == null || building.IsUpgrading || upgrading >= GameConstants.BuildingUpgradeMaxSimultaneous || gold < next.UpgradeCostPrice.Gold || gems < next.UpgradeCostPrice.Gems)
+        {
+            return false;
+        }
+        RemovePrice(next.UpgradeCostPrice);
+        building.StartUpgrade(serverTime);
+        return true;
     }
 
-    public void EndUpgradeBuilding(BuildingData building, SquadData squadData, int serverTime)
+    public bool EndUpgradeBuilding(BuildingData building, SquadData squadData, int serverTime)
     {
+        if (!building.IsUpgrading || serverTime < building.UpEndTime)
+        {
+            return false;
+        }
+        building.EndUpgrade();
+        OnBuildingLevelChanged(building, squadData, serverTime);
+        return true;
     }
 
+    /// <summary>
+    /// Takes in what the building's level row gives: the treasury the gold capacity, the barracks and
+    /// the hall of heroes the squad's capacities, the mines their production, and a find-opponent
+    /// cost where the row has one.
+    /// </summary>
     public void OnBuildingLevelChanged(BuildingData building, SquadData squadData, int serverTime)
     {
+        BuildingLevelEntry entry = building.LevelEntry;
+        switch (building.Id)
+        {
+            case BuildingData.TREASURY_ID:
+                goldCapacity = entry.Capacity;
+                break;
+            case BuildingData.BARRACKS_ID:
+                squadData.BarracksCapacity = entry.Capacity;
+                break;
+            case BuildingData.HALL_OF_HEROES_ID:
+                squadData.SlotsCapacity = entry.Capacity;
+                break;
+            case BuildingData.MINES_ID:
+                buildingsData.Mines.coinsCapacity = entry.Capacity;
+                buildingsData.Mines.coinsProductionPerHour = entry.ProductionPerHour;
+                break;
+        }
+        if (entry.SelectOpponentCost > 0)
+        {
+            selectOpponentCost = entry.SelectOpponentCost;
+        }
     }
 
-    public void SpeedupUpgradeBuilding(BuildingData building, SquadData squadData, int serverTime)
+    public bool SpeedupUpgradeBuilding(BuildingData building, SquadData squadData, int serverTime)
     {
+        int cost = GetRushGemCost(building.UpEndTime - serverTime);
+        if (!building.IsUpgrading || gems < cost)
+        {
+            return false;
+        }
+        RemoveGems(cost);
+        building.EndUpgrade();
+        OnBuildingLevelChanged(building, squadData, serverTime);
+        return true;
+    }
+
+    /// <summary>
+    /// The gems that end at once what has that many seconds left: RushGemCostArray holds
+    /// "seconds:gems" steps, and the first step as long as that, or else the last one, gives them.
+    /// </summary>
+    public static int GetRushGemCost(int secondsLeft)
+    {
+        int cost = 0;
+        foreach (KeyValuePair<string, string> step in GameConstants.RushGemCostArray)
+        {
+            cost = int.Parse(step.Value);
+            if (int.Parse(step.Key) >= secondsLeft)
+            {
+                break;
+            }
+        }
+        return cost;
     }
     
     public void StartHeroCombination(AvatarCombinationEntry combination, HeroData hero1, HeroData hero2, int serverTime)
     {
     }
 
+    /// <summary>
+    /// A training slot costs its gold and lasts its time; the hero gains the XP of the hours trained,
+    /// all of them when the training is refreshed for the slot's gems.
+    /// </summary>
     public void StartTrainingHero(HeroData hero, int slot, int serverTime)
     {
+        BuildingLevelEntry entry = buildingsData.TrainingGrounds.LevelEntry;
+        int endTime = serverTime + entry.TimePerSlot[slot];
+        RemoveGold(entry.GoldPerSlot[slot]);
+        squadData.AddTrainingHero(hero, slot, endTime);
+        buildingsData.TrainingGrounds.StartTrainingHero(slot, endTime);
     }
     
     
     public void EndTrainingHero(int slot, bool refresh, int serverTime)
     {
+        BuildingLevelEntry entry = buildingsData.TrainingGrounds.LevelEntry;
+        TrainingHeroData training = squadData.TrainingHeroes.Find(t => t.TrainingSlot == slot);
+        HeroData hero = squadData.Heroes.Find(h => h.Id == training.HeroId);
+        int trainedTime = entry.TimePerSlot[slot] - System.Math.Max(training.EndTime - serverTime, 0);
+        if (refresh)
+        {
+            RemoveGems(entry.RefreshGemsPerSlot[slot]);
+            trainedTime = entry.TimePerSlot[slot];
+        }
+        hero.AddTrainingXp(entry.XpPerHour * trainedTime / 3600);
+        squadData.RemoveTrainingHero(hero);
+        buildingsData.TrainingGrounds.EndTrainingHero(slot, refresh, serverTime);
     }
 
     private void RemovePrice(PriceData price)
     {
+        RemoveGold(price.Gold);
+        RemoveGems(price.Gems);
     }
 
     private void RemoveResources(KeyValueCollection resources)
@@ -236,14 +331,17 @@ public class PlayerData
 
     public void RemoveGold(int toRemove)
     {
+        gold -= toRemove;
     }
 
     public void AddGems(int toAdd)
     {
+        gems += toAdd;
     }
 
     public void RemoveGems(int toRemove)
     {
+        gems -= toRemove;
     }
 
     /// <summary>

@@ -12,5 +12,7 @@ public struct PriceData
 	
 	public PriceData(int gold, int gems)
 	{
+		Gold = gold;
+		Gems = gems;
 	}
 }

@@ -14,20 +14,29 @@ public class RefreshHeroPopup : MonoBehaviour
 	/// </summary>
 	private float nextCostUpdateTime = 0;
 
+	private int slot;
+
 	public void Awake()
 	{
 		popup = GetComponent<GUI3DPopup>();
+		retrieveButton.AddEventListener<GUI3DOnReleaseEvent>(OnRetrieveClick);
+		refreshButton.AddEventListener<GUI3DOnReleaseEvent>(OnRefreshClick);
 	}
 
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		// The training slot comes first in the parameters.
+		slot = (int)Params[0];
+		refreshCostText.Text = GameManager.Instance.LoginData.playerData.Buildings.TrainingGrounds.LevelEntry.RefreshGemsPerSlot[slot].ToString();
 	}
 
 	private void OnRefreshClick(GUI3DOnReleaseEvent evt)
 	{
+		GameServer.Instance.EndTrainingHero(slot, true, GameServer.Instance.ServerTime, ok => popup.Close(GUI3DPopupManager.PopupResult.Positive));
 	}
 
 	private void OnRetrieveClick(GUI3DOnReleaseEvent evt)
 	{
+		GameServer.Instance.EndTrainingHero(slot, false, GameServer.Instance.ServerTime, ok => popup.Close(GUI3DPopupManager.PopupResult.Positive));
 	}
 }

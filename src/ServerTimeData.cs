@@ -9,14 +9,22 @@ public class ServerTimeData
     private TimeSpan clientToServerOffset;
     private int lastReurnedServerTime;
 
+    /// <summary>
+    /// The client's clock runs with the game's time since it started.
+    /// </summary>
+    private static DateTime ClientTime
+    {
+        get { return DateTimeOffset.FromUnixTimeSeconds(UnityEngine.Time.realtimeSinceStartup.ConvertToUnixSecondsUTC()).UtcDateTime; }
+    }
+
     public void Init(DateTime serverTime)
     {
-        clientToServerOffset = serverTime - DateTime.UtcNow;
+        clientToServerOffset = serverTime - ClientTime;
     }
 
     public int GetServerTime()
     {
-        int time = (int)new DateTimeOffset(DateTime.UtcNow + clientToServerOffset).ToUnixTimeSeconds();
+        int time = (int)new DateTimeOffset(ClientTime + clientToServerOffset).ToUnixTimeSeconds();
         lastReurnedServerTime = Math.Max(time, lastReurnedServerTime);
         return lastReurnedServerTime;
     }

@@ -45,6 +45,11 @@ public class SquadData
         get { return activeBoosts; }
     }
 
+    public List<TrainingHeroData> TrainingHeroes
+    {
+        get { return trainingHeroes; }
+    }
+
     public List<int> DeployHeroesIds
     {
         get { return this.deployHeroesIds; }
@@ -204,9 +209,11 @@ public class SquadData
 
     public void AddTrainingHero(HeroData hero, int slot, int endTime)
     {
+        trainingHeroes.Add(new TrainingHeroData(hero.Id, endTime, slot));
     }
 
     public void RemoveTrainingHero(HeroData hero)
     {
+        trainingHeroes.RemoveAll(training => training.HeroId == hero.Id);
     }
 }

@@ -11,8 +11,9 @@ public class TrainingGroundsData : BuildingData
 	/// <summary>
 	/// The dummy server calls this with the slot and Refresh flag from CmdHeroTrainingComplete.
 	/// </summary>
-	public void EndTrainingHero(int slot, bool refresh, int serverTime) 
+	public void EndTrainingHero(int slot, bool refresh, int serverTime)
 	{
+		completeTimes[slot] = 0;
 	}
 
 	public int GetHeroesInTrainingCount()

@@ -11,5 +11,8 @@ public class TrainingHeroData
 
     public TrainingHeroData(int heroId, int endTime, int trainingSlot)
     {
+        HeroId = heroId;
+        EndTime = endTime;
+        TrainingSlot = trainingSlot;
     }
 }

@@ -363,6 +363,8 @@ public class CmdBuildingUpgradeStart : GameServerCommand
 {
 	public BuildingsData BuildingsData;
 	public new string Id;
+	public HeroData Hero;
+	public int Slot;
 
 	public CmdBuildingUpgradeStart() : base("CmdBuildingUpgradeStart")
 	{}
@@ -390,6 +392,7 @@ public class CmdBuildingUpgradeComplete : GameServerCommand
 {
 	public BuildingsData BuildingsData;
 	public new string Id;
+	public bool Speedup;
 
 	public CmdBuildingUpgradeComplete() : base("CmdBuildingUpgradeComplete")
 	{}

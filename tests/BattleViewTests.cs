@@ -20,7 +20,8 @@ public class BattleViewTests
             headless.Step();
         }
         MultiplayerBattleData battle = BattleTests.Battle(7);
-        GameManager game = new GameObject("GameManager").AddComponent<GameManager>();
+        GameManager game = StartTests.Start(true);
+        StartTests.LogIn();
         game.StartBattle(battle, GameMode.Multiplayer);
         Control.Step(0.1f);
 

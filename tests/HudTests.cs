@@ -9,11 +9,8 @@ public class HudTests
     public void SkillButtonTouchActivatesItsHerosSkillAndPauseStopsTheBattleTime()
     {
         MultiplayerBattleData battle = BattleTests.Battle(7);
-        PlayerPrefs.DeleteKey("playerId");
-        GameManager game = new GameObject("GameManager").AddComponent<GameManager>();
-        Control.Wait(7, 0.1f);
-        Control.Touch(Control.Find("Login/LoginButton"), 0.1f);
-        Control.Wait(4, 0.1f);
+        GameManager game = StartTests.Start(true);
+        StartTests.LogIn();
         game.StartBattle(battle, GameMode.Multiplayer);
         Control.Wait(2, 0.1f);
         Assert.Equal("HUDnew", GUI3DManager.Instance.TransitionManager.CurrentState);

@@ -5,7 +5,7 @@ using Xunit;
 public class StartTests
 {
     // The game as the host starts it; a new player, or the one whose id this device keeps.
-    static GameManager Start(bool newPlayer)
+    internal static GameManager Start(bool newPlayer)
     {
         Control.Reset();
         if (newPlayer)
@@ -17,7 +17,7 @@ public class StartTests
         return game;
     }
 
-    static void LogIn()
+    internal static void LogIn()
     {
         Control.Touch(Control.Find("Login/LoginButton"), 0.1f);
         Control.Wait(4, 0.1f);
