@@ -10,6 +10,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private const string SHOW_FORTRESS_TRANSITION = "ShowFortress";
 	private const string MAPS_DIR = "Maps/";
 	private const string SHOW_HUD_TRANSITION = "ShowHud";
+	private const string SHOW_RESULTS_TRANSITION = "ShowResults";
 
 	private LoginData loginData;
 	private GameState state;
@@ -17,6 +18,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private GameMode gameMode;
 	private WorldMap worldMap;
 	private PopupPriorityQueue popupQueue;
+	private PrizeData[] battlePrizes;
 
 	public LoginData LoginData
 	{
@@ -31,6 +33,14 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	public BattleData BattleData
 	{
 		get { return battleData; }
+	}
+
+	/// <summary>
+	/// The prizes the last battle won, when its kind gives any.
+	/// </summary>
+	public PrizeData[] BattlePrizes
+	{
+		get { return battlePrizes; }
 	}
 
 	public bool IsReplay
@@ -124,6 +134,11 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 			popupQueue.Add(provider);
 		}
 		LoginScreen.HideGUI();
+		ShowFortress();
+	}
+
+	public void ShowFortress()
+	{
 		state = GameState.Fortress;
 		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
 	}
@@ -180,7 +195,8 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	{
 		state = GameState.PlayingLevelEnd;
 		battleData.result = result;
-		UpdateBattleResult(SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleUserEventsManager>().UserEvents);
+		battleData.userEvents = SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleUserEventsManager>().UserEvents;
+		UpdateBattleResult(battleData.userEvents);
 	}
 
 	private static string GetMapId(BattleData battleData)
@@ -225,7 +241,11 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 				server.UpdateQuestArenaBattleResult((QuestArenaBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
 				break;
 			case GameMode.SinglePlayer:
-				server.UpdateSinglePlayerBattleResult(server.ServerTime, (SinglePlayerBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				server.UpdateSinglePlayerBattleResult(server.ServerTime, (SinglePlayerBattleData)battleData, userEvents, (ok, response) =>
+				{
+					battlePrizes = ok ? response.prizes : null;
+					OnBattleResultUpdated(ok);
+				});
 				break;
 			default:
 				OnBattleResultUpdated(true);
@@ -234,13 +254,25 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	}
 
 	/// <summary>
-	/// The battle is taken down; the fortress, still shown, is back until a results screen shows.
+	/// The battle is taken down, and the results screen shows what it gave; after a replay the
+	/// fortress is back.
 	/// </summary>
 	private void OnBattleResultUpdated(bool ok)
 	{
 		SimulationView.Instance.DestroySimulation();
 		Destroy(worldMap.gameObject);
-		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
-		state = ok ? GameState.Fortress : GameState.ServerError;
+		if (!ok)
+		{
+			state = GameState.ServerError;
+		}
+		else if (IsReplay)
+		{
+			ShowFortress();
+		}
+		else
+		{
+			state = GameState.PostEndGame;
+			GUI3DManager.Instance.ExecuteTransition(SHOW_RESULTS_TRANSITION);
+		}
 	}
 }

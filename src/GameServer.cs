@@ -107,6 +107,9 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     /// field.
     /// </summary>
     public void RechargeEnergy(int serverTime, Action<bool> theEvent) {
+        CmdRechargeEnergy cmd = new CmdRechargeEnergy();
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ReadSquadData(string playerId, Action<bool, SquadData> theEvent) {
@@ -147,9 +150,19 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void CreateSinglePlayerBattle(SinglePlayerEntry singlePlayerEntry, int battleTime, Action<bool, SinglePlayerBattleData> theEvent) {
+        CmdBattleCreate cmd = new CmdBattleCreate();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.SinglePlayerEntry = singlePlayerEntry;
+        cmd.BattleTime = battleTime;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void UpdateSinglePlayerBattleResult(int serverTime, SinglePlayerBattleData battleData, BattleUserEventData[] userEvents, Action<bool, SinglePlayerUpdateResultData> theEvent) {
+        CmdCampaignCollect cmd = new CmdCampaignCollect();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.BattleData = battleData;
+        cmd.UserEvents = userEvents;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void CreateQuestArenaBattle(QuestData questData, int battleTime, Action<bool, QuestArenaBattleData> theEvent) {

@@ -785,6 +785,18 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                     responses[i] = response;
                 }
 			}
+			else if (command is CmdRechargeEnergy)
+			{
+				// The single-player energy fills for its gems.
+				PlayerData playerData = DataCache.GetPlayerData(((CmdRechargeEnergy)command).PlayerId);
+				bool paid = playerData.Gems >= GameConstants.EnergyFullRecoveryCostGems;
+				if (paid)
+				{
+					playerData.RechargeEnergyWithGems(Time.realtimeSinceStartup.ConvertToUnixSecondsUTC());
+					SetPlayerData(playerData);
+				}
+				responses[i] = new GameServerCommandResponse(command.Id, paid ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
+			}
 			else if (command is CmdConsumeSpEnergy)
 			{
                 // Get player data.

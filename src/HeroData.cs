@@ -134,6 +134,11 @@ public class HeroData
     {
     }
 
+    public void AddBattleXp(int xp)
+    {
+        AddXp(xp, true);
+    }
+
     public void AddTrainingXp(int xp)
     {
         AddXp(xp, false);

@@ -64,6 +64,7 @@ public class PlayerData
         gems = GameConstants.StartingGems;
         energySinglePlayer = GameConstants.SinglePlayerMaxEnergy;
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
+        singlePlayerProgress = new SinglePlayerProgressData();
     }
 
 
@@ -124,6 +125,16 @@ public class PlayerData
     {
         get { return this.honorPoints; }
         set { this.honorPoints = value; }
+    }
+
+    public SinglePlayerProgressData SinglePlayerProgress
+    {
+        get { return this.singlePlayerProgress; }
+    }
+
+    public int SelectOpponentCost
+    {
+        get { return this.selectOpponentCost; }
     }
 
     public int SpEnergy
@@ -383,8 +394,39 @@ public class PlayerData
     {
     }
 
+    /// <summary>
+    /// A hero's XP for a battle: its level row's XpPerFight, cut to HeroXpBattleLostPercent for a lost
+    /// battle and to HeroXpHeroDeathPercent for a hero that died.
+    /// </summary>
+    public static int GetBattleXp(HeroData hero, bool won, bool alive)
+    {
+        int xp = AvatarLevelParametersMasterList.Instance.GetEntry(hero.Level.ToString()).XpPerFight;
+        xp = won ? xp : xp * GameConstants.HeroXpBattleLostPercent / 100;
+        return alive ? xp : xp * GameConstants.HeroXpHeroDeathPercent / 100;
+    }
+
     public void UpdateFromSinglePlayerBattleResult(SinglePlayerBattleData battleData, List<HeroData> killedEnemies)
     {
+        // A win counts for the battle's progress; every deployed hero gains its XP, and the gold each
+        // killed enemy's level row loots comes in up to the gold capacity.
+        bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+        if (won)
+        {
+            singlePlayerProgress.IncrementWonCount(battleData.singlePlayerId);
+        }
+        foreach (HeroData hero in squadData.Heroes)
+        {
+            if (squadData.DeployHeroesIds.Contains(hero.Id))
+            {
+                hero.AddBattleXp(GetBattleXp(hero, won, battleData.result.playerHeroesAliveIds != null && battleData.result.playerHeroesAliveIds.Contains(hero.Id)));
+            }
+        }
+        int loot = 0;
+        foreach (HeroData enemy in killedEnemies)
+        {
+            loot += AvatarLevelParametersMasterList.Instance.GetEntry(enemy.Level.ToString()).LootGold;
+        }
+        gold = System.Math.Max(gold, System.Math.Min(gold + loot, goldCapacity));
     }
 
     public void UpdateFromQuestArenaBattleResult(QuestArenaBattleData battleData, List<HeroData> killedEnemies)
@@ -442,18 +484,34 @@ public class PlayerData
     
     public void UpdateSinglePlayerEnergy(int serverTime)
     {
+        // A point comes back every SinglePlayerEnergyRecoveryTime seconds up to the maximum.
+        int recovered = (serverTime - energySinglePlayerTime) / GameConstants.SinglePlayerEnergyRecoveryTime;
+        if (energySinglePlayer >= GameConstants.SinglePlayerMaxEnergy || recovered + energySinglePlayer >= GameConstants.SinglePlayerMaxEnergy)
+        {
+            FillSinglePlayerEnergy(serverTime);
+        }
+        else
+        {
+            energySinglePlayer += recovered;
+            energySinglePlayerTime += recovered * GameConstants.SinglePlayerEnergyRecoveryTime;
+        }
     }
     
     public void RechargeEnergyWithGems(int serverTime)
     {
+        RemoveGems(GameConstants.EnergyFullRecoveryCostGems);
+        FillSinglePlayerEnergy(serverTime);
     }
 
     public void FillSinglePlayerEnergy(int serverTime)
     {
+        SetSinglePlayerEnergy(GameConstants.SinglePlayerMaxEnergy, serverTime);
     }
 
     public void SetSinglePlayerEnergy(int energy, int serverTime)
     {
+        energySinglePlayer = energy;
+        energySinglePlayerTime = serverTime;
     }
 
     public void UpdateMultiplayerEnergy(int serverTime)

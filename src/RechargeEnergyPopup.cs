@@ -3,6 +3,8 @@ using UnityEngine;
 
 public class RechargeEnergyPopup : MonoBehaviour
 {
+	public const string POPUP_NAME = "RechargeEnergyPopup";
+
 	private GUI3DPopup popup;
 	public GUI3DButton rechargeButton;
 	/// <summary>
@@ -28,10 +30,13 @@ public class RechargeEnergyPopup : MonoBehaviour
 
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		rechargeButton.AddEventListener<GUI3DOnReleaseEvent>(OnRechargeClick);
+		rechargePriceText.Text = GameConstants.EnergyFullRecoveryCostGems.ToString();
 	}
 
 	private void OnRechargeClick(GUI3DOnReleaseEvent evt)
 	{
+		GameServer.Instance.RechargeEnergy(GameServer.Instance.ServerTime, ok => popup.Close(ok ? GUI3DPopupManager.PopupResult.Positive : GUI3DPopupManager.PopupResult.Negative));
 	}
 
 	public void Update()
@@ -40,5 +45,6 @@ public class RechargeEnergyPopup : MonoBehaviour
 
     public static void Show(GUI3DPopupManager.OnCloseCallback onCloseCallback)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, onCloseCallback);
 	}
 }

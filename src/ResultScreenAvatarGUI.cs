@@ -68,6 +68,7 @@ public class ResultScreenAvatarGUI : AvatarGUI
 
     public override void Hide()
     {
+        gameObject.SetActive(false);
     }
     
 	/// <summary>
@@ -75,18 +76,37 @@ public class ResultScreenAvatarGUI : AvatarGUI
 	/// </summary>
 	public void SetHero(HeroData hero, int wonXp, int wonGold, bool alive)
 	{
+		gameObject.SetActive(true);
+		this.wonGold = wonGold;
+		wonGoldAmount.Text = wonGold.ToString();
+		playingWonXpAmountValue = wonXp;
+		showSpecialText = !alive;
+		specialText.SetLocaleId(alive ? "" : "RESULT_HERO_DEAD");
+		StartPlayingWonXpAmount();
 	}
 
 	void StopPlayingWonXpAmount()
 	{
+		playingWonXpAmount = false;
+		wonXpAmount.Text = playingWonXpAmountValue.ToString();
 	}
 
 	void StartPlayingWonXpAmount()
 	{
+		// The XP shown counts up to the XP won over a second.
+		playingWonXpAmount = true;
+		playingWonXpAmountTime = 0;
+		playingWonXpAmountDuration = 1;
 	}
 
 	void UpdatePlayingWonXpAmount()
 	{
+		playingWonXpAmountTime += Time.deltaTime;
+		wonXpAmount.Text = ((int)(playingWonXpAmountValue * Mathf.Min(playingWonXpAmountTime / playingWonXpAmountDuration, 1))).ToString();
+		if (playingWonXpAmountTime >= playingWonXpAmountDuration)
+		{
+			StopPlayingWonXpAmount();
+		}
 	}
 	
 	void UpdateTutorialArrowTarget(int lastLevel, int lastXp)
@@ -147,5 +167,9 @@ public class ResultScreenAvatarGUI : AvatarGUI
 	
 	public override void Update()
 	{
+		if (playingWonXpAmount)
+		{
+			UpdatePlayingWonXpAmount();
+		}
 	}
 }

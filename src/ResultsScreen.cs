@@ -129,18 +129,43 @@ public class ResultsScreen : SimulationGUIObject
 
 	public override void Awake()
 	{
+		base.Awake();
+		introTransition.AddEventListener<GUI3DOnTransitionEndEvent>(OnIntroTransitionEndedEvent);
+		epilogueContinueButtion.AddEventListener<GUI3DOnReleaseEvent>(OnEpilogueContinueClick);
+		menuFortressButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuFortressClick);
+		menuRetrySingleplayerButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetrySinglePlayerClick);
+		menuNextSinglePlayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextSinglePlayerBattleClick);
+		menuReplayButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuReplayClick);
 	}
 
-	void OnInit(GUI3D g)
+	void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		showTime = Time.time;
+		UpdateData();
+		introTransitionEnded = false;
+		SwitchToState(ResultScreenState.Intro);
+		introTransition.StartTransition();
 	}
 
 	void UpdateMenu()
 	{
+		// A campaign battle can be tried again, and the next one played after a win.
+		bool singlePlayer = battleData is SinglePlayerBattleData;
+		bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+		menuRetrySingleplayerButton.gameObject.SetActive(singlePlayer);
+		menuNextSinglePlayerBattleButton.gameObject.SetActive(singlePlayer && won);
+		menuReplayButton.gameObject.SetActive(battleData.userEvents != null);
 	}
 
 	void UpdateData()
 	{
+		battleData = GameManager.Instance.BattleData;
+		battlePrizesData = GameManager.Instance.BattlePrizes;
+		bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+		headerVictoryContainer.SetActive(won);
+		headerDefeatContainer.SetActive(!won);
+		UpdateSinglePlayerProgressBar();
 	}
 
 	void UpdateProgressBarColors(GUI3DProgressBar bar, bool mastered)
@@ -149,10 +174,19 @@ public class ResultsScreen : SimulationGUIObject
 
 	void UpdateSinglePlayerProgressBar()
 	{
+		SinglePlayerBattleData singlePlayerData = battleData as SinglePlayerBattleData;
+		singlePlayerProgressContainer.SetActive(singlePlayerData != null);
+		if (singlePlayerData != null)
+		{
+			int wonCount = GameManager.Instance.LoginData.playerData.SinglePlayerProgress.GetWonCount(singlePlayerData.singlePlayerId);
+			singlePlayerProgressText.Text = wonCount.ToString();
+			singlePlayerProgress.Progress = (wonCount > 0) ? 1 : 0;
+		}
 	}
 
 	void OnPrizePopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive)
 	{
+		SwitchToState(ResultScreenState.ShowHeroes);
 	}
 
 	/// <summary>
@@ -160,10 +194,55 @@ public class ResultsScreen : SimulationGUIObject
 	/// </summary>
 	void SwitchToState(ResultScreenState state)
 	{
+		this.state = state;
+		stateTime = 0;
 	}
 	
 	public void Update()
 	{
+		// Intro, the gold won, the other prizes one popup each, the heroes' XP, then the menu.
+		stateTime += Time.deltaTime;
+		switch (state)
+		{
+			case ResultScreenState.Intro:
+				if (introTransitionEnded)
+				{
+					SwitchToState(ResultScreenState.Gold);
+				}
+				break;
+			case ResultScreenState.Gold:
+				PrizeData gold = (battlePrizesData == null) ? null : System.Array.Find(battlePrizesData, prize => prize.PrizeType == PrizeType.Gold);
+				if (gold != null)
+				{
+					goldLoot.ShowAmount(gold.Amount);
+					goldLoot.StartTransition();
+				}
+				SwitchToState(ResultScreenState.Prize);
+				break;
+			case ResultScreenState.Prize:
+				PrizeData other = (battlePrizesData == null) ? null : System.Array.Find(battlePrizesData, prize => prize.PrizeType != PrizeType.Gold);
+				if (other != null)
+				{
+					PrizePopup.ShowCampaignPrizePopup(other, OnPrizePopupClose, 0);
+					SwitchToState(ResultScreenState.UnlockedPrize);
+				}
+				else
+				{
+					SwitchToState(ResultScreenState.ShowHeroes);
+				}
+				break;
+			case ResultScreenState.ShowHeroes:
+				ShowHeroes();
+				UpdateHint();
+				SwitchToState(ResultScreenState.PreMenu);
+				break;
+			case ResultScreenState.PreMenu:
+				if (stateTime >= 1)
+				{
+					TryShowMenu(false);
+				}
+				break;
+		}
 	}
 
 	public void ResumeAfterTutorial()
@@ -175,22 +254,44 @@ public class ResultsScreen : SimulationGUIObject
 	/// </summary>
 	void TryShowMenu(bool isLastCampaignBattleWon)
 	{
+		SwitchToState(ResultScreenState.Menu);
+		menuTransition.StartTransition();
+		UpdateMenu();
 	}
 	
 	void OnIntroTransitionEndedEvent(GUI3DOnTransitionEndEvent evt)
 	{
+		introTransitionEnded = true;
 	}
 	
 	void ShowHeroes()
 	{
+		// The deployed heroes with the XP the battle gave each.
+		SquadData squad = battleData.playerSquadData;
+		bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+		for (int i = 0; i < avatars.Length; i++)
+		{
+			if (i < squad.DeployHeroesIds.Count)
+			{
+				HeroData hero = squad.Heroes.Find(h => h.Id == squad.DeployHeroesIds[i]);
+				bool alive = battleData.result.playerHeroesAliveIds != null && battleData.result.playerHeroesAliveIds.Contains(hero.Id);
+				avatars[i].SetHero(hero, PlayerData.GetBattleXp(hero, won, alive), 0, alive);
+			}
+			else
+			{
+				avatars[i].Hide();
+			}
+		}
 	}
 
 	void OnMenuFortressClick(GUI3DOnReleaseEvent evt)
 	{
+		GameManager.Instance.ShowFortress();
 	}
 
 	void OnMenuRetrySinglePlayerClick(GUI3DOnReleaseEvent evt)
 	{
+		RetrySinglePlayer();
 	}
 
 	void OnMenuNewMultiplayerBattleClick(GUI3DOnReleaseEvent evt)
@@ -199,6 +300,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnEpilogueContinueClick(GUI3DOnReleaseEvent evt)
 	{
+		TryShowMenu(true);
 	}
 
 	void OnUnlockedContinueClick(GUI3DOnReleaseEvent evt)
@@ -207,10 +309,12 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuReplayClick(GUI3DOnReleaseEvent evt)
 	{
+		GameManager.Instance.StartBattle(battleData, (battleData is SinglePlayerBattleData) ? GameMode.ReplaySinglePlayer : GameMode.ReplayMultiplayer);
 	}
 
 	void OnMenuNextSinglePlayerBattleClick(GUI3DOnReleaseEvent evt)
 	{
+		CreateSinglePlayerBattle(GameManager.Instance.LoginData.playerData.SinglePlayerProgress.GetNextBattle());
 	}
 
 	void OnMenuReplaySinglePlayerBattleClick(GUI3DOnReleaseEvent evt)
@@ -237,12 +341,32 @@ public class ResultsScreen : SimulationGUIObject
 	{
 	}
 
+	void CreateSinglePlayerBattle(SinglePlayerEntry entry)
+	{
+		if (!waitingCreateBattle)
+		{
+			waitingCreateBattle = true;
+			GameServer.Instance.CreateSinglePlayerBattle(entry, battleData.battleTime, OnSinglePlayerBattleCreated);
+		}
+	}
+
 	void RetrySinglePlayer()
 	{
+		CreateSinglePlayerBattle(SinglePlayerMasterList.Instance.GetEntry(((SinglePlayerBattleData)battleData).singlePlayerId));
 	}
 	
 	void OnSinglePlayerBattleCreated(bool res, SinglePlayerBattleData battleData)
 	{
+		// Without energy the recharge is offered, and a recharge tries again.
+		waitingCreateBattle = false;
+		if (res)
+		{
+			GameManager.Instance.StartBattle(battleData, GameMode.SinglePlayer);
+		}
+		else
+		{
+			RechargeEnergyPopup.Show(OnLowEnergyPopupClosed);
+		}
 	}
 
 	void RetryQuestArena()
@@ -262,6 +386,10 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
+		if (result == GUI3DPopupManager.PopupResult.Positive)
+		{
+			RetrySinglePlayer();
+		}
 	}
 
 	void OnBuyResourcesPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
@@ -270,6 +398,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void UpdateHint()
 	{
+		hintText.SetLocaleId((battleData.result.result == BattleResultDataType.PlayerWon) ? "RESULT_HINT_WON" : "RESULT_HINT_LOST");
 	}
 
 	/// <summary>

@@ -39,10 +39,12 @@ public class ResultsScreenLootIcon : MonoBehaviour
 
     public void Awake()
     {
+        transition.AddEventListener<GUI3DOnTransitionEndEvent>(OnTransitionEndedEvent);
     }
 
     public void ShowPrize(PrizeData prizeData)
 	{
+		ShowText(prizeData.Amount.ToString(), prizeData.PrizeId);
 	}
 
 	public void StartTransition()
@@ -56,10 +58,15 @@ public class ResultsScreenLootIcon : MonoBehaviour
 
 	protected void OnTransitionEndedEvent(GUI3DOnTransitionEndEvent evt)
 	{
+		transitionEnded = true;
 	}
 
 	public void ShowAmount(int amount)
 	{
+		shouldShow = true;
+		lootText.Text = amount.ToString();
+		lootIcon.SetVisible(amount >= 0);
+		lootIconNegativeAmount.SetVisible(amount < 0);
 	}
 
 	public void ShowSecondaryIcon(string iconGroup, string iconSkin)
@@ -68,10 +75,16 @@ public class ResultsScreenLootIcon : MonoBehaviour
 
 	public void ShowSecondaryText(string text, string itemName)
 	{
+		shouldShow = true;
+		lootSecondaryText.Text = text;
+		lootItemText.Text = itemName;
 	}
 
     public void ShowText(string text, string itemName)
 	{
+		shouldShow = true;
+		lootText.Text = text;
+		lootItemText.Text = itemName;
 	}
 
     public void SetTutorialArrowTargetId(string targetId)

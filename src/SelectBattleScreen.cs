@@ -3,6 +3,9 @@ using UnityEngine;
 
 public class SelectBattleScreen : MonoBehaviour
 {
+	public const string GUI_NAME = "SelectBattle";
+	public const int BATTLE_TIME = 120;
+
 	public GUI3DButton fightSinglePlayerButton;
 	public GUI3DButton fightMultiPlayerButton;
 	public GUI3DText findOpponentCostText;
@@ -16,14 +19,33 @@ public class SelectBattleScreen : MonoBehaviour
 
 	public void Awake()
 	{
+		fightSinglePlayerButton.AddEventListener<GUI3DOnReleaseEvent>(OnFightSinglePlayerButtonClick);
+		fightMultiPlayerButton.AddEventListener<GUI3DOnReleaseEvent>(OnFightMultiPlayerButtonClick);
 	}
 
-	private void OnInit(GUI3D g)
+	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		findOpponentCostText.Text = GameManager.Instance.LoginData.playerData.SelectOpponentCost.ToString();
 	}
 
 	void OnFightSinglePlayerButtonClick(GUI3DOnReleaseEvent evt)
 	{
+		// The next campaign battle, once there is energy for it.
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		player.UpdateSinglePlayerEnergy(GameServer.Instance.ServerTime);
+		if (player.SpEnergy <= 0)
+		{
+			RechargeEnergyPopup.Show(OnLowEnergyPopupClosed);
+			return;
+		}
+		GameServer.Instance.CreateSinglePlayerBattle(player.SinglePlayerProgress.GetNextBattle(), BATTLE_TIME, (ok, battleData) =>
+		{
+			if (ok)
+			{
+				GameManager.Instance.StartBattle(battleData, GameMode.SinglePlayer);
+			}
+		});
 	}
 
 	void OnFightMultiPlayerButtonClick(GUI3DOnReleaseEvent evt)
@@ -36,5 +58,9 @@ public class SelectBattleScreen : MonoBehaviour
 
 	void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
+		if (result == GUI3DPopupManager.PopupResult.Positive)
+		{
+			OnFightSinglePlayerButtonClick(null);
+		}
 	}
 }

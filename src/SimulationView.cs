@@ -89,8 +89,8 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 	}
 
 	/// <summary>
-	/// An avatar gets its avatar view, a projectile a view from the pool, any other entity a world
-	/// object view.
+	/// An avatar gets its avatar view, a projectile a view from the pool, any other world object a
+	/// world object view; the battle directors have none.
 	/// </summary>
 	public void EntityAdded(SimulationEntity entity)
 	{
@@ -105,9 +105,13 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		{
 			view = projectilePool.Retrieve();
 		}
-		else
+		else if (entity.FindComponent<WorldObject>() != null)
 		{
 			view = new GameObject("Entity" + entity.id).AddComponent<WorldObjectView>();
+		}
+		else
+		{
+			return;
 		}
 		if (view is ProjectileView == false)
 		{

@@ -9,8 +9,19 @@ public class EnemiesWave
 {
 	public KeyValueCollection Enemies;
 	public int WaveNumber;
+
+	/// <summary>
+	/// Reads a wave from data as "avatarId:level" pairs split by semicolons.
+	/// </summary>
+	public static EnemiesWave Parse(string text)
+	{
+		return new EnemiesWave(0, KeyValueCollection.Parse(text.Replace(';', ',')));
+	}
+
 	public EnemiesWave(int waveNumber, KeyValueCollection enemies)
 	{
+		WaveNumber = waveNumber;
+		Enemies = enemies;
 	}
 }
 /// <summary>

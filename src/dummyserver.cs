@@ -189,24 +189,84 @@ public class CmdBattleSimulate : GameServerCommand
 
 public class CmdBattleCreate : GameServerCommand
 {
+	public string PlayerId;
+	public SinglePlayerEntry SinglePlayerEntry;
+	public int BattleTime;
+
 	public CmdBattleCreate() : base("CmdBattleCreate")
 	{}
 
+	/// <summary>
+	/// A campaign battle takes a point of single-player energy; its enemies are its first wave's.
+	/// </summary>
 	public GameServerCommandResponse ExecuteBattle()
 	{
-		return null;
+		int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		player.UpdateSinglePlayerEnergy(serverTime);
+		if (player.SpEnergy <= 0)
+		{
+			GameServerCommandResponse refused = new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Error, null);
+			refused.SetError("No energy left");
+			return refused;
+		}
+		player.SetSinglePlayerEnergy(player.SpEnergy - 1, serverTime);
+		DataCache.SetPlayerData(player);
+
+		SinglePlayerBattleData battle = new SinglePlayerBattleData();
+		battle.seed = Random.Range(0, int.MaxValue);
+		battle.battleTime = BattleTime;
+		battle.playerSquadData = player.Squad;
+		battle.singlePlayerId = SinglePlayerEntry.Id;
+		battle.wonPlayCount = player.SinglePlayerProgress.GetWonCount(SinglePlayerEntry.Id);
+		battle.enemySquadData = new SquadData();
+		int slot = 0;
+		foreach (KeyValuePair<string, string> enemy in SinglePlayerEntry.Waves[0].Enemies)
+		{
+			battle.enemySquadData.SetHeroData(slot++, enemy.Key, HeroQuality.Quality1, int.Parse(enemy.Value), "", "", "");
+		}
+		userData = battle;
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
 	}
 }
 
 public class CmdCampaignCollect : GameServerCommand
 {
+	public string PlayerId;
+	public SinglePlayerBattleData BattleData;
+	public BattleUserEventData[] UserEvents;
+
 	public CmdCampaignCollect() : base("CmdCampaignCollect")
 	{}
 
+	/// <summary>
+	/// The battle's result goes to the player; the gold it won comes back as a prize.
+	/// </summary>
 	public GameServerCommandResponse CreateResponse(string cookie)
 	{
-		return null;
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		List<int> enemiesAlive = BattleData.result.enemyHeroesAliveIds;
+		List<HeroData> killed = BattleData.EnemySquadData.Heroes.FindAll(enemy => enemiesAlive != null && !enemiesAlive.Contains(enemy.Id));
+		int gold = player.Gold;
+		player.UpdateFromSinglePlayerBattleResult(BattleData, killed);
+		DataCache.SetPlayerData(player);
+
+		SinglePlayerUpdateResultData result = new SinglePlayerUpdateResultData();
+		PrizeData goldPrize = new PrizeData();
+		goldPrize.PrizeType = PrizeType.Gold;
+		goldPrize.Amount = player.Gold - gold;
+		result.prizes = new PrizeData[] { goldPrize };
+		userData = result;
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
 	}
+}
+
+public class CmdRechargeEnergy : GameServerCommand
+{
+	public string PlayerId;
+
+	public CmdRechargeEnergy() : base("CmdRechargeEnergy")
+	{}
 }
 
 public class CmdMatchFind : GameServerCommand

@@ -44,7 +44,8 @@ public class BattleViewTests
         Assert.Equal(endStats.EnemyStats.HeroesAliveId, battle.result.enemyHeroesAliveIds);
         Control.Wait(GameServerClientProtocolDummy.DELAY + 0.5f, 0.1f);
 
-        Assert.Equal(GameState.Fortress, game.State);
+        Assert.Equal(GameState.PostEndGame, game.State);
+        Assert.Equal("ResultScreen", GUI3DManager.Instance.TransitionManager.CurrentState);
         Assert.Null(SimulationView.Instance.BattleSimulation);
         Assert.Null(SimulationView.Instance.GetEntityView(entityId));
         Assert.Equal(0, AvatarViews());
