@@ -16,5 +16,8 @@ public class ActiveBoostData
 	/// </summary>
 	public ActiveBoostData(string boostId, int expirationTime, int slot)
 	{
+		BoostId = boostId;
+		ExpirationTime = expirationTime;
+		Slot = slot;
 	}
 }

@@ -26,7 +26,13 @@ public class BattleTeamManager : SimulationComponentManager
         for (int i = 0; i < deployHeroesIds.Count; i++)
         {
             int id = deployHeroesIds[i];
-            SortedAvatars[i] = CreateAvatarParameters(p.battleTeam.Heroes.Find(hero => hero.Id == id), p.automaticSkillActivation);
+            HeroData hero = p.battleTeam.Heroes.Find(h => h.Id == id);
+            SortedAvatars[i] = CreateAvatarParameters(hero, p.automaticSkillActivation);
+            // The hero's gear and the squad's boosts count in battle.
+            List<AttributeModifier> gear = new List<AttributeModifier>();
+            foreach (AttributeModifiers modifiers in p.battleTeam.GetGearModifiers(hero))
+                gear.AddRange(modifiers.Modifiers);
+            SortedAvatars[i].attributeModifiers = new AttributeModifiers(gear.ToArray());
         }
     }
 

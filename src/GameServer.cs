@@ -113,18 +113,42 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void ReadSquadData(string playerId, Action<bool, SquadData> theEvent) {
+        CmdReadSquadData cmd = new CmdReadSquadData();
+        cmd.PlayerId = playerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
+    /// <summary>
+    /// The squad, its gear and its boosts change on the client; the server acknowledges them.
+    /// </summary>
     public void RemoveHeroFromSquadDeployList(HeroData hero, Action<bool> theEvent) {
+        Player.Squad.RemoveDeployHero(hero);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
+    /// <summary>
+    /// A new deploy slot opens only within the five and the hall of heroes' capacity.
+    /// </summary>
     public void AddHeroToSquadDeployList(HeroData hero, int slot, Action<bool> theEvent) {
+        SquadData squad = Player.Squad;
+        if (slot >= squad.DeployHeroesIds.Count && squad.DeployHeroesIds.Count >= Math.Min(SquadData.MAX_DEPLOY_HEROES, squad.SlotsCapacity)) {
+            theEvent(false);
+            return;
+        }
+        squad.RemoveDeployHero(hero);
+        squad.AddDeployHero(hero, Math.Min(slot, squad.DeployHeroesIds.Count));
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void SetInfoSquadData(SquadData squadData, string name, Action<bool> theEvent) {
+        squadData.Name = name;
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void RemoveHero(SquadData squadData, HeroData hero, Action<bool> theEvent) {
+        squadData.RemoveDeployHero(hero);
+        squadData.RemoveHero(hero);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void CreateMultiplayerBattle(string mapId, string opponentId, int battleTime, Action<bool, MultiplayerBattleData> theEvent) {
@@ -340,18 +364,32 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void EquipGear(GearEntry gear, int slot, Action<bool> theEvent) {
+        Player.Squad.EquipGear(gear, slot);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void UnequipGear(int slot, Action<bool> theEvent) {
+        Player.Squad.UnequipGear(slot);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void SellGear(GearEntry gear, Action<bool> theEvent) {
+        Player.SellGear(gear, Player.Squad);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
+    /// <summary>
+    /// An activated boost leaves the inventory for the squad.
+    /// </summary>
     public void ActivateBoost(BoostEntry boost, int slot, int serverTime, Action<bool> theEvent) {
+        Player.Inventory.RemoveBoost(boost);
+        Player.Squad.ActivateBoost(boost, slot, serverTime);
+        EnqueueCommand(new CmdSquadPowerUpsModify(), theEvent, true);
     }
 
     public void SellBoost(BoostEntry boost, Action<bool> theEvent) {
+        Player.SellBoost(boost);
+        EnqueueCommand(new CmdSquadModify(), theEvent, true);
     }
 
     public void StartBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {

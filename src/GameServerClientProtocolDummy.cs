@@ -511,6 +511,13 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				// Create response.
 				responses[i] = response;
 			}
+			else if (command is CmdReadSquadData)
+			{
+				// A cached player's squad, or a bot's.
+				string playerId = ((CmdReadSquadData)command).PlayerId;
+				PlayerData player = DataCache.HasPlayerData(playerId) ? DataCache.GetPlayerData(playerId) : fakeOpponents.Find(bot => bot.PlayerId == playerId);
+				responses[i] = ((CmdReadSquadData)command).CreateResponse(player);
+			}
 			else if (command is CmdSquadModify)
 			{
 				// Squad edits are acknowledged without being checked or stored here.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class HallOfHeroesAvatarContextMenu : MonoBehaviour
@@ -22,18 +23,33 @@ public class HallOfHeroesAvatarContextMenu : MonoBehaviour
 
     public void Awake()
     {
+        trans = transform;
+        layout = GetComponent<GUI3DLayout>();
+        viewHeroButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewHeroButtonClick);
+        changeButton.AddEventListener<GUI3DOnReleaseEvent>(OnChangeButtonClick);
+        removeButton.AddEventListener<GUI3DOnReleaseEvent>(OnRemoveButtonClick);
+        gearButton.AddEventListener<GUI3DOnReleaseEvent>(OnGearButtonClick);
     }
 
     public void Show(HallOfHeroesScreen hallOfHeroScreen, HeroData hero, int slot, Transform transformToFollow)
     {
+        this.hallOfHeroScreen = hallOfHeroScreen;
+        this.hero = hero;
+        this.slot = slot;
+        this.transformToFollow = transformToFollow;
+        gameObject.SetActive(true);
+        UpdateGear();
+        UpdatePosition();
     }
 
     private void UpdatePosition()
     {
+        trans.position = transformToFollow.position;
     }
 
     public void Hide()
     {
+        gameObject.SetActive(false);
     }
 
     private void LayoutButtons()
@@ -42,25 +58,37 @@ public class HallOfHeroesAvatarContextMenu : MonoBehaviour
 
     private void UpdateGear()
     {
+        // How many pieces of gear the hero could put on.
+        List<GearEntry> available;
+        List<SelectGearStatus> status;
+        int applicable;
+        SelectGearScreen.GetAvailableGearAndStatus(hero, out available, out status, out applicable);
+        gearAvailableContainer.SetActive(applicable > 0);
+        gearAvailable.Text = applicable.ToString();
     }
 
     private void OnViewHeroButtonClick(GUI3DOnReleaseEvent evt)
     {
+        hallOfHeroScreen.ViewHero(hero);
     }
 
     private void OnChangeButtonClick(GUI3DOnReleaseEvent evt)
     {
+        hallOfHeroScreen.ChangeHero(slot);
     }
 
     private void OnRemoveButtonClick(GUI3DOnReleaseEvent evt)
     {
+        hallOfHeroScreen.RemoveHero(hero);
     }
 
     private void OnGearButtonClick(GUI3DOnReleaseEvent evt)
     {
+        hallOfHeroScreen.ChangeGear(hero, slot);
     }
 
     public void Update()
     {
+        UpdatePosition();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class HallOfHeroesAvatarGUI : AvatarGUI
@@ -13,9 +14,12 @@ public class HallOfHeroesAvatarGUI : AvatarGUI
     private FortressHallOfHeroesAvatarGUI proxyAvatarGUI;
     private HallOfHeroesScreen mainMenuScreen;
     private int slot;
+    private HeroData hero;
 
     protected override void Awake()
     {
+        addButton.AddEventListener<GUI3DOnReleaseEvent>(OnAddButtonClick);
+        editButton.AddEventListener<GUI3DOnReleaseEvent>(OnEditButtonClick);
     }
 
     protected override void OnDisable()
@@ -24,10 +28,26 @@ public class HallOfHeroesAvatarGUI : AvatarGUI
 
     public void SetHero(HallOfHeroesScreen mainMenuScreen, HeroData hero, int slot)
     {
+        this.mainMenuScreen = mainMenuScreen;
+        this.hero = hero;
+        this.slot = slot;
+        addButton.gameObject.SetActive(hero == null);
+        editButton.gameObject.SetActive(hero != null);
+        heroLevelContainer.SetActive(hero != null);
+        if (hero != null)
+        {
+            editButton.GetComponentInChildren<GUI3DText>().Text = hero.AvatarId + " " + hero.Level;
+        }
+        UpdateGear();
     }
 
     private void UpdateGear()
     {
+        // The slot's gear shows its attribute and amount.
+        List<string> gears = GameManager.Instance.LoginData.playerData.Squad.EquippedGearsIds;
+        GearEntry gear = (hero != null && slot < gears.Count && gears[slot] != null) ? GearMasterList.Instance.GetEntry(gears[slot]) : null;
+        gearStatsContainer.SetActive(gear != null);
+        gearStatsAmount.Text = (gear != null) ? gear.AttributeId + " +" + gear.AttributeAmount : "";
     }
 
     public void ShowSelection()
@@ -40,14 +60,17 @@ public class HallOfHeroesAvatarGUI : AvatarGUI
 
     public void Select()
     {
+        mainMenuScreen.SelectHero(hero, slot);
     }
 
     private void OnEditButtonClick(GUI3DOnReleaseEvent evt)
     {
+        Select();
     }
 
     private void OnAddButtonClick(GUI3DOnReleaseEvent evt)
     {
+        mainMenuScreen.AddHero(slot);
     }
 
     public void PlayAddedFromBarracksAnimation()

@@ -67,11 +67,12 @@ public class HeroData
 
     public void SetId(int id)
     {
-
+        this.id = id;
     }
 
     public void SetAvatar(AvatarEntry avatar)
     {
+        avatarId = avatar.Id;
     }
 
     public void SetAvatarId(string id)
@@ -81,6 +82,7 @@ public class HeroData
     
     public void SetNameId(int id)
     {
+        nameId = id;
     }
 
     public void SetQuality(HeroQuality quality)
@@ -90,6 +92,7 @@ public class HeroData
 
     public void SetQualityPoints(int qualityPoints)
     {
+        this.qualityPoints = qualityPoints;
     }
 
     public void SetLevel(int level)
@@ -132,6 +135,7 @@ public class HeroData
 
     public void IncreaseKillCount(int amount)
     {
+        killCount += amount;
     }
 
     public void AddBattleXp(int xp)

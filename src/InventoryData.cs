@@ -17,7 +17,8 @@ public class InventoryAmountData
         string id,
         int amount)
     {
-
+        Id = id;
+        Amount = amount;
     }
 }
 
@@ -32,35 +33,45 @@ public class InventoryData
 
     public InventoryData()
     {
+        Gears = new List<InventoryAmountData>();
+        Boosts = new List<InventoryAmountData>();
+        Resources = new List<InventoryAmountData>();
+    }
 
+    public int GetAmount(List<InventoryAmountData> container, string id)
+    {
+        InventoryAmountData item = container.Find(data => data.Id == id);
+        return (item != null) ? item.Amount : 0;
     }
 
     public void AddGear(GearEntry gear)
     {
-
+        Add(Gears, gear.Id, 1);
     }
 
     public void RemoveGear(GearEntry gear)
     {
-
+        Remove(Gears, gear.Id, 1);
     }
 
     public void RemoveAllGears()
     {
+        RemoveAll(Gears);
     }
 
     public void AddBoost(BoostEntry boost)
     {
-
+        Add(Boosts, boost.Id, 1);
     }
 
     public void RemoveBoost(BoostEntry boost)
     {
-
+        Remove(Boosts, boost.Id, 1);
     }
 
     public void RemoveAllBoosts()
     {
+        RemoveAll(Boosts);
     }
 
     /// <summary>
@@ -68,15 +79,17 @@ public class InventoryData
     /// </summary>
     public void AddResources(string resourceId, int amount)
     {
-
+        Add(Resources, resourceId, amount);
     }
 
     public void RemoveResources(string resourceId, int amount)
     {
+        Remove(Resources, resourceId, amount);
     }
 
     public void RemoveAllResources()
     {
+        RemoveAll(Resources);
     }
 
     /// <summary>
@@ -88,7 +101,15 @@ public class InventoryData
         string id,
         int amount)
     {
-        
+        InventoryAmountData item = container.Find(data => data.Id == id);
+        if (item == null)
+        {
+            container.Add(new InventoryAmountData(id, amount));
+        }
+        else
+        {
+            item.Amount += amount;
+        }
     }
 
     private static void Remove(
@@ -96,11 +117,17 @@ public class InventoryData
         string id,
         int amount)
     {
-        
+        // An item whose amount runs out leaves the list.
+        InventoryAmountData item = container.Find(data => data.Id == id);
+        item.Amount -= amount;
+        if (item.Amount <= 0)
+        {
+            container.Remove(item);
+        }
     }
 
     private static void RemoveAll(List<InventoryAmountData> container)
     {
-        
+        container.Clear();
     }
 }

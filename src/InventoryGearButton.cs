@@ -11,25 +11,31 @@ public class InventoryGearButton : GearGUI
 	
 	protected override void OnClick(GUI3DOnReleaseEvent evt)
 	{
+		base.OnClick(evt);
 	}
 	
 	public void SetUsageText(string text)
 	{
+		usageText.Text = text;
 	}
 	
 	public void ShowSelected()
 	{
+		selected.SetVisible(true);
 	}
 	
 	public void HideSelected()
 	{
+		selected.SetVisible(false);
 	}
 	
 	public void ShowNew()
 	{
+		newContainer.SetActive(true);
 	}
 	
 	public void HideNew()
 	{
+		newContainer.SetActive(false);
 	}
 }

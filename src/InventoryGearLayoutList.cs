@@ -14,14 +14,17 @@ public class InventoryGearLayoutList : ScrollListLayout<InventoryGearButton>
 	
 	public override void Awake()
 	{
+		poolInventoryGearButton = new Pool(GetComponentsInChildren<InventoryGearButton>(true)[0].gameObject, transform);
 	}
 	
 	public override void OnDisable()
 	{
-    }
+		ReturnItems();
+	}
     
 	protected override void ReturnItem(InventoryGearButton item)
 	{
+		poolInventoryGearButton.Return(item.gameObject);
 	}
 	
 	protected override void SetItemActive(InventoryGearButton item, bool active)
@@ -33,5 +36,15 @@ public class InventoryGearLayoutList : ScrollListLayout<InventoryGearButton>
 	/// </summary>
 	public void Show(List<GearEntry> allGear, List<InventoryGearStatus> allGearStatus, Action<GearEntry> gearClickedCallback)
 	{
-    }
+		ReturnItems();
+		this.allGear = allGear;
+		this.allGearStatus = allGearStatus;
+		this.gearClickedCallback = gearClickedCallback;
+		for (int i = 0; i < allGear.Count; i++)
+		{
+			InventoryGearButton button = AddItem(poolInventoryGearButton);
+			button.Init(allGear[i], gearClickedCallback);
+			button.SetUsageText(allGearStatus[i].ToString());
+		}
+	}
 }

@@ -36,6 +36,8 @@ public class InventoryScreen : MonoBehaviour
 	
 	private void OnGui3dInit (GUI3D g)
 	{
+		gui3d = g;
+		UpdateGears();
 	}
 	
 	public void OnDisable()
@@ -43,6 +45,12 @@ public class InventoryScreen : MonoBehaviour
 	}
 
 	private void UpdateGears()
-	{		
+	{
+		// The gear owned, with whether it is all worn; a touch sells a piece.
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		availableGear = player.Inventory.Gears.ConvertAll(owned => GearMasterList.Instance.GetEntry(owned.Id));
+		availableGearStatus = player.Inventory.Gears.ConvertAll(owned => player.Squad.EquippedGearsIds.FindAll(id => id == owned.Id).Count >= owned.Amount ? InventoryGearStatus.InUse : InventoryGearStatus.Available);
+		gearList.Show(availableGear, availableGearStatus, gear => GameServer.Instance.SellGear(gear, ok => UpdateGears()));
+		noGearAvailableContainer.SetActive(availableGear.Count == 0);
 	}
 }

@@ -65,6 +65,7 @@ public class PlayerData
         energySinglePlayer = GameConstants.SinglePlayerMaxEnergy;
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
         singlePlayerProgress = new SinglePlayerProgressData();
+        inventory = new InventoryData();
     }
 
 
@@ -435,10 +436,15 @@ public class PlayerData
 
     public void SellGear(GearEntry gear, SquadData squadData)
     {
+        inventory.RemoveGear(gear);
+        gold += gear.SellPriceGold;
+        squadData.OnGearAmountChanged(gear.Id, inventory.GetAmount(inventory.Gears, gear.Id));
     }
 
     public void SellBoost(BoostEntry boost)
     {
+        inventory.RemoveBoost(boost);
+        gold += boost.SellPriceGold;
     }
 
     public void StartTutorial(string tutorialId, int serverTime, BuildingsData buildingsData, SquadData squadData)

@@ -10,11 +10,18 @@ public class SelectBoostButton : BoostGUI
 
 	public GameObject newContainer;
 	
+	public void Awake()
+	{
+		GetComponent<GUI3DButton>().AddEventListener<GUI3DOnReleaseEvent>(OnClick);
+	}
+
 	public void ShowNew()
 	{
+		newContainer.SetActive(true);
 	}
 
 	public void HideNew()
 	{
+		newContainer.SetActive(false);
 	}
 }

@@ -15,10 +15,12 @@ public class SelectBoostLayoutList : ScrollListLayout<SelectBoostButton>
 
     public override void Awake()
     {
+        poolSelectBoostButton = new Pool(GetComponentsInChildren<SelectBoostButton>(true)[0].gameObject, transform);
     }
 
     public override void OnDisable()
     {
+        ReturnItems();
     }
 
 	/// <summary>
@@ -26,6 +28,7 @@ public class SelectBoostLayoutList : ScrollListLayout<SelectBoostButton>
 	/// </summary>
 	protected override void ReturnItem(SelectBoostButton item)
 	{
+		poolSelectBoostButton.Return(item.gameObject);
 	}
 
 	protected override void SetItemActive(SelectBoostButton item, bool active)
@@ -34,5 +37,12 @@ public class SelectBoostLayoutList : ScrollListLayout<SelectBoostButton>
     
 	public void Show(List<BoostEntry> boosts, System.Action<BoostEntry> boostClickedCallback)
 	{
+		ReturnItems();
+		this.boosts = boosts;
+		this.boostClickedCallback = boostClickedCallback;
+		foreach (BoostEntry boost in boosts)
+		{
+			AddItem(poolSelectBoostButton).Init(boost, boostClickedCallback);
+		}
 	}
 }

@@ -22,6 +22,7 @@ public class SelectGearButton : GearGUI
     public GUI3DLayout gemsLayout;
 
     protected override void Awake() {
+        base.Awake();
     }
 
 
@@ -29,70 +30,89 @@ public class SelectGearButton : GearGUI
     /// Sets up the entry that stands for equipping no gear.
     /// </summary>
     public void InitNone(System.Action<GearEntry> gearClickedCallback) {
+        Init(null, gearClickedCallback);
+        ShowNone();
     }
 
     public override void Init(GearEntry gearEntry, System.Action<GearEntry> gearClickedCallback)
     {
+        base.Init(gearEntry, gearClickedCallback);
+        HideNone();
     }
 
 	protected override void OnClick(GUI3DOnReleaseEvent evt)
 	{
+		base.OnClick(evt);
 	}
 
     public override void EnableButtons()
 	{
+		base.EnableButtons();
 	}
     
     public override void DisableButtons()
 	{
+		base.DisableButtons();
 	}
 
 	public void ShowBlocker()
 	{
+		blocker.SetVisible(true);
 	}
 
 	public void HideBlocker()
 	{
+		blocker.SetVisible(false);
 	}
 
 	public void ShowSelected()
 	{
+		selected.SetVisible(true);
 	}
 
 	public void HideSelected()
 	{
+		selected.SetVisible(false);
 	}
 
 	public void ShowNew()
 	{
+		newContainer.SetActive(true);
 	}
 
 	public void HideNew()
 	{
+		newContainer.SetActive(false);
 	}
 	
 	public void ShowUnused()
 	{
+		unusedGearContainer.SetActive(true);
 	}
 	
 	public void HideUnused()
 	{
+		unusedGearContainer.SetActive(false);
 	}
 	
 	public void ShowInUse()
 	{
+		inUseGearContainer.SetActive(true);
 	}
 	
 	public void HideInUse()
 	{
+		inUseGearContainer.SetActive(false);
 	}
 
 	public void ShowNone()
 	{
+		noneContainer.SetActive(true);
 	}
 
 	public void HideNone()
 	{
+		noneContainer.SetActive(false);
 	}
 
 }

@@ -13,16 +13,19 @@ public class SelectGearLayoutList : ScrollListLayout<SelectGearButton>
 
 	public override void Awake()
 	{
+		poolSelectGearButton = new Pool(GetComponentsInChildren<SelectGearButton>(true)[0].gameObject, transform);
 	}
 
 
 	public override void OnDisable()
 	{
+		ReturnItems();
 	}
 
 
 	protected override void ReturnItem(SelectGearButton item)
 	{
+		poolSelectGearButton.Return(item.gameObject);
 	}
 
 
@@ -36,5 +39,25 @@ public class SelectGearLayoutList : ScrollListLayout<SelectGearButton>
     
 	public void Show(List<GearEntry> allGear, List<SelectGearStatus> allGearStatus, Action<GearEntry> gearClickedCallback)
 	{
+		// A "none" button that takes the gear off comes first, then the gear with whether it is worn.
+		ReturnItems();
+		this.allGear = allGear;
+		this.allGearStatus = allGearStatus;
+		this.gearClickedCallback = gearClickedCallback;
+		AddItem(poolSelectGearButton).InitNone(gearClickedCallback);
+		for (int i = 0; i < allGear.Count; i++)
+		{
+			SelectGearButton button = AddItem(poolSelectGearButton);
+			button.Init(allGear[i], gearClickedCallback);
+			button.HideUnused();
+			if (allGearStatus[i] == SelectGearStatus.InUse)
+			{
+				button.ShowInUse();
+			}
+			else
+			{
+				button.HideInUse();
+			}
+		}
 	}
 }

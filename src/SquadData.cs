@@ -57,12 +57,50 @@ public class SquadData
 
     public int BarracksCapacity
     {
+        get { return this.barracksCapacity; }
         set { this.barracksCapacity = value; }
     }
 
     public int SlotsCapacity
     {
+        get { return this.slotsCapacity; }
         set { this.slotsCapacity = value; }
+    }
+
+    public List<string> EquippedGearsIds
+    {
+        get { return equippedGearsIds; }
+    }
+
+    /// <summary>
+    /// What a deployed hero takes into battle besides its own stats: the gear of its slot and the
+    /// active boosts that apply to its avatar.
+    /// </summary>
+    public List<AttributeModifiers> GetGearModifiers(HeroData hero)
+    {
+        List<AttributeModifiers> modifiers = new List<AttributeModifiers>();
+        int slot = deployHeroesIds.IndexOf(hero.Id);
+        if (slot >= 0 && slot < equippedGearsIds.Count && equippedGearsIds[slot] != null)
+        {
+            GearEntry gear = GearMasterList.Instance.GetEntry(equippedGearsIds[slot]);
+            modifiers.Add(CreateModifiers(gear.AttributeId, gear.AttributeAmount, gear.AttributePercent));
+        }
+        foreach (ActiveBoostData activeBoost in activeBoosts)
+        {
+            BoostEntry boost = BoostMasterList.Instance.GetEntry(activeBoost.BoostId);
+            if (boost.AvatarIdsFilter == null || System.Array.IndexOf(boost.AvatarIdsFilter, hero.AvatarId) >= 0)
+            {
+                modifiers.Add(CreateModifiers(boost.AttributeId, boost.AttributeAmount, boost.AttributePercent));
+            }
+        }
+        return modifiers;
+    }
+
+    static AttributeModifiers CreateModifiers(string attributeId, int amount, int percent)
+    {
+        return new AttributeModifiers(new AttributeModifier[] {
+            new AttributeModifier(attributeId, amount, AttributeModifierMode.Absolute),
+            new AttributeModifier(attributeId, percent, AttributeModifierMode.Percent) });
     }
 
     public string PlayerId
@@ -95,6 +133,7 @@ public class SquadData
 
     public void RemoveHero(HeroData hero)
     {
+        heroes.Remove(hero);
     }
 
     public void AddDeployHero(HeroData hero, int slot)
@@ -137,10 +176,12 @@ public class SquadData
 
     public void RemoveDeployHero(HeroData hero)
     {
+        deployHeroesIds.Remove(hero.Id);
     }
 
     public void RemoveHeroByIndex(int idx)
     {
+        RemoveHero(heroes[idx]);
     }
 
     public void PrintDebugInfo()
@@ -157,38 +198,63 @@ public class SquadData
 
     public void EquipGear(GearEntry gear, int slot)
     {
+        while (equippedGearsIds.Count <= slot)
+        {
+            equippedGearsIds.Add(null);
+        }
+        equippedGearsIds[slot] = gear.Id;
     }
 
     public void UnequipGear(int slot)
     {
+        equippedGearsIds[slot] = null;
     }
 
     public void OnGearAmountChanged(string gearId, int amount)
     {
+        // Gear that is no longer owned leaves the slots that wore it, from the last one.
+        for (int slot = equippedGearsIds.Count - 1; slot >= 0 && equippedGearsIds.FindAll(id => id == gearId).Count > amount; slot--)
+        {
+            if (equippedGearsIds[slot] == gearId)
+            {
+                UnequipGear(slot);
+            }
+        }
     }
 
     public void UnequipAllGears()
     {
+        equippedGearsIds.Clear();
     }
 
     public void ActivateBoost(BoostEntry boost, int slot, int serverTime)
     {
+        DeactivateBoost(slot);
+        activeBoosts.Add(new ActiveBoostData(boost.Id, serverTime + boost.Duration, slot));
     }
 
     public void DeactivateBoost(int slot)
     {
+        activeBoosts.RemoveAll(boost => boost.Slot == slot);
     }
 
     public void DeactivateAllBoosts()
     {
+        activeBoosts.Clear();
     }
 
     public void RemoveExpiredBoosts(int serverTime)
     {
+        activeBoosts.RemoveAll(boost => boost.ExpirationTime <= serverTime);
     }
 
     public void Clear()
     {
+        heroes.Clear();
+        deployHeroesIds.Clear();
+        activeBoosts.Clear();
+        equippedGearsIds.Clear();
+        trainingHeroes.Clear();
     }
 
     /// <summary>

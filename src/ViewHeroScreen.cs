@@ -60,34 +60,77 @@ public class ViewHeroScreen : MonoBehaviour
 	/// </summary>
 	public static void SetHero(HeroData hero, List<HeroData> scrollableHeroes)
 	{
+		ViewHeroScreen.hero = hero;
+		ViewHeroScreen.scrollableHeroes = scrollableHeroes;
 	}
 
 	public void Awake()
 	{
+		foreach (GUI3DButton button in tooltipHeroShowButtons)
+		{
+			button.AddEventListener<GUI3DOnReleaseEvent>(OnShowTooltipHeroClick);
+		}
+		tooltipHeroCloseButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseTooltipHeroClick);
+		nextHeroButton.AddEventListener<GUI3DOnReleaseEvent>(OnNextHeroClick);
+		prevHeroButton.AddEventListener<GUI3DOnReleaseEvent>(OnPrevHeroClick);
 	}
 
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		tooltipHeroPanel.gameObject.SetActive(false);
+		UpdateAvatar();
 	}
 
 	private void OnShowTooltipHeroClick(GUI3DOnReleaseEvent evt)
 	{
+		tooltipHero.Init(hero);
+		tooltipHeroPanel.gameObject.SetActive(true);
 	}
 
 	private void OnNextHeroClick(GUI3DOnReleaseEvent evt)
 	{
+		hero = scrollableHeroes[(scrollableHeroes.IndexOf(hero) + 1) % scrollableHeroes.Count];
+		UpdateAvatar();
 	}
 
 	private void OnPrevHeroClick(GUI3DOnReleaseEvent evt)
 	{
+		hero = scrollableHeroes[(scrollableHeroes.IndexOf(hero) + scrollableHeroes.Count - 1) % scrollableHeroes.Count];
+		UpdateAvatar();
 	}
 
 	private void OnCloseTooltipHeroClick(GUI3DOnReleaseEvent evt)
 	{
+		tooltipHeroPanel.gameObject.SetActive(false);
 	}
 
 	private void UpdateAvatar()
 	{
+		// The hero's stats from its entry and level, with its gear apart, and its skills.
+		AvatarEntry entry = AvatarMasterList.Instance.GetEntry(hero.AvatarId);
+		heroClass.Text = entry.Name;
+		List<AttributeModifiers> modifiers = new List<AttributeModifiers> { new AttributeModifiers(new AttributeModifier[] {
+			new AttributeModifier(AttributeDefinitions.ARMOR, entry.Armor, AttributeModifierMode.Absolute) }) };
+		AvatarLevelEntry levelEntry = AvatarLevelMasterList.Instance.GetEntry(hero.AvatarId + "_" + hero.Level);
+		if (levelEntry != null)
+		{
+			modifiers.Add(new AttributeModifiers(levelEntry.BaseAttributes));
+		}
+		List<AttributeModifiers> gear = GameManager.Instance.LoginData.playerData.Squad.GetGearModifiers(hero);
+		foreach (ViewHeroStat stat in new ViewHeroStat[] { statArmor, statBlock, statCritical, statDamage, statDodge, statLife })
+		{
+			stat.Show(hero, modifiers, gear);
+		}
+		AvatarLevelParametersEntry levelParameters = AvatarLevelParametersMasterList.Instance.GetEntry(hero.Level.ToString());
+		skillActiveLevel = (levelParameters != null) ? levelParameters.ActiveSkillLevel : 0;
+		skillActiveContainer.SetActive(entry.ActiveSkillId != null);
+		skillActiveNameText.Text = entry.ActiveSkillId;
+		skillActiveLevelText.Text = skillActiveLevel.ToString();
+		skillPassive1Container.SetActive(entry.PassiveSkill1Id != null);
+		skillPassive1NameText.Text = entry.PassiveSkill1Id;
+		skillPassive2Container.SetActive(entry.PassiveSkill2Id != null);
+		skillPassive2NameText.Text = entry.PassiveSkill2Id;
 	}
 
 	/// <summary>

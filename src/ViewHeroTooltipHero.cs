@@ -8,5 +8,8 @@ public class ViewHeroTooltipHero : MonoBehaviour
 	/// </summary>
 	public void Init(HeroData hero)
 	{
+		AvatarEntry entry = AvatarMasterList.Instance.GetEntry(hero.AvatarId);
+		typeDescriptionText.Text = entry.Description;
+		tacticsDescriptionText.Text = entry.TacticsDescription;
 	}
 }

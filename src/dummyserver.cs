@@ -166,6 +166,20 @@ public class CmdSquadModify : GameServerCommand
 	{}
 }
 
+public class CmdReadSquadData : GameServerCommand
+{
+	public string PlayerId;
+
+	public CmdReadSquadData() : base("CmdReadSquadData")
+	{}
+
+	public GameServerCommandResponse CreateResponse(PlayerData player)
+	{
+		userData = (player != null) ? player.Squad : null;
+		return new GameServerCommandResponse(Id, (player != null) ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
+	}
+}
+
 public class CmdSquadPowerUpsModify : GameServerCommand
 {
 	public CmdSquadPowerUpsModify() : base("CmdSquadPowerUpsModify")
@@ -211,6 +225,7 @@ public class CmdBattleCreate : GameServerCommand
 			return refused;
 		}
 		player.SetSinglePlayerEnergy(player.SpEnergy - 1, serverTime);
+		player.Squad.RemoveExpiredBoosts(serverTime);
 		DataCache.SetPlayerData(player);
 
 		SinglePlayerBattleData battle = new SinglePlayerBattleData();

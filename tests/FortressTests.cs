@@ -12,7 +12,7 @@ public class FortressTests
     }
 
     // A request and the offline backend's answer.
-    static bool Answer(System.Action<System.Action<bool>> request)
+    internal static bool Answer(System.Action<System.Action<bool>> request)
     {
         bool answer = false;
         request(ok => answer = ok);
