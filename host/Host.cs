@@ -4,6 +4,7 @@
 //   type TEXT     types TEXT into the focused text input
 //   wait SECONDS  steps frames for that many seconds of game time
 //   print         prints the shown GUIs with their texts and buttons
+//   benchmark     runs the benchmarks of the fixed-point maths against floats and prints their times
 //   quit          ends (as does the end of the input)
 using System;
 using System.Globalization;
@@ -48,6 +49,10 @@ public static class Host
 					break;
 				case "print":
 					Print();
+					break;
+				case "benchmark":
+					new GameObject("Benchmark").AddComponent<BenchmarkRunner>();
+					Control.Step(STEP);
 					break;
 				case "quit":
 					return;

@@ -14,6 +14,9 @@ public class AnimatedCamera : MonoBehaviour
 
     public virtual void Awake()
     {
+        trans = transform;
+        originalParent = trans.parent;
+        cam = GetComponent<Camera>();
     }
 
     #endregion
@@ -21,10 +24,12 @@ public class AnimatedCamera : MonoBehaviour
 
     public void Play()
     {
+        OnPlay();
     }
 
     public void Stop()
     {
+        OnStop();
     }
 
     protected virtual void OnPlay()

@@ -7,9 +7,15 @@ public class CameraModeDisplayer : MonoBehaviour
 
     public void Awake()
     {
+        text = GetComponent<GUI3DText>();
     }
 
     public void Update()
     {
+        if (CameraDirector.Instance.mode != lastMode)
+        {
+            lastMode = CameraDirector.Instance.mode;
+            text.Text = lastMode.ToString();
+        }
     }
 }

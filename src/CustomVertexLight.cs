@@ -9,5 +9,6 @@ public class CustomVertexLight : MonoBehaviour
 {
     public void Start()
     {
+        LightingManager.Instance.RegisterLight(GetComponent<Light>());
     }	
 }

@@ -12,8 +12,13 @@ public class DebugEntityCamera : MonoBehaviour {
     bool mouseDown;
 
     void Start() {
+        trans = transform;
     }
 
     void Update() {
+        if (entityView != null) {
+            trans.position = entityView.viewTrans.position + (top ? new Vector3(0, distance, 0) : new Vector3(0, distance / 2, -distance));
+            trans.localEulerAngles = new Vector3(top ? 90 : 30, 0, 0);
+        }
     }
 }

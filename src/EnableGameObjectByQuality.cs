@@ -10,6 +10,7 @@ public class EnableGameObjectByQuality : MonoBehaviour, IGUI3DInit
 
 	public void Awake()
 	{
+		Check();
 	}
 
 	/// <summary>
@@ -17,10 +18,12 @@ public class EnableGameObjectByQuality : MonoBehaviour, IGUI3DInit
 	/// </summary>
 	protected void Check()
 	{
+		gameObject.SetActive(QualityManager.CurrentQuality >= quality);
 	}
 
 	public void GUI3DInit()
 	{
+		Check();
 	}
 
 	public void GUI3DDestroy()

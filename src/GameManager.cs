@@ -43,6 +43,8 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		new GameObject("GameServer").AddComponent<GameServer>();
 		new GameObject("SimulationView").AddComponent<SimulationView>();
 		new GameObject("CameraDirector").AddComponent<CameraDirector>();
+		new GameObject("QualityManager").AddComponent<QualityManager>();
+		new GameObject("LightingManager").AddComponent<LightingManager>();
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";
 		Instantiate(Resources.Load(GUI_MANAGER_PREFAB));

@@ -9,6 +9,7 @@ public class HeroPhysicObjects : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
+		DisablePhysics();
 	}
 
 	/// <summary>
@@ -16,9 +17,18 @@ public class HeroPhysicObjects : MonoBehaviour
 	/// </summary>
 	public void EnablePhysics(Vector3 lastHitVector)
 	{
+		foreach (Rigidbody body in rigidbodies)
+		{
+			body.isKinematic = false;
+			body.velocity = lastHitVector;
+		}
 	}
 
 	public void DisablePhysics()
 	{
+		foreach (Rigidbody body in rigidbodies)
+		{
+			body.isKinematic = true;
+		}
 	}
 }

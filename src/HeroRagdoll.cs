@@ -7,6 +7,11 @@ using UnityEngine;
 /// </summary>
 public class HeroRagdoll : Ragdoll, AvatarViewListener
 {
+	private const float DEATH_VELOCITY = 2;
+	private const float DEBRIS_SPREAD = 3;
+
+	public string debrisType;
+
 	private Rigidbody[] rigidbodies;
 
 	private Collider[] colliders;
@@ -24,18 +29,53 @@ public class HeroRagdoll : Ragdoll, AvatarViewListener
 	/// </summary>
 	protected override void OnInitialize()
 	{
+		rigidbodies = rootTransform.GetComponentsInChildren<Rigidbody>();
+		colliders = rootTransform.GetComponentsInChildren<Collider>();
+		bones = new List<Transform>();
+		boneParentMap = new Dictionary<Transform, Transform>();
+		foreach (Rigidbody body in rigidbodies)
+		{
+			bones.Add(body.transform);
+			boneParentMap[body.transform] = body.transform.parent;
+		}
+		avatar.AddAvatarViewListener(this);
 	}
 
 	public override void AddRandomVelocity(float magnitude)
 	{
+		foreach (Rigidbody body in rigidbodies)
+		{
+			body.velocity += new Vector3(Random.Range(-1f, 1f), Random.Range(0f, 1f), Random.Range(-1f, 1f)) * magnitude;
+		}
 	}
 
 	protected override void OnEnableRagdoll()
 	{
+		SetPhysics(true);
+		GetComponent<HeroPhysicObjects>().EnablePhysics(-avatar.viewTrans.forward);
+		DebrisManager.Instance.DebrisExplosion(debrisType, rootTransform.position, DEBRIS_SPREAD);
 	}
 
 	protected override void OnDisableRagdoll()
 	{
+		SetPhysics(false);
+		GetComponent<HeroPhysicObjects>().DisablePhysics();
+	}
+
+	/// <summary>
+	/// The bones follow the animation while kinematic; as a ragdoll they fall with their colliders on.
+	/// </summary>
+	private void SetPhysics(bool ragdoll)
+	{
+		foreach (Rigidbody body in rigidbodies)
+		{
+			body.isKinematic = !ragdoll;
+			body.velocity = Vector3.zero;
+		}
+		foreach (Collider c in colliders)
+		{
+			c.enabled = ragdoll;
+		}
 	}
 
 	/// <summary>
@@ -43,10 +83,16 @@ public class HeroRagdoll : Ragdoll, AvatarViewListener
 	/// </summary>
 	public void OnDrawGizmos()
 	{
+		foreach (Transform bone in bones)
+		{
+			Gizmos.DrawLine(bone.position, boneParentMap[bone].position);
+		}
 	}
 
 	public void OnAvatarViewDeath()
 	{
+		EnableRagdoll();
+		AddRandomVelocity(DEATH_VELOCITY);
 	}
 
 	public void OnAvatarViewElementalDamageStateChange(bool active, DamageElementType type)

@@ -34,6 +34,18 @@ public class LightingManager : MonoBehaviorSingleton<LightingManager>
     
     protected override void Initialize()
     {
+        entries = new List<LightEntry>();
+        tmpDestroyedLights = new List<LightEntry>();
+        customLightColorNames = new int[MAX_LIGHTS];
+        for (int i = 0; i < MAX_LIGHTS; i++)
+        {
+            customLightColorNames[i] = Shader.PropertyToID("_CustomLightColor" + i);
+        }
+        customLightXName = Shader.PropertyToID("_CustomLightX");
+        customLightYName = Shader.PropertyToID("_CustomLightY");
+        customLightZName = Shader.PropertyToID("_CustomLightZ");
+        customLightAttenuationName = Shader.PropertyToID("_CustomLightAttenuation");
+        InitValues();
     }
     
     /// <summary>
@@ -118,8 +130,8 @@ public class LightingManager : MonoBehaviorSingleton<LightingManager>
     protected void UpdateVisibility(Camera cam)
     {
         Vector3 camPos = cam.transform.position;
-        Vector3 min = new Vector3(camPos.x - cam.orthographicSize * cam.aspect, camPos.y - cam.orthographicSize, -camPos.z - 10f);
-        Vector3 max = new Vector3(camPos.x + cam.orthographicSize * cam.aspect, camPos.y + cam.orthographicSize, camPos.z);
+        Vector3 min = new Vector3(camPos.x - cam.orthographicSize * cam.aspect, camPos.y - cam.orthographicSize, camPos.z);
+        Vector3 max = new Vector3(camPos.x + cam.orthographicSize * cam.aspect, camPos.y + cam.orthographicSize, -camPos.z + 10f);
 
 
         foreach (LightEntry g in entries)
@@ -138,8 +150,62 @@ public class LightingManager : MonoBehaviorSingleton<LightingManager>
         }
     }
     
+    /// <summary>
+    /// Lights destroyed since the last frame are dropped; the first MAX_LIGHTS visible ones fill the
+    /// slots and the rest stay black. With no light left the slots are cleared once.
+    /// </summary>
     public void Update()
     {
+        tmpDestroyedLights.Clear();
+        foreach (LightEntry g in entries)
+        {
+            if (g.light == null)
+            {
+                tmpDestroyedLights.Add(g);
+            }
+        }
+        foreach (LightEntry g in tmpDestroyedLights)
+        {
+            entries.Remove(g);
+        }
+        Camera cam = Camera.main;
+        if (entries.Count == 0 || cam == null)
+        {
+            if (lastValuesValid)
+            {
+                InitValues();
+                lastValuesValid = false;
+            }
+            return;
+        }
+        UpdateVisibility(cam);
+        float[] x = new float[MAX_LIGHTS];
+        float[] y = new float[MAX_LIGHTS];
+        float[] z = new float[MAX_LIGHTS];
+        float[] attenuation = new float[MAX_LIGHTS];
+        int slot = 0;
+        foreach (LightEntry g in entries)
+        {
+            if (g.visible && slot < MAX_LIGHTS)
+            {
+                Vector3 p = g.lightTransform.position;
+                x[slot] = p.x;
+                y[slot] = p.y;
+                z[slot] = p.z;
+                attenuation[slot] = g.light.range;
+                Shader.SetGlobalColor(customLightColorNames[slot], g.light.color * (g.light.intensity * GLOBAL_LIGHT_MULTIPLIER));
+                slot++;
+            }
+        }
+        for (int i = slot; i < MAX_LIGHTS; i++)
+        {
+            Shader.SetGlobalColor(customLightColorNames[i], Color.black);
+        }
+        Shader.SetGlobalFloatArray(customLightXName, x);
+        Shader.SetGlobalFloatArray(customLightYName, y);
+        Shader.SetGlobalFloatArray(customLightZName, z);
+        Shader.SetGlobalFloatArray(customLightAttenuationName, attenuation);
+        lastValuesValid = true;
     }
 
     private class LightEntry

@@ -5,6 +5,10 @@ using UnityEngine;
 /// </summary>
 public class LoaderCoin: MonoBehaviour
 {
+	private const float EMIT_SPEED = 5;
+	private const float IDLE_TIME = 2;
+	private const float FADE_TIME = 1;
+
 	private State currentState;
 
 	private Transform trans;
@@ -15,14 +19,33 @@ public class LoaderCoin: MonoBehaviour
 
 	private void Awake()
 	{
+		trans = transform;
+		coinRigidbody = GetComponent<Rigidbody>();
+		timer = new CounterTimer(0);
 	}
 
     public void Update()
     {
+		timer.time = Mathf.Max(timer.time - Time.deltaTime, 0);
+		if (currentState == State.FADING)
+		{
+			UpdateFade();
+			return;
+		}
+		CheckMouse();
+		if (currentState == State.IDLE && timer.time == 0)
+		{
+			StartFade();
+		}
     }
 
     private void UpdateFade()
     {
+		trans.localScale = Vector3.one * (timer.time / FADE_TIME);
+		if (timer.time == 0)
+		{
+			chest.ReturnCoin(this);
+		}
     }
 
 	/// <summary>
@@ -30,10 +53,18 @@ public class LoaderCoin: MonoBehaviour
 	/// </summary>
 	private void CheckMouse()
 	{
+		RaycastHit hit;
+		if (Input.GetMouseButtonDown(0) && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit) && hit.transform == trans)
+		{
+			coinRigidbody.velocity += Vector3.up * EMIT_SPEED;
+			currentState = State.FALLING;
+		}
 	}
     
     public void StartFade()
     {
+		currentState = State.FADING;
+		timer.time = FADE_TIME;
     }
 
     /// <summary>
@@ -41,6 +72,11 @@ public class LoaderCoin: MonoBehaviour
     /// </summary>
     public void OnCollisionEnter(Collision c)
     {
+		if (currentState == State.FALLING)
+		{
+			currentState = State.IDLE;
+			timer.time = IDLE_TIME;
+		}
     }
 
     /// <summary>
@@ -48,6 +84,12 @@ public class LoaderCoin: MonoBehaviour
     /// </summary>
     public void Emit(Vector3 position, WebPreloaderChest chest)
     {
+		gameObject.SetActive(true);
+		this.chest = chest;
+		trans.position = position;
+		trans.localScale = Vector3.one;
+		coinRigidbody.velocity = new Vector3(Random.Range(-1f, 1f), EMIT_SPEED, Random.Range(-1f, 1f));
+		currentState = State.FALLING;
     }
 
 	/// <summary>

@@ -7,5 +7,6 @@ public class PlaySoundByAnimation : MonoBehaviour
 {
 	public void PlayGUISound(SndIdGame id)
 	{
+		SoundController.GetInstance().PlaySound(id);
 	}
 }

@@ -49,6 +49,18 @@ public class QualityManager : MonoBehaviorSingleton<QualityManager>
         qualityInitialized = false;
     }
 
+    public static Quality CurrentQuality
+    {
+        get
+        {
+            if (!qualityInitialized)
+            {
+                InitQuality();
+            }
+            return quality;
+        }
+    }
+
     private static void InitQuality()
     {
 		
@@ -81,6 +93,7 @@ public class QualityManager : MonoBehaviorSingleton<QualityManager>
 
     protected override void Initialize()
     {
-       
+        InitQuality();
+        Shader.globalMaximumLOD = (int)quality * 100;
     }
 }

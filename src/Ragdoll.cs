@@ -17,10 +17,14 @@ public class Ragdoll : MonoBehaviour
 
 	public void Awake()
 	{
+		Initialize();
 	}
 
 	protected void Initialize()
 	{
+		avatar = GetComponent<AvatarView>();
+		OnInitialize();
+		DisableRagdoll(true);
 	}
 
 	protected virtual void OnInitialize()
@@ -33,6 +37,8 @@ public class Ragdoll : MonoBehaviour
 	[ContextMenu("Enable Ragdoll")]
 	public void EnableRagdoll()
 	{
+		ragdollEnabled = true;
+		OnEnableRagdoll();
 	}
 
 	protected virtual void OnEnableRagdoll()
@@ -45,6 +51,11 @@ public class Ragdoll : MonoBehaviour
 	[ContextMenu("Disable Ragdoll")]
 	public void DisableRagdoll(bool force = false)
 	{
+		if (ragdollEnabled || force)
+		{
+			ragdollEnabled = false;
+			OnDisableRagdoll();
+		}
 	}
 
 	protected virtual void OnDisableRagdoll()
@@ -58,7 +69,14 @@ public class Ragdoll : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// A hero brought back to life gets up.
+	/// </summary>
 	public void Update()
 	{
+		if (ragdollEnabled && avatar.Avatar.IsAlive)
+		{
+			DisableRagdoll();
+		}
 	}
 }

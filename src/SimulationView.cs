@@ -51,6 +51,7 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		avatarViewManager = new AvatarViewManager();
 		projectilePool = new ExtendablePool<ProjectileView>(Resources.Load<GameObject>("Views/ProjectileView").GetComponent<ProjectileView>());
 		worldView = new GameObject("WorldView").AddComponent<WorldView>();
+		Instantiate(Resources.Load("Views/DebrisManager"));
 	}
 
 	/// <summary>

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Plays the game's sounds by id or by sound prop; this build has no audio, so it stays silent.
+/// </summary>
 public class SoundController : MonoBehaviour
 {
 	private static SoundController instance;
@@ -18,6 +21,10 @@ public class SoundController : MonoBehaviour
 	}
 
 	public void AddSoundPropToPoolInit(SoundPropDynamic sound)
+	{
+	}
+
+	public void PlaySound(SndIdGame id)
 	{
 	}
 }

@@ -22,6 +22,7 @@ public class SwitchByQuality : MonoBehaviour
 
 	public void Awake()
 	{
+		EnableByCurrentQuality();
 	}
 
 	/// <summary>
@@ -29,5 +30,12 @@ public class SwitchByQuality : MonoBehaviour
 	/// </summary>
 	public void EnableByCurrentQuality()
 	{
+		foreach (QualityElement element in elements)
+		{
+			if (element.gameObject != null)
+			{
+				element.gameObject.SetActive(element.quality == QualityManager.CurrentQuality);
+			}
+		}
 	}
 }

@@ -6,6 +6,7 @@ using UnityEngine;
 public class WebPreloader: MonoBehaviour
 {
 	private float totalProgress;
+	private Vector3 startPosition;
 
     public Transform progressTransform;
     public Transform progressEndTransform;
@@ -16,10 +17,17 @@ public class WebPreloader: MonoBehaviour
 
     public void Start()
     {
+        startPosition = progressTransform.localPosition;
+        UpdateProgressBar(0);
     }
 
+    /// <summary>
+    /// The bar moves toward the loaded share of the game at most a whole bar a second.
+    /// </summary>
     public void Update()
     {
+        totalProgress = Mathf.Min(totalProgress + Time.deltaTime, Application.GetStreamProgressForLevel(1));
+        UpdateProgressBar(totalProgress);
     }
 
     /// <summary>
@@ -27,5 +35,6 @@ public class WebPreloader: MonoBehaviour
     /// </summary>
     private void UpdateProgressBar(float progress)
     {
+        progressTransform.localPosition = Vector3.Lerp(startPosition, progressEndTransform.localPosition, progress);
     }
 }

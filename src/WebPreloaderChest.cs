@@ -20,10 +20,25 @@ public class WebPreloaderChest: MonoBehaviour
 
 	private void Awake()
 	{
+		anim = GetComponent<Animation>();
+		coinPool = new Queue<LoaderCoin>();
+		emittedCoins = new List<LoaderCoin>();
+		for (int i = 0; i < coinAmount; i++)
+		{
+			coinPool.Enqueue(Instantiate(coinPrefab));
+		}
 	}
 
+	/// <summary>
+	/// The chest opens again once all its coins are back.
+	/// </summary>
     public void Update()
     {
+		if (emittedCoins.Count == 0)
+		{
+			anim.Play();
+			EmitCoins();
+		}
     }
 
 	/// <summary>
@@ -31,9 +46,18 @@ public class WebPreloaderChest: MonoBehaviour
 	/// </summary>
 	public void ReturnCoin(LoaderCoin c)
     {
+		c.gameObject.SetActive(false);
+		emittedCoins.Remove(c);
+		coinPool.Enqueue(c);
     }
 
 	public void EmitCoins()
 	{
+		while (coinPool.Count > 0)
+		{
+			LoaderCoin c = coinPool.Dequeue();
+			emittedCoins.Add(c);
+			c.Emit(transform.position, this);
+		}
 	}
 }

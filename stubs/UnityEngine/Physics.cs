@@ -14,6 +14,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
+        public bool isKinematic { get; set; }
     }
 
     public class Collision

@@ -8,7 +8,8 @@
 //                       before any +Type, e.g. localPosition). Values: numbers, true/false,
 //                       enum names, text (optionally in "quotes"), (x, y, z) for Vector3/Vector2/Color,
 //                       @path for an object of this tree (names from the root joined by '/', '.' the
-//                       root), @path:Type for a component of it, [a, b, c] for arrays and lists.
+//                       root), @path:Type for a component of it, [a, b, c] for arrays and lists,
+//                       {field = value, ...} for an object of a plain serializable class.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -147,6 +148,17 @@ namespace UnityEngine
                 }
                 return list;
             }
+            if (value.StartsWith("{"))
+            {
+                object item = Activator.CreateInstance(type);
+                foreach (string pair in SplitList(value.Substring(1, value.Length - 2)))
+                {
+                    int eq = pair.IndexOf('=');
+                    FieldInfo f = type.GetField(pair.Substring(0, eq).Trim());
+                    f.SetValue(item, Convert(root, f.FieldType, pair.Substring(eq + 1).Trim()));
+                }
+                return item;
+            }
             if (value.StartsWith("@"))
             {
                 string path = value.Substring(1);
@@ -205,11 +217,11 @@ namespace UnityEngine
             for (int i = 0; i < text.Length; i++)
             {
                 char c = text[i];
-                if (c == '[' || c == '(')
+                if (c == '[' || c == '(' || c == '{')
                 {
                     depth++;
                 }
-                else if (c == ']' || c == ')')
+                else if (c == ']' || c == ')' || c == '}')
                 {
                     depth--;
                 }

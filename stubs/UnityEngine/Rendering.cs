@@ -1,10 +1,24 @@
 // Stand-in for Unity's rendering types: they hold their values and draw nothing.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Shader : Object
     {
+        static readonly List<string> propertyNames = new List<string>();
+
+        public static int globalMaximumLOD { get; set; }
+
+        public static int PropertyToID(string name)
+        {
+            if (!propertyNames.Contains(name))
+            {
+                propertyNames.Add(name);
+            }
+            return propertyNames.IndexOf(name);
+        }
+
         public static void SetGlobalFloatArray(int nameID, float[] values)
         {
         }
@@ -57,6 +71,23 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float aspect { get; set; } = 16f / 9f;
 
+        // Nothing is tagged here: the main camera is the scene's first enabled one.
+        public static Camera main
+        {
+            get
+            {
+                foreach (Transform root in Engine.roots)
+                {
+                    Camera cam = root.gameObject.GetComponentInChildren<Camera>();
+                    if (cam != null && cam.enabled)
+                    {
+                        return cam;
+                    }
+                }
+                return null;
+            }
+        }
+
         public Ray ScreenPointToRay(Vector3 position)
         {
             return new Ray(transform.position, transform.forward);
@@ -76,6 +107,10 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
+        public bool Play()
+        {
+            return true;
+        }
     }
 
     public class AnimationCurve
@@ -110,6 +145,10 @@ namespace UnityEngine
         public static bool Button(Rect position, string text)
         {
             return false;
+        }
+
+        public static void Label(Rect position, string text)
+        {
         }
     }
 

@@ -37,6 +37,12 @@ namespace UnityEngine
 
         public static bool isEditor { get { return false; } }
 
+        // Everything is on this machine: every level is loaded.
+        public static float GetStreamProgressForLevel(int levelIndex)
+        {
+            return 1;
+        }
+
         // A folder of this machine; the setting UNITY_PERSISTENT_DATA_PATH points it elsewhere.
         public static string persistentDataPath
         {
@@ -64,5 +70,9 @@ namespace UnityEngine
         }
 
         // Float form: max is included.
+        public static float Range(float min, float max)
+        {
+            return min + (float)generator.NextDouble() * (max - min);
+        }
     }
 }
