@@ -10,10 +10,12 @@ public class AutoplayResult : MonoBehaviorSingleton<AutoplayResult>
 
     public void Show()
     {
+        gameObject.SetActive(true);
     }
 
     public void Hide()
     {
+        gameObject.SetActive(false);
     }
 
     public void Update()

@@ -11,11 +11,27 @@ public class AvatarSimpleView : WorldEntityView
 	Avatar avatar;
 	WorldPathWalker walker;
 
-    protected override void OnInit() { }
+    protected override void OnInit() {
+		avatar = simulationEntity.FindComponent<Avatar>();
+		walker = simulationEntity.FindComponent<WorldPathWalker>();
+		CreateMesh();
+		UpdatePosition();
+		gameObject.AddComponent<AvatarSimpleViewDebug>().Init(worldTransform, this);
+	}
 
-	void CreateMesh() { }
+	void CreateMesh() {
+		if (entityMaterial == null) {
+			entityMaterial = new Material("Diffuse");
+		}
+		GameObject mesh = new GameObject("Mesh");
+		mesh.transform.SetParent(trans, false);
+		mesh.AddComponent<MeshFilter>();
+		mesh.AddComponent<MeshRenderer>().material = entityMaterial;
+	}
 	
-	public void Update() {  }
+	public void Update() { UpdatePosition(); }
 
-	public void UpdatePosition() { }
+	public void UpdatePosition() {
+		trans.position = simulationView.latestWorldMap.SimPositionToWorldPosition(worldTransform.position);
+	}
 }

@@ -1,3 +1,4 @@
+using DeterministicSimulation;
 using UnityEngine;
 
 /// <summary>
@@ -7,8 +8,16 @@ public class AvatarSimpleViewDebug : WorldEntityViewDebug {
     bool prevSelected;
 
     public void Update() {
+        if ((debugCamera != null) != prevSelected) {
+            prevSelected = !prevSelected;
+            UpdatePathWalkerDebugData();
+        }
     }
 
+    /// <summary>
+    /// The selected avatar's walker is the one the pathfinding debugger shows.
+    /// </summary>
     void UpdatePathWalkerDebugData() {
+        PathfindingDebugger.selectedPathWalker = prevSelected ? worldTransform.Entity.FindComponent<WorldPathWalker>() : null;
     }
 }

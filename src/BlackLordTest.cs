@@ -5,5 +5,6 @@ using UnityEngine;
 /// </summary>
 public class BlackLordTest : MonoBehaviour {
     void OnGUI() {
+        GUI.Label(new Rect(10, 10, 300, 20), "Game state: " + GameManager.Instance.State);
     }
 }

@@ -2,5 +2,6 @@ public static class ConsoleLog
 {
     public static void Log(string message)
     {
+        UnityEngine.Debug.Log(message);
     }
 }

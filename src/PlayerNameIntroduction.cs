@@ -8,9 +8,11 @@ public class PlayerNameIntroduction : MonoBehaviour
 
     public void Awake()
     {
+        text = GetComponent<GUI3DText>();
     }
 
     public void OnEnable()
     {
+        text.Text = isPlayer ? GameManager.Instance.LoginData.playerData.Name : GameManager.Instance.BattleData.EnemyName;
     }
 }

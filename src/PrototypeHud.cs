@@ -1,3 +1,4 @@
+using DeterministicSimulation;
 using UnityEngine;
 
 /// <summary>
@@ -13,22 +14,49 @@ public class PrototypeHud : MonoBehaviorSingleton<PrototypeHud>
 	/// </summary>
 	public static void BeginGUI(int width, int height)
 	{
+		GUI.BeginGroup(new Rect(0, 0, width, height));
 	}
 
 	public static void EndGUI()
 	{
+		GUI.EndGroup();
 	}
 
 
 	public void OnGUI()
 	{
+		if (visible)
+		{
+			BeginGUI(SCREEN_WIDTH, SCREEN_HEIGHT);
+			DrawHud();
+			EndGUI();
+		}
 	}
 
 	public void Update()
 	{
+		if (Input.GetKeyDown(KeyCode.H))
+		{
+			visible = !visible;
+		}
 	}
 
+	/// <summary>
+	/// The battle's time and each avatar's health.
+	/// </summary>
 	private void DrawHud()
 	{
+		BattleSimulation battle = SimulationView.Instance.BattleSimulation;
+		if (battle == null)
+		{
+			return;
+		}
+		GUI.Label(new Rect(10, 10, 300, 20), "Time " + battle.Simulation.fixedTime);
+		int y = 30;
+		foreach (Avatar avatar in battle.Simulation.GetManager<AvatarsManager>().Avatars)
+		{
+			GUI.Label(new Rect(10, y, 300, 20), avatar.Team + " " + avatar.Id + ": " + avatar.Health + " / " + avatar.MaxHealth);
+			y += 20;
+		}
 	}
 }

@@ -83,6 +83,10 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 
 	public void SimulationInitialized()
 	{
+		if (pathDebugger != null)
+		{
+			pathDebugger.OnSimulationInitialize(battleSimulation.Simulation);
+		}
 		if (SimulationCreated != null)
 		{
 			SimulationCreated(this);
@@ -116,6 +120,10 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		}
 		worldEntityViews[entity.id] = view;
 		view.Init(entity, this);
+		if (pathDebugger != null)
+		{
+			pathDebugger.EntityAdded(entity);
+		}
 	}
 
 	/// <summary>

@@ -13,9 +13,15 @@ public class TestRaycast : MonoBehaviour
 	
 	public void OnDrawGizmos()
 	{
+		Gizmos.color = Color.yellow;
+		Gizmos.DrawSphere(transform.position, radius);
 	}
 
 	public void OnDrawGizmosSelected()
 	{
+		if (target != null)
+		{
+			Gizmos.DrawLine(transform.position, target.transform.position);
+		}
 	}
 }

@@ -14,6 +14,8 @@ namespace DeterministicSimulation
 		/// </summary>
 		protected static List<WorldCell> tmpPath = new List<WorldCell>();
 		protected List<FVector2> pathPositions = new List<FVector2>();
+
+		public List<FVector2> PathPositions { get { return pathPositions; } }
 		
 		protected override void OnInitDependencies ()
 		{

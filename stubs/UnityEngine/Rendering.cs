@@ -52,6 +52,8 @@ namespace UnityEngine
 
     public class Mesh : Object
     {
+        public Vector3[] vertices { get; set; }
+        public int[] triangles { get; set; }
     }
 
     public class Renderer : Component
@@ -60,8 +62,13 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
     }
 
+    public class MeshRenderer : Renderer
+    {
+    }
+
     public class MeshFilter : Component
     {
+        public Mesh mesh { get; set; }
     }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
@@ -148,6 +155,14 @@ namespace UnityEngine
         }
 
         public static void Label(Rect position, string text)
+        {
+        }
+
+        public static void BeginGroup(Rect position)
+        {
+        }
+
+        public static void EndGroup()
         {
         }
     }
