@@ -51,6 +51,7 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		avatarViewManager = new AvatarViewManager();
 		projectilePool = new ExtendablePool<ProjectileView>(Resources.Load<GameObject>("Views/ProjectileView").GetComponent<ProjectileView>());
 		worldView = new GameObject("WorldView").AddComponent<WorldView>();
+		Instantiate(Resources.Load("Views/DebrisManager"));
 	}
 
 	/// <summary>
@@ -82,6 +83,10 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 
 	public void SimulationInitialized()
 	{
+		if (pathDebugger != null)
+		{
+			pathDebugger.OnSimulationInitialize(battleSimulation.Simulation);
+		}
 		if (SimulationCreated != null)
 		{
 			SimulationCreated(this);
@@ -119,6 +124,10 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		}
 		worldEntityViews[entity.id] = view;
 		view.Init(entity, this);
+		if (pathDebugger != null)
+		{
+			pathDebugger.EntityAdded(entity);
+		}
 	}
 
 	/// <summary>
