@@ -13,5 +13,5 @@ public class AvatarFactory : MonoBehaviorSingleton<AvatarFactory>
     /// <summary>
     /// Reports the result through the callback as a success flag, a message and the bundle.
     /// </summary>
-    public void DownloadAssetBundles(string avatarId, HeroQuality quality, bool showWeapon, Action<bool, string, AssetBundle> callback) { }
+    public void DownloadAssetBundles(string avatarId, HeroQuality quality, bool showWeapon, Action<bool, string, AssetBundle> callback) { AssetBundleManager.Instance.LoadAssetBundle(avatarId, callback); }
 }

@@ -10,8 +10,43 @@ public class BlackLordInfo : MonoBehaviorSingleton<BlackLordInfo>
 	public string backendAddressSandbox;
 	public bool showDebugMessages;
 
+	private string backendAddress;
+
+	public string BackendAddress
+	{
+		get { return backendAddress; }
+	}
+
 	protected override void Initialize()
 	{
+		backendAddress = SelectAddress(beSelector, backendAddressiOS, backendAddressAndroid, backendAddressKongregate, backendAddressElse, backendAddressDev, backendAddressQA, backendAddressSandbox);
+	}
+
+	/// <summary>
+	/// The address the selector names; PlatformSelect takes the one of the current platform.
+	/// </summary>
+	public static string SelectAddress(BackendSelector selector, string iOS, string android, string kongregate, string other, string dev, string qa, string sandbox)
+	{
+		if (selector == BackendSelector.PlatformSelect)
+		{
+			switch (PlatformManager.CurrentPlatform)
+			{
+				case PlatformType.PLATFORM_IOS: return iOS;
+				case PlatformType.PLATFORM_ANDROID: return android;
+				case PlatformType.PLATFORM_KONGREGATE: return kongregate;
+				default: return other;
+			}
+		}
+		switch (selector)
+		{
+			case BackendSelector.SandboxEnv: return sandbox;
+			case BackendSelector.AlwaysUseiOS: return iOS;
+			case BackendSelector.AlwaysUseAndroid: return android;
+			case BackendSelector.AlwaysUseKongregate: return kongregate;
+			case BackendSelector.DevEnv: return dev;
+			case BackendSelector.QAEnv: return qa;
+			default: return other;
+		}
 	}
 
 	/// <summary>

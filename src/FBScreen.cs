@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 public class FBScreen
 {
@@ -7,7 +8,7 @@ public class FBScreen
 	public static bool FullScreen
 	{
 		set
-		{}
+		{ Screen.fullScreen = value; }
 	}
 
 	/// <summary>
@@ -15,18 +16,36 @@ public class FBScreen
 	/// </summary>
 	public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate = 0, params Layout[] layoutParams)
 	{
+		Screen.SetResolution(width, height, fullscreen, preferredRefreshRate);
+		SetLayout(layoutParams);
 	}
 
+	/// <summary>
+	/// The canvas keeps its height and takes the width of that aspect ratio.
+	/// </summary>
 	public static void SetAspectRatio(int width, int height, params Layout[] layoutParams)
 	{
+		SetResolution(Screen.height * width / height, Screen.height, Screen.fullScreen, 0, layoutParams);
 	}
 
 	public static void SetUnityPlayerEmbedCSS(string key, string value)
 	{
+		Application.ExternalEval("$('#unityPlayerEmbed').css('" + key + "', '" + value + "');");
 	}
 
 	private static void SetLayout(IEnumerable<Layout> parameters)
 	{
+		foreach (Layout layout in parameters)
+		{
+			if (layout is Layout.OptionLeft)
+				SetUnityPlayerEmbedCSS("left", ((Layout.OptionLeft)layout).Amount + "px");
+			else if (layout is Layout.OptionTop)
+				SetUnityPlayerEmbedCSS("top", ((Layout.OptionTop)layout).Amount + "px");
+			else if (layout is Layout.OptionCenterHorizontal)
+				SetUnityPlayerEmbedCSS("left", "calc(50% - " + Screen.width / 2 + "px)");
+			else if (layout is Layout.OptionCenterVertical)
+				SetUnityPlayerEmbedCSS("top", "calc(50% - " + Screen.height / 2 + "px)");
+		}
 	}
 
 	/// <summary>

@@ -10,6 +10,21 @@ public class FrozenHeroProgressData
 
     public FrozenHeroProgressData()
     {
+        Progress = new List<FrozenHeroNodeData>();
+    }
+
+    /// <summary>
+    /// The node whose end time comes first after serverTime; null if none is waiting.
+    /// </summary>
+    public FrozenHeroNodeData GetNextToEnd(int serverTime)
+    {
+        FrozenHeroNodeData next = null;
+        foreach (FrozenHeroNodeData node in Progress)
+        {
+            if (node.EndTime > serverTime && (next == null || node.EndTime < next.EndTime))
+                next = node;
+        }
+        return next;
     }
 	
     public void SetFinished(string mapNodeId)

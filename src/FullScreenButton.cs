@@ -6,13 +6,17 @@ public class FullScreenButton : MonoBehaviour
 
     public void Awake()
     {
+        button = GetComponent<GUI3DButton>();
+        button.AddEventListener<GUI3DOnReleaseEvent>(OnButtonClick);
     }
 
     private void OnButtonClick(GUI3DOnReleaseEvent evt)
     {
+        SetFullscreen(!Screen.fullScreen);
     }
 
     public static void SetFullscreen(bool fullscreen)
     {
+        FBScreen.FullScreen = fullscreen;
     }
 }

@@ -17,6 +17,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private GameMode gameMode;
 	private WorldMap worldMap;
 	private PopupPriorityQueue popupQueue;
+	private LocalNotificationScheduler notificationScheduler;
 
 	public LoginData LoginData
 	{
@@ -44,6 +45,10 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		new GameObject("GameServer").AddComponent<GameServer>();
 		new GameObject("SimulationView").AddComponent<SimulationView>();
 		new GameObject("CameraDirector").AddComponent<CameraDirector>();
+		new GameObject("BlackLordInfo").AddComponent<BlackLordInfo>();
+		new GameObject("GamePlatform").AddComponent<GamePlatform>();
+		new GameObject("UserIdleDetector").AddComponent<UserIdleDetector>();
+		notificationScheduler = new LocalNotificationScheduler(new LocalNotifications(), new LocalNotificationBuilding(), new LocalNotificationEnergy(), new LocalNotificationFrozenHero(), new LocalNotificationMines());
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";
 		Instantiate(Resources.Load(GUI_MANAGER_PREFAB));
@@ -126,6 +131,23 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		LoginScreen.HideGUI();
 		state = GameState.Fortress;
 		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
+		GamePlatform.Instance.UpdateHonorPoints();
+	}
+
+	/// <summary>
+	/// Unity's call when the game goes to the background and comes back: a logged-in session leaves its
+	/// reminders with the device, and takes them back on return.
+	/// </summary>
+	public void OnApplicationPause(bool pausing)
+	{
+		if (!pausing)
+		{
+			notificationScheduler.Clear();
+		}
+		else if (loginData != null)
+		{
+			notificationScheduler.Schedule();
+		}
 	}
 
 	/// <summary>
@@ -137,6 +159,10 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		this.battleData = battleData;
 		this.gameMode = gameMode;
 		state = GameState.LoadingLevel;
+		if (!IsReplay)
+		{
+			GameEventTracker.ReportBattleStarted(battleData);
+		}
 	}
 
 	/// <summary>

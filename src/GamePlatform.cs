@@ -10,5 +10,9 @@ public class GamePlatform : MonoBehaviorSingleton<GamePlatform>
     /// </summary>
     public void UpdateHonorPoints()
     {
+        if (PlatformManager.CurrentPlatform == PlatformType.PLATFORM_KONGREGATE)
+        {
+            Application.ExternalCall("kongregate.stats.submit", "HonorPoints", GameManager.Instance.LoginData.playerData.HonorPoints);
+        }
     }
 }

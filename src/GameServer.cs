@@ -92,6 +92,17 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
             client.FlushQueue();
     }
 
+    /// <summary>
+    /// The callback, once what the server accepted has gone to analytics.
+    /// </summary>
+    static Action<bool> Reporting(Action report, Action<bool> theEvent) {
+        return ok => {
+            if (ok)
+                report();
+            theEvent(ok);
+        };
+    }
+
     public void ReadPlayerData(string playerId, Action<bool, PlayerData> theEvent) {
     }
 
@@ -323,7 +334,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         CmdMinesCollect cmd = new CmdMinesCollect();
         cmd.BuildingsData = Player.Buildings;
         cmd.PlayerId = Player.PlayerId;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportMinesCollected(Player.Buildings.Mines.lastCoins), theEvent), true);
     }
 
     public void EquipGear(GearEntry gear, int slot, Action<bool> theEvent) {
@@ -345,14 +356,14 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         CmdBuildingUpgradeStart cmd = new CmdBuildingUpgradeStart();
         cmd.BuildingsData = Player.Buildings;
         cmd.Id = building.Id;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportBuildingUpgradeStart(building), theEvent), true);
     }
 
     public void EndBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {
         CmdBuildingUpgradeComplete cmd = new CmdBuildingUpgradeComplete();
         cmd.BuildingsData = Player.Buildings;
         cmd.Id = building.Id;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportBuildingUpgradeEnd(building), theEvent), true);
     }
 
     public void SpeedupBuildingUpgrade(BuildingData building, int serverTime, Action<bool> theEvent) {
@@ -360,7 +371,8 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.BuildingsData = Player.Buildings;
         cmd.Id = building.Id;
         cmd.Speedup = true;
-        EnqueueCommand(cmd, theEvent, true);
+        int cost = PlayerData.GetRushGemCost(building.UpEndTime - serverTime);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportBuildingUpgradeSpeedup(building, cost), theEvent), true);
     }
 
     public void GetQuestTemplate(string questId, Action<bool, QuestTemplateData> theEvent) {
@@ -400,7 +412,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.Id = BuildingData.TRAINING_GROUNDS_ID;
         cmd.Hero = hero;
         cmd.Slot = slot;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportStartTrainingHero(Player.Buildings.TrainingGrounds.LevelEntry.GoldPerSlot[slot]), theEvent), true);
     }
 
     public void EndTrainingHero(int slot, bool refresh, int serverTime, Action<bool> theEvent) {
@@ -408,7 +420,12 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.BuildingsData = Player.Buildings;
         cmd.Slot = slot;
         cmd.Refresh = refresh;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => {
+            if (refresh)
+                GameEventTracker.ReportRefreshTrainingHero(Player.Buildings.TrainingGrounds.LevelEntry.RefreshGemsPerSlot[slot]);
+            else
+                GameEventTracker.ReportEndTrainingHero();
+        }, theEvent), true);
     }
 
     public void StartFrozenHero(MapNodeEntry entry, int serverTime, Action<bool> theEvent) {

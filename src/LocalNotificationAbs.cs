@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -20,4 +21,9 @@ public class LocalNotificationAbs
 	public string extraData;
 
 	public object raw;
+
+	/// <summary>
+	/// When the device shows it, by the device's clock.
+	/// </summary>
+	public DateTime fireDate;
 }

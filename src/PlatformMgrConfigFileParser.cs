@@ -11,6 +11,14 @@ public class PlatformMgrConfigFileParser : ParserBase
 
     public PlatformMgrConfigFileParser()
     {
+        data = new Dictionary<string, object>();
+        dataStack = new Stack<Dictionary<string, object>>();
+        currentData = data;
+    }
+
+    public Dictionary<string, object> Data
+    {
+        get { return data; }
     }
 
     /// <summary>
@@ -18,6 +26,10 @@ public class PlatformMgrConfigFileParser : ParserBase
     /// </summary>
     protected override void OnOpenGroup(string group)
     {
+        Dictionary<string, object> groupData = new Dictionary<string, object>();
+        currentData[group] = groupData;
+        dataStack.Push(currentData);
+        currentData = groupData;
     }
 
     /// <summary>
@@ -25,6 +37,7 @@ public class PlatformMgrConfigFileParser : ParserBase
     /// </summary>
     protected override void OnCloseGroup(string group)
     {
+        currentData = dataStack.Pop();
     }
 
     /// <summary>
@@ -32,17 +45,21 @@ public class PlatformMgrConfigFileParser : ParserBase
     /// </summary>
     protected override void OnAssign(string varName, bool value)
     {
+        currentData[varName] = value;
     }
 
     protected override void OnAssign(string varName, string value)
     {
+        currentData[varName] = value;
     }
 
     protected override void OnAssign(string varName, float value)
     {
+        currentData[varName] = value;
     }
 
     protected override void OnError(string error)
     {
+        UnityEngine.Debug.LogError("PlatformMgrConfigFileParser: " + error);
     }
 }

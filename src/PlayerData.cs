@@ -136,6 +136,16 @@ public class PlayerData
         get { return this.energyMultiplayer; }
     }
 
+    public int SpEnergyTime
+    {
+        get { return this.energySinglePlayerTime; }
+    }
+
+    public FrozenHeroProgressData FrozenHeroProgress
+    {
+        get { return this.frozenHeroProgress; }
+    }
+
     public string ActiveTutorialId
     {
         get { return this.activeTutorialId; }

@@ -1,5 +1,6 @@
 // The engine stand-in's control surface for the host and the tests: step frames, touch objects
-// with the pointer, press keys and type text. Input reports this state to the game.
+// with the pointer, press keys, type text and send the game to the background. Input reports this
+// state to the game.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -77,6 +78,15 @@ namespace UnityEngine
             Step(deltaTime);
             PointerUp(target);
             Step(deltaTime);
+        }
+
+        /// The game goes to the background (true) or comes back (false).
+        public static void Pause(bool pausing)
+        {
+            foreach (MonoBehaviour mb in Engine.LiveBehaviours())
+            {
+                Engine.SendMessage(mb, "OnApplicationPause", pausing);
+            }
         }
 
         public static void PressKey(KeyCode key)

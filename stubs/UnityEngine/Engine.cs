@@ -182,7 +182,7 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> LiveBehaviours()
+        internal static List<MonoBehaviour> LiveBehaviours()
         {
             List<MonoBehaviour> found = new List<MonoBehaviour>();
             foreach (Transform root in new List<Transform>(roots))

@@ -32,8 +32,10 @@ namespace UnityEngine
     {
     }
 
+    // An image: nothing is drawn, so it keeps the image file's bytes.
     public class Texture2D : Texture
     {
+        internal byte[] data;
     }
 
     public class Mesh : Object

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Time, Debug, Application and Random: time advances only when a frame is stepped.
+// Stand-in for Unity's Time, Debug, Application, Screen and Random: time advances only when a frame is stepped.
 using System;
 using System.IO;
 
@@ -37,6 +37,17 @@ namespace UnityEngine
 
         public static bool isEditor { get { return false; } }
 
+        // The web page around the game: there is none here, so its calls are only written to the log.
+        public static void ExternalCall(string functionName, params object[] args)
+        {
+            Debug.Log("[page] " + functionName + "(" + string.Join(", ", args) + ")");
+        }
+
+        public static void ExternalEval(string script)
+        {
+            Debug.Log("[page] " + script);
+        }
+
         // A folder of this machine; the setting UNITY_PERSISTENT_DATA_PATH points it elsewhere.
         public static string persistentDataPath
         {
@@ -50,6 +61,21 @@ namespace UnityEngine
                 Directory.CreateDirectory(path);
                 return path;
             }
+        }
+    }
+
+    // The game's window: the size and full screen state the game last set.
+    public static class Screen
+    {
+        public static int width { get; private set; } = 960;
+        public static int height { get; private set; } = 640;
+        public static bool fullScreen { get; set; }
+
+        public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
+        {
+            Screen.width = width;
+            Screen.height = height;
+            fullScreen = fullscreen;
         }
     }
 

@@ -88,14 +88,28 @@ namespace UnityEngine
         public string error { get; private set; }
         public string text { get; private set; }
         public byte[] bytes { get; private set; }
+
+        public Texture2D texture
+        {
+            get { return new Texture2D { data = bytes }; }
+        }
     }
 
+    // A bundle read from the bytes of its file, made at once.
     public class AssetBundle : Object
     {
+        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary)
+        {
+            AssetBundleCreateRequest request = new AssetBundleCreateRequest();
+            request.assetBundle = new AssetBundle();
+            request.isDone = true;
+            return request;
+        }
     }
 
     public class AssetBundleCreateRequest
     {
         public AssetBundle assetBundle { get; internal set; }
+        public bool isDone { get; internal set; }
     }
 }
