@@ -19,6 +19,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	private WorldMap worldMap;
 	private PopupPriorityQueue popupQueue;
 	private PrizeData[] battlePrizes;
+	private LocalNotificationScheduler notificationScheduler;
 
 	public LoginData LoginData
 	{
@@ -56,6 +57,10 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		new GameObject("CameraDirector").AddComponent<CameraDirector>();
 		new GameObject("QualityManager").AddComponent<QualityManager>();
 		new GameObject("LightingManager").AddComponent<LightingManager>();
+		new GameObject("BlackLordInfo").AddComponent<BlackLordInfo>();
+		new GameObject("GamePlatform").AddComponent<GamePlatform>();
+		new GameObject("UserIdleDetector").AddComponent<UserIdleDetector>();
+		notificationScheduler = new LocalNotificationScheduler(new LocalNotifications(), new LocalNotificationBuilding(), new LocalNotificationEnergy(), new LocalNotificationFrozenHero(), new LocalNotificationMines());
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";
 		Instantiate(Resources.Load(GUI_MANAGER_PREFAB));
@@ -143,6 +148,23 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	{
 		state = GameState.Fortress;
 		GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION);
+		GamePlatform.Instance.UpdateHonorPoints();
+	}
+
+	/// <summary>
+	/// Unity's call when the game goes to the background and comes back: a logged-in session leaves its
+	/// reminders with the device, and takes them back on return.
+	/// </summary>
+	public void OnApplicationPause(bool pausing)
+	{
+		if (!pausing)
+		{
+			notificationScheduler.Clear();
+		}
+		else if (loginData != null)
+		{
+			notificationScheduler.Schedule();
+		}
 	}
 
 	/// <summary>
@@ -154,6 +176,10 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		this.battleData = battleData;
 		this.gameMode = gameMode;
 		state = GameState.LoadingLevel;
+		if (!IsReplay)
+		{
+			GameEventTracker.ReportBattleStarted(battleData);
+		}
 	}
 
 	/// <summary>
