@@ -14,6 +14,16 @@ public class AchievementsProgressData
 
     public AchievementsProgressData()
     {
+        Achievements = new List<AchievementProgressData>();
+    }
+
+    /// <summary>
+    /// 0 while no iteration of the achievement is claimed.
+    /// </summary>
+    public int GetClaimedIteration(string achievementId)
+    {
+        AchievementProgressData achievement = Achievements.Find(claimed => claimed.AchievementId == achievementId);
+        return achievement == null ? 0 : achievement.Iteration;
     }
 
     /// <summary>
@@ -22,13 +32,20 @@ public class AchievementsProgressData
     /// </summary>
     public void SetClaimedIteration(string achievementId, int iteration)
     {
+        Delete(achievementId);
+        AchievementProgressData achievement = new AchievementProgressData();
+        achievement.AchievementId = achievementId;
+        achievement.Iteration = iteration;
+        Achievements.Add(achievement);
     }
 	
     public void Delete(string achievementId)
     {
+        Achievements.RemoveAll(claimed => claimed.AchievementId == achievementId);
     }
 	
     public void Clear()
     {
+        Achievements.Clear();
     }
 }

@@ -85,6 +85,8 @@ public class FortressTopBarScreen : MonoBehaviour
 	{
 		visibleInTutorial = true;
 		honorPointsButton.AddEventListener<GUI3DOnReleaseEvent>(OnHonorClick);
+		goldAmount.buyButton.AddEventListener<GUI3DOnReleaseEvent>(OnBuyGoldClick);
+		gemsAmount.buyButton.AddEventListener<GUI3DOnReleaseEvent>(OnBuyGemsClick);
 	}
 	
     // ======================================
@@ -105,6 +107,8 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// <param name="evt">Event information.</param>
 	private void OnBuyGoldClick(GUI3DOnReleaseEvent evt)
 	{
+		// Gold is sold among the deals.
+		ShopPopup.Show(ShopPopupState.CategoryDeals);
 	}
 	
 	/// <summary>
@@ -113,6 +117,7 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// <param name="evt">Event information.</param>
 	private void OnBuyGemsClick(GUI3DOnReleaseEvent evt)
 	{
+		ShopPopup.Show(ShopPopupState.CategoryGems);
 	}
 	
 	/// <summary>
@@ -178,6 +183,7 @@ public class FortressTopBarScreen : MonoBehaviour
 	{
 		UpdateResources();
 		UpdateHonorPoints();
+		UpdateAchievementsNotification();
 		UpdateVisibility();
 	}
 	
@@ -186,6 +192,9 @@ public class FortressTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateAchievementsNotification() 
 	{
+		int claimable = AchievementMasterList.Instance.GetEntries().FindAll(GameManager.Instance.LoginData.playerData.CanClaimAchievement).Count;
+		achievementsNotificationIcon.gameObject.SetActive(claimable > 0);
+		achievementsNotificationText.Text = claimable.ToString();
 	}
 	
 	/// <summary>

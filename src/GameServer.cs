@@ -100,6 +100,11 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void BuyResources(KeyValueCollection resources, Action<bool> theEvent) {
+        CmdConsumeGems cmd = new CmdConsumeGems();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.Resources = resources;
+        cmd.Amount = PlayerData.GetBuyResourcesGemCost(resources);
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     /// <summary>
@@ -390,9 +395,18 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     /// PrizeResult.
     /// </summary>
     public void BuyShop(ShopEntry shopEntry, int serverTime, string token, Action<bool, List<PrizeResult>> theEvent) {
+        CmdConsumeDataWithPrizes cmd = new CmdConsumeDataWithPrizes();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.ShopEntry = shopEntry;
+        cmd.Data = token;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void RestorePurchases(int serverTime, string data, Action<bool, List<PrizeResult>> theEvent) {
+        CmdConsumeDataWithPrizes cmd = new CmdConsumeDataWithPrizes();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.Data = data;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void StartHeroCombination(AvatarCombinationEntry combination, HeroData hero1, HeroData hero2, int serverTime, Action<bool> theEvent) {
@@ -441,9 +455,17 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void RollVault(int serverTime, Action<bool, VaultPrizeResult> theEvent) {
+        CmdVaultCollect cmd = new CmdVaultCollect();
+        cmd.UserId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ClaimAchievement(string achievementId, int iteration, int serverTime, Action<bool, PrizeResult> theEvent) {
+        CmdAchievementClaim cmd = new CmdAchievementClaim();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.AchievementId = achievementId;
+        cmd.Iteration = iteration;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void CreateGuild(string name, string description, string logo, GuildMode mode, int minimumHonorPoints, int serverTime, Action<bool, GuildData> theEvent) {
@@ -516,9 +538,16 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void TransmutationOffer(List<TransmutationOffer> offerRequests, int serverTime, Action<bool> theEvent) {
+        CmdTransmutationTrade cmd = new CmdTransmutationTrade();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.Offers = offerRequests;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void TransmutationPull(int serverTime, Action<bool, PrizeData> theEvent) {
+        CmdTransmutationTrade cmd = new CmdTransmutationTrade();
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void SetSessionCookie(string cookie) {

@@ -767,9 +767,13 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 			}
 			else if (command is CmdConsumeGems)
 			{
-                // Only positive gem amounts are accepted; zero and negatives get an error.
-                if (((CmdConsumeGems)command).Amount>0)
+                // Only positive gem amounts the player holds are accepted, and they buy the resources;
+                // zero, negatives and more gems than the player holds get an error.
+                PlayerData playerData = DataCache.GetPlayerData(((CmdConsumeGems)command).PlayerId);
+                if (((CmdConsumeGems)command).Amount>0 && playerData.Gems >= ((CmdConsumeGems)command).Amount)
                 {
+                    playerData.BuyResources(((CmdConsumeGems)command).Resources);
+                    SetPlayerData(playerData);
     				Dictionary<string, object> parameters = new Dictionary<string, object>() ;
     				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
     				
@@ -1174,6 +1178,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 			else if (command is CmdVaultCollect)
 			{
                 CmdVaultCollect cmdVaultCollect = (CmdVaultCollect)command;
+                // A request that names no vault rolls the first one, open to every player offline.
+                if (cmdVaultCollect.VaultId == null) cmdVaultCollect.VaultId = DataCache.MasterListVaults.GetKeys()[0];
                 PlayerData playerData = DataCache.GetPlayerData(cmdVaultCollect.UserId);
                 VaultEntry vaultEntry = DataCache.MasterListVaults.GetEntry(cmdVaultCollect.VaultId);
 
@@ -1196,6 +1202,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                             playerData.Gems-= (int)vaultEntry.CurrencyAmount;
                             break;
                         }
+                        SetPlayerData(playerData);
                     }
                     else
                     {

@@ -17,7 +17,8 @@ public class InventoryAmountData
         string id,
         int amount)
     {
-
+        Id = id;
+        Amount = amount;
     }
 }
 
@@ -32,17 +33,19 @@ public class InventoryData
 
     public InventoryData()
     {
-
+        Gears = new List<InventoryAmountData>();
+        Boosts = new List<InventoryAmountData>();
+        Resources = new List<InventoryAmountData>();
     }
 
     public void AddGear(GearEntry gear)
     {
-
+        Add(Gears, gear.Id, 1);
     }
 
     public void RemoveGear(GearEntry gear)
     {
-
+        Remove(Gears, gear.Id, 1);
     }
 
     public void RemoveAllGears()
@@ -51,12 +54,12 @@ public class InventoryData
 
     public void AddBoost(BoostEntry boost)
     {
-
+        Add(Boosts, boost.Id, 1);
     }
 
     public void RemoveBoost(BoostEntry boost)
     {
-
+        Remove(Boosts, boost.Id, 1);
     }
 
     public void RemoveAllBoosts()
@@ -68,11 +71,12 @@ public class InventoryData
     /// </summary>
     public void AddResources(string resourceId, int amount)
     {
-
+        Add(Resources, resourceId, amount);
     }
 
     public void RemoveResources(string resourceId, int amount)
     {
+        Remove(Resources, resourceId, amount);
     }
 
     public void RemoveAllResources()
@@ -88,7 +92,15 @@ public class InventoryData
         string id,
         int amount)
     {
-        
+        InventoryAmountData item = container.Find(owned => owned.Id == id);
+        if (item == null)
+        {
+            container.Add(new InventoryAmountData(id, amount));
+        }
+        else
+        {
+            item.Amount += amount;
+        }
     }
 
     private static void Remove(
@@ -96,7 +108,12 @@ public class InventoryData
         string id,
         int amount)
     {
-        
+        InventoryAmountData item = container.Find(owned => owned.Id == id);
+        item.Amount -= amount;
+        if (item.Amount <= 0)
+        {
+            container.Remove(item);
+        }
     }
 
     private static void RemoveAll(List<InventoryAmountData> container)

@@ -62,6 +62,9 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
     /// </summary>
     public void Purchase(ShopEntry shopEntry, int serverTime, string context, KongregatePurchaseResultDelegate purchaseCallback)
     {
+        this.purchaseCallback = purchaseCallback;
+        purchaseShopEntry = shopEntry;
+        KongregateAPI.PurchaseItem(ShopMarketMasterList.Instance.GetEntries().Find(market => market.ShopId == shopEntry.Id).MarketId, OnPurchaseSuccessful, OnPurchaseFailed);
     }
 
     private void SetupPurchases()
@@ -73,6 +76,7 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
     /// </summary>
     private void DispatchPurchaseCallback(bool ok, string token)
     {
+        purchaseCallback(ok, purchaseShopEntry, token);
     }
 
     /// <summary>
@@ -96,6 +100,7 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
 
     private void OnPurchaseSuccessful(StoreKitTransaction transaction)
     {
+        DispatchPurchaseCallback(true, transaction.transactionIdentifier);
     }
 
     private void OnProductListRequestFailed(string errorMsg)
@@ -104,5 +109,6 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
 
     private void OnPurchaseFailed(string errorMsg)
     {
+        DispatchPurchaseCallback(false, null);
     }
 }

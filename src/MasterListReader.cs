@@ -8,6 +8,7 @@ using System.Xml.XPath;
 /// Reads a master list from XML: one element per entry under the root, each attribute setting the
 /// entry's field or property of that name, each child element filling a nested object the same way.
 /// Arrays are comma-separated; other values are parsed to the member's type.
+/// A child element for an array of objects holds one element per item.
 /// </summary>
 public static class MasterListReader
 {
@@ -42,11 +43,27 @@ public static class MasterListReader
 		{
 			SetMember(target, child.Name, type =>
 			{
+				if (type.IsArray)
+					return ReadArray(type.GetElementType(), child);
 				object value = Activator.CreateInstance(type);
 				Fill(value, child);
 				return value;
 			});
 		}
+	}
+
+	private static Array ReadArray(Type type, XPathNavigator node)
+	{
+		XPathNodeIterator items = node.SelectChildren(XPathNodeType.Element);
+		Array array = Array.CreateInstance(type, items.Count);
+		int i = 0;
+		foreach (XPathNavigator item in items)
+		{
+			object value = Activator.CreateInstance(type);
+			Fill(value, item);
+			array.SetValue(value, i++);
+		}
+		return array;
 	}
 
 	private static void SetMember(object target, string name, Func<Type, object> read)

@@ -58,6 +58,16 @@ public class PlayerData
     public int newFrozenSlotCost;
     public int TimeWhenFirstBuildingUpgraded;
 
+    /// <summary>
+    /// The store tokens already paid out, so each buys its entry once.
+    /// </summary>
+    private List<string> purchaseTokens = new List<string>();
+
+    /// <summary>
+    /// What each ShopEntryType gives.
+    /// </summary>
+    private static readonly PrizeType[] SHOP_PRIZE_TYPES = { PrizeType.Gems, PrizeType.Gold, PrizeType.Resource, PrizeType.Gear, PrizeType.Boost, PrizeType.Hero };
+
     public PlayerData()
     {
         gold = GameConstants.StartingGold;
@@ -65,6 +75,10 @@ public class PlayerData
         energySinglePlayer = GameConstants.SinglePlayerMaxEnergy;
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
         singlePlayerProgress = new SinglePlayerProgressData();
+        inventory = new InventoryData();
+        achievementsProgress = new AchievementsProgressData();
+        stats = new StatsData();
+        vaultProgress = new VaultProgressData();
     }
 
 
@@ -162,6 +176,16 @@ public class PlayerData
         get { return this.inventory; }
     }
 
+    public VaultProgressData VaultProgress
+    {
+        get { return this.vaultProgress; }
+    }
+
+    public int TransmutationPoints
+    {
+        get { return this.transmutationPoints; }
+    }
+
     public SquadData Squad
     {
         get { return this.squadData; }
@@ -197,6 +221,7 @@ public class PlayerData
 
     public void RollVault(PriceData price)
     {
+        RemovePrice(price);
     }
 
     public void SacrificeHeroes(HeroData heroToEvolve, HeroData[] heroesToSacrifice)
@@ -338,6 +363,10 @@ public class PlayerData
 
     private void RemoveResources(KeyValueCollection resources)
     {
+        foreach (KeyValuePair<string, string> resource in resources)
+        {
+            inventory.RemoveResources(resource.Key, int.Parse(resource.Value));
+        }
     }
 
     public void RemoveGold(int toRemove)
@@ -363,8 +392,25 @@ public class PlayerData
     {
     }
 
+    /// <summary>
+    /// Gold costs a gem for every BuyResourcesGoldPerGem of it, rounded up; any other resource
+    /// BuyResourcesGemsPerResource gems each.
+    /// </summary>
+    public static int GetBuyResourcesGemCost(KeyValueCollection resources)
+    {
+        int cost = 0;
+        foreach (KeyValuePair<string, string> resource in resources)
+        {
+            int amount = int.Parse(resource.Value);
+            cost += resource.Key == ResourceEntry.GOLD_RESOURCE_ID ? (amount + GameConstants.BuyResourcesGoldPerGem - 1) / GameConstants.BuyResourcesGoldPerGem : amount * GameConstants.BuyResourcesGemsPerResource;
+        }
+        return cost;
+    }
+
     public void BuyResources(KeyValueCollection resources)
     {
+        RemoveGems(GetBuyResourcesGemCost(resources));
+        AddBoughtResources(resources);
     }
 
     public void StartGuildUpgrade(GuildUpgradeEntry upgradeEntry, int serverTime)
@@ -374,8 +420,115 @@ public class PlayerData
 
     
     
+    /// <summary>
+    /// Gives a prize of gold, gems, a resource, a gear or a boost; the other prizes are not the wallet's.
+    /// </summary>
+    public void AddPrize(PrizeData prize)
+    {
+        switch (prize.PrizeType)
+        {
+            case PrizeType.Gold:
+                gold += prize.Amount;
+                break;
+            case PrizeType.Gems:
+                AddGems(prize.Amount);
+                break;
+            case PrizeType.Resource:
+                inventory.AddResources(prize.PrizeId, prize.Amount);
+                break;
+            case PrizeType.Gear:
+                inventory.AddGear(GearMasterList.Instance.GetEntry(prize.PrizeId));
+                break;
+            case PrizeType.Boost:
+                inventory.AddBoost(BoostMasterList.Instance.GetEntry(prize.PrizeId));
+                break;
+        }
+    }
+
+    /// <summary>
+    /// An entry sold through a store is paid by the store's token, good once; the others by their price.
+    /// Gives the entry's prize, or null when unpaid.
+    /// </summary>
+    public PrizeData BuyShop(ShopEntry entry, string token)
+    {
+        if (entry.IsIAP ? string.IsNullOrEmpty(token) || purchaseTokens.Contains(token) : gold < entry.CostGold || gems < entry.CostGems)
+        {
+            return null;
+        }
+        if (entry.IsIAP)
+        {
+            purchaseTokens.Add(token);
+        }
+        RemovePrice(new PriceData(entry.CostGold, entry.CostGems));
+        PrizeData prize = PrizeData.Create(SHOP_PRIZE_TYPES[(int)entry.Type], entry.PrizeId, entry.Amount);
+        AddPrize(prize);
+        return prize;
+    }
+
+    /// <summary>
+    /// An achievement's iteration can be claimed once the one before it is and its requirement is met.
+    /// </summary>
+    public bool CanClaimAchievement(AchievementEntry entry)
+    {
+        return achievementsProgress.GetClaimedIteration(entry.AchievementId) == entry.Iteration - 1 && GetAchievementProgress(entry) >= entry.RequirementAmount;
+    }
+
+    /// <summary>
+    /// Gives the achievement's prize, or null when it cannot be claimed.
+    /// </summary>
+    public PrizeData ClaimAchievement(AchievementEntry entry)
+    {
+        if (!CanClaimAchievement(entry))
+        {
+            return null;
+        }
+        achievementsProgress.SetClaimedIteration(entry.AchievementId, entry.Iteration);
+        PrizeData prize = PrizeData.Create((PrizeType)entry.PrizeType, entry.PrizeId, entry.PrizeAmount);
+        AddPrize(prize);
+        return prize;
+    }
+
+    private int GetAchievementProgress(AchievementEntry entry)
+    {
+        switch (entry.RequirementType)
+        {
+            case AchievementRequirementType.BuildingLevel:
+                return buildingsData.GetBuildingData(entry.RequirementId).Level;
+            case AchievementRequirementType.HeroesCount:
+                return squadData.Heroes.Count;
+            case AchievementRequirementType.HonorPoints:
+                return honorPoints;
+            case AchievementRequirementType.SinglePlayerBattlesCount:
+                return stats.sp;
+            case AchievementRequirementType.SinglePlayerBattlesWon:
+                return stats.ws;
+            case AchievementRequirementType.MultiplayerBattlesCount:
+                return stats.mp;
+            case AchievementRequirementType.MultiplayerBattlesWon:
+                return stats.wm;
+            case AchievementRequirementType.QuestArenaBattlesWon:
+                return stats.wq;
+            case AchievementRequirementType.HeroesSacrificedCount:
+                return stats.hs;
+            case AchievementRequirementType.HeroesHiredCount:
+                return stats.hh;
+        }
+        return 0;
+    }
+
     private void AddBoughtResources(KeyValueCollection resources)
     {
+        foreach (KeyValuePair<string, string> resource in resources)
+        {
+            if (resource.Key == ResourceEntry.GOLD_RESOURCE_ID)
+            {
+                gold += int.Parse(resource.Value);
+            }
+            else
+            {
+                inventory.AddResources(resource.Key, int.Parse(resource.Value));
+            }
+        }
     }
        
     public void RemoveFindOpponentCost()
@@ -541,21 +694,79 @@ public class PlayerData
 
     public void SetTransmutationPoints(int tp)
     {
+        transmutationPoints = tp;
     }
 
     /// <summary>
     /// The public overload takes a list of offers; the private overload handles one offer at a
     /// time, by type, id and amount.
     /// </summary>
-    public void TransmutationOffer(List<TransmutationOffer> requestOffers)
+    public bool TransmutationOffer(List<TransmutationOffer> requestOffers)
     {
+        // Refused unless the player holds every item offered.
+        if (!requestOffers.TrueForAll(offer => offer.offerAmount > 0 && GetOwnedAmount(offer.offerType, offer.offerId) >= offer.offerAmount))
+        {
+            return false;
+        }
+        foreach (TransmutationOffer offer in requestOffers)
+        {
+            TransmutationOffer(offer.offerType, offer.offerId, offer.offerAmount);
+        }
+        return true;
+    }
+
+    private int GetOwnedAmount(TransmutationOfferType offerType, string offerId)
+    {
+        List<InventoryAmountData> items = offerType == TransmutationOfferType.Gear ? inventory.Gears : offerType == TransmutationOfferType.Boost ? inventory.Boosts : inventory.Resources;
+        InventoryAmountData item = items.Find(owned => owned.Id == offerId);
+        return item == null ? 0 : item.Amount;
     }
 
     private void TransmutationOffer(TransmutationOfferType offerType, string offerId, int offerAmount)
     {
+        // A resource gives a point for every ResourceAmountPerTransmutationPoints of it; a gear or a boost
+        // its level each.
+        switch (offerType)
+        {
+            case TransmutationOfferType.Resource:
+                inventory.RemoveResources(offerId, offerAmount);
+                transmutationPoints += offerAmount / GameConstants.ResourceAmountPerTransmutationPoints;
+                break;
+            case TransmutationOfferType.Gear:
+                GearEntry gear = GearMasterList.Instance.GetEntry(offerId);
+                for (int i = 0; i < offerAmount; i++)
+                {
+                    inventory.RemoveGear(gear);
+                }
+                transmutationPoints += gear.Level * offerAmount;
+                break;
+            case TransmutationOfferType.Boost:
+                BoostEntry boost = BoostMasterList.Instance.GetEntry(offerId);
+                for (int i = 0; i < offerAmount; i++)
+                {
+                    inventory.RemoveBoost(boost);
+                }
+                transmutationPoints += boost.Level * offerAmount;
+                break;
+        }
     }
 
-    public void TransmutationPull()
+    public PrizeData TransmutationPull()
     {
+        // Each of TransmutationPointTresholds reached is a tier; one of its tier's rows gives a gear or a
+        // boost of a level within the row's, for all the points.
+        int tier = System.Array.FindAll(GameConstants.TransmutationPointTresholds, threshold => transmutationPoints >= threshold).Length;
+        if (tier == 0)
+        {
+            return null;
+        }
+        TransmutationPrizeEntry row = TransmutationPrizesMasterList.Instance.GetEntries().FindAll(entry => entry.Tier == tier).GetRandom();
+        string prizeId = (PrizeType)row.PrizeType == PrizeType.Gear
+            ? GearMasterList.Instance.GetEntries().FindAll(gear => gear.Level >= row.PrizeMinLevel && gear.Level <= row.PrizeMaxLevel).GetRandom().Id
+            : BoostMasterList.Instance.GetEntries().FindAll(boost => boost.Level >= row.PrizeMinLevel && boost.Level <= row.PrizeMaxLevel).GetRandom().Id;
+        PrizeData prize = PrizeData.Create((PrizeType)row.PrizeType, prizeId, 1);
+        AddPrize(prize);
+        SetTransmutationPoints(0);
+        return prize;
     }
 }

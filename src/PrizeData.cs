@@ -14,6 +14,15 @@ public class PrizeData
     public int EndTime;
     public PrizeOrigin Origin;
 
+    public static PrizeData Create(PrizeType prizeType, string prizeId, int amount)
+    {
+        PrizeData prize = new PrizeData();
+        prize.PrizeType = prizeType;
+        prize.PrizeId = prizeId;
+        prize.Amount = amount;
+        return prize;
+    }
+
     public static PrizeData CreateInstanceHeroXp(string instanceId, string heroId)
     {
         PrizeData prize = new PrizeData();

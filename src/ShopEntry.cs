@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// Amount, the costs and PrizeId are private and are filled only through SetShopEntryFromJson.
+/// Amount, the costs and PrizeId are read-only outside the entry, which fills them.
 /// </summary>
 [Serializable]
 public class ShopEntry : MasterListEntry
@@ -11,13 +11,13 @@ public class ShopEntry : MasterListEntry
 	public string Description;
 	public bool Enabled;
 	public ShopEntryType Type;
-	private int Amount;
+	public int Amount { get; private set; }
 	public string Icon;
 	public string IconGroup;
-	private int CostGold;
-	private int CostGems;
+	public int CostGold { get; private set; }
+	public int CostGems { get; private set; }
 	public bool IsIAP;
-	private string PrizeId;
+	public string PrizeId { get; private set; }
 	public int MinLevel;
 	public int MaxLevel;
 	public int MinQuality;

@@ -40,5 +40,7 @@ public class StatsData {
 	/// <summary>
 	/// Clear is meant to reset every counter to zero.
 	/// </summary>
-	public void Clear() {}
+	public void Clear() {
+		sp = ws = mp = wm = qm = wq = gm = gb = gs = up = hs = hh = cg = 0;
+	}
 }

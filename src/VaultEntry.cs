@@ -2,4 +2,5 @@ public class VaultEntry : MasterListEntry
 {
 	public VaultCurrencyType CurrencyType;
 	public int CurrencyAmount;
+	public VaultPrizeData[] VaultPrizes;
 }

@@ -103,7 +103,11 @@ public class TransmutationOffer
 	{}
 
 	public TransmutationOffer(TransmutationOfferType offerType, string offerId, int offerAmount)
-	{}
+	{
+		this.offerType = offerType;
+		this.offerId = offerId;
+		this.offerAmount = offerAmount;
+	}
 }
 
 public class VaultPrizeResult
@@ -366,12 +370,40 @@ public class CmdCampaignUnfreezeHero : GameServerCommand
 
 public class CmdConsumeDataWithPrizes : GameServerCommand
 {
+	public string PlayerId;
+	public ShopEntry ShopEntry;
+	public string Data;
+
 	public CmdConsumeDataWithPrizes() : base("CmdConsumeDataWithPrizes")
 	{}
 
+	/// <summary>
+	/// Buys ShopEntry with Data as its store token; without an entry, Data lists restored purchases as
+	/// "token:product" pairs and each buys the entry its product sells. Answers the prizes given; a purchase
+	/// that gives none is refused.
+	/// </summary>
 	public GameServerCommandResponse CreateResponse(string cookie)
 	{
-		return null;
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		List<PrizeResult> results = new List<PrizeResult>();
+		Action<ShopEntry, string> buy = (entry, token) =>
+		{
+			PrizeData prize = player.BuyShop(entry, token);
+			if (prize != null)
+				results.Add(new PrizeResult { prizeData = prize, sourceId = entry.Id });
+		};
+		if (ShopEntry != null)
+			buy(ShopEntry, Data);
+		else
+			foreach (KeyValuePair<string, string> purchase in KeyValueCollection.Parse(Data))
+			{
+				ShopMarketEntry market = DataCache.MasterListShopMarket.GetEntries().Find(entry => entry.MarketId == purchase.Value);
+				if (market != null)
+					buy(DataCache.MasterListShop.GetEntry(market.ShopId), purchase.Key);
+			}
+		DataCache.SetPlayerData(player);
+		userData = results;
+		return new GameServerCommandResponse(Id, ShopEntry == null || results.Count > 0 ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
 	}
 }
 
@@ -386,6 +418,8 @@ public class CmdConsumeGold : GameServerCommand
 public class CmdConsumeGems : GameServerCommand
 {
 	public int Amount;
+	public string PlayerId;
+	public KeyValueCollection Resources;
 
 	public CmdConsumeGems() : base("CmdConsumeGems")
 	{}
@@ -529,12 +563,24 @@ public class CmdAltarRecruit : GameServerCommand
 
 public class CmdAchievementClaim : GameServerCommand
 {
+	public string PlayerId;
+	public string AchievementId;
+	public int Iteration;
+
 	public CmdAchievementClaim() : base("CmdAchievementClaim")
 	{}
 
+	/// <summary>
+	/// Answers the prize of the achievement's iteration, refused unless the player can claim it.
+	/// </summary>
 	public GameServerCommandResponse CreateResponse(string cookie)
 	{
-		return null;
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		AchievementEntry entry = DataCache.MasterListAchievements.GetEntries().Find(achievement => achievement.AchievementId == AchievementId && achievement.Iteration == Iteration);
+		PrizeData prize = entry == null ? null : player.ClaimAchievement(entry);
+		DataCache.SetPlayerData(player);
+		userData = new PrizeResult { prizeData = prize, sourceId = AchievementId };
+		return new GameServerCommandResponse(Id, prize != null ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
 	}
 }
 
@@ -546,12 +592,22 @@ public class CmdMasterFeedData : GameServerCommand
 
 public class CmdTransmutationTrade : GameServerCommand
 {
+	public string PlayerId;
+	public List<TransmutationOffer> Offers;
+
 	public CmdTransmutationTrade() : base("CmdTransmutationTrade")
 	{}
 
+	/// <summary>
+	/// Offers trade the player's items for transmutation points; without offers it is a pull, which
+	/// answers the prize the points give. Either is refused when the player cannot make it.
+	/// </summary>
 	public GameServerCommandResponse CreateResponse(string cookie)
 	{
-		return null;
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		bool done = Offers != null ? player.TransmutationOffer(Offers) : (userData = player.TransmutationPull()) != null;
+		DataCache.SetPlayerData(player);
+		return new GameServerCommandResponse(Id, done ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
 	}
 }
 
@@ -602,8 +658,23 @@ public class CmdVaultCollect : GameServerCommand
 	public CmdVaultCollect() : base("CmdVaultCollect")
 	{}
 
+	/// <summary>
+	/// Gives one of the vault's prizes not yet won as often as the vault holds it; once all are, the vault
+	/// is filled again as a new instance.
+	/// </summary>
 	public GameServerCommandResponse CreateResponse(MasterListVaults vaults, string cookie)
 	{
-		return null;
+		PlayerData player = DataCache.GetPlayerData(UserId);
+		VaultProgressData progress = player.VaultProgress;
+		List<VaultPrizeData> prizes = new List<VaultPrizeData>(vaults.GetEntry(VaultId).VaultPrizes);
+		List<VaultPrizeData> left = prizes.FindAll(prize => progress.GetWonCount(prize.Id) < prize.Amount);
+		VaultPrizeData won = (left.Count > 0 ? left : prizes).GetRandom();
+		progress.IncrementPrizeWonCount(left.Count > 0 ? progress.InstanceId : progress.InstanceId + 1, won.Id);
+		VaultPrizeResult result = new VaultPrizeResult();
+		result.prizeData = PrizeData.Create((PrizeType)won.PrizeType, won.PrizeId, won.PrizeAmount);
+		result.vaultPrizeId = won.Id;
+		player.AddPrize(result.prizeData);
+		userData = result;
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for the StoreKit in-app purchase plugin: a completed purchase.
 public class StoreKitTransaction
 {
+    public string transactionIdentifier;
 }
