@@ -15,6 +15,15 @@ public class BlackLordInfo : MonoBehaviorSingleton<BlackLordInfo>
 	}
 
 	/// <summary>
+	/// The backend's address on this machine, from the setting BLACKLORD_BACKEND_ADDRESS; null when
+	/// unset, and the game then runs on the offline backend.
+	/// </summary>
+	public static string BackendAddress
+	{
+		get { return System.Environment.GetEnvironmentVariable("BLACKLORD_BACKEND_ADDRESS"); }
+	}
+
+	/// <summary>
 	/// Unity serializes enum fields by numeric value, so renumbering these changes the backend
 	/// picked by scenes already saved.
 	/// </summary>

@@ -41,7 +41,10 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	protected override void Initialize()
 	{
 		state = GameState.LoadingGame;
-		new GameObject("GameServer").AddComponent<GameServer>();
+		GameObject serverObject = new GameObject("GameServer");
+		serverObject.SetActive(false);
+		serverObject.AddComponent<GameServer>().clientProtocolType = BlackLordInfo.BackendAddress == null ? GameServerClientProtocolType.Dummy : GameServerClientProtocolType.BlackLord;
+		serverObject.SetActive(true);
 		new GameObject("SimulationView").AddComponent<SimulationView>();
 		new GameObject("CameraDirector").AddComponent<CameraDirector>();
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -71,6 +72,14 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         get { return GameManager.Instance.LoginData.playerData; }
     }
 
+    public string SessionCookie {
+        get { return sessionCookie; }
+    }
+
+    public string PlayerId {
+        get { return PlayerPrefs.GetString(PLAYER_ID_KEY); }
+    }
+
     /// <summary>
     /// Two overloads: one for callbacks that carry only the bool, and a generic one for callbacks
     /// that also carry a typed result. flushQueue defaults to false.
@@ -80,7 +89,10 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     void EnqueueCommand<T1>(GameServerCommand cmd, Action<bool, T1> theEvent, bool flushQueue = false) {
-        cmd.OnResponseOkCallback = (parameters, userData) => theEvent(true, (T1)userData);
+        cmd.OnResponseOkCallback = (parameters, userData) => {
+            TakeOverPlayerData(parameters);
+            theEvent(true, (T1)userData);
+        };
         cmd.OnResponseErrorCallback = (status, errorDescription) => {
             if (status == GameServerCommandResponseStatus.ServerError)
                 SetError(errorDescription, GameServerErrorType.Error);
@@ -90,6 +102,15 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         client.EnqueueCommand(cmd);
         if (flushQueue)
             client.FlushQueue();
+    }
+
+    /// <summary>
+    /// The offline backend changes the session's player itself; the online one sends it back as JSON.
+    /// </summary>
+    void TakeOverPlayerData(Dictionary<string, object> parameters) {
+        object playerData;
+        if (parameters != null && parameters.TryGetValue(ResponseParam.PlayerData, out playerData) && playerData is Hashtable && GameManager.Instance.LoginData != null)
+            ParametersUtil.SetFromJson(Player, (Hashtable)playerData);
     }
 
     public void ReadPlayerData(string playerId, Action<bool, PlayerData> theEvent) {

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 
 /// <summary>
 /// Transport base. Dispatch, Update and Disconnect are public, and subclasses supply DoDispatch,
@@ -66,20 +68,62 @@ public class GameServerClientProtocolBlacklord : GameServerClientProtocol
 	private UnityEngine.WWW www;
 	private GameServerCommand[] commands;
 
+	/// <summary>
+	/// Seconds of Time.time a batch waits for its reply.
+	/// </summary>
+	public const float TIMEOUT = 30.0f;
+
+	private float timeoutTime;
+
 	public GameServerClientProtocolBlacklord()
 	{
 	}
 
 	protected override void DoDispatch(GameServerCommand[] commands)
 	{
+		GameServerBatchCommands batch = new GameServerBatchCommands();
+		batch.cookie = GameServer.Instance.SessionCookie;
+		batch.playerId = GameServer.Instance.PlayerId;
+		batch.commands = commands;
+		this.commands = commands;
+		www = new UnityEngine.WWW(BlackLordInfo.BackendAddress, Encoding.UTF8.GetBytes(ParametersUtil.Serialize(batch)));
+		timeoutTime = UnityEngine.Time.time + TIMEOUT;
 	}
 
+	/// <summary>
+	/// A failed or late reply fails each command of the batch as a server error. The reply's time is
+	/// taken after the callbacks, where login takes the game's own clock.
+	/// </summary>
 	protected override void DoUpdate()
 	{
+		if (www == null || (!www.isDone && UnityEngine.Time.time < timeoutTime))
+			return;
+		GameServerBatchCommandsResponse batch = new GameServerBatchCommandsResponse();
+		if (www.isDone && www.error == null)
+		{
+			batch = (GameServerBatchCommandsResponse)ParametersUtil.FromJson(ParametersUtil.Parse(www.text), typeof(GameServerBatchCommandsResponse));
+		}
+		else
+		{
+			batch.responses = new GameServerCommandResponse[commands.Length];
+			for (int i = 0; i < commands.Length; i++)
+			{
+				batch.responses[i] = new GameServerCommandResponse(commands[i].Id, GameServerCommandResponseStatus.ServerError, null);
+				batch.responses[i].SetError(www.isDone ? www.error : "No reply from " + www.url + " in " + TIMEOUT + " seconds");
+			}
+		}
+		DoDisconnect();
+		HandleResponses(batch.responses);
+		if (LOG_STATS)
+			UnityEngine.Debug.Log("Batch of " + batch.responses.Length + " replies, " + batch.cpuTime + " ms on the server");
+		if (batch.time != 0)
+			GameServer.Instance.SetServerTime(DateTimeOffset.FromUnixTimeSeconds(batch.time).UtcDateTime);
 	}
 
 	protected override void DoDisconnect()
 	{
+		www = null;
+		commands = null;
 	}
 }
 

@@ -901,6 +901,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					playerData.TimeWhenFirstBuildingUpgraded = serverTime;
 				}
 
+                parameters.Add(ResponseParam.PlayerData, player);
                 response = new GameServerCommandResponse(command.Id, started ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, parameters);
                 SetPlayerData(player);
                 
@@ -953,6 +954,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				PlayerData player = DataCache.GetPlayerData(buildingData.PlayerId);
 				bool ended = cmdBuildingUpgradeComplete.Speedup ? player.SpeedupUpgradeBuilding(building, player.Squad, serverTime) : player.EndUpgradeBuilding(building, player.Squad, serverTime);
 				SetPlayerData(player);
+				parameters.Add(ResponseParam.PlayerData, player);
 				
 				response = new GameServerCommandResponse(command.Id, ended ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, parameters);
 				

@@ -29,6 +29,12 @@ public class GameServerCommand
 		commandParameters = new Dictionary<string, object>();
 	}
 	
+	public string Name
+	{
+		get
+		{ return name; }
+	}
+
 	public int Id
 	{
 		get

@@ -1,6 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.Json;
 using System.Xml.XPath;
 using DeterministicSimulation;
 using UnityEngine;
@@ -57,7 +61,8 @@ public abstract class CmdReadMasterList<T, E> : GameServerCommand where T : Mast
 }
 
 /// <summary>
-/// Reads a master list whose entries arrive as entry objects, as the dummy server sends them.
+/// Reads a master list whose entries arrive as entry objects, as the dummy server sends them, or as
+/// the backend's JSON.
 /// </summary>
 public class CmdReadMasterListEntries<T, E> : CmdReadMasterList<T, E> where T : MasterList<T, E>, new() where E : MasterListEntry
 {
@@ -66,12 +71,174 @@ public class CmdReadMasterListEntries<T, E> : CmdReadMasterList<T, E> where T : 
 
 	protected override E CreateEntry(object entryObj)
 	{
-		return (E)entryObj;
+		return (E)ParametersUtil.FromJson(entryObj, typeof(E));
 	}
 }
 
+/// <summary>
+/// Parameters as the backend's JSON: an object is a Hashtable of its fields with an "$id" (met again,
+/// {"$ref": that id}), a collection an ArrayList, and a value of another type than its field's also
+/// names its "$type". Each parameter is a JSON value of its own.
+/// </summary>
 public class ParametersUtil
 {
+	private const BindingFlags FIELDS = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+	public static string Serialize(object value)
+	{
+		return JsonSerializer.Serialize(ToJson(value));
+	}
+
+	public static object Parse(string text)
+	{
+		return Parse(JsonDocument.Parse(text).RootElement);
+	}
+
+	/// <summary>
+	/// A command goes as its name, id and public fields.
+	/// </summary>
+	public static object ToJson(object value)
+	{
+		return ToJson(value, value == null ? null : value.GetType(), new Dictionary<object, string>(ReferenceEqualityComparer.Instance));
+	}
+
+	/// <summary>
+	/// A value that already is of the type, as the dummy server's are, comes back as it is.
+	/// </summary>
+	public static object FromJson(object json, Type type)
+	{
+		return FromJson(json, type, null, new Dictionary<string, object>());
+	}
+
+	/// <summary>
+	/// Fills target, and the objects it holds, in place.
+	/// </summary>
+	public static void SetFromJson(object target, Hashtable json)
+	{
+		FromJson(json, target.GetType(), target, new Dictionary<string, object>());
+	}
+
+	private static object Parse(JsonElement element)
+	{
+		switch (element.ValueKind)
+		{
+			case JsonValueKind.Object:
+				Hashtable ht = new Hashtable();
+				foreach (JsonProperty property in element.EnumerateObject())
+					ht[property.Name] = Parse(property.Value);
+				return ht;
+			case JsonValueKind.Array:
+				ArrayList list = new ArrayList();
+				foreach (JsonElement item in element.EnumerateArray())
+					list.Add(Parse(item));
+				return list;
+			case JsonValueKind.String:
+				return element.GetString();
+			case JsonValueKind.Number:
+				long number;
+				return element.TryGetInt64(out number) ? (object)number : element.GetDouble();
+			case JsonValueKind.Null:
+				return null;
+			default:
+				return element.GetBoolean();
+		}
+	}
+
+	private static Type[] ItemTypes(Type type, string generic)
+	{
+		Type found = type.GetInterface(generic);
+		return found == null ? new Type[] { typeof(object), typeof(object) } : found.GetGenericArguments();
+	}
+
+	private static object ToJson(object value, Type type, Dictionary<object, string> ids)
+	{
+		if (value == null || value is Delegate)
+			return null;
+		if (value is string || value.GetType().IsPrimitive || value is Hashtable || value is ArrayList)
+			return value;
+		GameServerCommand command = value as GameServerCommand;
+		if (command != null)
+		{
+			Hashtable parameters = new Hashtable();
+			foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				parameters[field.Name] = ToJson(field.GetValue(value), field.FieldType, new Dictionary<object, string>(ReferenceEqualityComparer.Instance));
+			return new Hashtable { { "name", command.Name }, { "id", command.Id }, { "commandParameters", parameters } };
+		}
+		if (value.GetType() != type)
+			return new Hashtable { { "$type", value.GetType().AssemblyQualifiedName }, { "$value", ToJson(value, value.GetType(), ids) } };
+		if (value is Enum)
+			return Convert.ToInt64(value);
+		if (value is IDictionary)
+		{
+			Type[] types = ItemTypes(type, "IDictionary`2");
+			Hashtable ht = new Hashtable();
+			foreach (DictionaryEntry entry in (IDictionary)value)
+				ht[Convert.ToString(entry.Key, CultureInfo.InvariantCulture)] = ToJson(entry.Value, types[1], ids);
+			return ht;
+		}
+		if (value is IEnumerable)
+		{
+			ArrayList list = new ArrayList();
+			foreach (object item in (IEnumerable)value)
+				list.Add(ToJson(item, ItemTypes(type, "IEnumerable`1")[0], ids));
+			return list;
+		}
+		string id;
+		if (ids.TryGetValue(value, out id))
+			return new Hashtable { { "$ref", id } };
+		id = ids.Count.ToString();
+		ids[value] = id;
+		Hashtable json = new Hashtable { { "$id", id } };
+		foreach (FieldInfo field in type.GetFields(FIELDS))
+			json[field.Name] = ToJson(field.GetValue(value), field.FieldType, ids);
+		return json;
+	}
+
+	private static object FromJson(object json, Type type, object target, Dictionary<string, object> ids)
+	{
+		Hashtable ht = json as Hashtable;
+		if (ht != null && ht.ContainsKey("$type"))
+			return FromJson(ht["$value"], Type.GetType((string)ht["$type"]), null, ids);
+		if (json == null || type == typeof(object) || (ht == null && type.IsInstanceOfType(json)))
+			return json;
+		if (ht != null && ht.ContainsKey("$ref"))
+			return ids[(string)ht["$ref"]];
+		if (type.IsEnum)
+			return json is string ? Enum.Parse(type, (string)json) : Enum.ToObject(type, json);
+		ArrayList items = json as ArrayList;
+		if (items != null)
+		{
+			Type itemType = ItemTypes(type, "IEnumerable`1")[0];
+			IList list = type.IsArray ? Array.CreateInstance(itemType, items.Count) : (IList)Activator.CreateInstance(type);
+			for (int i = 0; i < items.Count; i++)
+			{
+				object item = FromJson(items[i], itemType, null, ids);
+				if (type.IsArray)
+					list[i] = item;
+				else
+					list.Add(item);
+			}
+			return list;
+		}
+		if (ht == null)
+			return Convert.ChangeType(json, type, CultureInfo.InvariantCulture);
+		if (typeof(IDictionary).IsAssignableFrom(type))
+		{
+			Type[] types = ItemTypes(type, "IDictionary`2");
+			IDictionary dictionary = (IDictionary)Activator.CreateInstance(type);
+			foreach (DictionaryEntry entry in ht)
+				dictionary[FromJson(entry.Key, types[0], null, ids)] = FromJson(entry.Value, types[1], null, ids);
+			return dictionary;
+		}
+		target = target ?? RuntimeHelpers.GetUninitializedObject(type);
+		ids[(string)ht["$id"]] = target;
+		foreach (FieldInfo field in target.GetType().GetFields(FIELDS))
+		{
+			if (ht.ContainsKey(field.Name))
+				field.SetValue(target, FromJson(ht[field.Name], field.FieldType, field.GetValue(target), ids));
+		}
+		return target;
+	}
 }
 
 public class UpdateMultiPlayerBattleDataResultResponse
@@ -126,7 +293,10 @@ public class CmdLogin : GameServerCommand
 		LoginData loginData = new LoginData();
 		loginData.status = LoginStatus.Ok;
 		loginData.serverVersion = GameConstants.ServerGameVersion;
-		loginData.playerData = (PlayerData)response.Parameters[ResponseParam.PlayerData];
+		loginData.playerData = (PlayerData)ParametersUtil.FromJson(response.Parameters[ResponseParam.PlayerData], typeof(PlayerData));
+		object sessionCookie;
+		response.Parameters.TryGetValue(ResponseParam.SessionCookie, out sessionCookie);
+		loginData.sessionCookie = (string)sessionCookie;
 		userData = loginData;
 	}
 }
