@@ -47,6 +47,11 @@ public static class DataCache
 	public static MasterListTransmutationOffer MasterListTransmutationOffer;
 	public static MasterListVaults MasterListVaults;
 	public static MasterListShopChestRates MasterListShopChestRates;
+	/// <summary>
+	/// The quests with their templates; their start and end times count the seconds since the backend
+	/// started.
+	/// </summary>
+	public static QuestData[] Quests;
 
 	private static Dictionary<string, PlayerData> players = new Dictionary<string, PlayerData>();
 	private static Dictionary<string, MultiplayerBattleData> battles = new Dictionary<string, MultiplayerBattleData>();
@@ -95,6 +100,7 @@ public static class DataCache
 		MasterListTransmutationOffer = LoadMasterList<MasterListTransmutationOffer, VaultEntry>();
 		MasterListVaults = LoadMasterList<MasterListVaults, VaultEntry>();
 		MasterListShopChestRates = LoadMasterList<MasterListShopChestRates, ShopChestRateMasterListEntry>();
+		Quests = MasterListReader.ReadArray<QuestData>(((TextAsset)Resources.Load("Data/Quests")).text);
 
 		foreach (ConstantEntry constant in MasterListGameConstants.GetEntries())
 			GameConstants.SetValue(constant.Id, constant.Value);
@@ -179,6 +185,14 @@ public static class DataCache
 	public static bool HasBattleData(string opponentId)
 	{
 		return battles.ContainsKey(opponentId);
+	}
+
+	/// <summary>
+	/// The quest that runs now, by the backend's clock.
+	/// </summary>
+	public static QuestData GetRunningQuest()
+	{
+		return System.Array.Find(Quests, quest => quest.StartTime <= Time.realtimeSinceStartup && Time.realtimeSinceStartup < quest.EndTime);
 	}
 
 	public static string GetRndHeroId()

@@ -54,13 +54,29 @@ public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
 		return 0;
 	}
 
+	/// <summary>
+	/// The quest the login gave, while the client still counts time in it.
+	/// </summary>
 	protected override bool OnCanShowPopup()
 	{
-		return false;
+		QuestData quest = GameManager.Instance.LoginData.activeQuest;
+		return quest != null && quest.GetSecondsLeft(GameServer.Instance.ServerTime) > 0;
 	}
 
+	/// <summary>
+	/// The popup shows once the quest's template is read.
+	/// </summary>
 	protected override void OnShowPopup()
 	{
+		QuestData quest = GameManager.Instance.LoginData.activeQuest;
+		GameServer.Instance.GetQuestTemplate(quest.Id, (ok, template) =>
+		{
+			if (ok)
+			{
+				quest.Template = template;
+				GUI3DPopupManager.Instance.ShowPopup(NewQuestPopup.POPUP_NAME, null, quest);
+			}
+		});
 	}
 }
 /// <summary>

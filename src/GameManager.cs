@@ -238,7 +238,11 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 				server.UpdateGuildBattleResult((GuildBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
 				break;
 			case GameMode.QuestArena:
-				server.UpdateQuestArenaBattleResult((QuestArenaBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				server.UpdateQuestArenaBattleResult((QuestArenaBattleData)battleData, userEvents, (ok, response) =>
+				{
+					battlePrizes = ok ? response.prizes : null;
+					OnBattleResultUpdated(ok);
+				});
 				break;
 			case GameMode.SinglePlayer:
 				server.UpdateSinglePlayerBattleResult(server.ServerTime, (SinglePlayerBattleData)battleData, userEvents, (ok, response) =>

@@ -166,9 +166,19 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void CreateQuestArenaBattle(QuestData questData, int battleTime, Action<bool, QuestArenaBattleData> theEvent) {
+        CmdCreateQuestArenaBattleData cmd = new CmdCreateQuestArenaBattleData();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.QuestId = questData.Id;
+        cmd.BattleTime = battleTime;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void UpdateQuestArenaBattleResult(QuestArenaBattleData battleData, BattleUserEventData[] userEvents, Action<bool, QuestArenaUpdateResultData> theEvent) {
+        CmdQuestArenaCollect cmd = new CmdQuestArenaCollect();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.BattleData = battleData;
+        cmd.UserEvents = userEvents;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void FindOpponent(Action<bool, FindOpponentResultData> theEvent) {
@@ -377,6 +387,9 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void GetQuestTemplate(string questId, Action<bool, QuestTemplateData> theEvent) {
+        CmdGetQuestTemplate cmd = new CmdGetQuestTemplate();
+        cmd.QuestId = questId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void NextTutorialStep(int serverTime, Action<bool> theEvent) {

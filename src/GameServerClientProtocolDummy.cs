@@ -54,6 +54,23 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
         DataCache.SetPlayerData(playerData);
 	}
 	
+	/// <summary>
+	/// The quest running now as a player gets it at login: its times in Unix seconds, its template left
+	/// to GetQuestTemplate.
+	/// </summary>
+	private static QuestData GetActiveQuest()
+	{
+		QuestData running = DataCache.GetRunningQuest();
+		if (running == null)
+			return null;
+		QuestData quest = new QuestData();
+		quest.Id = running.Id;
+		quest.QuestTemplateId = running.QuestTemplateId;
+		quest.StartTime = ((float)running.StartTime).ConvertToUnixSecondsUTC();
+		quest.EndTime = ((float)running.EndTime).ConvertToUnixSecondsUTC();
+		return quest;
+	}
+
 	private void DeletePlayerData(string playerId)
 	{
 		if (DataCache.HasPlayerData(playerId))
@@ -152,6 +169,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 									Dictionary<string, object> parameters = new Dictionary<string, object>() {{ "playerData", playerData}, {"squadData", squadData}, {"debugInfo", debugInfo}};
 									response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
 								}
+								response.Parameters[ResponseParam.ActiveQuest] = GetActiveQuest();
 
 
                                 // Create response.
@@ -297,6 +315,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 								};
 								response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
 							}
+							response.Parameters[ResponseParam.ActiveQuest] = GetActiveQuest();
 
 	                        // The player is stored in the cache only after the response is built.
 	                        // The next login with this id takes the returning-player path and its
@@ -796,6 +815,18 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					SetPlayerData(playerData);
 				}
 				responses[i] = new GameServerCommandResponse(command.Id, paid ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
+			}
+			else if (command is CmdCreateQuestArenaBattleData)
+			{
+				responses[i] = ((CmdCreateQuestArenaBattleData)command).ExecuteBattle();
+			}
+			else if (command is CmdQuestArenaCollect)
+			{
+				responses[i] = ((CmdQuestArenaCollect)command).CreateResponse();
+			}
+			else if (command is CmdGetQuestTemplate)
+			{
+				responses[i] = ((CmdGetQuestTemplate)command).CreateResponse();
 			}
 			else if (command is CmdConsumeSpEnergy)
 			{

@@ -6,8 +6,9 @@ using System.Xml.XPath;
 
 /// <summary>
 /// Reads a master list from XML: one element per entry under the root, each attribute setting the
-/// entry's field or property of that name, each child element filling a nested object the same way.
-/// Arrays are comma-separated; other values are parsed to the member's type.
+/// entry's field or property of that name, each child element filling a nested object the same way,
+/// or an array with an item for each of its elements. Arrays in attributes are comma-separated; other
+/// values are parsed to the member's type.
 /// </summary>
 public static class MasterListReader
 {
@@ -26,6 +27,27 @@ public static class MasterListReader
 		return masterList;
 	}
 
+	/// <summary>
+	/// Reads the elements under the root, one E each.
+	/// </summary>
+	public static E[] ReadArray<E>(string xml)
+	{
+		return (E[])ReadArray(typeof(E), new XPathDocument(new StringReader(xml)).CreateNavigator().SelectSingleNode("/*"));
+	}
+
+	private static Array ReadArray(Type type, XPathNavigator node)
+	{
+		XPathNodeIterator children = node.SelectChildren(XPathNodeType.Element);
+		Array array = Array.CreateInstance(type, children.Count);
+		while (children.MoveNext())
+		{
+			object item = Activator.CreateInstance(type);
+			Fill(item, children.Current);
+			array.SetValue(item, children.CurrentPosition - 1);
+		}
+		return array;
+	}
+
 	private static void Fill(object target, XPathNavigator node)
 	{
 		XPathNavigator attribute = node.Clone();
@@ -42,6 +64,8 @@ public static class MasterListReader
 		{
 			SetMember(target, child.Name, type =>
 			{
+				if (type.IsArray)
+					return ReadArray(type.GetElementType(), child);
 				object value = Activator.CreateInstance(type);
 				Fill(value, child);
 				return value;

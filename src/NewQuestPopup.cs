@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class NewQuestPopup : MonoBehaviour
 {
+	public const string POPUP_NAME = "NewQuestPopup";
+
 	GUI3DPopup popup;
 	
 	public GUI3DText titleText;
@@ -21,21 +24,34 @@ public class NewQuestPopup : MonoBehaviour
 		
 	public void Awake()
 	{
+		popup = GetComponent<GUI3DPopup>();
+		openQuestButton.AddEventListener<GUI3DOnReleaseEvent>(OnOpenQuestClick);
 	}
 	
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		questData = (QuestData)Params[0];
+		titleText.Text = questData.Template.Name;
+		descriptionText.Text = questData.Template.Description;
 	}
 
 	public void Update()
 	{
+		if (Time.time >= nextQuestTimeUpdate)
+		{
+			UpdateTime();
+		}
 	}
 
 	private void UpdateTime()
 	{
+		timeText.Text = TimeSpan.FromSeconds(questData.GetSecondsLeft(GameServer.Instance.ServerTime)).ToString();
+		nextQuestTimeUpdate = Time.time + 1;
 	}
 
 	private void OnOpenQuestClick(GUI3DOnReleaseEvent evt)
 	{
+		popup.Close(GUI3DPopupManager.PopupResult.Positive);
+		questData.Template.GoQuestScreen(false);
 	}
 }

@@ -65,6 +65,7 @@ public class PlayerData
         energySinglePlayer = GameConstants.SinglePlayerMaxEnergy;
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
         singlePlayerProgress = new SinglePlayerProgressData();
+        questProgress = new QuestProgressData();
     }
 
 
@@ -130,6 +131,11 @@ public class PlayerData
     public SinglePlayerProgressData SinglePlayerProgress
     {
         get { return this.singlePlayerProgress; }
+    }
+
+    public QuestProgressData QuestProgress
+    {
+        get { return this.questProgress; }
     }
 
     public int SelectOpponentCost
@@ -431,6 +437,33 @@ public class PlayerData
 
     public void UpdateFromQuestArenaBattleResult(QuestArenaBattleData battleData, List<HeroData> killedEnemies)
     {
+        // A win counts for the quest, and a tier it reaches pays its gold or gems; the deployed heroes
+        // gain their XP, and the tier's gold and the killed enemies' loot come in up to the gold capacity.
+        int loot = 0;
+        if (battleData.result.result == BattleResultDataType.PlayerWon)
+        {
+            questProgress.IncrementWonCount(battleData.questId, 1);
+            QuestTemplateArenaTierData tier = System.Array.Find(battleData.template.Tiers, t => t.WinAmount == questProgress.GetWonCount(battleData.questId));
+            if (tier != null && tier.ServerPrize.PrizeType == ServerPrizeType.Gold)
+            {
+                loot += tier.ServerPrize.PrizeAmount;
+            }
+            else if (tier != null && tier.ServerPrize.PrizeType == ServerPrizeType.Gems)
+            {
+                AddGems(tier.ServerPrize.PrizeAmount);
+            }
+        }
+        int enemyLevels = 0;
+        foreach (HeroData enemy in battleData.EnemySquadData.Heroes)
+        {
+            enemyLevels += enemy.Level;
+        }
+        squadData.UpdateFromQuestArenaBattleResult(battleData, enemyLevels / battleData.EnemySquadData.Heroes.Count);
+        foreach (HeroData enemy in killedEnemies)
+        {
+            loot += AvatarLevelParametersMasterList.Instance.GetEntry(enemy.Level.ToString()).LootGold;
+        }
+        gold = System.Math.Max(gold, System.Math.Min(gold + loot, goldCapacity));
     }
 
     public void SellGear(GearEntry gear, SquadData squadData)

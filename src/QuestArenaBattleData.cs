@@ -6,7 +6,9 @@ public class QuestArenaBattleData : BattleData
     public string questId;
     public int wonPlayCount;
     public QuestTemplateData template;
+    public SquadData enemySquadData;
     public override string EnemyName { get { return null; } }
+    public override SquadData EnemySquadData { get { return enemySquadData; } }
 }
 
 public class QuestArenaUpdateResultData

@@ -16,5 +16,9 @@ public class QuestArenaPositionButton : GUI3DObject
 	/// </summary>
 	public void Init(QuestTemplateArenaTierData tierData, bool won, bool showBackground)
 	{
+		wonAmountText.Text = tierData.WinAmount.ToString();
+		checkIcon.gameObject.SetActive(won);
+		prizeGUI.Show(tierData.ServerPrize);
+		background.gameObject.SetActive(showBackground);
 	}
 }

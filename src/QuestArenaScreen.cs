@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -65,32 +67,68 @@ public class QuestArenaScreen : MonoBehaviour
 	
 	public static void SetPlayLastBattleWonAnimation(bool play)
 	{
+		playLastBattleWonAnimation = play;
 	}
 	
 	float nextQuestTimeUpdate = 0;
 	
 	public void Awake()
 	{
+		attackButton.AddEventListener<GUI3DOnReleaseEvent>(OnAttackClick);
 	}
 	
+	/// <summary>
+	/// The login's quest with its tiers; a squad that misses the requirement cannot attack.
+	/// </summary>
 	private void OnGui3dInit(GUI3D gui)
 	{
+		gui3d = gui;
+		questData = GameManager.Instance.LoginData.activeQuest;
+		QuestTemplateData template = questData.Template;
+		titleText.Text = template.Name;
+		descriptionText.Text = template.Description;
+		bool singlePlayer = template.UseEnegyType == QuestUseEnergyType.SinglePlayer;
+		singlePlayerEnergy.gameObject.SetActive(singlePlayer);
+		attackButtonEnergySinglePlayer.gameObject.SetActive(singlePlayer);
+		multiplayerEnergy.gameObject.SetActive(!singlePlayer);
+		attackButtonEnergyMultiplayer.gameObject.SetActive(!singlePlayer);
+		UpdateBonus();
+		UpdateRequirement(requirement1Container, requirement1Text, requirement1Check, requirement1Cross, template.RequirementDescription1,
+			template.RequirementType1, template.RequirementFilter1, template.RequirementId1, template.RequirementAmount1);
+		attackButton.SetEnable(requirement1Check.activeSelf);
+		positionsList.Show(new List<QuestTemplateArenaTierData>(template.Tiers), questData);
+		ScrollToCurrentTier();
+		UpdateQuestTime();
+		if (playLastBattleWonAnimation)
+		{
+			StartLastBattleWonAnimation();
+		}
 	}
 	
 	private void StartLastBattleWonAnimation()
 	{
+		lastBattleWonAnimationTime = 0;
+		playerPositionFx.gameObject.SetActive(true);
 	}
 	
 	private void StopLastBattleWonAnimation()
 	{
+		playLastBattleWonAnimation = false;
+		playerPositionFx.gameObject.SetActive(false);
 	}
 	
 	private void UpdateLastBattleWonAnimation()
 	{
+		lastBattleWonAnimationTime += Time.deltaTime;
+		if (lastBattleWonAnimationTime >= LAST_BATTLE_WON_ANIMATION_DELAY + LAST_BATTLE_WON_ANIMATION_DURATION)
+		{
+			StopLastBattleWonAnimation();
+		}
 	}
 	
 	private void UpdateBonus()
 	{
+		bonusDescriptionText.Text = "+" + questData.Template.BonusAttributeModifierPercent + "% " + questData.Template.BonusAttributeModifierId;
 	}
 	
 	private void StartScrollAnimation()
@@ -105,8 +143,12 @@ public class QuestArenaScreen : MonoBehaviour
 	{
 	}
 	
+	/// <summary>
+	/// The player's marker shows the battles won.
+	/// </summary>
 	private void ScrollToCurrentTier()
 	{
+		playerPositionText.Text = GameManager.Instance.LoginData.playerData.QuestProgress.GetWonCount(questData.Id).ToString();
 	}
 	
 	private void UpdateDifficulty()
@@ -118,14 +160,28 @@ public class QuestArenaScreen : MonoBehaviour
 	private void UpdateRequirement(GameObject container, GUI3DText text, GameObject check, GameObject cross,
 		string reqDescription, QuestRequirementType reqType, QuestRequirementFilterType reqFilterType, string reqId, int reqAmount)
 	{
+		bool met = QuestTemplateData.IsRequirementMet(GameManager.Instance.LoginData.playerData.Squad, reqType, reqFilterType, reqId, reqAmount);
+		container.SetActive(reqType != QuestRequirementType.None);
+		text.Text = reqDescription;
+		check.SetActive(met);
+		cross.SetActive(!met);
 	}
 	
 	public void OnDisable()
 	{
+		StopLastBattleWonAnimation();
 	}
 
 	public void Update()
 	{
+		if (Time.time >= nextQuestTimeUpdate)
+		{
+			UpdateQuestTime();
+		}
+		if (playLastBattleWonAnimation)
+		{
+			UpdateLastBattleWonAnimation();
+		}
 	}
 	
 	/// <summary>
@@ -141,21 +197,51 @@ public class QuestArenaScreen : MonoBehaviour
 	
 	private void UpdateQuestTime()
 	{
+		remainingTimeText.Text = TimeSpan.FromSeconds(questData.GetSecondsLeft(GameServer.Instance.ServerTime)).ToString();
+		nextQuestTimeUpdate = Time.time + 1;
 	}
 	
+	/// <summary>
+	/// The attack spends a point of the energy the quest names: without one the recharge is offered.
+	/// </summary>
 	private void OnAttackClick(GUI3DOnReleaseEvent evt)
 	{
+		if (waitingCreateBattle)
+		{
+			return;
+		}
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		bool singlePlayer = questData.Template.UseEnegyType == QuestUseEnergyType.SinglePlayer;
+		player.UpdateSinglePlayerEnergy(GameServer.Instance.ServerTime);
+		player.UpdateMultiplayerEnergy(GameServer.Instance.ServerTime);
+		if ((singlePlayer ? player.SpEnergy : player.MpEnergy) <= 0)
+		{
+			RechargeEnergyPopup.Show(OnLowEnergyPopupClosed);
+			return;
+		}
+		waitingCreateBattle = true;
+		(singlePlayer ? singlePlayerEnergy : multiplayerEnergy).PlayConsumption(OnEnergyConsumptionPlayed);
 	}
 	
 	private void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
+		if (result == GUI3DPopupManager.PopupResult.Positive)
+		{
+			OnAttackClick(null);
+		}
 	}
 	
 	private void OnEnergyConsumptionPlayed()
 	{
+		GameServer.Instance.CreateQuestArenaBattle(questData, SelectBattleScreen.BATTLE_TIME, OnBattleCreated);
 	}
 	
 	private void OnBattleCreated(bool res, QuestArenaBattleData battleData)
 	{
+		waitingCreateBattle = false;
+		if (res)
+		{
+			GameManager.Instance.StartBattle(battleData, GameMode.QuestArena);
+		}
 	}		
 }

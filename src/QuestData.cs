@@ -13,4 +13,12 @@ public class QuestData
     public int EndTime;
 
     public QuestTemplateData Template;
+
+    /// <summary>
+    /// The seconds the client still counts in the quest, none once it is over.
+    /// </summary>
+    public int GetSecondsLeft(int serverTime)
+    {
+        return System.Math.Max(EndTime - CLIENT_EXPIRATION_AHEAD_OF_SERVER_TIME - serverTime, 0);
+    }
 }

@@ -8,9 +8,17 @@ public class QuestProgressData
 
     public void IncrementWonCount(string questId, int val)
     {
+        SetWonCount(questId, GetWonCount(questId) + val);
     }
 
     public void SetWonCount(string questId, int val)
     {
+        Id = questId;
+        WonCount = val;
+    }
+
+    public int GetWonCount(string questId)
+    {
+        return (Id == questId) ? WonCount : 0;
     }
 }

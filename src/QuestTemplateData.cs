@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+
 public partial class QuestTemplateData
 {
+    private const string SHOW_QUEST_ARENA_TRANSITION = "ShowQuestArena";
+
     public string Id;
     public string Name;
     public string Description;
@@ -61,9 +65,36 @@ public partial class QuestTemplateData
     private int arenaEnemyLevelPoints;
     private EnemiesWave[] arenaWaves;
 
+    /// <summary>
+    /// Opens the arena once the transition running, if any, has ended.
+    /// </summary>
     public void GoQuestScreen(bool playLastBattleWonAnimation)
     {
+        QuestArenaScreen.SetPlayLastBattleWonAnimation(playLastBattleWonAnimation);
+        GUI3DManager.Instance.ExecuteTransition(SHOW_QUEST_ARENA_TRANSITION, true);
+    }
 
+    /// <summary>
+    /// Whether a squad's deployed heroes meet a requirement: for hero tags, at least the amount of them
+    /// with the tag (Include) or without it (Exclude); the other kinds are not checked.
+    /// </summary>
+    public static bool IsRequirementMet(SquadData squad, QuestRequirementType reqType, QuestRequirementFilterType reqFilterType, string reqId, int reqAmount)
+    {
+        if (reqType != QuestRequirementType.HeroesTags)
+        {
+            return true;
+        }
+        int count = 0;
+        foreach (HeroData hero in squad.Heroes)
+        {
+            string[] tags = AvatarMasterList.Instance.GetEntry(hero.AvatarId).Tags;
+            bool tagged = tags != null && System.Array.IndexOf(tags, reqId) >= 0;
+            if (squad.DeployHeroesIds.Contains(hero.Id) && tagged == (reqFilterType == QuestRequirementFilterType.Include))
+            {
+                count++;
+            }
+        }
+        return count >= reqAmount;
     }
 
     private void GenerateWaves()
@@ -72,5 +103,18 @@ public partial class QuestTemplateData
 
     private void GenerateEnemies()
     {
+        List<HeroData> enemies = new List<HeroData>();
+        foreach (EnemiesWave wave in arenaWaves)
+        {
+            foreach (KeyValuePair<string, string> enemy in wave.Enemies)
+            {
+                HeroData hero = new HeroData(enemies.Count);
+                hero.SetAvatarId(enemy.Key);
+                hero.SetQuality(HeroQuality.Quality1);
+                hero.SetLevel(int.Parse(enemy.Value));
+                enemies.Add(hero);
+            }
+        }
+        ArenaEnemiesHeroes = enemies.ToArray();
     }
 }

@@ -16,4 +16,5 @@ public static class ResponseParam
 	public const string MediumLevel = "mediumLevel";
 	public const string HardLevel = "hardLevel";
 	public const string GoldCollected = "goldCollected";
+	public const string ActiveQuest = "activeQuest";
 }

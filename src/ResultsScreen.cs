@@ -136,6 +136,8 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetrySingleplayerButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetrySinglePlayerClick);
 		menuNextSinglePlayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextSinglePlayerBattleClick);
 		menuReplayButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuReplayClick);
+		menuRetryQuestArenaButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetryQuestArenaClick);
+		menuNextQuestArenaBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextQuestArenaClick);
 	}
 
 	void OnGui3dInit(GUI3D g)
@@ -156,6 +158,10 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetrySingleplayerButton.gameObject.SetActive(singlePlayer);
 		menuNextSinglePlayerBattleButton.gameObject.SetActive(singlePlayer && won);
 		menuReplayButton.gameObject.SetActive(battleData.userEvents != null);
+		// A quest battle lost can be tried again, and the next tier is offered after a win.
+		bool questArena = battleData is QuestArenaBattleData;
+		menuRetryQuestArenaButton.gameObject.SetActive(questArena && !won);
+		menuNextQuestArenaBattleButton.gameObject.SetActive(questArena && won);
 	}
 
 	void UpdateData()
@@ -223,7 +229,14 @@ public class ResultsScreen : SimulationGUIObject
 				PrizeData other = (battlePrizesData == null) ? null : System.Array.Find(battlePrizesData, prize => prize.PrizeType != PrizeType.Gold);
 				if (other != null)
 				{
-					PrizePopup.ShowCampaignPrizePopup(other, OnPrizePopupClose, 0);
+					if (battleData is QuestArenaBattleData)
+					{
+						PrizePopup.ShowQuestPrizePopup(other, OnPrizePopupClose, ((QuestArenaBattleData)battleData).template.Name);
+					}
+					else
+					{
+						PrizePopup.ShowCampaignPrizePopup(other, OnPrizePopupClose, 0);
+					}
 					SwitchToState(ResultScreenState.UnlockedPrize);
 				}
 				else
@@ -284,9 +297,16 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
+	/// <summary>
+	/// After a quest battle the fortress goes on to the quest's arena, which shows the battle if it was won.
+	/// </summary>
 	void OnMenuFortressClick(GUI3DOnReleaseEvent evt)
 	{
 		GameManager.Instance.ShowFortress();
+		if (battleData is QuestArenaBattleData)
+		{
+			((QuestArenaBattleData)battleData).template.GoQuestScreen(battleData.result.result == BattleResultDataType.PlayerWon);
+		}
 	}
 
 	void OnMenuRetrySinglePlayerClick(GUI3DOnReleaseEvent evt)
@@ -323,10 +343,12 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuNextQuestArenaClick(GUI3DOnReleaseEvent evt)
 	{
+		RetryQuestArena();
 	}
 
 	void OnMenuRetryQuestArenaClick(GUI3DOnReleaseEvent evt)
 	{
+		RetryQuestArena();
 	}
 
     void OnMenuGuildWarMapClick(GUI3DOnReleaseEvent evt)
@@ -369,12 +391,30 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
+	/// <summary>
+	/// The backend gives the quest's battle at the player's progress: the same tier after a loss, the
+	/// next one after a win.
+	/// </summary>
 	void RetryQuestArena()
 	{
+		if (!waitingCreateBattle)
+		{
+			waitingCreateBattle = true;
+			GameServer.Instance.CreateQuestArenaBattle(GameManager.Instance.LoginData.activeQuest, battleData.battleTime, OnQuestArenaBattleCreated);
+		}
 	}
 	
 	void OnQuestArenaBattleCreated(bool res, QuestArenaBattleData battleData)
 	{
+		waitingCreateBattle = false;
+		if (res)
+		{
+			GameManager.Instance.StartBattle(battleData, GameMode.QuestArena);
+		}
+		else
+		{
+			RechargeEnergyPopup.Show(OnLowEnergyPopupClosed);
+		}
 	}
 
 	/// <summary>
@@ -386,7 +426,11 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
-		if (result == GUI3DPopupManager.PopupResult.Positive)
+		if (result == GUI3DPopupManager.PopupResult.Positive && battleData is QuestArenaBattleData)
+		{
+			RetryQuestArena();
+		}
+		else if (result == GUI3DPopupManager.PopupResult.Positive)
 		{
 			RetrySinglePlayer();
 		}

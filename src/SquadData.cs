@@ -78,8 +78,19 @@ public class SquadData
 
 
 
+    /// <summary>
+    /// Every deployed hero gains its battle XP, as in the campaign.
+    /// </summary>
     public void UpdateFromQuestArenaBattleResult(QuestArenaBattleData battleData, int averageEnemyLevel)
     {
+        bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+        foreach (HeroData hero in heroes)
+        {
+            if (deployHeroesIds.Contains(hero.Id))
+            {
+                hero.AddBattleXp(PlayerData.GetBattleXp(hero, won, battleData.result.playerHeroesAliveIds != null && battleData.result.playerHeroesAliveIds.Contains(hero.Id)));
+            }
+        }
     }
 
     /// <summary>

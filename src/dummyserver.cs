@@ -127,6 +127,7 @@ public class CmdLogin : GameServerCommand
 		loginData.status = LoginStatus.Ok;
 		loginData.serverVersion = GameConstants.ServerGameVersion;
 		loginData.playerData = (PlayerData)response.Parameters[ResponseParam.PlayerData];
+		loginData.activeQuest = (QuestData)response.Parameters[ResponseParam.ActiveQuest];
 		userData = loginData;
 	}
 }
