@@ -17,4 +17,6 @@ public static class ResponseParam
 	public const string HardLevel = "hardLevel";
 	public const string GoldCollected = "goldCollected";
 	public const string SessionCookie = "sessionCookie";
+	public const string ActiveQuest = "activeQuest";
+	public const string QuestTemplate = "questTemplate";
 }

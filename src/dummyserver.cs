@@ -301,6 +301,9 @@ public class CmdLogin : GameServerCommand
 		object sessionCookie;
 		response.Parameters.TryGetValue(ResponseParam.SessionCookie, out sessionCookie);
 		loginData.sessionCookie = (string)sessionCookie;
+		object activeQuest;
+		if (response.Parameters.TryGetValue(ResponseParam.ActiveQuest, out activeQuest))
+			loginData.activeQuest = (QuestData)ParametersUtil.FromJson(activeQuest, typeof(QuestData));
 		userData = loginData;
 	}
 }
