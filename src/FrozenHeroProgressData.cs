@@ -6,6 +6,11 @@ using System.Xml.XPath;
 /// </summary>
 public class FrozenHeroProgressData
 {
+    /// <summary>
+    /// The end time of a node whose hero has been released.
+    /// </summary>
+    public const int FINISHED = 0;
+
     private List<FrozenHeroNodeData> Progress;
 
     public FrozenHeroProgressData()
@@ -27,15 +32,30 @@ public class FrozenHeroProgressData
         return next;
     }
 	
+    public FrozenHeroNodeData GetNode(string mapNodeId)
+    {
+        return Progress.Find(node => node.MapNodeId == mapNodeId);
+    }
+
     public void SetFinished(string mapNodeId)
     {
+        SetEndTime(mapNodeId, FINISHED);
     }
 	
     public void SetEndTime(string mapNodeId, int endTime)
     {
+        FrozenHeroNodeData node = GetNode(mapNodeId);
+        if (node == null)
+        {
+            node = new FrozenHeroNodeData();
+            node.MapNodeId = mapNodeId;
+            Progress.Add(node);
+        }
+        node.EndTime = endTime;
     }
 
     public void Clear()
     {
+        Progress.Clear();
     }
 }

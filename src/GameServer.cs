@@ -397,10 +397,40 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         }, true);
     }
 
+    /// <summary>
+    /// Each hire type has its price, and its hero the quality of the type.
+    /// </summary>
     public void HireTavernHero(HireType hireType, Action<bool, TavernHireData> theEvent) {
+        int[] gold = { GameConstants.TavernHire1Gold, GameConstants.TavernHire2Gold, GameConstants.TavernHire3Gold };
+        int[] gems = { GameConstants.TavernHire1Gems, GameConstants.TavernHire2Gems, GameConstants.TavernHire3Gems };
+        PriceData price = new PriceData(gold[(int)hireType], gems[(int)hireType]);
+        if (Player.Gold < price.Gold || Player.Gems < price.Gems) {
+            theEvent(false, null);
+            return;
+        }
+        TavernHireData hire = new TavernHireData();
+        hire.hero = Player.HireHero(price);
+        hire.hero.SetQuality((HeroQuality)hireType);
+        hire.prizes = new List<PrizeData>();
+        EnqueueCommand(new CmdHireTavernHero(price), ok => {
+            if (ok)
+                GameEventTracker.ReportHeroHired(hire.hero, price);
+            theEvent(ok, hire);
+        }, true);
     }
 
     public void SacrificeHeroes(HeroData heroToEvolve, HeroData[] heroesToSacrifice, Action<bool, HeroData> theEvent) {
+        PriceData cost = new PriceData(GameConstants.AltarHeroSacrificeCostGold * heroesToSacrifice.Length, 0);
+        if (Player.Gold < cost.Gold) {
+            theEvent(false, null);
+            return;
+        }
+        Player.SacrificeHeroes(heroToEvolve, heroesToSacrifice);
+        EnqueueCommand(new CmdSacrificeHero(heroToEvolve.Xp, heroToEvolve.Level), ok => {
+            if (ok)
+                GameEventTracker.ReportHeroesSacrificed(cost, heroToEvolve, heroesToSacrifice);
+            theEvent(ok, heroToEvolve);
+        }, true);
     }
 
     public void CollectMineGold(int collectTime, Action<bool> theEvent) {
@@ -493,13 +523,36 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         EnqueueCommand(cmd, theEvent, true);
     }
 
+    /// <summary>
+    /// One combination at a time, for the gold of its quality.
+    /// </summary>
     public void StartHeroCombination(AvatarCombinationEntry combination, HeroData hero1, HeroData hero2, int serverTime, Action<bool> theEvent) {
+        CmdConsumeGold cmd = new CmdConsumeGold();
+        cmd.Amount = SageTowerData.GetCombinationCostGold(SageTowerData.GetCombinationQuality(hero1, hero2));
+        if (Player.Buildings.SageTower.IsCombining || Player.Gold < cmd.Amount) {
+            theEvent(false);
+            return;
+        }
+        Player.StartHeroCombination(combination, hero1, hero2, serverTime);
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void EndHeroCombination(int serverTime, Action<bool, HeroData> theEvent) {
+        HeroData hero = Player.EndHeroCombination(serverTime);
+        if (hero == null) {
+            theEvent(false, null);
+            return;
+        }
+        EnqueueCommand(new CmdEndHeroCombination(hero), ok => theEvent(ok, hero), true);
     }
 
     public void SpeedupHeroCombination(int serverTime, Action<bool, HeroData> theEvent) {
+        HeroData hero = Player.SpeedupHeroCombination(serverTime);
+        if (hero == null) {
+            theEvent(false, null);
+            return;
+        }
+        EnqueueCommand(new CmdSpeedupHeroCombination(hero), ok => theEvent(ok, hero), true);
     }
 
     /// <summary>
@@ -528,9 +581,21 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void StartFrozenHero(MapNodeEntry entry, int serverTime, Action<bool> theEvent) {
+        Player.StartFrozenHero(entry, serverTime);
+        EnqueueCommand(new CmdCampaignFreezeHero(), theEvent, true);
     }
 
     public void EndFrozenHero(MapNodeEntry entry, int serverTime, Action<bool, PrizeResult> theEvent) {
+        HeroData hero = Player.EndFrozenHero(entry, serverTime);
+        if (hero == null) {
+            theEvent(false, default(PrizeResult));
+            return;
+        }
+        PrizeResult result = new PrizeResult();
+        result.prizeData = PrizeData.CreateHeroPremium(entry.Id, hero.AvatarId, 1, hero.Level);
+        result.heroes = new List<HeroData> { hero };
+        result.sourceId = entry.Id;
+        EnqueueCommand(new CmdCampaignUnfreezeHero(), ok => theEvent(ok, result), true);
     }
 
     /// <summary>

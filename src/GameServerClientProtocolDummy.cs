@@ -545,6 +545,14 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				// Create response.
 				responses[i] = response;
 			}
+            else if (command is CmdEndHeroCombination || command is CmdSpeedupHeroCombination || command is CmdHireTavernHero || command is CmdSacrificeHero)
+            {
+                // The client has changed the player already: fusions, hires and sacrifices are
+                // acknowledged.
+                response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
+                // Create response.
+                responses[i] = response;
+            }
             else if (command is CmdSquadPowerUpsModify)
             {
                 response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);

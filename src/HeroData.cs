@@ -131,6 +131,16 @@ public class HeroData
     /// </summary>
     public void Sacrifice(HeroData[] heroesToSacrifice)
     {
+        // Each sacrificed hero adds its quality's bonus; the points each quality needs raise it.
+        foreach (HeroData hero in heroesToSacrifice)
+        {
+            qualityPoints += GameConstants.SacrificeBonusPerQuality[(int)hero.Quality];
+        }
+        while (quality < HeroQuality.Quality5 && qualityPoints >= GameConstants.SacrificesRequiredToUpgrade[(int)quality])
+        {
+            qualityPoints -= GameConstants.SacrificesRequiredToUpgrade[(int)quality];
+            quality++;
+        }
     }
 
     public void IncreaseKillCount(int amount)

@@ -80,6 +80,7 @@ public class PlayerData
         stats = new StatsData();
         vaultProgress = new VaultProgressData();
         questProgress = new QuestProgressData();
+        frozenHeroProgress = new FrozenHeroProgressData();
     }
 
 
@@ -230,8 +231,10 @@ public class PlayerData
     /// Hiring, rolling a vault and buying pay through PriceData or KeyValueCollection; RemovePrice
     /// and RemoveResources stay private.
     /// </summary>
-    public void HireHero(PriceData price)
+    public HeroData HireHero(PriceData price)
     {
+        RemovePrice(price);
+        return AddNewHero(AvatarMasterList.Instance.GetKeys().GetRandom(), HeroQuality.Quality1, 1);
     }
 
 
@@ -242,7 +245,36 @@ public class PlayerData
 
     public void SacrificeHeroes(HeroData heroToEvolve, HeroData[] heroesToSacrifice)
     {
-        
+        RemoveGold(GameConstants.AltarHeroSacrificeCostGold * heroesToSacrifice.Length);
+        heroToEvolve.Sacrifice(heroesToSacrifice);
+        foreach (HeroData hero in heroesToSacrifice)
+        {
+            RemoveHero(hero);
+        }
+    }
+
+    private void RemoveHero(HeroData hero)
+    {
+        squadData.RemoveDeployHero(hero);
+        squadData.RemoveHero(hero);
+    }
+
+    /// <summary>
+    /// A new hero takes the id after the highest one in the squad.
+    /// </summary>
+    private HeroData AddNewHero(string avatarId, HeroQuality quality, int level)
+    {
+        int id = 0;
+        foreach (HeroData hero in squadData.Heroes)
+        {
+            id = System.Math.Max(id, hero.Id);
+        }
+        HeroData newHero = new HeroData(id + 1);
+        newHero.SetAvatarId(avatarId);
+        newHero.SetQuality(quality);
+        newHero.SetLevel(level);
+        squadData.AddHero(newHero, false);
+        return newHero;
     }
 
     /// <summary>
@@ -337,8 +369,41 @@ public class PlayerData
         return cost;
     }
     
+    /// <summary>
+    /// The two heroes leave the squad for the sage tower, which pays them back as the fused hero once
+    /// the combination's time is up, or at once for the gems its time left costs.
+    /// </summary>
     public void StartHeroCombination(AvatarCombinationEntry combination, HeroData hero1, HeroData hero2, int serverTime)
     {
+        SageTowerData sageTower = buildingsData.SageTower;
+        sageTower.StartCombination(serverTime, combination.Id, hero1, hero2);
+        RemoveGold(SageTowerData.GetCombinationCostGold(sageTower.CombinationEndQuality));
+        RemoveHero(hero1);
+        RemoveHero(hero2);
+    }
+
+    public HeroData EndHeroCombination(int serverTime)
+    {
+        SageTowerData sageTower = buildingsData.SageTower;
+        if (!sageTower.IsCombining || serverTime < sageTower.CombinationEndTime)
+        {
+            return null;
+        }
+        HeroData hero = AddNewHero(AvatarCombinationMasterList.Instance.GetEntry(sageTower.CombinationId).ResultAvatarId, sageTower.CombinationEndQuality, 1);
+        sageTower.EndCombination();
+        return hero;
+    }
+
+    public HeroData SpeedupHeroCombination(int serverTime)
+    {
+        SageTowerData sageTower = buildingsData.SageTower;
+        int cost = GetRushGemCost(sageTower.CombinationEndTime - serverTime);
+        if (!sageTower.IsCombining || gems < cost)
+        {
+            return null;
+        }
+        RemoveGems(cost);
+        return EndHeroCombination(sageTower.CombinationEndTime);
     }
 
     /// <summary>
@@ -738,6 +803,23 @@ public class PlayerData
 
     public void StartFrozenHero(MapNodeEntry mapNode, int serverTime)
     {
+        frozenHeroProgress.SetEndTime(mapNode.Id, serverTime + mapNode.EndTime);
+    }
+
+    /// <summary>
+    /// The node's hero (its prize's avatar, lowest quality and level) joins the squad once, after its
+    /// thaw has ended; null otherwise.
+    /// </summary>
+    public HeroData EndFrozenHero(MapNodeEntry mapNode, int serverTime)
+    {
+        FrozenHeroNodeData node = frozenHeroProgress.GetNode(mapNode.Id);
+        if (node == null || node.EndTime == FrozenHeroProgressData.FINISHED || serverTime < node.EndTime)
+        {
+            return null;
+        }
+        frozenHeroProgress.SetFinished(mapNode.Id);
+        ServerPrizeData prize = mapNode.ServerPrize;
+        return AddNewHero(prize.PrizeId, (HeroQuality)(prize.PrizeMinQuality - 1), prize.PrizeMinLevel);
     }
 
     public void SetTransmutationPoints(int tp)
