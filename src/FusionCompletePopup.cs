@@ -5,8 +5,11 @@ using UnityEngine;
 /// </summary>
 public class FusionCompletePopup : MonoBehaviour
 {
+	public const string POPUP_NAME = "FusionCompletePopup";
+
 	public GUI3DButton okButton;
 	public GameObject processing;
+	public GUI3DText heroText;
 
 	private GUI3DPopup popup;
 	/// <summary>
@@ -17,6 +20,8 @@ public class FusionCompletePopup : MonoBehaviour
 
 	public void Awake()
 	{
+		popup = GetComponent<GUI3DPopup>();
+		okButton.AddEventListener<GUI3DOnReleaseEvent>(OnOk);
 	}
 
 	/// <summary>
@@ -24,6 +29,17 @@ public class FusionCompletePopup : MonoBehaviour
 	/// </summary>
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		mode = (Mode)Params[0];
+		processing.SetActive(true);
+		okButton.gameObject.SetActive(false);
+		if (mode == Mode.End)
+		{
+			GameServer.Instance.EndHeroCombination((int)Params[1], OnHeroCombinationResponse);
+		}
+		else
+		{
+			GameServer.Instance.SpeedupHeroCombination((int)Params[1], OnHeroCombinationResponse);
+		}
 	}
 
 	/// <summary>
@@ -31,6 +47,10 @@ public class FusionCompletePopup : MonoBehaviour
 	/// </summary>
 	private void OnHeroCombinationResponse(bool res, HeroData hero)
 	{
+		this.hero = hero;
+		processing.SetActive(false);
+		okButton.gameObject.SetActive(true);
+		heroText.Text = res ? hero.AvatarId + " " + hero.Quality : "";
 	}
 
 	/// <summary>
@@ -38,6 +58,7 @@ public class FusionCompletePopup : MonoBehaviour
 	/// </summary>
 	private void OnOk(GUI3DOnReleaseEvent evt)
 	{
+		popup.Close(hero != null ? GUI3DPopupManager.PopupResult.Positive : GUI3DPopupManager.PopupResult.Negative);
 	}
 
 	/// <summary>
@@ -45,6 +66,7 @@ public class FusionCompletePopup : MonoBehaviour
 	/// </summary>
 	public static void ShowEnd(int serverTime, GUI3DPopupManager.OnCloseCallback closeCallback)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, closeCallback, Mode.End, serverTime);
 	}
 
 	/// <summary>
@@ -52,6 +74,7 @@ public class FusionCompletePopup : MonoBehaviour
 	/// </summary>
 	public static void ShowSpeedup(int serverTime, GUI3DPopupManager.OnCloseCallback closeCallback)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, closeCallback, Mode.Speedup, serverTime);
 	}
 
 	/// <summary>

@@ -13,16 +13,20 @@ public class HeroPickerPopup : MonoBehaviour
 
 	private Action<HeroData> heroPicked;
 
-	public static void Show(Action<HeroData> heroPicked)
+	/// <summary>
+	/// The heroes offered are those canPick takes, by default the ones not deployed.
+	/// </summary>
+	public static void Show(Action<HeroData> heroPicked, Predicate<HeroData> canPick = null)
 	{
-		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, null, heroPicked);
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, null, heroPicked, canPick);
 	}
 
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
 		heroPicked = (Action<HeroData>)Params[0];
 		SquadData squad = GameManager.Instance.LoginData.playerData.Squad;
-		foreach (HeroData hero in squad.Heroes.FindAll(h => !squad.DeployHeroesIds.Contains(h.Id)))
+		Predicate<HeroData> canPick = (Predicate<HeroData>)Params[1] ?? (h => !squad.DeployHeroesIds.Contains(h.Id));
+		foreach (HeroData hero in squad.Heroes.FindAll(canPick))
 		{
 			GameObject button = (GameObject)Instantiate(heroButton.gameObject);
 			button.transform.SetParent(transform);

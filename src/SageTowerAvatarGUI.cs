@@ -15,5 +15,13 @@ public class SageTowerAvatarGUI : AvatarGUI
 	/// </summary>
 	public void Show(HeroData hero, bool showClickToSelect = true, bool showLevel = true, String expectedName = "Hero")
 	{
+		clickToSelectText.gameObject.SetActive(hero != null || showClickToSelect);
+		clickToSelectText.Text = (hero != null) ? hero.AvatarId : expectedName;
+		levelContainer.SetActive(hero != null && showLevel);
+		lockIconContainer.SetActive(hero == null && !showClickToSelect);
+		if (hero != null)
+		{
+			levelContainer.GetComponentInChildren<GUI3DText>().Text = hero.Level.ToString();
+		}
 	}
 }

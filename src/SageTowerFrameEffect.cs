@@ -18,10 +18,12 @@ public class SageTowerFrameEffect : MonoBehaviour
 
 	private void Awake()
 	{
+		frameRenderer = GetComponent<Renderer>();
 	}
 
 	public void Hide()
 	{
+		frameRenderer.enabled = false;
 	}
 
 	/// <summary>
@@ -30,6 +32,8 @@ public class SageTowerFrameEffect : MonoBehaviour
 	/// </summary>
 	public void Show(bool grayscale)
 	{
+		this.grayscale = grayscale;
+		frameRenderer.enabled = true;
 	}
 
 	private void Update()

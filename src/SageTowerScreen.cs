@@ -11,6 +11,7 @@ public class SageTowerScreen : BuildingScreen
 	/// old text until it is rebuilt.
 	/// </summary>
 	public const string GUI_NAME = "SageTower";
+	private const string SHOW_SELECT_FUSION_TRANSITION = "ShowSelectFusion";
 
 	public SageTowerAvatarGUI resultAvatarGUI;
 
@@ -87,6 +88,12 @@ public class SageTowerScreen : BuildingScreen
 	/// </summary>
 	public override void Awake()
 	{
+		base.Awake();
+		startFusionButton.AddEventListener<GUI3DOnReleaseEvent>(OnStartFusionClick);
+		finishFusionNowButton.AddEventListener<GUI3DOnReleaseEvent>(OnFinishFusionNowClick);
+		resultAvatarGUI.GetComponent<GUI3DButton>().AddEventListener<GUI3DOnReleaseEvent>(OnSelectCombinationClick);
+		avatar1GUI.GetComponent<GUI3DButton>().AddEventListener<GUI3DOnReleaseEvent>(OnSelectAvatar1Click);
+		avatar2GUI.GetComponent<GUI3DButton>().AddEventListener<GUI3DOnReleaseEvent>(OnSelectAvatar2Click);
 	}
 
 	private void TryEnableLoopSound()
@@ -95,6 +102,17 @@ public class SageTowerScreen : BuildingScreen
 
 	protected override void OnGui3dInit(GUI3D g)
 	{
+		base.OnGui3dInit(g);
+		sageTower = (SageTowerData)building;
+		lastStateCombining = sageTower.IsCombining;
+		if (lastStateCombining)
+		{
+			ShowFusionInProgress();
+		}
+		else
+		{
+			ShowNoFusionInProgress(false);
+		}
 	}
 
 	private void StopParticles()
@@ -107,14 +125,85 @@ public class SageTowerScreen : BuildingScreen
 
 	private void ShowFusionInProgress()
 	{
+		AvatarCombinationEntry entry = AvatarCombinationMasterList.Instance.GetEntry(sageTower.CombinationId);
+		resultAvatarGUI.Show(null, true, false, entry.ResultAvatarId);
+		avatar1GUI.Show(null, false);
+		avatar2GUI.Show(null, false);
+		resultEffects.StartHeroFusion();
+		avatar1Effects.StartHeroFusion();
+		avatar2Effects.StartHeroFusion();
+		frame.Show(false);
+		startFusionButton.gameObject.SetActive(false);
+		fusionCostText.gameObject.SetActive(false);
+		fusionTimeLabel.gameObject.SetActive(false);
+		fusionTimeText.gameObject.SetActive(false);
+		availableFusionsContainer.SetActive(false);
+		fusionProgressBar.gameObject.SetActive(true);
+		finishFusionNowButton.gameObject.SetActive(true);
+		nextUpdateTime = 0;
 	}
 
 	private void ShowNoFusionInProgress(bool forceReset)
 	{
+		if (forceReset)
+		{
+			selectedCombination = null;
+			selectedHero1 = null;
+			selectedHero2 = null;
+		}
+		availableFusionsText.Text = AvatarCombinationMasterList.Instance.GetEntries().FindAll(entry => entry.SageTowerLevel <= building.Level).Count.ToString();
+		availableFusionsContainer.SetActive(true);
+		fusionProgressBar.gameObject.SetActive(false);
+		finishFusionNowButton.gameObject.SetActive(false);
+		frame.Show(true);
+		UpdateResult();
 	}
 
 	private void UpdateResult()
 	{
+		bool ready = selectedHero1 != null && selectedHero2 != null;
+		if (selectedCombination == null)
+		{
+			resultAvatarGUI.Show(null);
+			avatar1GUI.Show(null, false);
+			avatar2GUI.Show(null, false);
+			resultEffects.StartWaitingHero();
+			avatar1Effects.Hide();
+			avatar2Effects.Hide();
+		}
+		else
+		{
+			resultAvatarGUI.Show(null, true, false, selectedCombination.ResultAvatarId);
+			avatar1GUI.Show(selectedHero1, true, true, selectedCombination.Avatar1Id);
+			avatar2GUI.Show(selectedHero2, true, true, selectedCombination.Avatar2Id);
+			resultEffects.StartHeroSelected();
+			if (selectedHero1 != null)
+			{
+				avatar1Effects.StartHeroSelected();
+			}
+			else
+			{
+				avatar1Effects.StartWaitingHero();
+			}
+			if (selectedHero2 != null)
+			{
+				avatar2Effects.StartHeroSelected();
+			}
+			else
+			{
+				avatar2Effects.StartWaitingHero();
+			}
+		}
+		startFusionButton.gameObject.SetActive(ready);
+		fusionCostText.gameObject.SetActive(ready);
+		fusionTimeLabel.gameObject.SetActive(ready);
+		fusionTimeText.gameObject.SetActive(ready);
+		if (ready)
+		{
+			HeroQuality quality = SageTowerData.GetCombinationQuality(selectedHero1, selectedHero2);
+			fusionCostText.Text = SageTowerData.GetCombinationCostGold(quality).ToString();
+			fusionTimeText.Text = System.TimeSpan.FromSeconds(SageTowerData.GetCombinationTime(quality)).ToString();
+		}
 	}
 
 	/// <summary>
@@ -122,6 +211,16 @@ public class SageTowerScreen : BuildingScreen
 	/// </summary>
 	private void UpdateFusionInProgress(int serverTime)
 	{
+		int secondsLeft = Mathf.Max(0, sageTower.CombinationEndTime - serverTime);
+		fusionProgressBar.Progress = 1 - (float)secondsLeft / SageTowerData.GetCombinationTime(sageTower.CombinationEndQuality);
+		fusionProgressTimeText.Text = System.TimeSpan.FromSeconds(secondsLeft).ToString();
+		finishFusionNowCostText.Text = PlayerData.GetRushGemCost(secondsLeft).ToString();
+		nextUpdateTime = Time.time + 1;
+		if (secondsLeft == 0)
+		{
+			nextUpdateTime = float.MaxValue;
+			FusionCompletePopup.ShowEnd(serverTime, (popup, result) => nextUpdateTime = 0);
+		}
 	}
 
 	/// <summary>
@@ -130,10 +229,32 @@ public class SageTowerScreen : BuildingScreen
 	/// </summary>
 	public override void Update()
 	{
+		base.Update();
+		if (sageTower == null)
+		{
+			return;
+		}
+		if (sageTower.IsCombining != lastStateCombining)
+		{
+			lastStateCombining = sageTower.IsCombining;
+			if (lastStateCombining)
+			{
+				ShowFusionInProgress();
+			}
+			else
+			{
+				ShowNoFusionInProgress(true);
+			}
+		}
+		if (lastStateCombining && Time.time >= nextUpdateTime)
+		{
+			UpdateFusionInProgress(GameServer.Instance.ServerTime);
+		}
 	}
 
 	private void OnStartFusionClick(GUI3DOnReleaseEvent evt)
 	{
+		GameServer.Instance.StartHeroCombination(selectedCombination, selectedHero1, selectedHero2, GameServer.Instance.ServerTime, ok => { });
 	}
 
 	private void OnBuyResroucesClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
@@ -142,25 +263,55 @@ public class SageTowerScreen : BuildingScreen
 
 	private void OnFinishFusionNowClick(GUI3DOnReleaseEvent evt)
 	{
+		nextUpdateTime = float.MaxValue;
+		FusionCompletePopup.ShowSpeedup(GameServer.Instance.ServerTime, (popup, result) => nextUpdateTime = 0);
 	}
 
 	private void OnSelectAvatar1Click(GUI3DOnReleaseEvent evt)
 	{
+		GetHeroFromBarracks(1);
 	}
 
 	private void OnSelectAvatar2Click(GUI3DOnReleaseEvent evt)
 	{
+		GetHeroFromBarracks(2);
 	}
 
 	private void OnSelectCombinationClick(GUI3DOnReleaseEvent evt)
 	{
+		if (!sageTower.IsCombining)
+		{
+			SelectFusionScreen.SetOnFusionSelectedDelegate(OnFusionSelected);
+			GUI3DManager.Instance.ExecuteTransition(SHOW_SELECT_FUSION_TRANSITION);
+		}
 	}
 
 	private void OnFusionSelected(AvatarCombinationEntry entry)
 	{
+		selectedCombination = entry;
+		selectedHero1 = null;
+		selectedHero2 = null;
 	}
 
 	private void GetHeroFromBarracks(int slot)
 	{
+		if (selectedCombination == null || sageTower.IsCombining)
+		{
+			return;
+		}
+		barracksSelectionSlot = slot;
+		string avatarId = (slot == 1) ? selectedCombination.Avatar1Id : selectedCombination.Avatar2Id;
+		HeroPickerPopup.Show(hero =>
+		{
+			if (barracksSelectionSlot == 1)
+			{
+				selectedHero1 = hero;
+			}
+			else
+			{
+				selectedHero2 = hero;
+			}
+			UpdateResult();
+		}, hero => hero.AvatarId == avatarId && hero != selectedHero1 && hero != selectedHero2);
 	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// Fusion recipe row: the result avatar, two input avatars with check or cross marks, and a blocker
@@ -36,17 +37,40 @@ public class SelectFusionButton : GUI3DObject {
     bool available;
 
     protected override void Awake () {
+        base.Awake();
+        button.AddEventListener<GUI3DOnReleaseEvent>(OnClick);
+        fuseButton.AddEventListener<GUI3DOnReleaseEvent>(OnClick);
     }
 	
 	public void Init(AvatarCombinationEntry entry, Action<AvatarCombinationEntry> entryClickedCallback) {
+        combinationEntry = entry;
+        this.entryClickedCallback = entryClickedCallback;
+        gameObject.name = entry.Id;
+        List<HeroData> heroes = GameManager.Instance.LoginData.playerData.Squad.Heroes;
+        avatar1available = heroes.Exists(hero => hero.AvatarId == entry.Avatar1Id);
+        avatar2available = heroes.Exists(hero => hero.AvatarId == entry.Avatar2Id);
+        available = avatar1available && avatar2available;
+        avatar1check.gameObject.SetActive(avatar1available);
+        avatar1cross.gameObject.SetActive(!avatar1available);
+        avatar2check.gameObject.SetActive(avatar2available);
+        avatar2cross.gameObject.SetActive(!avatar2available);
+        backgroundBlocker.gameObject.SetActive(!available);
+        blocker.SetActive(!available);
+        fuseButton.gameObject.SetActive(available);
     }
     
     void OnClick(GUI3DOnReleaseEvent evt) {
+        if (available)
+            entryClickedCallback(combinationEntry);
 	}
 
     public virtual void EnableButtons() {
+        button.SetEnable(true);
+        fuseButton.SetEnable(true);
     }
 
     public virtual void DisableButtons() {
+        button.SetEnable(false);
+        fuseButton.SetEnable(false);
     }
 }

@@ -7,6 +7,7 @@ public class SelectFusionScreen : MonoBehaviour
 	public delegate void FusionSelectedDelegate(AvatarCombinationEntry entry);
 
 	public const string GUI_NAME = "SelectFusion";
+	private const string SHOW_SAGE_TOWER_TRANSITION = "ShowSageTower";
 
 	public GUI3DButton closeButton;
     public SelectFusionLayoutList selectFusionList;
@@ -25,14 +26,17 @@ public class SelectFusionScreen : MonoBehaviour
 	static FusionSelectedDelegate onFusionSelectedAction = null;
 	public static void SetOnFusionSelectedDelegate(FusionSelectedDelegate onFusionSelectedAction)
 	{
+		SelectFusionScreen.onFusionSelectedAction = onFusionSelectedAction;
 	}
 
 	public void Awake()
 	{
+		closeButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseClick);
 	}
 
 	void OnCloseClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition(SHOW_SAGE_TOWER_TRANSITION);
 	}
 	
 	public void OnDisable()
@@ -41,10 +45,17 @@ public class SelectFusionScreen : MonoBehaviour
 
 	protected virtual void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		int level = GameManager.Instance.LoginData.playerData.Buildings.SageTower.Level;
+		tmpList.Clear();
+		tmpList.AddRange(AvatarCombinationMasterList.Instance.GetEntries().FindAll(entry => entry.SageTowerLevel <= level));
+		selectFusionList.Show(tmpList, OnFusionClicked);
 	}
 
     void OnFusionClicked(AvatarCombinationEntry entry)
 	{
+		onFusionSelectedAction(entry);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_SAGE_TOWER_TRANSITION);
 	}
 
 	public void Update()

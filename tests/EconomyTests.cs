@@ -24,7 +24,7 @@ public class EconomyTests
         return done;
     }
 
-    static T Answer<T>(Action<Action<bool, T>> request)
+    internal static T Answer<T>(Action<Action<bool, T>> request)
     {
         T answer = default(T);
         request((ok, result) => answer = result);
