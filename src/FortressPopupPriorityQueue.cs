@@ -235,6 +235,8 @@ public class NewVaultsAvailablePopupProvider : UniqueSessionFortressPopupProvide
 
 public class FrozenHeroAvailablePopupProvider : UniqueSessionFortressPopupProvider
 {
+	private const string FROZEN_HERO_NODE_TYPE = "frozenHero";
+
 	public override bool IgnorePriority()
 	{
 		return false;
@@ -247,11 +249,30 @@ public class FrozenHeroAvailablePopupProvider : UniqueSessionFortressPopupProvid
 
 	protected override bool OnCanShowPopup()
 	{
-		return false;
+		return FrozenNode() != null;
 	}
 
 	protected override void OnShowPopup()
 	{
+		FrozenHeroScreen.ShowScreen(FrozenNode());
+	}
+
+	/// <summary>
+	/// The first frozen hero node whose battle the player has won and whose hero is not released yet.
+	/// </summary>
+	private static MapNodeEntry FrozenNode()
+	{
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		foreach (MapNodeEntry node in MapNodeMasterList.Instance.GetEntries())
+		{
+			FrozenHeroNodeData progress = player.FrozenHeroProgress.GetNode(node.Id);
+			if (node.MapNodeType == FROZEN_HERO_NODE_TYPE && player.SinglePlayerProgress.GetWonCount(node.SinglePlayerRequirement) > 0
+				&& (progress == null || progress.EndTime != FrozenHeroProgressData.FINISHED))
+			{
+				return node;
+			}
+		}
+		return null;
 	}
 
 	/// <summary>
