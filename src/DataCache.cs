@@ -145,6 +145,11 @@ public static class DataCache
 		return players.Count;
 	}
 
+	public static List<PlayerData> GetPlayers()
+	{
+		return new List<PlayerData>(players.Values);
+	}
+
 	public static PlayerData GetRandomPlayerData()
 	{
 		if (players.Count == 0)
@@ -179,6 +184,11 @@ public static class DataCache
 	public static bool HasBattleData(string opponentId)
 	{
 		return battles.ContainsKey(opponentId);
+	}
+
+	public static void RemoveBattleData(string opponentId)
+	{
+		battles.Remove(opponentId);
 	}
 
 	public static string GetRndHeroId()

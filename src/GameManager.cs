@@ -260,7 +260,11 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		switch (gameMode)
 		{
 			case GameMode.Multiplayer:
-				server.UpdateMultiplayerBattleResult((MultiplayerBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));
+				server.UpdateMultiplayerBattleResult((MultiplayerBattleData)battleData, userEvents, (ok, response) =>
+				{
+					battlePrizes = ok ? response.claimedPrizes : null;
+					OnBattleResultUpdated(ok);
+				});
 				break;
 			case GameMode.Guild:
 				server.UpdateGuildBattleResult((GuildBattleData)battleData, userEvents, (ok, response) => OnBattleResultUpdated(ok));

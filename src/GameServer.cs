@@ -163,25 +163,45 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void CreateMultiplayerBattle(string mapId, string opponentId, int battleTime, Action<bool, MultiplayerBattleData> theEvent) {
+        CmdMultiplayerBattleCreate cmd = new CmdMultiplayerBattleCreate();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.MapId = mapId;
+        cmd.OpponentId = opponentId;
+        cmd.BattleTime = battleTime;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
+    /// <summary>
+    /// A revenge is a battle against the player who won one against this one.
+    /// </summary>
     public void CreateMultiplayerRevengeBattle(string mapId, string opponentId, int battleTime, Action<bool, MultiplayerBattleData> theEvent) {
+        CreateMultiplayerBattle(mapId, opponentId, battleTime, theEvent);
     }
 
     public void UpdateMultiplayerBattleResult(MultiplayerBattleData battleData, BattleUserEventData[] userEvents, Action<bool, UpdateMultiPlayerBattleDataResultResponse> theEvent) {
         CmdMultiplayerBattleResult cmd = new CmdMultiplayerBattleResult();
+        cmd.PlayerId = Player.PlayerId;
         cmd.BattleData = battleData;
         cmd.UserEvents = userEvents;
         EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ReadBattleLog(Action<bool, MultiplayerBattleLogData> theEvent) {
+        CmdReadBattleLog cmd = new CmdReadBattleLog();
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ClearNewBattles(Action<bool> theEvent) {
+        CmdClearNewBattles cmd = new CmdClearNewBattles();
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void QueryLeaderboard(string leaderboardId, Action<bool, LeaderboardData> theEvent) {
+        CmdQueryLeaderboard cmd = new CmdQueryLeaderboard();
+        cmd.LeaderboardId = leaderboardId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void CreateSinglePlayerBattle(SinglePlayerEntry singlePlayerEntry, int battleTime, Action<bool, SinglePlayerBattleData> theEvent) {
@@ -207,9 +227,16 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void FindOpponent(Action<bool, FindOpponentResultData> theEvent) {
+        CmdFindOpponent cmd = new CmdFindOpponent();
+        cmd.CurrentPlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ReadMultiplayerBattle(string battleId, Action<bool, MultiplayerBattleData> theEvent) {
+        CmdReadMultiplayerBattle cmd = new CmdReadMultiplayerBattle();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.BattleId = battleId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void ReadBattleConstantsMasterList(Action<bool, BattleConstantsMasterList> theEvent) {

@@ -25,6 +25,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	private List<PrizeData> prizes;
 
 	private List<PlayerData> fakeOpponents;
+	private string lastOpponentId;
 
 	public GameServerClientProtocolDummy()
 	{
@@ -101,6 +102,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				CmdLogin cmdLogin = (CmdLogin)command;
 				
 				string playerId = cmdLogin.Login;
+				// The battles fought against the player come with its login.
+				cmdLogin.BattleLog = CmdReadBattleLog.CreateLog(playerId);
 				// A cached player takes the returning-player path; any other login creates a new
 				// player.
 				PlayerData playerData = DataCache.GetPlayerData(playerId);
@@ -602,6 +605,30 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 if (response != null)
                     responses[i] = response;
             }
+            else if (command is CmdMultiplayerBattleCreate)
+            {
+                // The opponent is a cached player or one of the bots.
+                string opponentId = ((CmdMultiplayerBattleCreate)command).OpponentId;
+                responses[i] = ((CmdMultiplayerBattleCreate)command).ExecuteBattle(DataCache.HasPlayerData(opponentId) ? DataCache.GetPlayerData(opponentId) : fakeOpponents.Find(bot => bot.PlayerId == opponentId));
+            }
+            else if (command is CmdReadMultiplayerBattle)
+            {
+                responses[i] = ((CmdReadMultiplayerBattle)command).CreateResponse();
+            }
+            else if (command is CmdReadBattleLog)
+            {
+                responses[i] = ((CmdReadBattleLog)command).CreateResponse();
+            }
+            else if (command is CmdClearNewBattles)
+            {
+                // The defence log is emptied once seen.
+                DataCache.RemoveBattleData(((CmdClearNewBattles)command).PlayerId);
+                responses[i] = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
+            }
+            else if (command is CmdQueryLeaderboard)
+            {
+                responses[i] = ((CmdQueryLeaderboard)command).CreateResponse();
+            }
             else if (command is CmdMultiplayerBattleUpdate)
             {
                 response = ((CmdMultiplayerBattleUpdate)command).ExecuteBattle();
@@ -794,7 +821,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 			}
 			else if (command is CmdRechargeEnergy)
 			{
-				// The single-player energy fills for its gems.
+				// Both energies fill for their gems.
 				PlayerData playerData = DataCache.GetPlayerData(((CmdRechargeEnergy)command).PlayerId);
 				bool paid = playerData.Gems >= GameConstants.EnergyFullRecoveryCostGems;
 				if (paid)
@@ -1056,6 +1083,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
 
 				PlayerData opponentData = null;
+				PlayerData requester = DataCache.GetPlayerData(((CmdFindOpponent)command).CurrentPlayerId);
 
                 // This is a quick fix for matchmaking, we should check if this is still necessary.
 				// Get friend id
@@ -1074,13 +1102,16 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					// Check in cache for opponents.
 	                DevToDev.AnalyticsWrapper.LogEvent("FindOpponentPlayerCache"+DataCache.GetNumPlayerData());
 	                opponentData = DataCache.GetRandomPlayerData();
+					// Neither the requester nor the last opponent is found again.
+					if (opponentData != null && (opponentData == requester || opponentData.PlayerId == lastOpponentId))
+						opponentData = null;
 				}
 
                 if (opponentData==null){
                     DevToDev.AnalyticsWrapper.LogEvent("FindOpponentBots");
 
                     // If there's not players, then we need a fake one from the list.
-                    opponentData = fakeOpponents.GetRandom().Clone();
+                    opponentData = fakeOpponents.FindAll(bot => bot.PlayerId != lastOpponentId).GetRandom().Clone();
                     // Clone the data to avoid modifying the team that even players are using!
                     if (opponentData.Squad!=null)
                     {
@@ -1088,11 +1119,21 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                         // not reach the shared bot entries.
                         opponentData.Squad = (SquadData)opponentData.Squad.Clone();
                     }
+                    // A bot is matched at the requester's honor.
+                    opponentData.HonorPoints = requester.HonorPoints;
                 }
 
                 parameters.Add("opponentPlayerData", opponentData);
 
-                response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
+                // The search costs the requester its find-opponent gold; without it none is found.
+                bool paid = requester.Gold >= requester.SelectOpponentCost;
+                if (paid)
+                {
+                    requester.RemoveFindOpponentCost();
+                    SetPlayerData(requester);
+                    lastOpponentId = opponentData.PlayerId;
+                }
+                response = new GameServerCommandResponse(command.Id, paid ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, parameters);
                 
                 // Create response.
                 responses[i] = response;

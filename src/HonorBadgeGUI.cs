@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,6 +24,7 @@ public class HonorBadgeGUI : MonoBehaviour
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	public void ShowArrows(bool left, bool right, bool down)
@@ -33,6 +35,17 @@ public class HonorBadgeGUI : MonoBehaviour
 	/// The forceBadge and textOnly flags choose which parts are displayed.
 	/// </summary>
 	public void Show(int honorPoints, int increment, bool forceBadge, bool textOnly)
-	{		
+	{
+		// The title of the highest badge the points reach.
+		gameObject.SetActive(true);
+		honorPointText.Text = honorPoints.ToString();
+		honorPointsTitle.Text = "";
+		foreach (KeyValuePair<string, string> badge in GameConstants.HonorBadges)
+		{
+			if (!textOnly && int.Parse(badge.Key) <= honorPoints)
+			{
+				honorPointsTitle.Text = badge.Value;
+			}
+		}
 	}
 }

@@ -55,10 +55,12 @@ public class HonorProgressPopup : MonoBehaviour
 
 	public void Awake()
 	{
+		popup = GetComponent<GUI3DPopup>();
 	}
 
 	public static void Show(int prevHonorPoints, int newHonorPoints, GUI3DPopupManager.OnCloseCallback callback, bool hideGUI, bool showVictoryFrame)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, callback, prevHonorPoints, newHonorPoints, showVictoryFrame);
 	}
 
 	public void HideBadges()
@@ -74,11 +76,39 @@ public class HonorProgressPopup : MonoBehaviour
 	}
 
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
-	{		
+	{
+		// The honor before and after the battle, as given to Show, with the badges and the friends'
+		// places.
+		previousHonorPoints = (int)Params[0];
+		newHonorPoints = (int)Params[1];
+		victoryFrame.SetActive((bool)Params[2]);
+		timer = new CounterTimer(ignoreInputTime);
+		GetHonorBadges();
+		for (int i = 0; i < badges.Length; i++)
+		{
+			if (i < honorBadges.Count)
+			{
+				badges[i].Show(honorBadges[i].HonorPoints, increment, true, false);
+			}
+			else
+			{
+				badges[i].Hide();
+			}
+		}
+		playerPosition.Initialize(previousHonorPoints, newHonorPoints, increment, 0, 0);
+		ForceLoadLeaderboard();
 	}
 
+	/// <summary>
+	/// A tap once the input is taken closes the popup.
+	/// </summary>
 	private void Update()
 	{
+		timer.time -= Time.deltaTime;
+		if (timer.time <= 0 && Input.GetMouseButtonDown(0))
+		{
+			popup.Close(GUI3DPopupManager.PopupResult.Positive);
+		}
 	}
 
 	private void UpdateTimeline()
@@ -87,17 +117,44 @@ public class HonorProgressPopup : MonoBehaviour
 	
 	private void GetHonorBadges()
 	{
+		honorBadges = new List<HonorBadge>();
+		foreach (KeyValuePair<string, string> badge in GameConstants.HonorBadges)
+		{
+			honorBadges.Add(new HonorBadge { HonorPoints = int.Parse(badge.Key), Title = badge.Value });
+		}
 	}
 	
 	public void ForceLoadLeaderboard()
 	{
+		GameServer.Instance.QueryLeaderboard(LeaderboardData.LEADERBOARD_DEFAULT_ID, OnLeaderboardForceQuery);
 	}
 	
 	private void OnLeaderboardForceQuery(bool res, LeaderboardData leaderboard)
 	{
+		if (res)
+		{
+			HonorProgressPopup.leaderboard = leaderboard;
+			UpdateLeaderboards();
+		}
 	}
 	
+	/// <summary>
+	/// The friends ranked on the leaderboard, beside the player.
+	/// </summary>
 	private void UpdateLeaderboards()
 	{
+		string playerId = GameManager.Instance.LoginData.playerData.PlayerId;
+		PlatformFriendsUtil.Instance.GetFriendIds(friendIds =>
+		{
+			List<LeaderboardEntryData> friends = leaderboard.Entries.FindAll(entry => entry.PlayerId != playerId && friendIds.Contains(entry.PlayerId));
+			for (int i = 0; i < friendPositions.Length; i++)
+			{
+				friendPositions[i].gameObject.SetActive(i < friends.Count);
+				if (i < friends.Count)
+				{
+					friendPositions[i].Initialize(friends[i].Score, friends[i].Score, increment, 0, 0, friends[i].PlayerId, friends[i].PlayerName);
+				}
+			}
+		});
 	}
 }

@@ -64,6 +64,13 @@ public class HonorProgressPosition : MonoBehaviour
 	/// </summary>
 	public void Initialize(int previousHonorPoints, int newHonorPoints, int increment, int fromPixels, int toPixels, string friendPlayerId = null, string friendPlayerName = null)
 	{
+		// The points the battle moved, and the badge they reach.
+		incrementalText.Text = (newHonorPoints - previousHonorPoints).ToString("+0;-0;0");
+		badgeGUI.Show(newHonorPoints, increment, true, false);
+		if (friend)
+		{
+			friendName.Text = friendPlayerName;
+		}
 	}
 
 	private void UpdateWaiting()

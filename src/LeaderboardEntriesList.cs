@@ -13,10 +13,12 @@ public class LeaderboardEntriesList : ScrollList<SelectLeaderboardEntryButton>
 	
     public override void Awake()
     {
+        poolEntriesButtons = new Pool(GetComponentsInChildren<SelectLeaderboardEntryButton>(true)[0].gameObject, transform);
     }
 	
 	protected override void ReturnItem(SelectLeaderboardEntryButton item)
     {
+        poolEntriesButtons.Return(item.gameObject);
     }
 	
 	protected override void SetItemActive(SelectLeaderboardEntryButton item, bool active)
@@ -28,5 +30,12 @@ public class LeaderboardEntriesList : ScrollList<SelectLeaderboardEntryButton>
 	/// </summary>
 	public void Show(Action<LeaderboardEntryData> onEntryClicked, List<LeaderboardEntryData> entries)
     {
+        ReturnItems();
+        this.entries = entries;
+        this.onEntryClicked = onEntryClicked;
+        foreach (LeaderboardEntryData entry in entries)
+        {
+            AddItem(poolEntriesButtons).Init(entry, onEntryClicked);
+        }
     }
 }

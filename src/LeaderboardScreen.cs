@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class LeaderboardScreen : MonoBehaviour
 {
+	private const string SHOW_LEADERBOARD_SQUAD_TRANSITION = "ShowLeaderboardSquad";
+
 	public GUI3DText refreshText;
 	public GUI3DText refreshingNowText;
 	public LeaderboardEntriesList leaderboardEntriesList;
@@ -42,21 +44,52 @@ public class LeaderboardScreen : MonoBehaviour
 
 	public void OnEnable()
 	{
+		Show();
 	}
 	
+	/// <summary>
+	/// The leaderboard read holds until its expiry; then it is queried again.
+	/// </summary>
 	public void Show()
 	{
+		if (leaderboard.Value != null && GameServer.Instance.ServerTime < leaderboard.Value.ExpirationTime)
+		{
+			leaderboardEntriesList.Show(OnEntryClicked, leaderboard.Value.Entries);
+		}
+		else if (!waiting)
+		{
+			waiting = true;
+			GameServer.Instance.QueryLeaderboard(LeaderboardData.LEADERBOARD_DEFAULT_ID, OnLeaderboardQuery);
+		}
 	}
 
 	private void OnLeaderboardQuery(bool res, LeaderboardData leaderboard)
 	{
+		waiting = false;
+		if (res)
+		{
+			LeaderboardScreen.leaderboard.Value = leaderboard;
+			leaderboardEntriesList.Show(OnEntryClicked, leaderboard.Entries);
+		}
 	}
 
 	private void OnEntryClicked(LeaderboardEntryData entry)
 	{
+		LeaderboardSquadScreen.SetLeaderboardEntry(entry);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_LEADERBOARD_SQUAD_TRANSITION);
 	}
 
 	public void Update()
 	{
+		// The seconds left until the leaderboard is read again.
+		if (leaderboard.Value != null)
+		{
+			int left = leaderboard.Value.ExpirationTime - GameServer.Instance.ServerTime;
+			refreshText.Text = Mathf.Max(left, 0).ToString();
+			if (left <= 0)
+			{
+				Show();
+			}
+		}
 	}
 }

@@ -25,6 +25,7 @@ public class LeaderboardSquadScreen : MonoBehaviour
 	/// </summary>
 	public static void SetLeaderboardEntry(LeaderboardEntryData entryData)
 	{
+		LeaderboardSquadScreen.entryData = entryData;
 	}
 
 	public void Awake()
@@ -33,14 +34,25 @@ public class LeaderboardSquadScreen : MonoBehaviour
 	
 	private void OnGui3dInit(GUI3D gui)
 	{
+		gui3d = gui;
+		playerName.Text = entryData.PlayerName;
+		positionText.Text = entryData.Position.ToString();
+		scoreText.Text = entryData.Score.ToString();
+		GameServer.Instance.ReadSquadData(entryData.PlayerId, OnSquadData);
 	}
 	
 	private void OnSquadData(bool res, SquadData squadData)
 	{
+		if (res)
+		{
+			LeaderboardSquadScreen.squadData = squadData;
+			UpdateHeroes();
+		}
 	}
 	
 	private void UpdateHeroes()
 	{
+		avatarsGUI.Show(squadData);
 	}
 	
 	public void Update()

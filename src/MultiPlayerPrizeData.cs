@@ -14,15 +14,21 @@ public class MultiPlayerPrizeProgressData
 
     public MultiPlayerPrizeProgressData()
     {
+        Prizes = new List<MultiPlayerPrizeData>();
 	}
 
     public void Claim(string multiPlayerPrizeId)
     {
+        MultiPlayerPrizeData prize = new MultiPlayerPrizeData();
+        prize.multiPlayerPrizeId = multiPlayerPrizeId;
+        Prizes.Add(prize);
     }
 
-    /// <summary>
-    /// This throws if Prizes was never assigned, since the constructor does not create the list.
-    /// </summary>
+    public bool IsClaimed(string multiPlayerPrizeId)
+    {
+        return Prizes.Exists(prize => prize.multiPlayerPrizeId == multiPlayerPrizeId);
+    }
+
     public void Clear()
     {
         Prizes.Clear();

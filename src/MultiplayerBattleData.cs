@@ -1,3 +1,5 @@
+using System.Linq;
+
 /// <summary>
 /// A multiplayer result: honor points before the fight and the delta each side gained or lost.
 /// </summary>
@@ -32,8 +34,13 @@ public class MultiplayerBattleLogData
   public string[] newBattleIds;
   public string[] revengeOpponentIds;
 
+  /// <summary>
+  /// The battle is revenged on the player whose squad fought it.
+  /// </summary>
   public void AddNewBattle(MultiplayerBattleData battleData)
   {
-
+    battles = (battles ?? new MultiplayerBattleData[0]).Append(battleData).ToArray();
+    newBattleIds = (newBattleIds ?? new string[0]).Append(battleData.battleId).ToArray();
+    revengeOpponentIds = (revengeOpponentIds ?? new string[0]).Append(battleData.playerSquadData.PlayerId).ToArray();
   }
 }

@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class NewBattlesScreen : MonoBehaviour
 {
+	private const string SHOW_FORTRESS_TRANSITION = "ShowFortress";
+
 	public GUI3DButton closeButton;
 	public GUI3DText goldText;
 	public GameObject goldContainer;
@@ -37,10 +39,16 @@ public class NewBattlesScreen : MonoBehaviour
 
 	public void Awake()
 	{
+		closeButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseClick);
 	}
 	
+	/// <summary>
+	/// The battles seen leave the log, then the fortress is back.
+	/// </summary>
 	private void OnCloseClick(GUI3DOnReleaseEvent evt)
 	{
+		GameManager.Instance.LoginData.newBattles = null;
+		GameServer.Instance.ClearNewBattles(ok => GUI3DManager.Instance.ExecuteTransition(SHOW_FORTRESS_TRANSITION));
 	}
 
 	public void OnDisable()
@@ -49,25 +57,58 @@ public class NewBattlesScreen : MonoBehaviour
 	
 	private void OnGui3dInit(GUI3D gui)
 	{
+		gui3d = gui;
+		UpdateResults();
 	}
 	
 	private void UpdateResults()
 	{
+		battles = GameManager.Instance.LoginData.newBattles;
+		revengeOpponentIds = GameManager.Instance.LoginData.newBattlesRevengeOpponentIds;
+		selectBattleList.Show(battles, revengeOpponentIds, OnReplayBattleClicked, OnRevengeBattleClicked);
 	}
 	
 	private void OnReplayBattleClicked(MultiplayerBattleData battle)
 	{
+		if (!waiting)
+		{
+			waiting = true;
+			GameServer.Instance.ReadMultiplayerBattle(battle.battleId, OnBattleCreated);
+		}
 	}
 	
 	private void OnRevengeBattleClicked(MultiplayerBattleData battle)
 	{
+		if (!waiting)
+		{
+			waiting = true;
+			battleSelected = battle;
+			GameServer.Instance.CreateMultiplayerRevengeBattle(battle.mapId, revengeOpponentIds[System.Array.IndexOf(battles, battle)], SelectBattleScreen.BATTLE_TIME, OnBattleCreated);
+		}
 	}
 	
 	private void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
+		if (result == GUI3DPopupManager.PopupResult.Positive)
+		{
+			OnRevengeBattleClicked(battleSelected);
+		}
 	}
 	
+	/// <summary>
+	/// A battle read back from the log has its result and is replayed; a revenge refused for want of
+	/// energy offers its recharge.
+	/// </summary>
 	private void OnBattleCreated(bool res, MultiplayerBattleData battleData)
 	{
+		waiting = false;
+		if (res)
+		{
+			GameManager.Instance.StartBattle(battleData, (battleData.result != null) ? GameMode.ReplayMultiplayer : GameMode.Multiplayer);
+		}
+		else
+		{
+			RechargeEnergyPopup.Show(OnLowEnergyPopupClosed);
+		}
 	}
 }

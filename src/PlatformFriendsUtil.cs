@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Friend ids from the player's platform account. This build has no platform account, so the list
-/// is empty.
+/// Friend ids from the player's platform account. This build has no platform account: the players
+/// the offline backend keeps are the friends.
 /// </summary>
 public class PlatformFriendsUtil
 {
@@ -11,6 +11,6 @@ public class PlatformFriendsUtil
 
 	public void GetFriendIds(Action<List<string>> onFriendIds)
 	{
-		onFriendIds(new List<string>());
+		onFriendIds(DataCache.GetPlayers().ConvertAll(player => player.PlayerId));
 	}
 }

@@ -66,6 +66,7 @@ public class PlayerData
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
         singlePlayerProgress = new SinglePlayerProgressData();
         inventory = new InventoryData();
+        multiPlayerPrizesProgress = new MultiPlayerPrizeProgressData();
     }
 
 
@@ -151,6 +152,11 @@ public class PlayerData
     public int SpEnergyTime
     {
         get { return this.energySinglePlayerTime; }
+    }
+
+    public MultiPlayerPrizeProgressData MultiPlayerPrizesProgress
+    {
+        get { return this.multiPlayerPrizesProgress; }
     }
 
     public FrozenHeroProgressData FrozenHeroProgress
@@ -372,6 +378,7 @@ public class PlayerData
     /// </summary>
     public void AddOrRemoveHonorPoints(int delta)
     {
+        honorPoints = System.Math.Max(MatchMakingScore.MIN_HONOR_POINTS, System.Math.Min(honorPoints + delta, MatchMakingScore.MAX_HONOR_POINTS));
     }
 
     public void BuyResources(KeyValueCollection resources)
@@ -391,14 +398,33 @@ public class PlayerData
        
     public void RemoveFindOpponentCost()
     {
+        RemoveGold(selectOpponentCost);
     }
 
     public void UpdateFromMultiplayerBattleResult(MultiplayerBattleData battleData)
     {
+        // The honor the battle moved; a prize whose honor is reached pays once; every deployed hero
+        // gains its XP.
+        AddOrRemoveHonorPoints(battleData.playerDeltaHonorPoints);
+        foreach (MultiPlayerPrizeEntry prize in MultiPlayerPrizesMasterList.Instance.GetEntries())
+        {
+            if (honorPoints >= prize.HonorPoints && !multiPlayerPrizesProgress.IsClaimed(prize.Id))
+            {
+                multiPlayerPrizesProgress.Claim(prize.Id);
+                gold += (prize.ServerPrize.PrizeType == ServerPrizeType.Gold) ? prize.ServerPrize.PrizeAmount : 0;
+                gems += (prize.ServerPrize.PrizeType == ServerPrizeType.Gems) ? prize.ServerPrize.PrizeAmount : 0;
+            }
+        }
+        AddDeployedHeroesXp(battleData.result);
     }
 
+    /// <summary>
+    /// The defender's side of a battle it lost.
+    /// </summary>
     public void UpdateFromMultiplayerBattleLoss(BattleData battleData)
     {
+        AddOrRemoveHonorPoints(((MultiplayerBattleData)battleData).enemyDeltaHonorPoints);
+        multiplayerLossesVictimCount++;
     }
 
     public void UpdateFromGuildBattleResult(GuildBattleData battleData)
@@ -416,6 +442,18 @@ public class PlayerData
         return alive ? xp : xp * GameConstants.HeroXpHeroDeathPercent / 100;
     }
 
+    private void AddDeployedHeroesXp(BattleResultData result)
+    {
+        bool won = result.result == BattleResultDataType.PlayerWon;
+        foreach (HeroData hero in squadData.Heroes)
+        {
+            if (squadData.DeployHeroesIds.Contains(hero.Id))
+            {
+                hero.AddBattleXp(GetBattleXp(hero, won, result.playerHeroesAliveIds != null && result.playerHeroesAliveIds.Contains(hero.Id)));
+            }
+        }
+    }
+
     public void UpdateFromSinglePlayerBattleResult(SinglePlayerBattleData battleData, List<HeroData> killedEnemies)
     {
         // A win counts for the battle's progress; every deployed hero gains its XP, and the gold each
@@ -425,13 +463,7 @@ public class PlayerData
         {
             singlePlayerProgress.IncrementWonCount(battleData.singlePlayerId);
         }
-        foreach (HeroData hero in squadData.Heroes)
-        {
-            if (squadData.DeployHeroesIds.Contains(hero.Id))
-            {
-                hero.AddBattleXp(GetBattleXp(hero, won, battleData.result.playerHeroesAliveIds != null && battleData.result.playerHeroesAliveIds.Contains(hero.Id)));
-            }
-        }
+        AddDeployedHeroesXp(battleData.result);
         int loot = 0;
         foreach (HeroData enemy in killedEnemies)
         {
@@ -517,6 +549,7 @@ public class PlayerData
     {
         RemoveGems(GameConstants.EnergyFullRecoveryCostGems);
         FillSinglePlayerEnergy(serverTime);
+        FillMultiplayerEnergy(serverTime);
     }
 
     public void FillSinglePlayerEnergy(int serverTime)
@@ -532,15 +565,29 @@ public class PlayerData
 
     public void UpdateMultiplayerEnergy(int serverTime)
     {
+        // A point comes back every MultiplayerEnergyRecoveryTime seconds up to the maximum.
+        int recovered = (serverTime - energyMultiplayerTime) / GameConstants.MultiplayerEnergyRecoveryTime;
+        if (energyMultiplayer >= GameConstants.MultiplayerMaxEnergy || recovered + energyMultiplayer >= GameConstants.MultiplayerMaxEnergy)
+        {
+            FillMultiplayerEnergy(serverTime);
+        }
+        else
+        {
+            energyMultiplayer += recovered;
+            energyMultiplayerTime += recovered * GameConstants.MultiplayerEnergyRecoveryTime;
+        }
     }
     
 
     public void FillMultiplayerEnergy(int serverTime)
     {
+        SetMultiplayerEnergy(GameConstants.MultiplayerMaxEnergy, serverTime);
     }
 
     public void SetMultiplayerEnergy(int energy, int serverTime)
     {
+        energyMultiplayer = energy;
+        energyMultiplayerTime = serverTime;
     }
 
     public void SetGuildId(string guildId)

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 public class ResultsScreen : SimulationGUIObject
 {
 	public const string GUI_NAME = "ResultScreen";
+	private const string SHOW_SELECT_OPPONENT_TRANSITION = "ShowSelectOpponent";
 
 	public GUI3D gui3d;
 
@@ -136,6 +137,7 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetrySingleplayerButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetrySinglePlayerClick);
 		menuNextSinglePlayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextSinglePlayerBattleClick);
 		menuReplayButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuReplayClick);
+		menuNewMultiplayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNewMultiplayerBattleClick);
 	}
 
 	void OnGui3dInit(GUI3D g)
@@ -156,6 +158,8 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetrySingleplayerButton.gameObject.SetActive(singlePlayer);
 		menuNextSinglePlayerBattleButton.gameObject.SetActive(singlePlayer && won);
 		menuReplayButton.gameObject.SetActive(battleData.userEvents != null);
+		menuNewMultiplayerBattleButton.gameObject.SetActive(battleData is MultiplayerBattleData);
+		menuNewDuelCostText.Text = GameManager.Instance.LoginData.playerData.SelectOpponentCost.ToString();
 	}
 
 	void UpdateData()
@@ -235,6 +239,7 @@ public class ResultsScreen : SimulationGUIObject
 				ShowHeroes();
 				UpdateHint();
 				SwitchToState(ResultScreenState.PreMenu);
+				ShowHonorPoints();
 				break;
 			case ResultScreenState.PreMenu:
 				if (stateTime >= 1)
@@ -243,6 +248,24 @@ public class ResultsScreen : SimulationGUIObject
 				}
 				break;
 		}
+	}
+
+	/// <summary>
+	/// A multiplayer battle shows the honor it moved before the menu.
+	/// </summary>
+	void ShowHonorPoints()
+	{
+		MultiplayerBattleData multiplayerData = battleData as MultiplayerBattleData;
+		if (multiplayerData != null)
+		{
+			SwitchToState(ResultScreenState.HonorPoints);
+			HonorProgressPopup.Show(multiplayerData.playerHonorPoints, GameManager.Instance.LoginData.playerData.HonorPoints, OnHonorProgressPopupClose, false, multiplayerData.result.result == BattleResultDataType.PlayerWon);
+		}
+	}
+
+	void OnHonorProgressPopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
+	{
+		SwitchToState(ResultScreenState.PreMenu);
 	}
 
 	public void ResumeAfterTutorial()
@@ -296,6 +319,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuNewMultiplayerBattleClick(GUI3DOnReleaseEvent evt)
 	{
+		NewMultiplayerBattlle();
 	}
 
 	void OnEpilogueContinueClick(GUI3DOnReleaseEvent evt)
@@ -382,6 +406,9 @@ public class ResultsScreen : SimulationGUIObject
 	/// </summary>
 	void NewMultiplayerBattlle()
 	{
+		// Another opponent on the same map.
+		SelectOpponentScreen.SetConfiguration(((MultiplayerBattleData)battleData).mapId);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_SELECT_OPPONENT_TRANSITION);
 	}
 
 	void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)

@@ -5,6 +5,8 @@ public class SelectBattleScreen : MonoBehaviour
 {
 	public const string GUI_NAME = "SelectBattle";
 	public const int BATTLE_TIME = 120;
+	private const string MULTIPLAYER_MAP_ID = "map01";
+	private const string SHOW_SELECT_OPPONENT_TRANSITION = "ShowSelectOpponent";
 
 	public GUI3DButton fightSinglePlayerButton;
 	public GUI3DButton fightMultiPlayerButton;
@@ -50,6 +52,16 @@ public class SelectBattleScreen : MonoBehaviour
 
 	void OnFightMultiPlayerButtonClick(GUI3DOnReleaseEvent evt)
 	{
+		// The opponents, once there is multiplayer energy for a battle.
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		player.UpdateMultiplayerEnergy(GameServer.Instance.ServerTime);
+		if (player.MpEnergy <= 0)
+		{
+			RechargeEnergyPopup.Show(null);
+			return;
+		}
+		SelectOpponentScreen.SetConfiguration(MULTIPLAYER_MAP_ID);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_SELECT_OPPONENT_TRANSITION);
 	}
 
 	void OnBuyResourcesPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)

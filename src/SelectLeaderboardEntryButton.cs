@@ -22,6 +22,9 @@ public class SelectLeaderboardEntryButton : GUI3DObject
 	
 	protected override void Awake()
 	{
+		base.Awake();
+		trans = transform;
+		button.AddEventListener<GUI3DOnReleaseEvent>(OnClick);
 	}
 
 	public void OnDisable()
@@ -30,10 +33,16 @@ public class SelectLeaderboardEntryButton : GUI3DObject
 	
 	private void OnClick(GUI3DOnReleaseEvent evt)
 	{
+		onEntryClicked(entryData);
 	}
 	
 	public void Init(LeaderboardEntryData entryData, Action<LeaderboardEntryData> onEntryClicked)
 	{
+		this.entryData = entryData;
+		this.onEntryClicked = onEntryClicked;
+		playerName.Text = entryData.PlayerName;
+		positionText.Text = entryData.Position.ToString();
+		scoreText.Text = entryData.Score.ToString();
 	}
 	
 	public void EnableButtons()

@@ -27,8 +27,34 @@ public class SelectOpponentAvatarGUI : AvatarGUI
     {
     }
 
+    /// <summary>
+    /// The squad's deployed heroes in order; the GUIs past them are hidden.
+    /// </summary>
+    public static void ShowSquad(SelectOpponentAvatarGUI[] avatars, SquadData squad, bool run)
+    {
+        for (int i = 0; i < avatars.Length; i++)
+        {
+            if (i < squad.DeployHeroesIds.Count)
+            {
+                avatars[i].Init(squad.Heroes.Find(hero => hero.Id == squad.DeployHeroesIds[i]), null, run);
+            }
+            else
+            {
+                avatars[i].Hide();
+            }
+        }
+    }
+
     public void Init(HeroData hero, System.Action<HeroData> heroClickedCallback, bool run)
     {
+        gameObject.SetActive(true);
+        this.run = run;
+        levelContainer.GetComponentInChildren<GUI3DText>().Text = hero.AvatarId + " " + hero.Level;
+    }
+
+    public override void Hide()
+    {
+        gameObject.SetActive(false);
     }
 
     public override void Update()

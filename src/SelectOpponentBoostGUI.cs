@@ -20,13 +20,29 @@ public class SelectOpponentBoostGUI : BoostGUI {
 	
 	System.Action<int> onBoostClick;
 
+	public void Awake() {
+		GetComponent<GUI3DButton>().AddEventListener<GUI3DOnReleaseEvent>(OnClick);
+	}
+
 	public void Init(System.Action<int> onBoostClick, SquadData squad) {
+		this.onBoostClick = onBoostClick;
+		activeBoostData = squad.ActiveBoosts.Find(boost => boost.Slot == slot);
+		Refresh();
     }
 	
 	protected override void OnClick(GUI3DOnReleaseEvent evt) {
+		onBoostClick(slot);
     }
 	
+	/// <summary>
+	/// The slot's active boost, or the add sign.
+	/// </summary>
 	void Refresh() {
+		addBoostSign.gameObject.SetActive(activeBoostData == null);
+		if (activeBoostData != null)
+		{
+			base.Init(BoostMasterList.Instance.GetEntry(activeBoostData.BoostId), null);
+		}
     }
 	
 	public void Update() {

@@ -105,6 +105,7 @@ public class SquadData
 
     public string PlayerId
     {
+        get { return this.playerId; }
         set { this.playerId = value; }
     }
 

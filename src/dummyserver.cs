@@ -115,6 +115,7 @@ public class VaultPrizeResult
 public class CmdLogin : GameServerCommand
 {
 	public string Login;
+	public MultiplayerBattleLogData BattleLog;
 
 	public CmdLogin(string login) : base("CmdLogin")
 	{
@@ -127,6 +128,11 @@ public class CmdLogin : GameServerCommand
 		loginData.status = LoginStatus.Ok;
 		loginData.serverVersion = GameConstants.ServerGameVersion;
 		loginData.playerData = (PlayerData)response.Parameters[ResponseParam.PlayerData];
+		if (BattleLog != null)
+		{
+			loginData.newBattles = BattleLog.battles;
+			loginData.newBattlesRevengeOpponentIds = BattleLog.revengeOpponentIds;
+		}
 		userData = loginData;
 	}
 }
@@ -303,6 +309,7 @@ public class CmdMultiplierBattleStartCollect : GameServerCommand
 
 public class CmdMultiplayerBattleResult : GameServerCommand
 {
+	public string PlayerId;
 	public MultiplayerBattleData BattleData;
 	public BattleUserEventData[] UserEvents;
 
@@ -310,11 +317,160 @@ public class CmdMultiplayerBattleResult : GameServerCommand
 	{}
 
 	/// <summary>
-	/// Takes the battle's result; it wins no prizes yet.
+	/// The battle moves the player's honor by the match-making rules, and a win takes what it gives
+	/// from the opponent and is kept for its defence log; the prizes the player's honor reaches come
+	/// back.
 	/// </summary>
 	public GameServerCommandResponse ExecuteBattle()
 	{
-		userData = new UpdateMultiPlayerBattleDataResultResponse();
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		bool won = BattleData.result.result == BattleResultDataType.PlayerWon;
+		BattleData.playerDeltaHonorPoints = won ? MatchMakingScore.GetWonHonorPoints(BattleData.playerHonorPoints, BattleData.enemyHonorPoints) : -MatchMakingScore.GetLostHonorPoints(BattleData.playerHonorPoints, BattleData.enemyHonorPoints);
+		BattleData.enemyDeltaHonorPoints = won ? -BattleData.playerDeltaHonorPoints : 0;
+		List<MultiPlayerPrizeEntry> claimed = DataCache.MasterListMultiplayerPrizes.GetEntries().FindAll(prize => !player.MultiPlayerPrizesProgress.IsClaimed(prize.Id));
+		player.UpdateFromMultiplayerBattleResult(BattleData);
+		claimed = claimed.FindAll(prize => player.MultiPlayerPrizesProgress.IsClaimed(prize.Id));
+		DataCache.SetPlayerData(player);
+		if (won && BattleData.OpponentUserId != null)
+		{
+			DataCache.AddBattleData(BattleData);
+			PlayerData opponent = DataCache.GetPlayerData(BattleData.OpponentUserId);
+			if (opponent != null)
+			{
+				opponent.UpdateFromMultiplayerBattleLoss(BattleData);
+				DataCache.SetPlayerData(opponent);
+			}
+		}
+		UpdateMultiPlayerBattleDataResultResponse response = new UpdateMultiPlayerBattleDataResultResponse();
+		response.claimedMultiPlayerPizeEntries = claimed.ToArray();
+		response.claimedPrizes = claimed.ConvertAll(prize => new PrizeData { PrizeType = (PrizeType)prize.ServerPrize.PrizeType, PrizeId = prize.ServerPrize.PrizeId, Amount = prize.ServerPrize.PrizeAmount }).ToArray();
+		userData = response;
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
+	}
+}
+
+public class CmdMultiplayerBattleCreate : GameServerCommand
+{
+	public string PlayerId;
+	public string MapId;
+	public string OpponentId;
+	public int BattleTime;
+
+	public CmdMultiplayerBattleCreate() : base("CmdMultiplayerBattleCreate")
+	{}
+
+	/// <summary>
+	/// A multiplayer battle takes a point of multiplayer energy; the opponent brings its squad, and a
+	/// bot (HonorPoints -1) is matched at the player's honor.
+	/// </summary>
+	public GameServerCommandResponse ExecuteBattle(PlayerData opponent)
+	{
+		int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
+		PlayerData player = DataCache.GetPlayerData(PlayerId);
+		player.UpdateMultiplayerEnergy(serverTime);
+		if (opponent == null || player.MpEnergy <= 0)
+		{
+			return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Error, null);
+		}
+		player.SetMultiplayerEnergy(player.MpEnergy - 1, serverTime);
+		player.Squad.RemoveExpiredBoosts(serverTime);
+		player.Squad.PlayerId = PlayerId;
+		DataCache.SetPlayerData(player);
+
+		MultiplayerBattleData battle = new MultiplayerBattleData();
+		battle.battleId = Guid.NewGuid().ToString("N");
+		battle.seed = Random.Range(0, int.MaxValue);
+		battle.battleTime = BattleTime;
+		battle.mapId = MapId;
+		battle.playerSquadData = (SquadData)player.Squad.Clone();
+		battle.enemySquadData = (SquadData)opponent.Squad.Clone();
+		battle.OpponentUserId = opponent.PlayerId;
+		battle.enemyName = opponent.Name;
+		battle.playerHonorPoints = player.HonorPoints;
+		battle.enemyHonorPoints = (opponent.HonorPoints < 0) ? player.HonorPoints : opponent.HonorPoints;
+		userData = battle;
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
+	}
+}
+
+public class CmdReadMultiplayerBattle : GameServerCommand
+{
+	public string PlayerId;
+	public string BattleId;
+
+	public CmdReadMultiplayerBattle() : base("CmdReadMultiplayerBattle")
+	{}
+
+	/// <summary>
+	/// A battle of the player's defence log, with its recorded events.
+	/// </summary>
+	public GameServerCommandResponse CreateResponse()
+	{
+		MultiplayerBattleData battle = DataCache.GetBattleData(PlayerId);
+		userData = (battle != null && battle.battleId == BattleId) ? battle : null;
+		return new GameServerCommandResponse(Id, (userData != null) ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
+	}
+}
+
+public class CmdReadBattleLog : GameServerCommand
+{
+	public string PlayerId;
+
+	public CmdReadBattleLog() : base("CmdReadBattleLog")
+	{}
+
+	/// <summary>
+	/// A player's defence log: the last battle it lost, kept under its id until cleared.
+	/// </summary>
+	public static MultiplayerBattleLogData CreateLog(string playerId)
+	{
+		MultiplayerBattleLogData log = new MultiplayerBattleLogData();
+		if (DataCache.HasBattleData(playerId))
+		{
+			log.AddNewBattle(DataCache.GetBattleData(playerId));
+		}
+		return log;
+	}
+
+	public GameServerCommandResponse CreateResponse()
+	{
+		userData = CreateLog(PlayerId);
+		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
+	}
+}
+
+public class CmdClearNewBattles : GameServerCommand
+{
+	public string PlayerId;
+
+	public CmdClearNewBattles() : base("CmdClearNewBattles")
+	{}
+}
+
+public class CmdQueryLeaderboard : GameServerCommand
+{
+	/// <summary>
+	/// Seconds a leaderboard holds before it is queried again.
+	/// </summary>
+	public const int EXPIRATION_TIME = 300;
+
+	public string LeaderboardId;
+
+	public CmdQueryLeaderboard() : base("CmdQueryLeaderboard")
+	{}
+
+	/// <summary>
+	/// The players the offline backend keeps, ranked by honor.
+	/// </summary>
+	public GameServerCommandResponse CreateResponse()
+	{
+		List<PlayerData> players = DataCache.GetPlayers();
+		players.Sort((a, b) => b.HonorPoints.CompareTo(a.HonorPoints));
+		LeaderboardData leaderboard = new LeaderboardData();
+		leaderboard.Id = LeaderboardId;
+		leaderboard.ExpirationTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC() + EXPIRATION_TIME;
+		leaderboard.Entries = players.ConvertAll(player => new LeaderboardEntryData { Position = players.IndexOf(player) + 1, Score = player.HonorPoints, PlayerId = player.PlayerId, PlayerName = player.Name ?? player.PlayerId });
+		userData = leaderboard;
 		return new GameServerCommandResponse(Id, GameServerCommandResponseStatus.Ok, null);
 	}
 }
@@ -507,6 +663,16 @@ public class CmdFindOpponent : GameServerCommand
 
 	public CmdFindOpponent() : base("CmdFindOpponent")
 	{}
+
+	protected override void ValidateResponse(GameServerCommandResponse response)
+	{
+		PlayerData opponent = (PlayerData)response.Parameters["opponentPlayerData"];
+		FindOpponentResultData result = new FindOpponentResultData();
+		result.playerId = opponent.PlayerId;
+		result.squad = opponent.Squad;
+		result.honorPoints = opponent.HonorPoints;
+		userData = result;
+	}
 }
 
 public class CmdCampaignRefreshProgress : GameServerCommand
