@@ -151,6 +151,11 @@ public static class DataCache
 		return players.Count;
 	}
 
+	public static List<PlayerData> GetPlayers()
+	{
+		return new List<PlayerData>(players.Values);
+	}
+
 	public static PlayerData GetRandomPlayerData()
 	{
 		if (players.Count == 0)
@@ -193,6 +198,11 @@ public static class DataCache
 	public static QuestData GetRunningQuest()
 	{
 		return System.Array.Find(Quests, quest => quest.StartTime <= Time.realtimeSinceStartup && Time.realtimeSinceStartup < quest.EndTime);
+	}
+
+	public static void RemoveBattleData(string opponentId)
+	{
+		battles.Remove(opponentId);
 	}
 
 	public static string GetRndHeroId()

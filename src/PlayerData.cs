@@ -81,6 +81,7 @@ public class PlayerData
         vaultProgress = new VaultProgressData();
         questProgress = new QuestProgressData();
         frozenHeroProgress = new FrozenHeroProgressData();
+        multiPlayerPrizesProgress = new MultiPlayerPrizeProgressData();
     }
 
 
@@ -171,6 +172,11 @@ public class PlayerData
     public int SpEnergyTime
     {
         get { return this.energySinglePlayerTime; }
+    }
+
+    public MultiPlayerPrizeProgressData MultiPlayerPrizesProgress
+    {
+        get { return this.multiPlayerPrizesProgress; }
     }
 
     public FrozenHeroProgressData FrozenHeroProgress
@@ -471,6 +477,7 @@ public class PlayerData
     /// </summary>
     public void AddOrRemoveHonorPoints(int delta)
     {
+        honorPoints = System.Math.Max(MatchMakingScore.MIN_HONOR_POINTS, System.Math.Min(honorPoints + delta, MatchMakingScore.MAX_HONOR_POINTS));
     }
 
     /// <summary>
@@ -614,14 +621,33 @@ public class PlayerData
        
     public void RemoveFindOpponentCost()
     {
+        RemoveGold(selectOpponentCost);
     }
 
     public void UpdateFromMultiplayerBattleResult(MultiplayerBattleData battleData)
     {
+        // The honor the battle moved; a prize whose honor is reached pays once; every deployed hero
+        // gains its XP.
+        AddOrRemoveHonorPoints(battleData.playerDeltaHonorPoints);
+        foreach (MultiPlayerPrizeEntry prize in MultiPlayerPrizesMasterList.Instance.GetEntries())
+        {
+            if (honorPoints >= prize.HonorPoints && !multiPlayerPrizesProgress.IsClaimed(prize.Id))
+            {
+                multiPlayerPrizesProgress.Claim(prize.Id);
+                gold += (prize.ServerPrize.PrizeType == ServerPrizeType.Gold) ? prize.ServerPrize.PrizeAmount : 0;
+                gems += (prize.ServerPrize.PrizeType == ServerPrizeType.Gems) ? prize.ServerPrize.PrizeAmount : 0;
+            }
+        }
+        AddDeployedHeroesXp(battleData.result);
     }
 
+    /// <summary>
+    /// The defender's side of a battle it lost.
+    /// </summary>
     public void UpdateFromMultiplayerBattleLoss(BattleData battleData)
     {
+        AddOrRemoveHonorPoints(((MultiplayerBattleData)battleData).enemyDeltaHonorPoints);
+        multiplayerLossesVictimCount++;
     }
 
     public void UpdateFromGuildBattleResult(GuildBattleData battleData)
@@ -639,6 +665,18 @@ public class PlayerData
         return alive ? xp : xp * GameConstants.HeroXpHeroDeathPercent / 100;
     }
 
+    private void AddDeployedHeroesXp(BattleResultData result)
+    {
+        bool won = result.result == BattleResultDataType.PlayerWon;
+        foreach (HeroData hero in squadData.Heroes)
+        {
+            if (squadData.DeployHeroesIds.Contains(hero.Id))
+            {
+                hero.AddBattleXp(GetBattleXp(hero, won, result.playerHeroesAliveIds != null && result.playerHeroesAliveIds.Contains(hero.Id)));
+            }
+        }
+    }
+
     public void UpdateFromSinglePlayerBattleResult(SinglePlayerBattleData battleData, List<HeroData> killedEnemies)
     {
         // A win counts for the battle's progress; every deployed hero gains its XP, and the gold each
@@ -648,13 +686,7 @@ public class PlayerData
         {
             singlePlayerProgress.IncrementWonCount(battleData.singlePlayerId);
         }
-        foreach (HeroData hero in squadData.Heroes)
-        {
-            if (squadData.DeployHeroesIds.Contains(hero.Id))
-            {
-                hero.AddBattleXp(GetBattleXp(hero, won, battleData.result.playerHeroesAliveIds != null && battleData.result.playerHeroesAliveIds.Contains(hero.Id)));
-            }
-        }
+        AddDeployedHeroesXp(battleData.result);
         int loot = 0;
         foreach (HeroData enemy in killedEnemies)
         {
@@ -767,6 +799,7 @@ public class PlayerData
     {
         RemoveGems(GameConstants.EnergyFullRecoveryCostGems);
         FillSinglePlayerEnergy(serverTime);
+        FillMultiplayerEnergy(serverTime);
     }
 
     public void FillSinglePlayerEnergy(int serverTime)
@@ -782,15 +815,29 @@ public class PlayerData
 
     public void UpdateMultiplayerEnergy(int serverTime)
     {
+        // A point comes back every MultiplayerEnergyRecoveryTime seconds up to the maximum.
+        int recovered = (serverTime - energyMultiplayerTime) / GameConstants.MultiplayerEnergyRecoveryTime;
+        if (energyMultiplayer >= GameConstants.MultiplayerMaxEnergy || recovered + energyMultiplayer >= GameConstants.MultiplayerMaxEnergy)
+        {
+            FillMultiplayerEnergy(serverTime);
+        }
+        else
+        {
+            energyMultiplayer += recovered;
+            energyMultiplayerTime += recovered * GameConstants.MultiplayerEnergyRecoveryTime;
+        }
     }
     
 
     public void FillMultiplayerEnergy(int serverTime)
     {
+        SetMultiplayerEnergy(GameConstants.MultiplayerMaxEnergy, serverTime);
     }
 
     public void SetMultiplayerEnergy(int energy, int serverTime)
     {
+        energyMultiplayer = energy;
+        energyMultiplayerTime = serverTime;
     }
 
     public void SetGuildId(string guildId)

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 public class ResultsScreen : SimulationGUIObject
 {
 	public const string GUI_NAME = "ResultScreen";
+	private const string SHOW_SELECT_OPPONENT_TRANSITION = "ShowSelectOpponent";
 
 	public GUI3D gui3d;
 
@@ -138,6 +139,7 @@ public class ResultsScreen : SimulationGUIObject
 		menuReplayButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuReplayClick);
 		menuRetryQuestArenaButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetryQuestArenaClick);
 		menuNextQuestArenaBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextQuestArenaClick);
+		menuNewMultiplayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNewMultiplayerBattleClick);
 	}
 
 	void OnGui3dInit(GUI3D g)
@@ -162,6 +164,8 @@ public class ResultsScreen : SimulationGUIObject
 		bool questArena = battleData is QuestArenaBattleData;
 		menuRetryQuestArenaButton.gameObject.SetActive(questArena && !won);
 		menuNextQuestArenaBattleButton.gameObject.SetActive(questArena && won);
+		menuNewMultiplayerBattleButton.gameObject.SetActive(battleData is MultiplayerBattleData);
+		menuNewDuelCostText.Text = GameManager.Instance.LoginData.playerData.SelectOpponentCost.ToString();
 	}
 
 	void UpdateData()
@@ -248,6 +252,7 @@ public class ResultsScreen : SimulationGUIObject
 				ShowHeroes();
 				UpdateHint();
 				SwitchToState(ResultScreenState.PreMenu);
+				ShowHonorPoints();
 				break;
 			case ResultScreenState.PreMenu:
 				if (stateTime >= 1)
@@ -256,6 +261,24 @@ public class ResultsScreen : SimulationGUIObject
 				}
 				break;
 		}
+	}
+
+	/// <summary>
+	/// A multiplayer battle shows the honor it moved before the menu.
+	/// </summary>
+	void ShowHonorPoints()
+	{
+		MultiplayerBattleData multiplayerData = battleData as MultiplayerBattleData;
+		if (multiplayerData != null)
+		{
+			SwitchToState(ResultScreenState.HonorPoints);
+			HonorProgressPopup.Show(multiplayerData.playerHonorPoints, GameManager.Instance.LoginData.playerData.HonorPoints, OnHonorProgressPopupClose, false, multiplayerData.result.result == BattleResultDataType.PlayerWon);
+		}
+	}
+
+	void OnHonorProgressPopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
+	{
+		SwitchToState(ResultScreenState.PreMenu);
 	}
 
 	public void ResumeAfterTutorial()
@@ -316,6 +339,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuNewMultiplayerBattleClick(GUI3DOnReleaseEvent evt)
 	{
+		NewMultiplayerBattlle();
 	}
 
 	void OnEpilogueContinueClick(GUI3DOnReleaseEvent evt)
@@ -422,6 +446,9 @@ public class ResultsScreen : SimulationGUIObject
 	/// </summary>
 	void NewMultiplayerBattlle()
 	{
+		// Another opponent on the same map.
+		SelectOpponentScreen.SetConfiguration(((MultiplayerBattleData)battleData).mapId);
+		GUI3DManager.Instance.ExecuteTransition(SHOW_SELECT_OPPONENT_TRANSITION);
 	}
 
 	void OnLowEnergyPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
