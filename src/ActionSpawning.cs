@@ -39,6 +39,7 @@ public class ActionSpawning : ActionTreeNode
     {
         spawned = true;
         blackboard.avatar.SetVerticalPositionOffset(0);
+        TutorialManager.Raise((blackboard.avatar.Team == AvatarTeam.Enemy) ? TutorialEventType.HeroEnemySpawned : TutorialEventType.HeroPlayerSpawned, blackboard.avatar.AvatarEntry.Id);
     }
 
     /// <summary>

@@ -24,6 +24,7 @@ public class BuildingScreen : MonoBehaviour
 	protected virtual void OnGui3dInit(GUI3D g)
 	{
 		building = GameManager.Instance.LoginData.playerData.Buildings.GetBuildingData(buildingType.ToString().ToLower());
+		TutorialManager.Raise(TutorialEventType.BuildingClick, building.Id);
 	}
 
 	public virtual void Update()

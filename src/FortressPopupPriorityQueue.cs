@@ -290,6 +290,11 @@ public class PopupPriorityQueue
 		Evaluate();
 	}
 
+	public void ResetTimer()
+	{
+		evaluationTime = Time.time + GameConstants.PriorityPopupQueueTime;
+	}
+
 	/// <summary>
 	/// The providers that can show, those that ignore priority first and the others from the highest
 	/// priority, show their popups up to GameConstants.PriorityPopupQueueSize.

@@ -105,11 +105,16 @@ public class GUI3DButton : GUI3DInteractiveObject
 	}
 
 	/// <summary>
-	/// Raises the release event, then closes the popup (the transition follows once it is closed), or
-	/// closes every popup, and runs ExcuteTransition.
+	/// Gives the tutorial its ButtonClick with the object's name; unless the tutorial overrides it, raises
+	/// the release event, then closes the popup (the transition follows once it is closed), or closes every
+	/// popup, and runs ExcuteTransition.
 	/// </summary>
 	public override void OnRelease()
 	{		
+		if (TutorialManager.Raise(TutorialEventType.ButtonClick, gameObject.name).overrideDefaultAction)
+		{
+			return;
+		}
 		DispatchEvent(new GUI3DOnReleaseEvent(this));
 		if (ClosePopup)
 		{

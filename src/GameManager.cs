@@ -36,6 +36,16 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		get { return battleData; }
 	}
 
+	public GameMode GameMode
+	{
+		get { return gameMode; }
+	}
+
+	public PopupPriorityQueue PopupQueue
+	{
+		get { return popupQueue; }
+	}
+
 	/// <summary>
 	/// The prizes the last battle won, when its kind gives any.
 	/// </summary>
@@ -64,6 +74,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";
 		Instantiate(Resources.Load(GUI_MANAGER_PREFAB));
+		new GameObject("TutorialManager").AddComponent<TutorialManager>();
 		ReadMasterLists();
 	}
 

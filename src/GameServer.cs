@@ -67,6 +67,13 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         get { return serverTime.GetServerTime(); }
     }
 
+    /// <summary>
+    /// Whether a request waits to go out or for its answer.
+    /// </summary>
+    public bool Waiting {
+        get { return client.Waiting; }
+    }
+
     PlayerData Player {
         get { return GameManager.Instance.LoginData.playerData; }
     }
@@ -429,10 +436,22 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     public void GetQuestTemplate(string questId, Action<bool, QuestTemplateData> theEvent) {
     }
 
+    /// <summary>
+    /// The step the player ends goes to analytics, with whether it was the tutorial's last.
+    /// </summary>
     public void NextTutorialStep(int serverTime, Action<bool> theEvent) {
+        string tutorialId = Player.ActiveTutorialId;
+        int step = Player.ActiveTutorialStep;
+        CmdNextTutorialStep cmd = new CmdNextTutorialStep();
+        cmd.PlayerId = Player.PlayerId;
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportTutorialStep(tutorialId, TutorialStepMasterList.Instance.GetStep(tutorialId, step).ScriptId, step, Player.ActiveTutorialId == null), theEvent), true);
     }
 
     public void StartTutorial(string tutorialId, int serverTime, Action<bool> theEvent) {
+        CmdStartTutorial cmd = new CmdStartTutorial();
+        cmd.PlayerId = Player.PlayerId;
+        cmd.TutorialId = tutorialId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     /// <summary>

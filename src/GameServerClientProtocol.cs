@@ -127,6 +127,11 @@ public class GameServerClient
 		activeCommandQueue.EnqueueCommand(command);
 	}
 
+	public bool Waiting
+	{
+		get { return clientProtocol.Waiting || activeCommandQueue.GetCommands().Length > 0; }
+	}
+
 	public void FlushQueue()
 	{
 		flush = true;

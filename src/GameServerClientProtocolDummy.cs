@@ -54,6 +54,24 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
         DataCache.SetPlayerData(playerData);
 	}
 	
+	/// <summary>
+	/// The tutorial step a player left unfinished is retried as its row says: the tutorial is cancelled,
+	/// or finished, or the step (or the one it names) starts again.
+	/// </summary>
+	private void RetryTutorialStep(PlayerData playerData)
+	{
+		TutorialStepEntry step = DataCache.MasterListTutorialSteps.GetStep(playerData.ActiveTutorialId, playerData.ActiveTutorialStep);
+		if (step == null)
+			return;
+		if (step.ActionOnRetry == TutorialStepActionOnRetry.Cancel)
+			playerData.StopActiveTutorial();
+		else if (step.ActionOnRetry == TutorialStepActionOnRetry.Finish)
+			playerData.FinishActiveTutorial();
+		else
+			playerData.SetTutorialStep(step.TutorialId, (step.ReturnToStepOnRetry != 0) ? step.ReturnToStepOnRetry : step.Step, Time.realtimeSinceStartup.ConvertToUnixSecondsUTC(), playerData.Buildings, playerData.Squad);
+		SetPlayerData(playerData);
+	}
+
 	private void DeletePlayerData(string playerId)
 	{
 		if (DataCache.HasPlayerData(playerId))
@@ -118,6 +136,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					// Check savegame for tampering.
 					if (!savegameHackDetection || SaveGameDataStorage.Instance.CheckTamper(playerId, playerData))
 					{
+						RetryTutorialStep(playerData);
 						SquadData squadData = new SquadData();
 						// Create prize.
 						List<string> heroesAvailable = new List<string>();
@@ -275,6 +294,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                        buildingsData.Mines.lastCoinsTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
 	                        foreach (BuildingData building in buildingsData.AllBuildings)
 	                            playerData.OnBuildingLevelChanged(building, squadData, buildingsData.Mines.lastCoinsTime);
+	                        playerData.StartTutorial(DataCache.MasterListTutorialSteps.GetEntries()[0].TutorialId, buildingsData.Mines.lastCoinsTime, buildingsData, squadData);
 	
 	                        DebugInfoData debugInfo = new DebugInfoData(cmdLogin.CommandId, playerData);
 							if (DummyDatabaseFriendManager.DUMMY_USE_SERVER_FRIENDS) {
@@ -803,6 +823,20 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					SetPlayerData(playerData);
 				}
 				responses[i] = new GameServerCommandResponse(command.Id, paid ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
+			}
+			else if (command is CmdStartTutorial || command is CmdNextTutorialStep)
+			{
+				// A known tutorial starts, or the active one goes on; the step the player reaches sets its state.
+				int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
+				CmdStartTutorial start = command as CmdStartTutorial;
+				PlayerData playerData = DataCache.GetPlayerData((start != null) ? start.PlayerId : ((CmdNextTutorialStep)command).PlayerId);
+				bool ok = (start != null) ? DataCache.MasterListTutorialSteps.GetNextStep(start.TutorialId, int.MinValue) != null : playerData.ActiveTutorialId != null;
+				if (ok && start != null)
+					playerData.StartTutorial(start.TutorialId, serverTime, playerData.Buildings, playerData.Squad);
+				else if (ok)
+					playerData.NextTutorialStep(serverTime, playerData.Buildings, playerData.Squad);
+				SetPlayerData(playerData);
+				responses[i] = new GameServerCommandResponse(command.Id, ok ? GameServerCommandResponseStatus.Ok : GameServerCommandResponseStatus.Error, null);
 			}
 			else if (command is CmdConsumeSpEnergy)
 			{

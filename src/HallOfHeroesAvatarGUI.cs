@@ -65,11 +65,13 @@ public class HallOfHeroesAvatarGUI : AvatarGUI
 
     private void OnEditButtonClick(GUI3DOnReleaseEvent evt)
     {
+        TutorialManager.Raise(TutorialEventType.HohSlotClick, slot.ToString());
         Select();
     }
 
     private void OnAddButtonClick(GUI3DOnReleaseEvent evt)
     {
+        TutorialManager.Raise(TutorialEventType.HohSlotClick, slot.ToString());
         mainMenuScreen.AddHero(slot);
     }
 

@@ -66,6 +66,7 @@ public class PlayerData
         energyMultiplayer = GameConstants.MultiplayerMaxEnergy;
         singlePlayerProgress = new SinglePlayerProgressData();
         inventory = new InventoryData();
+        finishedTutorialIds = new List<string>();
     }
 
 
@@ -459,35 +460,53 @@ public class PlayerData
 
     public void StartTutorial(string tutorialId, int serverTime, BuildingsData buildingsData, SquadData squadData)
     {
-        
+        SetTutorialStep(tutorialId, TutorialStepMasterList.Instance.GetNextStep(tutorialId, int.MinValue).Step, serverTime, buildingsData, squadData);
     }
 
     public void StopActiveTutorial()
     {
+        activeTutorialId = null;
     }
 
     public void FinishActiveTutorial()
     {
+        finishedTutorialIds.Add(activeTutorialId);
+        StopActiveTutorial();
     }
 
     public void RemoveFinishedTutorial(string tutorialId)
     {
+        finishedTutorialIds.Remove(tutorialId);
     }
 
     public void ClearFinishedTutorial()
     {
+        finishedTutorialIds.Clear();
     }
 
     public void NextTutorialStep(int serverTime, BuildingsData buildingsData, SquadData squadData)
     {
+        TutorialStepEntry next = TutorialStepMasterList.Instance.GetNextStep(activeTutorialId, activeTutorialStep);
+        if (next == null)
+        {
+            FinishActiveTutorial();
+        }
+        else
+        {
+            SetTutorialStep(activeTutorialId, next.Step, serverTime, buildingsData, squadData);
+        }
     }
 
     public void SetActiveTutorialIdAndStep(string tutorialId, int step)
     {
+        activeTutorialId = tutorialId;
+        activeTutorialStep = step;
     }
 
     public void SetTutorialStep(string tutorialId, int step, int serverTime, BuildingsData buildingsData, SquadData squadData)
     {
+        SetActiveTutorialIdAndStep(tutorialId, step);
+        ApplyTutorialStepToPlayer(TutorialStepMasterList.Instance.GetStep(tutorialId, step), serverTime, this, buildingsData, squadData);
     }
 
     /// <summary>
@@ -496,6 +515,88 @@ public class PlayerData
     /// </summary>
     public static void ApplyTutorialStepToPlayer(TutorialStepEntry tutorialStep, int serverTime, PlayerData playerData, BuildingsData buildingsData, SquadData squadData)
     {
+        // The resets come first; then a zero amount keeps the player's, a Min* amount is a floor, and the
+        // Gift* amounts, gear, boosts and heroes come on top.
+        if (tutorialStep.ResetInventory)
+        {
+            playerData.inventory = new InventoryData();
+        }
+        if (tutorialStep.ResetSinglePlayer)
+        {
+            playerData.singlePlayerProgress.Clear();
+        }
+        if (tutorialStep.ResetSquad)
+        {
+            squadData.Clear();
+        }
+        if (tutorialStep.ResetStats)
+        {
+            playerData.stats = new StatsData();
+        }
+        playerData.gold = System.Math.Max(tutorialStep.Gold > 0 ? tutorialStep.Gold : playerData.gold, tutorialStep.MinGold) + tutorialStep.GiftGold;
+        playerData.gems = System.Math.Max(tutorialStep.Gems > 0 ? tutorialStep.Gems : playerData.gems, tutorialStep.MinGems) + tutorialStep.GiftGems;
+        int spEnergy = System.Math.Max(tutorialStep.SpEnergy > 0 ? tutorialStep.SpEnergy : playerData.energySinglePlayer, tutorialStep.MinSpEnergy);
+        if (spEnergy != playerData.energySinglePlayer)
+        {
+            playerData.SetSinglePlayerEnergy(spEnergy, serverTime);
+        }
+        int mpEnergy = System.Math.Max(tutorialStep.MpEnergy > 0 ? tutorialStep.MpEnergy : playerData.energyMultiplayer, tutorialStep.MinMpEnergy);
+        if (mpEnergy != playerData.energyMultiplayer)
+        {
+            playerData.SetMultiplayerEnergy(mpEnergy, serverTime);
+        }
+        if (tutorialStep.BuildingsLevels != null)
+        {
+            foreach (KeyValuePair<string, string> level in tutorialStep.BuildingsLevels)
+            {
+                BuildingData building = buildingsData.GetBuildingData(level.Key);
+                building.SetLevel(int.Parse(level.Value));
+                playerData.OnBuildingLevelChanged(building, squadData, serverTime);
+            }
+        }
+        for (int i = 0; tutorialStep.Heroes != null && i < tutorialStep.Heroes.Length; i++)
+        {
+            squadData.AddHero(tutorialStep.Heroes[i], false);
+            if (i != tutorialStep.NonDeployedHeroIndex)
+            {
+                squadData.AddDeployHero(tutorialStep.Heroes[i], squadData.DeployHeroesIds.Count);
+            }
+        }
+        if (tutorialStep.GiftHeroes != null)
+        {
+            System.Array.ForEach(tutorialStep.GiftHeroes, hero => squadData.AddHero(hero, false));
+        }
+        InventoryData inventory = playerData.inventory;
+        AddItems(tutorialStep.Gears, id => inventory.GetAmount(inventory.Gears, id), id => inventory.AddGear(GearMasterList.Instance.GetEntry(id)));
+        AddItems(tutorialStep.GiftGears, id => 0, id => inventory.AddGear(GearMasterList.Instance.GetEntry(id)));
+        AddItems(tutorialStep.Boosts, id => inventory.GetAmount(inventory.Boosts, id), id => inventory.AddBoost(BoostMasterList.Instance.GetEntry(id)));
+        AddItems(tutorialStep.GiftBoosts, id => 0, id => inventory.AddBoost(BoostMasterList.Instance.GetEntry(id)));
+        for (int slot = 0; tutorialStep.ActiveBoosts != null && slot < tutorialStep.ActiveBoosts.Length; slot++)
+        {
+            squadData.ActivateBoost(BoostMasterList.Instance.GetEntry(tutorialStep.ActiveBoosts[slot]), slot, serverTime);
+        }
+        if (tutorialStep.FrozenHeroesToStart != null)
+        {
+            System.Array.ForEach(tutorialStep.FrozenHeroesToStart, id => playerData.StartFrozenHero(MapNodeMasterList.Instance.GetEntry(id), serverTime));
+        }
+    }
+
+    /// <summary>
+    /// Adds each item up to its amount, counting those owned.
+    /// </summary>
+    private static void AddItems(KeyValueCollection items, System.Func<string, int> owned, System.Action<string> add)
+    {
+        if (items == null)
+        {
+            return;
+        }
+        foreach (KeyValuePair<string, string> item in items)
+        {
+            for (int missing = int.Parse(item.Value) - owned(item.Key); missing > 0; missing--)
+            {
+                add(item.Key);
+            }
+        }
     }
     
     public void UpdateSinglePlayerEnergy(int serverTime)
@@ -541,6 +642,8 @@ public class PlayerData
 
     public void SetMultiplayerEnergy(int energy, int serverTime)
     {
+        energyMultiplayer = energy;
+        energyMultiplayerTime = serverTime;
     }
 
     public void SetGuildId(string guildId)

@@ -224,6 +224,7 @@ public class ResultsScreen : SimulationGUIObject
 				if (other != null)
 				{
 					PrizePopup.ShowCampaignPrizePopup(other, OnPrizePopupClose, 0);
+					TutorialManager.Raise(TutorialEventType.ResultUnlockedPrize, other.PrizeId);
 					SwitchToState(ResultScreenState.UnlockedPrize);
 				}
 				else
@@ -237,9 +238,14 @@ public class ResultsScreen : SimulationGUIObject
 				SwitchToState(ResultScreenState.PreMenu);
 				break;
 			case ResultScreenState.PreMenu:
-				if (stateTime >= 1)
+				// A tutorial that takes the results over shows the menu through ResumeAfterTutorial.
+				if (stateTime >= 1 && !waitingInputAfterTutorial)
 				{
-					TryShowMenu(false);
+					waitingInputAfterTutorial = TutorialManager.Raise(TutorialEventType.ResultPreMenu, null).overrideDefaultAction;
+					if (!waitingInputAfterTutorial)
+					{
+						TryShowMenu(false);
+					}
 				}
 				break;
 		}
@@ -247,6 +253,11 @@ public class ResultsScreen : SimulationGUIObject
 
 	public void ResumeAfterTutorial()
 	{
+		if (waitingInputAfterTutorial)
+		{
+			waitingInputAfterTutorial = false;
+			TryShowMenu(false);
+		}
 	}
 
 	/// <summary>

@@ -81,6 +81,7 @@ public class SelectBoostScreen : MonoBehaviour
 
 	void OnBoostClicked(BoostEntry boostEntry)
 	{
+		TutorialManager.Raise(TutorialEventType.ArmoryBoostClick, boostEntry.Id);
 		selectedBoostEntry = boostEntry;
 		GameServer.Instance.ActivateBoost(boostEntry, slot, GameServer.Instance.ServerTime, ok => OnCloseClick(null));
 	}

@@ -99,6 +99,7 @@ public class SelectGearScreen : MonoBehaviour
 
 	void OnGearClicked(GearEntry gearEntry)
 	{
+		TutorialManager.Raise(TutorialEventType.SelectGearClickGear, (gearEntry == null) ? null : gearEntry.Id);
 		selectedGear = gearEntry;
 		EquipSelectedGear();
 	}

@@ -104,6 +104,7 @@ public class SimulationView : MonoBehaviorSingleton<SimulationView>, ISimulation
 		Avatar avatar = entity.FindComponent<Avatar>();
 		if (avatar != null)
 		{
+			TutorialManager.Raise((avatar.Team == AvatarTeam.Enemy) ? TutorialEventType.HeroEnemyAdded : TutorialEventType.HeroPlayerAdded, avatar.AvatarEntry.Id);
 			view = avatarViewManager.CreateAvatarView(avatar.AvatarViewEntry);
 		}
 		else if (entity.FindComponent<Projectile>() != null)

@@ -284,6 +284,23 @@ public class CmdRechargeEnergy : GameServerCommand
 	{}
 }
 
+public class CmdStartTutorial : GameServerCommand
+{
+	public string PlayerId;
+	public string TutorialId;
+
+	public CmdStartTutorial() : base("CmdStartTutorial")
+	{}
+}
+
+public class CmdNextTutorialStep : GameServerCommand
+{
+	public string PlayerId;
+
+	public CmdNextTutorialStep() : base("CmdNextTutorialStep")
+	{}
+}
+
 public class CmdMatchFind : GameServerCommand
 {
 	public CmdMatchFind() : base("CmdMatchFind")
