@@ -241,6 +241,7 @@ public class ResultsScreen : SimulationGUIObject
 					{
 						PrizePopup.ShowCampaignPrizePopup(other, OnPrizePopupClose, 0);
 					}
+					TutorialManager.Raise(TutorialEventType.ResultUnlockedPrize, other.PrizeId);
 					SwitchToState(ResultScreenState.UnlockedPrize);
 				}
 				else
@@ -255,9 +256,14 @@ public class ResultsScreen : SimulationGUIObject
 				ShowHonorPoints();
 				break;
 			case ResultScreenState.PreMenu:
-				if (stateTime >= 1)
+				// A tutorial that takes the results over shows the menu through ResumeAfterTutorial.
+				if (stateTime >= 1 && !waitingInputAfterTutorial)
 				{
-					TryShowMenu(false);
+					waitingInputAfterTutorial = TutorialManager.Raise(TutorialEventType.ResultPreMenu, null).overrideDefaultAction;
+					if (!waitingInputAfterTutorial)
+					{
+						TryShowMenu(false);
+					}
 				}
 				break;
 		}
@@ -283,6 +289,11 @@ public class ResultsScreen : SimulationGUIObject
 
 	public void ResumeAfterTutorial()
 	{
+		if (waitingInputAfterTutorial)
+		{
+			waitingInputAfterTutorial = false;
+			TryShowMenu(false);
+		}
 	}
 
 	/// <summary>
