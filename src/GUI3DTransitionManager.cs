@@ -73,7 +73,8 @@ public class GUI3DTransitionManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Deactivates the extra GUIs that the new state does not list and shows those it does.
+	/// Deactivates the extra GUIs that the new state does not list, but the one a transition switched to,
+	/// and shows those it does.
 	/// </summary>
 	private void UpdateExtraGuis(string lastState, string newState)
 	{	
@@ -85,7 +86,7 @@ public class GUI3DTransitionManager : MonoBehaviour
 		GUI3DManager manager = GUI3DManager.Instance;
 		foreach (string gui in activeExtraGuis)
 		{
-			if (!guis.Contains(gui))
+			if (!guis.Contains(gui) && (currentTransition == null || gui != currentTransition.SwitchToGUI))
 			{
 				manager.DeactivateGUI(gui);
 			}
@@ -265,11 +266,11 @@ public class GUI3DTransitionManager : MonoBehaviour
 	{
 		Transition t = currentTransition;
 		transitions.Clear();
-		currentTransition = null;
 		if (!t.RestoreLastGUIState)
 		{
 			SetCurrentState(t.State != "" ? t.State : t.SwitchToGUI != "" ? t.SwitchToGUI : currentState);
 		}
+		currentTransition = null;
 		executingTransition = false;
 		OnTransitionExecEnd ended = callback;
 		callback = null;

@@ -53,6 +53,10 @@ public class HeroFusionTests
         Assert.Equal("warrior027 Quality2", Control.Find("FusionCompletePopup/Hero").GetComponent<GUI3DText>().Text);
         Assert.Equal(HeroQuality.Quality2, heroes.Find(hero => hero.AvatarId == "warrior027").Quality);
         Assert.False(player.Buildings.SageTower.IsCombining);
+        Touch("FusionCompletePopup/Ok");
+        Touch("SageTower/Close");
+        Control.Wait(3, 0.1f);
+        Assert.True(Control.Find("FortressTopBar").activeSelf && Control.Find("FortressView").activeSelf);
 
         AvatarCombinationEntry fusion = AvatarCombinationMasterList.Instance.GetEntry("fusion_mage_dwarf");
         HeroData mage2 = NewHero(player, 90, "mage01", HeroQuality.Quality1);
