@@ -55,6 +55,7 @@ public static class DataCache
 
 	private static Dictionary<string, PlayerData> players = new Dictionary<string, PlayerData>();
 	private static Dictionary<string, MultiplayerBattleData> battles = new Dictionary<string, MultiplayerBattleData>();
+	private static Dictionary<string, GuildData> guilds = new Dictionary<string, GuildData>();
 
 	/// <summary>
 	/// Reads every master list, applies the game constants and forgets the players and battles held
@@ -107,6 +108,9 @@ public static class DataCache
 
 		players.Clear();
 		battles.Clear();
+		guilds.Clear();
+		foreach (GuildData guild in SaveGameDataStorage.Instance.LoadGuilds())
+			guilds[guild.Id] = guild;
 	}
 
 	private static T LoadMasterList<T, E>() where T : MasterList<T, E>, new() where E : MasterListEntry, new()
@@ -161,6 +165,45 @@ public static class DataCache
 		if (players.Count == 0)
 			return null;
 		return new List<PlayerData>(players.Values).GetRandom();
+	}
+
+	public static void SetGuildData(GuildData guildData)
+	{
+		guilds[guildData.Id] = guildData;
+		SaveGameDataStorage.Instance.SaveGuild(guildData);
+	}
+
+	public static GuildData GetGuildData(string guildId)
+	{
+		GuildData guildData = null;
+		if (guildId != null)
+			guilds.TryGetValue(guildId, out guildData);
+		return guildData;
+	}
+
+	public static List<GuildData> GetGuilds()
+	{
+		return new List<GuildData>(guilds.Values);
+	}
+
+	public static void RemoveGuildData(string guildId)
+	{
+		guilds.Remove(guildId);
+		SaveGameDataStorage.Instance.DeleteGuild(guildId);
+	}
+
+	/// <summary>
+	/// What a player is told at login: the invitations of guilds, each until it expires, by the guild's id.
+	/// </summary>
+	public static PlayerNotificationData[] GetNotifications(string playerId)
+	{
+		List<PlayerNotificationData> notifications = new List<PlayerNotificationData>();
+		foreach (GuildData guild in guilds.Values)
+			foreach (PendingInviteGuildRequestData invite in guild.PendingInviteGuildRequests)
+				if (invite.playerId == playerId && invite.expirationTime > Time.realtimeSinceStartup.ConvertToUnixSecondsUTC())
+					notifications.Add(new PlayerNotificationData { Id = guild.Id, PlayerId = playerId, NotificationType = PlayerNotificationType.GUILD_INVITATION, Title = guild.Name, ExpirationTime = invite.expirationTime,
+						Guild = new PlayerNotificationGuildData { id = guild.Id, name = guild.Name, averageHonorPoints = guild.AverageHonorPoints } });
+		return notifications.ToArray();
 	}
 
 	public static void AddBattleData(MultiplayerBattleData battleData)

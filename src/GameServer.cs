@@ -649,9 +649,12 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     /// one notification with an explicit request type.
     /// </summary>
     public void ProcessNotification(List<PlayerNotificationRequestData> request, int serverTime, Action<bool, List<PlayerNotificationResponseData>> theEvent) {
+        EnqueueCommand(new CmdProcessNotification(Player.PlayerId, request), theEvent, true);
     }
 
     public void ProcessNotification(PlayerNotificationData notificationData, PlayerNotificationRequestType processMode, int serverTime, Action<bool, PlayerNotificationResponseData> theEvent) {
+        List<PlayerNotificationRequestData> request = new List<PlayerNotificationRequestData> { new PlayerNotificationRequestData(notificationData.Id, processMode) };
+        ProcessNotification(request, serverTime, (ok, responses) => theEvent(ok, ok ? responses[0] : null));
     }
 
     public void RollVault(int serverTime, Action<bool, VaultPrizeResult> theEvent) {
@@ -669,33 +672,41 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void CreateGuild(string name, string description, string logo, GuildMode mode, int minimumHonorPoints, int serverTime, Action<bool, GuildData> theEvent) {
+        EnqueueCommand(new CmdCreateGuild(Player.PlayerId, name, description, logo, mode, minimumHonorPoints), theEvent, true);
     }
 
     public void UpdateGuild(string name, string description, string logo, GuildMode mode, int minimumHonorPoints, int serverTime, Action<bool> theEvent) {
+        EnqueueCommand(new CmdUpdateGuild(Player.PlayerId, name, description, logo, mode, minimumHonorPoints), theEvent, true);
     }
 
     public void JoinGuild(string guildId, int serverTime, Action<bool, JoinGuildResponse> theEvent) {
+        EnqueueCommand(new CmdJoinGuild(Player.PlayerId, guildId), theEvent, true);
     }
 
     public void RequestJoinGuild(string guildId, int serverTime, Action<bool, RequestJoinGuildResponse> theEvent) {
+        EnqueueCommand(new CmdRequestJoinGuild(Player.PlayerId, guildId), theEvent, true);
     }
 
     public void CancelRequestJoinGuild(Action<bool> theEvent) {
+        EnqueueCommand(new CmdCancelRequestJoinGuild(Player.PlayerId), theEvent, true);
     }
 
     public void AcceptRejectJoinGuildRequests(string[] acceptPlayerIds, string[] rejectPlayerIds, int serverTime, Action<bool, GuildMemberData[]> theEvent) {
     }
 
     public void ReadGuild(string guildId, Action<bool, GuildData> theEvent) {
+        EnqueueCommand(new CmdReadGuild(Player.PlayerId, guildId), theEvent, true);
     }
 
     public void KickFromGuild(string playerIdToKick, Action<bool> theEvent) {
     }
 
     public void LeaveGuild(Action<bool> theEvent) {
+        EnqueueCommand(new CmdLeaveGuild(Player.PlayerId), theEvent, true);
     }
 
     public void ListGuilds(string searchText, Action<bool, List<GuildData>> theEvent) {
+        EnqueueCommand(new CmdListGuilds(Player.PlayerId, searchText), theEvent, true);
     }
 
     public void FindGuildMembers(string searchText, Action<bool, List<GuildInviteMemberData>> theEvent) {

@@ -192,6 +192,9 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 									response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
 								}
 								response.Parameters[ResponseParam.ActiveQuest] = GetActiveQuest();
+								// The guild as it is now, and the invitations the player has.
+								playerData.GuildData = DataCache.GetGuildData(playerData.GuildId);
+								response.Parameters[ResponseParam.ActiveNotifications] = DataCache.GetNotifications(playerId);
 
 
                                 // Create response.
@@ -559,6 +562,10 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 				string playerId = ((CmdReadSquadData)command).PlayerId;
 				PlayerData player = DataCache.HasPlayerData(playerId) ? DataCache.GetPlayerData(playerId) : fakeOpponents.Find(bot => bot.PlayerId == playerId);
 				responses[i] = ((CmdReadSquadData)command).CreateResponse(player);
+			}
+			else if (command is GuildCommand)
+			{
+				responses[i] = ((GuildCommand)command).Execute(DataCache.GetPlayerData(((GuildCommand)command).PlayerId));
 			}
 			else if (command is CmdSquadModify)
 			{

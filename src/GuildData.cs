@@ -31,8 +31,22 @@ public class GuildData
 
     public const int MAX_PENDING_REQUESTS = 20;
 
+    /// <summary>
+    /// Seconds a join request or an invitation waits for its answer.
+    /// </summary>
+    public const int REQUEST_EXPIRATION_TIME = 3 * 24 * 3600;
+
     public GuildData()
     {
+        BoughtUpgrades = new List<string>();
+        Members = new List<GuildMemberData>();
+        PendingJoinGuildRequests = new List<PendingJoinGuildRequestData>();
+        PendingInviteGuildRequests = new List<PendingInviteGuildRequestData>();
+    }
+
+    public int MaxMembers
+    {
+        get { return DEFAULT_MEMBERS; }
     }
 
     /// <summary>
@@ -40,22 +54,44 @@ public class GuildData
     /// </summary>
     public void AddCurrency(int toAdd)
     {
+        Currency += toAdd;
     }
 	
     public void RemoveCurrency(int toRemove)
     {
+        Currency -= toRemove;
+    }
+
+    public void AddMember(GuildMemberData member)
+    {
+        Members.Add(member);
+        UpdatePositions();
+        UpdateHonorPoints();
     }
 
     public void RemoveMember(string playerId)
     {
+        Members.RemoveAll(member => member.PlayerId == playerId);
+        UpdatePositions();
+        UpdateHonorPoints();
     }
 	
     private void UpdatePositions()
     {
+        Members.Sort((a, b) => b.HonorPoints.CompareTo(a.HonorPoints));
+        for (int i = 0; i < Members.Count; i++)
+        {
+            Members[i].LastPosition = Members[i].Position;
+            Members[i].Position = i + 1;
+        }
     }
 	
     private void UpdateHonorPoints()
     {
+        TotalHonorPoints = 0;
+        foreach (GuildMemberData member in Members)
+            TotalHonorPoints += member.HonorPoints;
+        AverageHonorPoints = (Members.Count > 0) ? TotalHonorPoints / Members.Count : 0;
     }
 	
     /// <summary>
@@ -63,6 +99,8 @@ public class GuildData
     /// </summary>
     public void RemoveExpiredRequests(int serverTime)
     {
+        PendingJoinGuildRequests.RemoveAll(request => request.expirationTime <= serverTime);
+        PendingInviteGuildRequests.RemoveAll(request => request.expirationTime <= serverTime);
     }
 	
     public void StartUpgrade(GuildUpgradeEntry guildUpgrade, int serverTime)

@@ -232,6 +232,7 @@ public class PlayerData
 
     public void CreateGuild()
     {
+        RemoveGold(GameConstants.CreateGuildCostGold);
     }
 
     /// <summary>
@@ -941,12 +942,24 @@ public class PlayerData
         energyMultiplayerTime = serverTime;
     }
 
+    public string GuildId
+    {
+        get { return guildId; }
+    }
+
+    public PendingJoinGuildRequestData PendingJoinGuildRequest
+    {
+        get { return pendingJoinGuildRequest; }
+    }
+
     public void SetGuildId(string guildId)
     {
+        this.guildId = guildId;
     }
 
     public void SetPendingJoinGuildRequest(PendingJoinGuildRequestData pendingJoinGuildRequest)
     {
+        this.pendingJoinGuildRequest = pendingJoinGuildRequest;
     }
 
     public void StartFrozenHero(MapNodeEntry mapNode, int serverTime)

@@ -14,5 +14,7 @@ public class PlayerNotificationRequestData
 
     public PlayerNotificationRequestData(string notificationId, PlayerNotificationRequestType processMode)
     {
+        NotificationId = notificationId;
+        ProcessMode = processMode;
     }
 }

@@ -19,4 +19,5 @@ public static class ResponseParam
 	public const string SessionCookie = "sessionCookie";
 	public const string ActiveQuest = "activeQuest";
 	public const string QuestTemplate = "questTemplate";
+	public const string ActiveNotifications = "activeNotifications";
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -43,6 +44,24 @@ public class SaveGameDataStorage
 	}
 
 	/// <summary>
+	/// Guilds are kept beside the players, each as JSON in its own file.
+	/// </summary>
+	public void SaveGuild(GuildData guildData)
+	{
+		File.WriteAllText(GetGuildPath(guildData.Id), JsonSerializer.Serialize(guildData, jsonOptions));
+	}
+
+	public List<GuildData> LoadGuilds()
+	{
+		return new List<string>(Directory.GetFiles(Application.persistentDataPath, "*.guild")).ConvertAll(path => JsonSerializer.Deserialize<GuildData>(File.ReadAllText(path), jsonOptions));
+	}
+
+	public void DeleteGuild(string guildId)
+	{
+		File.Delete(GetGuildPath(guildId));
+	}
+
+	/// <summary>
 	/// True when the player's save is untouched since it was written (or there is none).
 	/// </summary>
 	public bool CheckTamper(string playerId, PlayerData playerData)
@@ -67,6 +86,11 @@ public class SaveGameDataStorage
 	private static string GetPath(string playerId)
 	{
 		return Path.Combine(Application.persistentDataPath, playerId + ".save");
+	}
+
+	private static string GetGuildPath(string guildId)
+	{
+		return Path.Combine(Application.persistentDataPath, guildId + ".guild");
 	}
 
 	private static void UseFields(JsonTypeInfo typeInfo)

@@ -305,6 +305,10 @@ public class CmdLogin : GameServerCommand
 		object activeQuest;
 		if (response.Parameters.TryGetValue(ResponseParam.ActiveQuest, out activeQuest))
 			loginData.activeQuest = (QuestData)ParametersUtil.FromJson(activeQuest, typeof(QuestData));
+		loginData.guildData = loginData.playerData.GuildData;
+		object activeNotifications;
+		if (response.Parameters.TryGetValue(ResponseParam.ActiveNotifications, out activeNotifications))
+			loginData.activeNotifications = (PlayerNotificationData[])ParametersUtil.FromJson(activeNotifications, typeof(PlayerNotificationData[]));
 		if (BattleLog != null)
 		{
 			loginData.newBattles = BattleLog.battles;

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's answers to its notifications. The offline backend's notifications are guild invitations,
+/// by the guild's id: either answer drops the invitation, and an accepted one makes the player a member
+/// when the guild still has a place for it.
+/// </summary>
+public class CmdProcessNotification : GuildCommand
+{
+    public List<PlayerNotificationRequestData> Requests;
+
+    public CmdProcessNotification(string playerId, List<PlayerNotificationRequestData> requests) : base("CmdProcessNotification")
+    {
+        PlayerId = playerId;
+        Requests = requests;
+    }
+
+    public override GameServerCommandResponse Execute(PlayerData player)
+    {
+        List<PlayerNotificationResponseData> responses = new List<PlayerNotificationResponseData>();
+        foreach (PlayerNotificationRequestData request in Requests)
+        {
+            GuildData guild = DataCache.GetGuildData(request.NotificationId);
+            if (guild == null || guild.PendingInviteGuildRequests.RemoveAll(invite => invite.playerId == player.PlayerId) == 0)
+                return Answer(false, null);
+            PlayerNotificationResponseData response = new PlayerNotificationResponseData();
+            response.id = request.NotificationId;
+            if (request.ProcessMode == PlayerNotificationRequestType.ACCEPT && JoinStatus(player, guild, guild.Mode) == GuildJoinStatus.Accepted)
+            {
+                Join(player, guild, GuildMemberType.Normal);
+                response.guildData = guild;
+            }
+            DataCache.SetGuildData(guild);
+            responses.Add(response);
+        }
+        return Answer(true, responses);
+    }
+}
