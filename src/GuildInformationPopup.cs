@@ -5,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class GuildInformationPopup : MonoBehaviour
 {
+	public const string POPUP_NAME = "GuildInformationPopup";
+
 	private GUI3DPopup popup;
 	public GameObject guildLoadingContainer;
 	public GameObject guildDataContainer;
@@ -19,6 +21,7 @@ public class GuildInformationPopup : MonoBehaviour
 	
     public void Awake()
 	{
+		popup = GetComponent<GUI3DPopup>();
 	}
 	
 	/// <summary>
@@ -26,18 +29,38 @@ public class GuildInformationPopup : MonoBehaviour
 	/// </summary>
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		guildData = Params[0] as GuildData;
+		if (guildData != null)
+		{
+			ShowGuildData();
+			return;
+		}
+		guildId = (string)Params[0];
+		QueryGuildData();
 	}
 	
 	private void QueryGuildData()
 	{
+		guildLoadingContainer.SetActive(true);
+		guildDataContainer.SetActive(false);
+		GameServer.Instance.ReadGuild(guildId, OnGuildDataRead);
 	}
 	
 	private void OnGuildDataRead(bool res, GuildData guildData)
 	{
+		if (res)
+		{
+			this.guildData = guildData;
+			ShowGuildData();
+		}
 	}
 	
 	private void ShowGuildData()
 	{
+		guildLoadingContainer.SetActive(false);
+		guildDataContainer.SetActive(true);
+		guildLogo.SetLogo(guildData.Logo);
+		guildName.Text = guildData.Name;
 	}
 
 	/// <summary>
@@ -45,6 +68,7 @@ public class GuildInformationPopup : MonoBehaviour
 	/// </summary>
 	public static void Show(GuildData guildData, string description, string title)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, null, guildData, description, title);
 	}
 
 	/// <summary>
@@ -52,5 +76,6 @@ public class GuildInformationPopup : MonoBehaviour
 	/// </summary>
 	public static void Show(string guildId, string description, string title)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(POPUP_NAME, null, guildId, description, title);
 	}
 }

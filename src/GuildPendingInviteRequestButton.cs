@@ -22,6 +22,10 @@ public class GuildPendingInviteRequestButton : GUI3DObject
 
 	protected override void Awake()
 	{
+		base.Awake();
+		viewButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewClick);
+		acceptButton.AddEventListener<GUI3DOnReleaseEvent>(OnAcceptClick);
+		rejectButton.AddEventListener<GUI3DOnReleaseEvent>(OnRejectClick);
 	}
 
 	public void Init(
@@ -30,25 +34,41 @@ public class GuildPendingInviteRequestButton : GUI3DObject
 		Action<PlayerNotificationData> acceptCallback,
 		Action<PlayerNotificationData> rejectCallback)
 	{
+		this.pendingRequestData = pendingRequestData;
+		this.viewCallback = viewCallback;
+		this.acceptCallback = acceptCallback;
+		this.rejectCallback = rejectCallback;
+		nameText.Text = pendingRequestData.Guild.name;
+		honorPointsText.Text = pendingRequestData.Guild.averageHonorPoints.ToString();
+		EnableButtons();
 	}
 
 	private void OnViewClick(GUI3DOnReleaseEvent evt)
 	{
+		viewCallback(pendingRequestData);
 	}
 
 	private void OnAcceptClick(GUI3DOnReleaseEvent evt)
 	{
+		DisableButtons();
+		acceptCallback(pendingRequestData);
 	}
 
 	private void OnRejectClick(GUI3DOnReleaseEvent evt)
 	{
+		DisableButtons();
+		rejectCallback(pendingRequestData);
 	}
 
 	public void EnableButtons()
 	{
+		acceptButton.SetEnable(true);
+		rejectButton.SetEnable(true);
 	}
 
 	public void DisableButtons()
 	{
+		acceptButton.SetEnable(false);
+		rejectButton.SetEnable(false);
 	}
 }

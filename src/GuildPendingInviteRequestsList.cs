@@ -18,10 +18,12 @@ public class GuildPendingInviteRequestsList
 	
 	public override void Awake()
 	{
+		poolButtons = new Pool(GetComponentsInChildren<GuildPendingInviteRequestButton>(true)[0].gameObject, transform);
 	}
 	
 	protected override void ReturnItem(GuildPendingInviteRequestButton item)
 	{
+		poolButtons.Return(item.gameObject);
 	}
 
 	protected override void SetItemActive(GuildPendingInviteRequestButton item, bool active)
@@ -37,5 +39,14 @@ public class GuildPendingInviteRequestsList
 		Action<PlayerNotificationData> acceptCallback,
 		Action<PlayerNotificationData> rejectCallback)
 	{
+		ReturnItems();
+		this.pendingRequests = pendingRequests;
+		this.viewCallback = viewCallback;
+		this.acceptCallback = acceptCallback;
+		this.rejectCallback = rejectCallback;
+		foreach (PlayerNotificationData pendingRequest in pendingRequests)
+		{
+			AddItem(poolButtons).Init(pendingRequest, viewCallback, acceptCallback, rejectCallback);
+		}
 	}
 }

@@ -35,6 +35,9 @@ public class GuildTopBarScreen : MonoBehaviour
 	/// <param name="g">The GUI3D in question.</param>
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		topBarContainerTransition.IgnoringThisTransition = System.Array.IndexOf(ignoreTransitionsInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) >= 0;
+		Update();
 	}
 	
 	/// <summary>
@@ -42,6 +45,10 @@ public class GuildTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateInfo()
 	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		honorPointsText.Text = guild.TotalHonorPoints.ToString();
+		guildCurrencyText.Text = guild.Currency.ToString();
+		membersText.Text = guild.Members.Count + "/" + guild.MaxMembers;
 	}
 	
 	/// <summary>
@@ -49,6 +56,7 @@ public class GuildTopBarScreen : MonoBehaviour
 	/// </summary>
 	private void UpdateVisibility()
 	{
+		topBarContainer.SetActive(GameManager.Instance.LoginData.playerData.GuildData != null && System.Array.IndexOf(visibleInGuiStates, GUI3DManager.Instance.TransitionManager.CurrentState) >= 0);
 	}
 	
 	/// <summary>
@@ -56,5 +64,8 @@ public class GuildTopBarScreen : MonoBehaviour
 	/// </summary>
     public void Update()
     {
+		UpdateVisibility();
+		if (topBarContainer.activeSelf)
+			UpdateInfo();
     }
 }

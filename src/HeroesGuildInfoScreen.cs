@@ -40,22 +40,54 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	
 	public void Awake()
 	{
+		leaveGuildButton.AddEventListener<GUI3DOnReleaseEvent>(OnLeaveGuildClick);
+		viewGuildButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewGuildClick);
 	}
 	
+	/// <summary>
+	/// The recruiting, upgrade and war buttons are for the owner and the admins.
+	/// </summary>
 	public void Init()
 	{
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		GuildData guild = player.GuildData;
+		guildNameText.Text = guild.Name;
+		guildWarsWonText.Text = guild.WarsWon.ToString();
+		guildTypeText.Text = guild.Mode.ToString();
+		guildMinimumHpText.Text = guild.MinimumHonorPoints.ToString();
+		guildLogo.SetLogo(guild.Logo);
+		GuildMemberData member = guild.Members.Find(m => m.PlayerId == player.PlayerId);
+		bool manager = member != null && member.MemberType != GuildMemberType.Normal;
+		acceptRecruitsButton.gameObject.SetActive(manager);
+		inviteRecruitsButton.gameObject.SetActive(manager);
+		guildUpgradesButton.gameObject.SetActive(manager);
+		startWarButton.gameObject.SetActive(manager);
+		acceptRecruitsNotification.SetActive(manager && guild.PendingJoinGuildRequests.Count > 0);
+		acceptRecruitsNotificationCount.Text = guild.PendingJoinGuildRequests.Count.ToString();
+		UpdateWarState();
 	}
 	
 	private void OnLeaveGuildClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DPopupManager.Instance.ShowPopup(GuildLeaveConfirmationPopup.POPUP_NAME, OnLeaveGuildConfirmationClosed, GameManager.Instance.LoginData.playerData.GuildData);
 	}
 	
 	private void OnLeaveGuildConfirmationClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
 	{
+		if (res != GUI3DPopupManager.PopupResult.Positive || waiting)
+			return;
+		waiting = true;
+		GameServer.Instance.LeaveGuild(ok => {
+			waiting = false;
+			if (ok)
+				heroesGuildScreen.Init(true);
+		});
 	}
 	
 	private void OnViewGuildClick(GUI3DOnReleaseEvent evt)
 	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		GuildInformationPopup.Show(guild, guild.Description, guild.Name);
 	}
 	
 	private void OnAcceptRecruitsClick(GUI3DOnReleaseEvent evt)

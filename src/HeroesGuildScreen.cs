@@ -25,13 +25,32 @@ public class HeroesGuildScreen : BuildingScreen
 	
 	protected override void OnGui3dInit(GUI3D g)
 	{
+		base.OnGui3dInit(g);
+		Init(false);
 	}
 	
+	/// <summary>
+	/// The guild's info for a member, the choices of a player without a guild otherwise.
+	/// </summary>
 	public void Init(bool delayStartTransitions)
 	{
+		bool inGuild = GameManager.Instance.LoginData.playerData.GuildData != null;
+		guildInfoScreen.gameObject.SetActive(inGuild);
+		selectActionScreen.gameObject.SetActive(!inGuild);
+		if (inGuild)
+			guildInfoScreen.Init();
+		else
+			selectActionScreen.Init();
+		startTransitionTime = Time.time + (delayStartTransitions ? START_TRANSITIONS_DELAY : 0);
 	}
 	
 	public override void Update ()
 	{
+		base.Update();
+		if (startTransitionTime >= 0 && Time.time >= startTransitionTime)
+		{
+			startTransitionTime = -1.0f;
+			(guildInfoScreen.gameObject.activeSelf ? guildInfoTransition : selectActionTransition).StartTransition();
+		}
 	}
 }

@@ -13,17 +13,26 @@ public class SelectGuildImageLayoutList : ScrollListLayout<SelectGuildImageButto
     Action<string> logoClickedCallback;
 
 	public override void Awake() {
+		poolSelectGuildImageButton = new Pool(GetComponentsInChildren<SelectGuildImageButton>(true)[0].gameObject, transform);
 	}
 
 	public override void OnDisable() {
 	}
     
 	protected override void ReturnItem(SelectGuildImageButton item) {
+		poolSelectGuildImageButton.Return(item.gameObject);
 	}
     
 	protected override void SetItemActive(SelectGuildImageButton item, bool active) {
     }
     
 	public void Show(List<string> allLogos, string selectedLogo, Action<string> logoClickedCallback) {
+		ReturnItems();
+		this.allLogos = allLogos;
+		this.selectedLogo = selectedLogo;
+		this.logoClickedCallback = logoClickedCallback;
+		foreach (string logo in allLogos) {
+			AddItem(poolSelectGuildImageButton).Show(logo, logo == selectedLogo, logoClickedCallback);
+		}
 	}
 }

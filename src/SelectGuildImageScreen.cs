@@ -20,14 +20,19 @@ public class SelectGuildImageScreen : MonoBehaviour
     /// Set these values before opening the screen, because they are static and shared.
     /// </summary>
     public static void SetLogo(string selectedLogo, List<string> allLogos, Action<string> onLogoSelectedAction) {
+        SelectGuildImageScreen.selectedLogo = selectedLogo;
+        SelectGuildImageScreen.allLogos = allLogos;
+        SelectGuildImageScreen.onLogoSelectedAction = onLogoSelectedAction;
     }
 
 	public void Awake()
 	{
+		closeButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseClick);
 	}
 
 	void OnCloseClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowHeroesGuild");
 	}
 	
 	public void OnDisable()
@@ -36,9 +41,13 @@ public class SelectGuildImageScreen : MonoBehaviour
 
 	protected virtual void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		selectGuildImageList.Show(allLogos, selectedLogo, OnLogoSelected);
 	}
 
     void OnLogoSelected(string logo)
 	{
+		onLogoSelectedAction(logo);
+		OnCloseClick(null);
 	}
 }

@@ -13,10 +13,12 @@ public class SelectGuildList : ScrollList<SelectGuildButton>
 	
     public override void Awake()
     {
+        poolButtons = new Pool(GetComponentsInChildren<SelectGuildButton>(true)[0].gameObject, transform);
     }
 	
 	protected override void ReturnItem(SelectGuildButton item)
     {
+        poolButtons.Return(item.gameObject);
     }
 	
 	protected override void SetItemActive(SelectGuildButton item, bool active)
@@ -25,5 +27,12 @@ public class SelectGuildList : ScrollList<SelectGuildButton>
 	
 	public void Show(List<GuildData> guilds, Action<GuildData> onGuildClicked)
     {
+        ReturnItems();
+        this.guilds = guilds;
+        this.onGuildClicked = onGuildClicked;
+        foreach (GuildData guild in guilds)
+        {
+            AddItem(poolButtons).Init(guild, onGuildClicked);
+        }
     }
 }

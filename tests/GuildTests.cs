@@ -108,4 +108,95 @@ public class GuildTests
         Assert.Null(player.GuildId);
         Assert.Equal(GameConstants.CreateGuildCostGold - 1, player.Gold);
     }
+
+    static void Touch(string path)
+    {
+        Control.Touch(Control.Find(path), 0.1f);
+        Control.Wait(1.2f, 0.1f);
+    }
+
+    static string Text(string path)
+    {
+        return Control.Find(path).GetComponent<GUI3DText>().Text;
+    }
+
+    [Fact]
+    public void FortressHeroesGuildCreatesANamedGuildWithTheChosenLogoShowsItsInfoAndTopBarAndLeavesItOnceConfirmed()
+    {
+        LogIn();
+        Touch("FortressView/HeroesGuild");
+        Assert.Equal(GameConstants.CreateGuildCostGold.ToString(), Text("HeroesGuild/SelectAction/Create/Cost"));
+        Touch("HeroesGuild/SelectAction/Logo");
+        Touch("SelectGuildImage/List/logo3");
+        Touch("HeroesGuild/SelectAction/Name");
+        Control.Type("Knights");
+        Touch("HeroesGuild/SelectAction/Create");
+        Assert.False(Control.Find("HeroesGuild/SelectAction").activeSelf);
+        Assert.Equal("Knights", Text("HeroesGuild/Info/Name"));
+        Assert.Equal("logo3", Text("HeroesGuild/Info/Logo"));
+        Assert.True(Control.Find("HeroesGuild/Info/Recruits").activeSelf);
+        Assert.Equal("1/20", Text("GuildTopBar/TopBar/Members"));
+
+        Touch("HeroesGuild/Info/View");
+        Assert.Equal("Knights", Text("GuildInformationPopup/Guild/Name"));
+        Touch("GuildInformationPopup/Ok");
+        Touch("HeroesGuild/Info/Leave");
+        Touch("GuildLeaveConfirmationPopup/Leave");
+        Assert.Null(game.LoginData.playerData.GuildData);
+        Assert.True(Control.Find("HeroesGuild/SelectAction").activeSelf);
+        Assert.False(Control.Find("GuildTopBar/TopBar").activeSelf);
+    }
+
+    [Fact]
+    public void JoinGuildScreenAsksAnInvitationOnlyGuildShowingTheRequestUntilCancelledAndJoinsAnOpenOne()
+    {
+        LogIn();
+        GuildData asked = Create(GuildMode.InvitationOnly);
+        LogIn();
+        GuildData open = Create(GuildMode.Open);
+        PlayerData player = LogIn();
+        Touch("FortressView/HeroesGuild");
+        Touch("HeroesGuild/SelectAction/Join");
+        Touch("JoinGuild/Search");
+        Control.Type(asked.Name);
+        Touch("JoinGuild/SearchButton");
+        SelectGuildButton row = Assert.Single(Control.Find("JoinGuild/List").GetComponentsInChildren<SelectGuildButton>());
+        Assert.True(row.requestText.gameObject.activeSelf);
+        Control.Touch(row.gameObject, 0.1f);
+        Control.Wait(2.4f, 0.1f);
+        Assert.Equal(asked.Name, Text("PendingJoinGuildRequestPopup/Guild/Name"));
+        Touch("PendingJoinGuildRequestPopup/Cancel");
+        Assert.Null(player.PendingJoinGuildRequest);
+        Assert.True(Control.Find("HeroesGuild/SelectAction").activeSelf);
+
+        Touch("HeroesGuild/SelectAction/Join");
+        Control.Find("JoinGuild/Search").GetComponent<GUI3DTextInput>().Text = open.Name;
+        Touch("JoinGuild/SearchButton");
+        Control.Touch(Control.Find("JoinGuild/List").GetComponentInChildren<SelectGuildButton>().gameObject, 0.1f);
+        Control.Wait(1.2f, 0.1f);
+        Assert.Equal(open.Id, player.GuildId);
+        Assert.Equal(open.Name, Text("HeroesGuild/Info/Name"));
+        Assert.False(Control.Find("HeroesGuild/Info/Recruits").activeSelf);
+    }
+
+    [Fact]
+    public void InvitationsScreenListsTheInvitationsAndAcceptingOneShowsTheGuild()
+    {
+        string playerId = LogIn().PlayerId;
+        LogIn();
+        GuildData guild = Create(GuildMode.Closed);
+        guild.PendingInviteGuildRequests.Add(new PendingInviteGuildRequestData { guildId = guild.Id, playerId = playerId, expirationTime = GameServer.Instance.ServerTime + 60 });
+        DataCache.SetGuildData(guild);
+        LogIn(playerId);
+        Touch("FortressView/HeroesGuild");
+        Assert.Equal("1", Text("HeroesGuild/SelectAction/View/Invitations"));
+        Touch("HeroesGuild/SelectAction/View");
+        Assert.False(Control.Find("GuildPendingInviteRequests/Request").activeSelf);
+        Assert.Equal(guild.Name, Text("GuildPendingInviteRequests/List/Invite(Clone)/Name"));
+        Touch("GuildPendingInviteRequests/List/Invite(Clone)/Accept");
+        Assert.Equal(guild.Id, game.LoginData.playerData.GuildId);
+        Assert.Empty(game.LoginData.activeNotifications);
+        Assert.Equal(guild.Name, Text("HeroesGuild/Info/Name"));
+    }
 }
+
