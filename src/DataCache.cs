@@ -56,6 +56,7 @@ public static class DataCache
 	private static Dictionary<string, PlayerData> players = new Dictionary<string, PlayerData>();
 	private static Dictionary<string, MultiplayerBattleData> battles = new Dictionary<string, MultiplayerBattleData>();
 	private static Dictionary<string, GuildData> guilds = new Dictionary<string, GuildData>();
+	private static Dictionary<string, List<PlayerNotificationData>> playerNotifications = new Dictionary<string, List<PlayerNotificationData>>();
 
 	/// <summary>
 	/// Reads every master list, applies the game constants and forgets the players and battles held
@@ -109,6 +110,7 @@ public static class DataCache
 		players.Clear();
 		battles.Clear();
 		guilds.Clear();
+		playerNotifications.Clear();
 		foreach (GuildData guild in SaveGameDataStorage.Instance.LoadGuilds())
 			guilds[guild.Id] = guild;
 	}
@@ -193,11 +195,42 @@ public static class DataCache
 	}
 
 	/// <summary>
-	/// What a player is told at login: the invitations of guilds, each until it expires, by the guild's id.
+	/// The player's own notifications (gifts, announcements, feature news), kept beside its save.
+	/// </summary>
+	private static List<PlayerNotificationData> GetPlayerNotifications(string playerId)
+	{
+		List<PlayerNotificationData> notifications;
+		if (!playerNotifications.TryGetValue(playerId, out notifications))
+			playerNotifications[playerId] = notifications = SaveGameDataStorage.Instance.LoadNotifications(playerId);
+		return notifications;
+	}
+
+	public static void AddNotification(PlayerNotificationData notification)
+	{
+		notification.Id = notification.Id ?? System.Guid.NewGuid().ToString("N");
+		GetPlayerNotifications(notification.PlayerId).Add(notification);
+		SaveGameDataStorage.Instance.SaveNotifications(notification.PlayerId, GetPlayerNotifications(notification.PlayerId));
+	}
+
+	/// <summary>
+	/// Takes the player's notification of that id out of its store; null when it has none.
+	/// </summary>
+	public static PlayerNotificationData RemoveNotification(string playerId, string notificationId)
+	{
+		List<PlayerNotificationData> notifications = GetPlayerNotifications(playerId);
+		PlayerNotificationData notification = notifications.Find(n => n.Id == notificationId);
+		if (notifications.Remove(notification))
+			SaveGameDataStorage.Instance.SaveNotifications(playerId, notifications);
+		return notification;
+	}
+
+	/// <summary>
+	/// What a player is told at login: its own notifications, then the invitations of guilds, each until it
+	/// expires, by the guild's id.
 	/// </summary>
 	public static PlayerNotificationData[] GetNotifications(string playerId)
 	{
-		List<PlayerNotificationData> notifications = new List<PlayerNotificationData>();
+		List<PlayerNotificationData> notifications = new List<PlayerNotificationData>(GetPlayerNotifications(playerId));
 		foreach (GuildData guild in guilds.Values)
 			foreach (PendingInviteGuildRequestData invite in guild.PendingInviteGuildRequests)
 				if (invite.playerId == playerId && invite.expirationTime > Time.realtimeSinceStartup.ConvertToUnixSecondsUTC())

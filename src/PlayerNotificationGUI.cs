@@ -24,14 +24,28 @@ public class PlayerNotificationGUI : GUI3DObject
 	
 	protected override void Awake()
 	{
+		base.Awake();
+		openNotificationButton.AddEventListener<GUI3DOnReleaseEvent>(OnButtonClick);
 	}
 	
 	private void OnButtonClick(GUI3DOnReleaseEvent evt)
 	{
+		callback(notification);
 	}
 	
 	public void Initialize(PlayerNotificationData notification, PlayerNotificationGUI.OnNotificationGUIClick callback)
 	{
+		this.notification = notification;
+		this.callback = callback;
+		notificationTitle.Text = notification.Title;
+		string description = notification.NotificationText ?? "";
+		notificationDescription.Text = shortDescription ? description.Split('\n')[0] : description;
+		prizeIcon.gameObject.SetActive(notification.NotificationType == PlayerNotificationType.GIFT);
+		announcementIcon.gameObject.SetActive(notification.NotificationType != PlayerNotificationType.GIFT);
+		if (featureImage != null)
+		{
+			featureImage.Initialize(notification.NotificationImageURL);
+		}
 	}
 		
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public class PlayerNotificationsScreen : MonoBehaviour 
 {
+	public const string GUI_NAME = "PlayerNotifications";
 
 	public GameObject listContainer;
 	public GameObject processing;
@@ -22,14 +23,31 @@ public class PlayerNotificationsScreen : MonoBehaviour
 		
 	public virtual void Awake()
 	{
+		closeNotificationPanel.AddEventListener<GUI3DOnReleaseEvent>(OnPanelCloseClick);
 	}
 	
 	private void OnPanelCloseClick(GUI3DOnReleaseEvent evt)
 	{
+		Initialize();
 	}
 	
+	/// <summary>
+	/// A gift is claimed, an announcement or feature acknowledged and an invitation accepted; the
+	/// notification leaves the player's list at once.
+	/// </summary>
 	private void OnNotificationClaim(PlayerNotificationData notification)
 	{
+		if (waitingForServer)
+			return;
+		waitingForServer = true;
+		processing.SetActive(true);
+		LoginData loginData = GameManager.Instance.LoginData;
+		loginData.activeNotifications = System.Array.FindAll(loginData.activeNotifications, n => n != notification);
+		List<PlayerNotificationRequestData> request = new List<PlayerNotificationRequestData> { new PlayerNotificationRequestData(notification.Id, PlayerNotificationRequestType.ACCEPT) };
+		if (notification.NotificationType == PlayerNotificationType.GIFT)
+			GameServer.Instance.ProcessNotification(request, GameServer.Instance.ServerTime, OnSingleGiftNotificationResponse);
+		else
+			GameServer.Instance.ProcessNotification(request, GameServer.Instance.ServerTime, OnAnnouncementResponse);
 	}
 	
 	/// <summary>
@@ -37,26 +55,59 @@ public class PlayerNotificationsScreen : MonoBehaviour
 	/// </summary>
 	private void OnAnnouncementResponse(bool res, List<PlayerNotificationResponseData> response)
 	{
+		if (res && response[0].guildData != null)
+		{
+			GameManager.Instance.LoginData.playerData.SetGuildId(response[0].guildData.Id);
+			GameManager.Instance.LoginData.playerData.GuildData = response[0].guildData;
+		}
+		Initialize();
 	}
 	
 	private void OnSingleGiftNotificationResponse(bool res, List<PlayerNotificationResponseData> response)
 	{
+		if (res)
+			PrizePopup.ShowShopItemPrizePopup(response[0].prizeData, OnPrizePopupClosed);
+		else
+			Initialize();
 	}
 	
 	private void OnPrizePopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
+		Initialize();
 	}
 	
+	/// <summary>
+	/// A feature shows in its own panel with its image, the others in the notification panel.
+	/// </summary>
 	private void OnNotificationItemClick(PlayerNotificationData notification)
 	{
+		if (waitingForServer)
+			return;
+		PlayerNotificationGUI panel = (notification.NotificationType == PlayerNotificationType.FEATURE) ? featureNotificationPanelGUI : notificationPanelGUI;
+		listContainer.SetActive(false);
+		panel.gameObject.SetActive(true);
+		closeNotificationPanel.gameObject.SetActive(true);
+		panel.Initialize(notification, OnNotificationClaim);
 	}
 	
 	private void OnGui3dInit(GUI3D gui)
 	{
+		gui3d = gui;
+		Initialize();
 	}
 	
+	/// <summary>
+	/// Shows the list of the player's notifications, with the panels closed.
+	/// </summary>
 	private void Initialize()
 	{
+		waitingForServer = false;
+		processing.SetActive(false);
+		notificationPanelGUI.gameObject.SetActive(false);
+		featureNotificationPanelGUI.gameObject.SetActive(false);
+		closeNotificationPanel.gameObject.SetActive(false);
+		listContainer.SetActive(true);
+		notificationList.Show(new List<PlayerNotificationData>(GameManager.Instance.LoginData.activeNotifications ?? new PlayerNotificationData[0]), OnNotificationItemClick);
 	}
 
 }

@@ -62,6 +62,20 @@ public class SaveGameDataStorage
 	}
 
 	/// <summary>
+	/// A player's notifications are kept beside its save, as JSON.
+	/// </summary>
+	public void SaveNotifications(string playerId, List<PlayerNotificationData> notifications)
+	{
+		File.WriteAllText(GetNotificationsPath(playerId), JsonSerializer.Serialize(notifications, jsonOptions));
+	}
+
+	public List<PlayerNotificationData> LoadNotifications(string playerId)
+	{
+		string path = GetNotificationsPath(playerId);
+		return File.Exists(path) ? JsonSerializer.Deserialize<List<PlayerNotificationData>>(File.ReadAllText(path), jsonOptions) : new List<PlayerNotificationData>();
+	}
+
+	/// <summary>
 	/// True when the player's save is untouched since it was written (or there is none).
 	/// </summary>
 	public bool CheckTamper(string playerId, PlayerData playerData)
@@ -86,6 +100,11 @@ public class SaveGameDataStorage
 	private static string GetPath(string playerId)
 	{
 		return Path.Combine(Application.persistentDataPath, playerId + ".save");
+	}
+
+	private static string GetNotificationsPath(string playerId)
+	{
+		return Path.Combine(Application.persistentDataPath, playerId + ".notifications");
 	}
 
 	private static string GetGuildPath(string guildId)

@@ -7,7 +7,7 @@ public class GuildTests
 {
     static GameManager game;
 
-    static PlayerData LogIn(string playerId = null)
+    internal static PlayerData LogIn(string playerId = null)
     {
         if (playerId != null)
             PlayerPrefs.SetString("playerId", playerId);
@@ -21,7 +21,7 @@ public class GuildTests
         return EconomyTests.Answer<GuildData>(done => GameServer.Instance.CreateGuild("Guild " + Guid.NewGuid().ToString("N"), "", "logo2", mode, 0, GameServer.Instance.ServerTime, done));
     }
 
-    static void Touch(string path)
+    internal static void Touch(string path)
     {
         Control.Touch(Control.Find(path), 0.1f);
         Control.Wait(1.2f, 0.1f);

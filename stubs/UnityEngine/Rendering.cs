@@ -35,6 +35,7 @@ namespace UnityEngine
         }
 
         public Color color { get; set; }
+        public Texture mainTexture { get; set; }
 
         public bool SetPass(int pass)
         {
@@ -50,6 +51,25 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         internal byte[] data;
+
+        public Texture2D()
+        {
+        }
+
+        public Texture2D(int width, int height)
+        {
+        }
+
+        public bool LoadImage(byte[] bytes)
+        {
+            data = bytes;
+            return true;
+        }
+
+        public byte[] EncodeToPNG()
+        {
+            return data;
+        }
     }
 
     public class Mesh : Object
@@ -60,7 +80,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material material { get; set; }
+        Material instance;
+
+        // As in the engine, a renderer's own material is made when first asked for.
+        public Material material
+        {
+            get { return instance ?? (instance = new Material("")); }
+            set { instance = value; }
+        }
         public bool enabled { get; set; } = true;
     }
 
