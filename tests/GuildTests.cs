@@ -16,7 +16,7 @@ public class GuildTests
         return game.LoginData.playerData;
     }
 
-    static GuildData Create(GuildMode mode)
+    internal static GuildData Create(GuildMode mode)
     {
         return EconomyTests.Answer<GuildData>(done => GameServer.Instance.CreateGuild("Guild " + Guid.NewGuid().ToString("N"), "", "logo2", mode, 0, GameServer.Instance.ServerTime, done));
     }

@@ -65,6 +65,21 @@ public class NotificationTests
     }
 
     [Fact]
+    public void AGuildInvitationClaimedThereMakesThePlayerAMember()
+    {
+        string playerId = GuildTests.LogIn().PlayerId;
+        GuildTests.LogIn();
+        GuildData guild = GuildTests.Create(GuildMode.Closed);
+        guild.PendingInviteGuildRequests.Add(new PendingInviteGuildRequestData { guildId = guild.Id, playerId = playerId, expirationTime = GameServer.Instance.ServerTime + 60 });
+        DataCache.SetGuildData(guild);
+        PlayerData player = Open(playerId, guild.Name);
+        GuildTests.Touch("PlayerNotifications/Panel/Claim");
+        Assert.Equal(guild.Id, player.GuildId);
+        Assert.Equal(guild.Id, player.GuildData.Id);
+        Assert.Empty(Rows());
+    }
+
+    [Fact]
     public void AFeatureImageIsReadFromItsAddressOnceAndFromTheFileCacheAfter()
     {
         string playerId = GuildTests.LogIn().PlayerId;
