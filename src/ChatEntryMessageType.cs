@@ -1,7 +1,9 @@
 /// <summary>
-/// Only one kind of chat message exists.
+/// A plain message, or a member's request for gold or a boost.
 /// </summary>
 public enum ChatEntryMessageType
 {
-    Default
+    Default,
+    RequestGold,
+    RequestBoost
 }

@@ -14,4 +14,16 @@ public class CmdBuyGuildShop : GuildCommand
         this.shopEntry = shopEntry;
         this.serverTime = serverTime;
     }
+
+    /// <summary>
+    /// A member buys the entry for its gold or gems.
+    /// </summary>
+    public override GameServerCommandResponse Execute(PlayerData player)
+    {
+        PrizeData prize = (player.GuildId != null) ? player.BuyShop(shopEntry, null) : null;
+        if (prize == null)
+            return Answer(false, null);
+        DataCache.SetPlayerData(player);
+        return Answer(true, new System.Collections.Generic.List<PrizeResult> { new PrizeResult { prizeData = prize, sourceId = shopEntry.Id } });
+    }
 }

@@ -14,4 +14,22 @@ public class CmdStartGuildUpgrade : GuildCommand
         this.upgradeEntry = upgradeEntry;
         this.serverTime = serverTime;
     }
+
+    /// <summary>
+    /// The owner or an admin starts an upgrade not yet bought, after its required one, while no other is
+    /// under way and the guild has its currency; answers whether it started.
+    /// </summary>
+    public override GameServerCommandResponse Execute(PlayerData player)
+    {
+        GuildData guild;
+        GuildMemberData member = Member(player, out guild);
+        bool started = member != null && member.MemberType != GuildMemberType.Normal && !guild.BoughtUpgrades.Contains(upgradeEntry.Id) && guild.UpgradeFinishTime <= Now
+            && (string.IsNullOrEmpty(upgradeEntry.RequirementUpgradeId) || guild.BoughtUpgrades.Contains(upgradeEntry.RequirementUpgradeId)) && guild.Currency >= upgradeEntry.CostGuildCurrency;
+        if (started)
+        {
+            player.StartGuildUpgrade(upgradeEntry, Now);
+            DataCache.SetGuildData(guild);
+        }
+        return Answer(started, started);
+    }
 }

@@ -56,6 +56,7 @@ public static class DataCache
 	private static Dictionary<string, PlayerData> players = new Dictionary<string, PlayerData>();
 	private static Dictionary<string, MultiplayerBattleData> battles = new Dictionary<string, MultiplayerBattleData>();
 	private static Dictionary<string, GuildData> guilds = new Dictionary<string, GuildData>();
+	private static Dictionary<string, ChatData> guildChats = new Dictionary<string, ChatData>();
 
 	/// <summary>
 	/// Reads every master list, applies the game constants and forgets the players and battles held
@@ -184,6 +185,16 @@ public static class DataCache
 	public static List<GuildData> GetGuilds()
 	{
 		return new List<GuildData>(guilds.Values);
+	}
+
+	/// <summary>
+	/// A guild's chat, held in memory only.
+	/// </summary>
+	public static ChatData GetGuildChat(string guildId)
+	{
+		if (!guildChats.ContainsKey(guildId))
+			guildChats[guildId] = new ChatData { Id = guildId, Entries = new List<ChatEntryData>() };
+		return guildChats[guildId];
 	}
 
 	public static void RemoveGuildData(string guildId)

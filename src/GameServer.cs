@@ -692,6 +692,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void AcceptRejectJoinGuildRequests(string[] acceptPlayerIds, string[] rejectPlayerIds, int serverTime, Action<bool, GuildMemberData[]> theEvent) {
+        EnqueueCommand(new CmdAcceptRejectJoinGuildRequests(Player.PlayerId, acceptPlayerIds, rejectPlayerIds), theEvent, true);
     }
 
     public void ReadGuild(string guildId, Action<bool, GuildData> theEvent) {
@@ -699,6 +700,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void KickFromGuild(string playerIdToKick, Action<bool> theEvent) {
+        EnqueueCommand(new CmdKickFromGuild(Player.PlayerId, playerIdToKick), theEvent, true);
     }
 
     public void LeaveGuild(Action<bool> theEvent) {
@@ -710,27 +712,34 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void FindGuildMembers(string searchText, Action<bool, List<GuildInviteMemberData>> theEvent) {
+        EnqueueCommand(new CmdFindGuildMembers(Player.PlayerId, searchText), theEvent, true);
     }
 
     public void RequestInviteGuild(string playerIdToInvite, int serverTime, Action<bool, PendingInviteGuildRequestData> theEvent) {
+        EnqueueCommand(new CmdRequestInviteGuild(Player.PlayerId, playerIdToInvite), theEvent, true);
     }
 
     public void ReadGuildChat(int lastSequence, Action<bool, List<ChatEntryData>> theEvent) {
+        EnqueueCommand(new CmdReadGuildChat(Player.PlayerId, lastSequence), theEvent, true);
     }
 
     public void AddGuildChatEntry(ChatEntryMessageType messageType, string messageText, Action<bool, ChatEntryData> theEvent) {
+        EnqueueCommand(new CmdAddGuildChatEntry(Player.PlayerId, messageType, messageText), theEvent, true);
     }
 
     public void BuyGuildShop(GuildShopEntry shopEntry, int serverTime, Action<bool, List<PrizeResult>> theEvent) {
+        EnqueueCommand(new CmdBuyGuildShop(shopEntry, serverTime) { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     /// <summary>
     /// The callback carries a second bool alongside the first.
     /// </summary>
     public void StartGuildUpgrade(GuildUpgradeEntry upgradeEntry, int serverTime, Action<bool, bool> theEvent) {
+        EnqueueCommand(new CmdStartGuildUpgrade(upgradeEntry, serverTime) { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     public void ChangeGuildMemberType(GuildMemberData guildMember, GuildMemberType memberType, Action<bool, GuildMemberData> theEvent) {
+        EnqueueCommand(new CmdChangeGuildMemberType(Player.PlayerId, guildMember.PlayerId, memberType), theEvent, true);
     }
 
     public void StartGuildWar(Action<bool, GuildWarData> theEvent) {

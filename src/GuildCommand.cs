@@ -56,6 +56,15 @@ public class GuildCommand : GameServerCommand
         DataCache.SetPlayerData(player);
     }
 
+    /// <summary>
+    /// The player's place in its guild, null when it has none.
+    /// </summary>
+    protected static GuildMemberData Member(PlayerData player, out GuildData guild)
+    {
+        guild = DataCache.GetGuildData(player.GuildId);
+        return (guild != null) ? guild.Members.Find(m => m.PlayerId == player.PlayerId) : null;
+    }
+
     protected static void CancelRequest(PlayerData player)
     {
         GuildData guild = (player.PendingJoinGuildRequest != null) ? DataCache.GetGuildData(player.PendingJoinGuildRequest.guildId) : null;

@@ -105,6 +105,9 @@ public class GuildData
 	
     public void StartUpgrade(GuildUpgradeEntry guildUpgrade, int serverTime)
     {
+        RemoveCurrency(guildUpgrade.CostGuildCurrency);
+        BoughtUpgrades.Add(guildUpgrade.Id);
+        UpgradeFinishTime = serverTime + guildUpgrade.UpgradeTime;
     }
 
     /// <summary>
@@ -112,5 +115,16 @@ public class GuildData
     /// </summary>
     public void UpdateFromData(GuildUpdateData updateData)
     {
+        Mode = updateData.mo;
+        WarsWon = updateData.ww;
+        WarsLost = updateData.wl;
+        Currency = updateData.cu;
+        UpgradeFinishTime = updateData.uf;
+        ActiveWarId = updateData.aw;
+        LastUpdateTime = updateData.lu;
+        BoughtUpgrades = updateData.bu;
+        Members = updateData.me;
+        PendingJoinGuildRequests = updateData.pj;
+        PendingInviteGuildRequests = updateData.pi;
     }
 }

@@ -505,7 +505,7 @@ public class PlayerData
 
     public void StartGuildUpgrade(GuildUpgradeEntry upgradeEntry, int serverTime)
     {
-
+        GuildData.StartUpgrade(upgradeEntry, serverTime);
     }
 
     

@@ -38,6 +38,11 @@ public class SaveGameDataStorage
 		return JsonSerializer.Deserialize<PlayerData>(save[1], jsonOptions);
 	}
 
+	public List<string> LoadPlayerIds()
+	{
+		return new List<string>(Directory.GetFiles(Application.persistentDataPath, "*.save")).ConvertAll(Path.GetFileNameWithoutExtension);
+	}
+
 	public void Delete(string playerId)
 	{
 		File.Delete(GetPath(playerId));

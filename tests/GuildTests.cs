@@ -5,9 +5,9 @@ using Xunit;
 
 public class GuildTests
 {
-    static GameManager game;
+    internal static GameManager game;
 
-    static PlayerData LogIn(string playerId = null)
+    internal static PlayerData LogIn(string playerId = null)
     {
         if (playerId != null)
             PlayerPrefs.SetString("playerId", playerId);
@@ -16,18 +16,18 @@ public class GuildTests
         return game.LoginData.playerData;
     }
 
-    static GuildData Create(GuildMode mode)
+    internal static GuildData Create(GuildMode mode)
     {
         return EconomyTests.Answer<GuildData>(done => GameServer.Instance.CreateGuild("Guild " + Guid.NewGuid().ToString("N"), "", "logo2", mode, 0, GameServer.Instance.ServerTime, done));
     }
 
-    static void Touch(string path)
+    internal static void Touch(string path)
     {
         Control.Touch(Control.Find(path), 0.1f);
         Control.Wait(1.2f, 0.1f);
     }
 
-    static string Text(string path)
+    internal static string Text(string path)
     {
         return Control.Find(path).GetComponent<GUI3DText>().Text;
     }

@@ -1,0 +1,21 @@
+using System;
+
+/// <summary>
+/// Saved players without a guild whose name holds the search text, whatever its case.
+/// </summary>
+public class CmdFindGuildMembers : GuildCommand
+{
+    public string SearchText;
+
+    public CmdFindGuildMembers(string playerId, string searchText) : base("CmdFindGuildMembers")
+    {
+        PlayerId = playerId;
+        SearchText = searchText;
+    }
+
+    public override GameServerCommandResponse Execute(PlayerData player)
+    {
+        return Answer(true, SaveGameDataStorage.Instance.LoadPlayerIds().ConvertAll(DataCache.GetPlayerData).FindAll(p => p.GuildId == null && (p.Name ?? p.PlayerId).IndexOf(SearchText ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
+            .ConvertAll(p => new GuildInviteMemberData { PlayerId = p.PlayerId, Name = p.Name ?? p.PlayerId, HonorPoints = p.HonorPoints, Heroes = p.Squad.Heroes.ToArray() }));
+    }
+}

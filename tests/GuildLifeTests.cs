@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class GuildLifeTests
+{
+    static bool Ok(Action<Action<bool>> request)
+    {
+        return FortressTests.Answer(request);
+    }
+
+    static T Answer<T>(Action<Action<bool, T>> request)
+    {
+        return EconomyTests.Answer(request);
+    }
+
+    static GuildMemberData Member(string guildId, string playerId)
+    {
+        return DataCache.GetGuildData(guildId).Members.Find(member => member.PlayerId == playerId);
+    }
+
+    [Fact]
+    public void AnAcceptedApplicantBecomesAMemberAndARejectedOneDoesNot()
+    {
+        string ownerId = GuildTests.LogIn().PlayerId;
+        GuildData guild = GuildTests.Create(GuildMode.InvitationOnly);
+        string[] applicants = new string[2];
+        for (int i = 0; i < 2; i++)
+        {
+            applicants[i] = GuildTests.LogIn().PlayerId;
+            Answer<RequestJoinGuildResponse>(done => GameServer.Instance.RequestJoinGuild(guild.Id, 0, done));
+        }
+        GuildTests.LogIn(ownerId);
+        GuildMemberData accepted = Assert.Single(Answer<GuildMemberData[]>(done => GameServer.Instance.AcceptRejectJoinGuildRequests(new[] { applicants[0] }, new[] { applicants[1] }, 0, done)));
+        Assert.Equal(applicants[0], accepted.PlayerId);
+        Assert.Equal(guild.Id, DataCache.GetPlayerData(applicants[0]).GuildId);
+        Assert.Null(DataCache.GetPlayerData(applicants[1]).GuildId);
+        Assert.Null(DataCache.GetPlayerData(applicants[1]).PendingJoinGuildRequest);
+        Assert.Empty(DataCache.GetGuildData(guild.Id).PendingJoinGuildRequests);
+        Assert.Null(Member(guild.Id, applicants[1]));
+    }
+
+    [Fact]
+    public void AnOwnerFindsAndInvitesAPlayerWhoIsToldAtLogin()
+    {
+        string invitedId = GuildTests.LogIn().PlayerId;
+        GuildTests.LogIn();
+        GuildData guild = GuildTests.Create(GuildMode.Closed);
+        GuildInviteMemberData found = Assert.Single(Answer<List<GuildInviteMemberData>>(done => GameServer.Instance.FindGuildMembers(invitedId.Substring(4), done)));
+        Assert.Equal(invitedId, found.PlayerId);
+        Assert.NotNull(Answer<PendingInviteGuildRequestData>(done => GameServer.Instance.RequestInviteGuild(invitedId, 0, done)));
+        GuildTests.LogIn(invitedId);
+        Assert.Equal(guild.Id, Assert.Single(GuildTests.game.LoginData.activeNotifications).Id);
+    }
+
+    [Fact]
+    public void KicksAndRoleChangesNeedAHigherRole()
+    {
+        string ownerId = GuildTests.LogIn().PlayerId;
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        string[] members = new string[2];
+        for (int i = 0; i < 2; i++)
+        {
+            members[i] = GuildTests.LogIn().PlayerId;
+            Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done));
+        }
+        Assert.False(Ok(done => GameServer.Instance.KickFromGuild(members[0], done)));
+        Assert.Null(Answer<GuildMemberData>(done => GameServer.Instance.ChangeGuildMemberType(Member(guild.Id, members[0]), GuildMemberType.Admin, done)));
+        Assert.Null(Answer<PendingInviteGuildRequestData>(done => GameServer.Instance.RequestInviteGuild(ownerId, 0, done)));
+        GuildTests.LogIn(ownerId);
+        Assert.Equal(GuildMemberType.Admin, Answer<GuildMemberData>(done => GameServer.Instance.ChangeGuildMemberType(Member(guild.Id, members[0]), GuildMemberType.Admin, done)).MemberType);
+        GuildTests.LogIn(members[0]);
+        Assert.False(Ok(done => GameServer.Instance.KickFromGuild(ownerId, done)));
+        Assert.True(Ok(done => GameServer.Instance.KickFromGuild(members[1], done)));
+        Assert.Null(Member(guild.Id, members[1]));
+        Assert.Null(DataCache.GetPlayerData(members[1]).GuildId);
+    }
+
+    [Fact]
+    public void AGuildShopPurchaseSpendsItsRowsGoldOrGems()
+    {
+        PlayerData player = GuildTests.LogIn();
+        GuildTests.Create(GuildMode.Open);
+        int gold = player.Gold, gems = player.Gems;
+        GuildShopEntry might = GuildShopMasterList.Instance.GetEntry("guild_might"), guard = GuildShopMasterList.Instance.GetEntry("guild_guard");
+        Assert.Equal(might.PrizeId, Assert.Single(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(might, 0, done))).prizeData.PrizeId);
+        Assert.Equal(gold - might.CostGold, player.Gold);
+        Assert.Null(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(might, 0, done)));
+        Assert.Equal(gold - might.CostGold, player.Gold);
+        Assert.NotNull(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(guard, 0, done)));
+        Assert.Equal(gems - guard.CostGems, player.Gems);
+    }
+
+    [Fact]
+    public void AnUpgradeSpendsTheGuildsCurrencyForItsTimeAndWaitsForItsRequirement()
+    {
+        PlayerData player = GuildTests.LogIn();
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        GuildUpgradeEntry capacity = GuildUpgradeMasterList.Instance.GetEntry("capacity_1"), shop = GuildUpgradeMasterList.Instance.GetEntry("shop_1");
+        guild.AddCurrency(capacity.CostGuildCurrency + shop.CostGuildCurrency);
+        Assert.False(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(shop, 0, done)));
+        Assert.True(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(capacity, 0, done)));
+        Assert.Equal(shop.CostGuildCurrency, guild.Currency);
+        Assert.InRange(guild.UpgradeFinishTime - GameServer.Instance.ServerTime, capacity.UpgradeTime - 2, capacity.UpgradeTime);
+        Assert.False(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(shop, 0, done)));
+        guild.UpgradeFinishTime = GameServer.Instance.ServerTime;
+        Assert.True(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(shop, 0, done)));
+        Assert.Equal(0, guild.Currency);
+        Assert.Equal(new List<string> { capacity.Id, shop.Id }, guild.BoughtUpgrades);
+    }
+
+    [Fact]
+    public void AChatMessageIsReadBackByAnotherMember()
+    {
+        string ownerId = GuildTests.LogIn().PlayerId;
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        Answer<ChatEntryData>(done => GameServer.Instance.AddGuildChatEntry(ChatEntryMessageType.RequestGold, "gold please", done));
+        GuildTests.LogIn();
+        Assert.Null(Answer<List<ChatEntryData>>(done => GameServer.Instance.ReadGuildChat(0, done)));
+        Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done));
+        ChatEntryData entry = Assert.Single(Answer<List<ChatEntryData>>(done => GameServer.Instance.ReadGuildChat(0, done)));
+        Assert.Equal(new object[] { ownerId, ChatEntryMessageType.RequestGold, "gold please" }, new object[] { entry.PlayerId, entry.MessageType, entry.MessageText });
+    }
+}
