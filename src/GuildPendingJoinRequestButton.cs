@@ -19,6 +19,10 @@ public class GuildPendingJoinRequestButton : GUI3DObject
 
 	protected override void Awake()
 	{
+		base.Awake();
+		viewButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewClick);
+		acceptButton.AddEventListener<GUI3DOnReleaseEvent>(OnAcceptClick);
+		rejectButton.AddEventListener<GUI3DOnReleaseEvent>(OnRejectClick);
 	}
 
 	/// <summary>
@@ -31,25 +35,41 @@ public class GuildPendingJoinRequestButton : GUI3DObject
 		Action<PendingJoinGuildRequestData> acceptCallback,
 		Action<PendingJoinGuildRequestData> rejectCallback)
 	{
+		this.pendingRequestData = pendingRequestData;
+		this.viewCallback = viewCallback;
+		this.acceptCallback = acceptCallback;
+		this.rejectCallback = rejectCallback;
+		nameText.Text = pendingRequestData.playerName;
+		honorPointsText.Text = pendingRequestData.playerHonorPoints.ToString();
+		EnableButtons();
 	}
 
 	private void OnViewClick(GUI3DOnReleaseEvent evt)
 	{
+		viewCallback(pendingRequestData);
 	}
 
 	private void OnAcceptClick(GUI3DOnReleaseEvent evt)
 	{
+		DisableButtons();
+		acceptCallback(pendingRequestData);
 	}
 
 	private void OnRejectClick(GUI3DOnReleaseEvent evt)
 	{
+		DisableButtons();
+		rejectCallback(pendingRequestData);
 	}
 
 	public void EnableButtons()
 	{
+		acceptButton.SetEnable(true);
+		rejectButton.SetEnable(true);
 	}
 
 	public void DisableButtons()
 	{
+		acceptButton.SetEnable(false);
+		rejectButton.SetEnable(false);
 	}
 }

@@ -18,10 +18,12 @@ public class GuildPendingJoinRequestsList
 	
 	public override void Awake()
 	{
+		poolButtons = new Pool(GetComponentsInChildren<GuildPendingJoinRequestButton>(true)[0].gameObject, transform);
 	}
 	
 	protected override void ReturnItem(GuildPendingJoinRequestButton item)
 	{
+		poolButtons.Return(item.gameObject);
 	}
 
 	protected override void SetItemActive(GuildPendingJoinRequestButton item, bool active)
@@ -37,5 +39,14 @@ public class GuildPendingJoinRequestsList
 		Action<PendingJoinGuildRequestData> acceptCallback,
 		Action<PendingJoinGuildRequestData> rejectCallback)
 	{
+		ReturnItems();
+		this.pendingRequests = pendingRequests;
+		this.viewCallback = viewCallback;
+		this.acceptCallback = acceptCallback;
+		this.rejectCallback = rejectCallback;
+		foreach (PendingJoinGuildRequestData pendingRequest in pendingRequests)
+		{
+			AddItem(poolButtons).Init(pendingRequest, viewCallback, acceptCallback, rejectCallback);
+		}
 	}
 }

@@ -27,6 +27,8 @@ public class GuildPendingJoinRequestsScreen : MonoBehaviour
 	/// <param name="g"></param>
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		UpdateList();
 	}
 
 	public void OnDisable()
@@ -35,26 +37,35 @@ public class GuildPendingJoinRequestsScreen : MonoBehaviour
 
 	private void UpdateList()
 	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		noApplicantsContainer.SetActive(guild.PendingJoinGuildRequests.Count == 0);
+		pendingJoinRequestsList.Show(guild.PendingJoinGuildRequests.ToList(), OnPendingRequestViewClicked, OnPendingRequestAcceptClicked, OnPendingRequestRejectClicked);
 	}
 
 	private void OnPendingRequestViewClicked(PendingJoinGuildRequestData pendingRequest)
 	{
+		popupShowingPendingRequest = pendingRequest;
+		GuildSquadPopup.ShowAcceptReject(null, pendingRequest.playerHonorPoints, pendingRequest.playerId, OnPopupAcceptInviteClicked, OnPopupRejectInviteClicked, null);
 	}
 
 	private void OnPopupAcceptInviteClicked(SquadData squad)
 	{
+		OnPendingRequestAcceptClicked(popupShowingPendingRequest);
 	}
 
 	private void OnPopupRejectInviteClicked(SquadData squad)
 	{
+		OnPendingRequestRejectClicked(popupShowingPendingRequest);
 	}
 
 	private void OnPendingRequestAcceptClicked(PendingJoinGuildRequestData pendingRequest)
 	{
+		GameServer.Instance.AcceptRejectJoinGuildRequests(new[] { pendingRequest.playerId }, null, GameServer.Instance.ServerTime, OnAcceptRejectJoinGuildRequestsComplete);
 	}
 
 	private void OnPendingRequestRejectClicked(PendingJoinGuildRequestData pendingRequest)
 	{
+		GameServer.Instance.AcceptRejectJoinGuildRequests(null, new[] { pendingRequest.playerId }, GameServer.Instance.ServerTime, OnAcceptRejectJoinGuildRequestsComplete);
 	}
 
 	/// <summary>
@@ -63,5 +74,6 @@ public class GuildPendingJoinRequestsScreen : MonoBehaviour
 	/// </summary>
 	private void OnAcceptRejectJoinGuildRequestsComplete(bool res, GuildMemberData[] acceptedMembers)
 	{
+		UpdateList();
 	}
 }

@@ -9,10 +9,12 @@ public class HeroesGuildChatEntriesList : ScrollList<HeroesGuildChatEntryButton>
 
     public override void Awake()
     {
+        poolEntriesButtons = new Pool(GetComponentsInChildren<HeroesGuildChatEntryButton>(true)[0].gameObject, transform);
     }
 
     protected override void ReturnItem(HeroesGuildChatEntryButton item)
     {
+        poolEntriesButtons.Return(item.gameObject);
     }
 
     protected override void SetItemActive(HeroesGuildChatEntryButton item, bool active)
@@ -21,5 +23,10 @@ public class HeroesGuildChatEntriesList : ScrollList<HeroesGuildChatEntryButton>
 
     public void Show(List<ChatEntryData> entries, Action<ChatEntryData> onEntryClicked)
     {
+        ReturnItems();
+        this.entries = entries;
+        this.onEntryClicked = onEntryClicked;
+        foreach (ChatEntryData entry in entries)
+            AddItem(poolEntriesButtons).Init(entry, onEntryClicked);
     }
 }

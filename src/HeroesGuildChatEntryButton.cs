@@ -14,6 +14,8 @@ public class HeroesGuildChatEntryButton : GUI3DObject
 
     protected override void Awake()
     {
+        base.Awake();
+        button.AddEventListener<GUI3DOnReleaseEvent>(OnClick);
     }
 
     public void OnDisable()
@@ -22,18 +24,31 @@ public class HeroesGuildChatEntryButton : GUI3DObject
 
     private void OnClick(GUI3DOnReleaseEvent evt)
     {
+        onEntryClicked(entryData);
     }
 
+    /// <summary>
+    /// The sender's name and role as its guild has them; a request shows its locale text.
+    /// </summary>
     public void Init(ChatEntryData entryData, Action<ChatEntryData> onEntryClicked)
     {
+        this.entryData = entryData;
+        this.onEntryClicked = onEntryClicked;
+        GuildMemberData sender = GameManager.Instance.LoginData.playerData.GuildData.Members.Find(m => m.PlayerId == entryData.PlayerId);
+        playerNameText.Text = (sender != null) ? sender.Name : entryData.PlayerId;
+        memberTypeText.Text = (sender != null) ? sender.MemberType.ToString() : "";
+        messageText.Text = (entryData.MessageType == ChatEntryMessageType.Default) ? entryData.MessageText : GUI3DLocaleList.GetText("GUILD_CHAT_" + entryData.MessageType.ToString().ToUpper());
+        EnableButtons();
     }
 
     public void EnableButtons()
     {
+        button.SetEnable(true);
     }
 
     public void DisableButtons()
     {
+        button.SetEnable(false);
     }
 
     private void UpdateTime()

@@ -31,6 +31,7 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	
 	public GUI3DButton guildShopButton;
 	public GUI3DButton guildUpgradesButton;
+	public HeroesGuildChat guildChat;
 	
 	/// <summary>
 	/// Kept as a field so a request that is in flight can be tracked across frames.
@@ -42,6 +43,10 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	{
 		leaveGuildButton.AddEventListener<GUI3DOnReleaseEvent>(OnLeaveGuildClick);
 		viewGuildButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewGuildClick);
+		acceptRecruitsButton.AddEventListener<GUI3DOnReleaseEvent>(OnAcceptRecruitsClick);
+		inviteRecruitsButton.AddEventListener<GUI3DOnReleaseEvent>(OnInviteRecruitsClick);
+		guildShopButton.AddEventListener<GUI3DOnReleaseEvent>(OnGuildShopClick);
+		guildUpgradesButton.AddEventListener<GUI3DOnReleaseEvent>(OnGuildUpgradesClick);
 	}
 	
 	/// <summary>
@@ -64,6 +69,7 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 		startWarButton.gameObject.SetActive(manager);
 		acceptRecruitsNotification.SetActive(manager && guild.PendingJoinGuildRequests.Count > 0);
 		acceptRecruitsNotificationCount.Text = guild.PendingJoinGuildRequests.Count.ToString();
+		guildChat.Init();
 		UpdateWarState();
 	}
 	
@@ -92,18 +98,22 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	
 	private void OnAcceptRecruitsClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowGuildPendingJoinRequests");
 	}
 	
 	private void OnInviteRecruitsClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowGuildInviteUsers");
 	}
 	
 	private void OnGuildShopClick(GUI3DOnReleaseEvent evt)
 	{
+		GuildShopPopup.Show("GuildInfo");
 	}
 	
 	private void OnGuildUpgradesClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowGuildUpgrades");
 	}
 	
 	private void OnStartWarClick(GUI3DOnReleaseEvent evt)

@@ -112,6 +112,7 @@ public class SquadData
 
     public string Name
     {
+        get { return this.name; }
         set { this.name = value; }
     }
 

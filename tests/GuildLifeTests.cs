@@ -20,6 +20,11 @@ public class GuildLifeTests
         return DataCache.GetGuildData(guildId).Members.Find(member => member.PlayerId == playerId);
     }
 
+    static GuildPendingJoinRequestButton[] Rows()
+    {
+        return Control.Find("GuildPendingJoinRequests/List").GetComponentsInChildren<GuildPendingJoinRequestButton>();
+    }
+
     [Fact]
     public void AnAcceptedApplicantBecomesAMemberAndARejectedOneDoesNot()
     {
@@ -32,12 +37,19 @@ public class GuildLifeTests
             Answer<RequestJoinGuildResponse>(done => GameServer.Instance.RequestJoinGuild(guild.Id, 0, done));
         }
         GuildTests.LogIn(ownerId);
-        GuildMemberData accepted = Assert.Single(Answer<GuildMemberData[]>(done => GameServer.Instance.AcceptRejectJoinGuildRequests(new[] { applicants[0] }, new[] { applicants[1] }, 0, done)));
-        Assert.Equal(applicants[0], accepted.PlayerId);
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Recruits");
+        Control.Touch(Array.Find(Rows(), row => row.nameText.Text == applicants[0]).viewButton.gameObject, 0.1f);
+        Control.Wait(1.2f, 0.1f);
+        Assert.Equal(applicants[0], GuildTests.Text("GuildSquadPopup/Data/Name"));
+        GuildTests.Touch("GuildSquadPopup/Accept");
+        Control.Touch(Assert.Single(Rows()).rejectButton.gameObject, 0.1f);
+        Control.Wait(1.2f, 0.1f);
+        Assert.Empty(Rows());
+        Assert.Equal(GuildMemberType.Normal, Member(guild.Id, applicants[0]).MemberType);
         Assert.Equal(guild.Id, DataCache.GetPlayerData(applicants[0]).GuildId);
         Assert.Null(DataCache.GetPlayerData(applicants[1]).GuildId);
         Assert.Null(DataCache.GetPlayerData(applicants[1]).PendingJoinGuildRequest);
-        Assert.Empty(DataCache.GetGuildData(guild.Id).PendingJoinGuildRequests);
         Assert.Null(Member(guild.Id, applicants[1]));
     }
 
@@ -111,15 +123,22 @@ public class GuildLifeTests
     }
 
     [Fact]
-    public void AChatMessageIsReadBackByAnotherMember()
+    public void AChatMessageIsReadBackByAnotherMemberOnTheGuildInfoAndRequestsGold()
     {
         string ownerId = GuildTests.LogIn().PlayerId;
         GuildData guild = GuildTests.Create(GuildMode.Open);
-        Answer<ChatEntryData>(done => GameServer.Instance.AddGuildChatEntry(ChatEntryMessageType.RequestGold, "gold please", done));
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Chat/Input");
+        Control.Type("hello");
+        GuildTests.Touch("HeroesGuild/Info/Chat/Send");
         GuildTests.LogIn();
         Assert.Null(Answer<List<ChatEntryData>>(done => GameServer.Instance.ReadGuildChat(0, done)));
         Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done));
-        ChatEntryData entry = Assert.Single(Answer<List<ChatEntryData>>(done => GameServer.Instance.ReadGuildChat(0, done)));
-        Assert.Equal(new object[] { ownerId, ChatEntryMessageType.RequestGold, "gold please" }, new object[] { entry.PlayerId, entry.MessageType, entry.MessageText });
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Chat/RequestGold");
+        Control.Wait(1.2f, 0.1f);
+        HeroesGuildChatEntryButton[] entries = Control.Find("HeroesGuild/Info/Chat/List").GetComponentsInChildren<HeroesGuildChatEntryButton>();
+        Assert.Equal(new[] { "Can anyone spare some gold?", "hello" }, Array.ConvertAll(entries, entry => entry.messageText.Text));
+        Assert.Equal(new[] { "Owner", ownerId }, new[] { entries[1].memberTypeText.Text, entries[1].playerNameText.Text });
     }
 }
