@@ -1,7 +1,8 @@
 using System;
 
 /// <summary>
-/// Saved players without a guild whose name holds the search text, whatever its case.
+/// Saved players without a guild whose name holds the search text, whatever its case, with their
+/// deployed heroes.
 /// </summary>
 public class CmdFindGuildMembers : GuildCommand
 {
@@ -16,6 +17,6 @@ public class CmdFindGuildMembers : GuildCommand
     public override GameServerCommandResponse Execute(PlayerData player)
     {
         return Answer(true, SaveGameDataStorage.Instance.LoadPlayerIds().ConvertAll(DataCache.GetPlayerData).FindAll(p => p.GuildId == null && (p.Name ?? p.PlayerId).IndexOf(SearchText ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
-            .ConvertAll(p => new GuildInviteMemberData { PlayerId = p.PlayerId, Name = p.Name ?? p.PlayerId, HonorPoints = p.HonorPoints, Heroes = p.Squad.Heroes.ToArray() }));
+            .ConvertAll(p => new GuildInviteMemberData { PlayerId = p.PlayerId, Name = p.Name ?? p.PlayerId, HonorPoints = p.HonorPoints, Heroes = p.Squad.Heroes.FindAll(hero => p.Squad.DeployHeroesIds.Contains(hero.Id)).ToArray() }));
     }
 }

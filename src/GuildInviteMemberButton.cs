@@ -19,6 +19,9 @@ public class GuildInviteMemberButton : GUI3DObject
 
 	protected override void Awake()
 	{
+		base.Awake();
+		inviteButton.AddEventListener<GUI3DOnReleaseEvent>(OnIntiveClick);
+		viewButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewClick);
 	}
 
 	/// <summary>
@@ -27,6 +30,14 @@ public class GuildInviteMemberButton : GUI3DObject
 	/// </summary>
 	public void Init(GuildInviteMemberData inviteMemberData, bool invited, Action<GuildInviteMemberData> inviteCallback, Action<GuildInviteMemberData> viewCallback)
 	{
+		this.inviteMemberData = inviteMemberData;
+		this.inviteCallback = inviteCallback;
+		this.viewCallback = viewCallback;
+		nameText.Text = inviteMemberData.Name;
+		honorPointsText.Text = inviteMemberData.HonorPoints.ToString();
+		inviteButton.gameObject.SetActive(!invited);
+		invitedContainer.SetActive(invited);
+		EnableButtons();
 	}
 
 	/// <summary>
@@ -34,18 +45,23 @@ public class GuildInviteMemberButton : GUI3DObject
 	/// </summary>
 	private void OnIntiveClick(GUI3DOnReleaseEvent evt)
 	{
+		DisableButtons();
+		inviteCallback(inviteMemberData);
 	}
 
 	private void OnViewClick(GUI3DOnReleaseEvent evt)
 	{
+		viewCallback(inviteMemberData);
 	}
 
 	public void EnableButtons()
 	{
+		inviteButton.SetEnable(true);
 	}
 
 	public void DisableButtons()
 	{
+		inviteButton.SetEnable(false);
 	}
 
 }

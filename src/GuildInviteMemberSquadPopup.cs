@@ -19,17 +19,35 @@ public class GuildInviteMemberSquadPopup : MonoBehaviour
 
 	public void Awake()
 	{
+		popup = GetComponent<GUI3DPopup>();
+		onInviteClicked = member => popup.Close(GUI3DPopupManager.PopupResult.Positive);
+		inviteButton.AddEventListener<GUI3DOnReleaseEvent>(evt => onInviteClicked(inviteMemberData));
 	}
 
 	private void OnPopupInit(GUI3DPopup popup, object[] Params)
 	{
+		inviteMemberData = (GuildInviteMemberData)Params[0];
+		UpdateData();
 	}
 
+	/// <summary>
+	/// The player's deployed heroes.
+	/// </summary>
 	private void UpdateData()
 	{
+		squadNameText.Text = inviteMemberData.Name;
+		honorPointsText.Text = inviteMemberData.HonorPoints.ToString();
+		for (int i = 0; i < avatarsContainer.avatars.Length; i++)
+		{
+			if (i < inviteMemberData.Heroes.Length)
+				avatarsContainer.avatars[i].Init(inviteMemberData.Heroes[i], null, false);
+			else
+				avatarsContainer.avatars[i].Hide();
+		}
 	}
 
 	public static void Show (GuildInviteMemberData inviteMemberData, GUI3DPopupManager.OnCloseCallback onCloseCallback)
 	{
+		GUI3DPopupManager.Instance.ShowPopup("GuildInviteMemberSquadPopup", onCloseCallback, inviteMemberData);
 	}
 }

@@ -17,10 +17,12 @@ public class GuildInviteMembersList
 	
 	public override void Awake()
 	{
+		poolButtons = new Pool(GetComponentsInChildren<GuildInviteMemberButton>(true)[0].gameObject, transform);
 	}
 	
 	protected override void ReturnItem(GuildInviteMemberButton item)
 	{
+		poolButtons.Return(item.gameObject);
 	}
 
 	protected override void SetItemActive(GuildInviteMemberButton item, bool active)
@@ -33,5 +35,12 @@ public class GuildInviteMembersList
 	/// </summary>
 	public void Show (List<GuildInviteMemberData> inviteMembers, Action<GuildInviteMemberData> onGuildInviteClicked, Action<GuildInviteMemberData> onGuildInviteViewClicked)
 	{
+		ReturnItems();
+		this.inviteMembers = inviteMembers;
+		this.onGuildInviteClicked = onGuildInviteClicked;
+		this.onGuildInviteViewClicked = onGuildInviteViewClicked;
+		List<PendingInviteGuildRequestData> invites = GameManager.Instance.LoginData.playerData.GuildData.PendingInviteGuildRequests;
+		foreach (GuildInviteMemberData inviteMember in inviteMembers)
+			AddItem(poolButtons).Init(inviteMember, invites.Exists(invite => invite.playerId == inviteMember.PlayerId), onGuildInviteClicked, onGuildInviteViewClicked);
 	}
 }

@@ -32,6 +32,7 @@ public class GuildInviteUsersScreen : MonoBehaviour
 
 	public void Awake()
 	{
+		searchButton.AddEventListener<GUI3DOnReleaseEvent>(OnSearchClick);
 	}
 
 	/// <summary>
@@ -40,10 +41,21 @@ public class GuildInviteUsersScreen : MonoBehaviour
 	/// <param name="g"></param>
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		searchText.Text = lastSearchText ?? "";
+		UpdateData();
 	}
 
+	/// <summary>
+	/// The guild's invitations and the players of the last search, those invited marked.
+	/// </summary>
 	private void UpdateData()
 	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		List<GuildInviteMemberData> members = membersToInvite.Value ?? new List<GuildInviteMemberData>();
+		invitesText.Text = guild.PendingInviteGuildRequests.Count.ToString();
+		noResultsContainer.SetActive(members.Count == 0);
+		guildInviteMembersList.Show(members, OnGuildInviteMemberClicked, OnGuildInviteViewMemberClicked);
 	}
 
 	/// <summary>
@@ -51,14 +63,23 @@ public class GuildInviteUsersScreen : MonoBehaviour
 	/// </summary>
 	public void OnDisable()
 	{
+		lastSearchText = searchText.Text;
 	}
 
 	private void OnSearchClick(GUI3DOnReleaseEvent evt)
 	{
+		if (waiting)
+			return;
+		waiting = true;
+		GameServer.Instance.FindGuildMembers(searchText.Text, OnFindGuildMembersComplete);
 	}
 
 	private void OnFindGuildMembersComplete(bool res, List<GuildInviteMemberData> membersToInvite)
 	{
+		waiting = false;
+		if (res)
+			GuildInviteUsersScreen.membersToInvite.Value = membersToInvite;
+		UpdateData();
 	}
 
 	public void Update()
@@ -67,17 +88,28 @@ public class GuildInviteUsersScreen : MonoBehaviour
 
 	private void OnGuildInviteMemberClicked(GuildInviteMemberData inviteMember)
 	{
+		GameServer.Instance.RequestInviteGuild(inviteMember.PlayerId, GameServer.Instance.ServerTime, OnRequestInviteGuildComplete);
 	}
 
 	private void OnRequestInviteGuildComplete(bool res, PendingInviteGuildRequestData result)
 	{
+		UpdateData();
 	}
 
+	/// <summary>
+	/// The popup's Invite closes it positively.
+	/// </summary>
 	private void OnGuildInviteViewMemberClicked(GuildInviteMemberData inviteMember)
 	{
+		GuildInviteMemberSquadPopup.Show(inviteMember, (popup, res) => {
+			if (res == GUI3DPopupManager.PopupResult.Positive)
+				OnGuildInviteMemberClicked(inviteMember);
+			OnGuildInviteMemberSquadPopupClosed(popup, res);
+		});
 	}
 
 	private void OnGuildInviteMemberSquadPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
 	{
+		UpdateData();
 	}
 }

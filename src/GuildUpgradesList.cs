@@ -16,10 +16,12 @@ public class GuildUpgradesList
 
 	public override void Awake()
 	{
+		poolButtons = new Pool(GetComponentsInChildren<GuildUpgradeButton>(true)[0].gameObject, transform);
 	}
 
 	protected override void ReturnItem(GuildUpgradeButton item)
 	{
+		poolButtons.Return(item.gameObject);
 	}
 
 	protected override void SetItemActive(GuildUpgradeButton item, bool active)
@@ -31,5 +33,10 @@ public class GuildUpgradesList
 		List<GuildUpgradeEntry> upgrades,
 		Action<GuildUpgradeEntry> onUpgradeClicked)
 	{
+		ReturnItems();
+		this.upgrades = upgrades;
+		this.onUpgradeClicked = onUpgradeClicked;
+		foreach (GuildUpgradeEntry upgrade in upgrades)
+			AddItem(poolButtons).Init(upgrade, onUpgradeClicked);
 	}
 }

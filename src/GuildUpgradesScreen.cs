@@ -20,10 +20,14 @@ public class GuildUpgradesScreen : MonoBehaviour
 
 	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		UpdateList();
 	}
 
 	private void UpdateList()
 	{
+		guildNameText.Text = GameManager.Instance.LoginData.playerData.GuildData.Name;
+		guildUpgradesList.Show(GuildUpgradeMasterList.Instance.GetEntries(), OnGuildUpgradeClicked);
 	}
 
 	public void OnDisable()
@@ -32,6 +36,10 @@ public class GuildUpgradesScreen : MonoBehaviour
 
 	private void OnGuildUpgradeClicked(GuildUpgradeEntry guildUpgrade)
 	{
+		if (waiting)
+			return;
+		waiting = true;
+		GameServer.Instance.StartGuildUpgrade(guildUpgrade, GameServer.Instance.ServerTime, OnBuyGuildUpgradeComplete);
 	}
 
 	/// <summary>
@@ -39,5 +47,7 @@ public class GuildUpgradesScreen : MonoBehaviour
 	/// </summary>
 	private void OnBuyGuildUpgradeComplete(bool res, bool bought)
 	{
+		waiting = false;
+		UpdateList();
 	}
 }

@@ -54,14 +54,23 @@ public class GuildLifeTests
     }
 
     [Fact]
-    public void AnOwnerFindsAndInvitesAPlayerWhoIsToldAtLogin()
+    public void AnOwnerFindsAPlayerViewsItsSquadAndInvitesItWhichItIsToldAtLogin()
     {
         string invitedId = GuildTests.LogIn().PlayerId;
         GuildTests.LogIn();
         GuildData guild = GuildTests.Create(GuildMode.Closed);
-        GuildInviteMemberData found = Assert.Single(Answer<List<GuildInviteMemberData>>(done => GameServer.Instance.FindGuildMembers(invitedId.Substring(4), done)));
-        Assert.Equal(invitedId, found.PlayerId);
-        Assert.NotNull(Answer<PendingInviteGuildRequestData>(done => GameServer.Instance.RequestInviteGuild(invitedId, 0, done)));
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Invite");
+        GuildTests.Touch("GuildInviteUsers/Search");
+        Control.Type(invitedId.Substring(4));
+        GuildTests.Touch("GuildInviteUsers/SearchButton");
+        GuildInviteMemberButton row = Assert.Single(Control.Find("GuildInviteUsers/List").GetComponentsInChildren<GuildInviteMemberButton>());
+        Assert.Equal(invitedId, row.nameText.Text);
+        Control.Touch(row.viewButton.gameObject, 0.1f);
+        Assert.Equal(invitedId, GuildTests.Text("GuildInviteMemberSquadPopup/Name"));
+        GuildTests.Touch("GuildInviteMemberSquadPopup/Invite");
+        Assert.True(Assert.Single(Control.Find("GuildInviteUsers/List").GetComponentsInChildren<GuildInviteMemberButton>()).invitedContainer.activeSelf);
+        Assert.Equal("1", GuildTests.Text("GuildInviteUsers/Invites"));
         GuildTests.LogIn(invitedId);
         Assert.Equal(guild.Id, Assert.Single(GuildTests.game.LoginData.activeNotifications).Id);
     }
@@ -104,15 +113,24 @@ public class GuildLifeTests
         Assert.Equal(gems - guard.CostGems, player.Gems);
     }
 
+    static GuildUpgradeButton[] UpgradeRows()
+    {
+        return Control.Find("GuildUpgrades/List").GetComponentsInChildren<GuildUpgradeButton>();
+    }
+
     [Fact]
-    public void AnUpgradeSpendsTheGuildsCurrencyForItsTimeAndWaitsForItsRequirement()
+    public void AnUpgradeStartedOnItsScreenSpendsTheGuildsCurrencyForItsTimeAndWaitsForItsRequirement()
     {
         PlayerData player = GuildTests.LogIn();
         GuildData guild = GuildTests.Create(GuildMode.Open);
         GuildUpgradeEntry capacity = GuildUpgradeMasterList.Instance.GetEntry("capacity_1"), shop = GuildUpgradeMasterList.Instance.GetEntry("shop_1");
         guild.AddCurrency(capacity.CostGuildCurrency + shop.CostGuildCurrency);
         Assert.False(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(shop, 0, done)));
-        Assert.True(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(capacity, 0, done)));
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Upgrades");
+        Control.Touch(UpgradeRows()[0].upgradeButton.gameObject, 0.1f);
+        Control.Wait(1.2f, 0.1f);
+        Assert.Equal(new[] { true, false }, Array.ConvertAll(UpgradeRows(), row => row.upgradeInProgressContainer.activeSelf));
         Assert.Equal(shop.CostGuildCurrency, guild.Currency);
         Assert.InRange(guild.UpgradeFinishTime - GameServer.Instance.ServerTime, capacity.UpgradeTime - 2, capacity.UpgradeTime);
         Assert.False(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(shop, 0, done)));
