@@ -99,18 +99,26 @@ public class GuildLifeTests
     }
 
     [Fact]
-    public void AGuildShopPurchaseSpendsItsRowsGoldOrGems()
+    public void TheGuildShopSellsItsRowsForGoldOrGemsAndShortOfGoldOffersTheGoldForGems()
     {
         PlayerData player = GuildTests.LogIn();
         GuildTests.Create(GuildMode.Open);
         int gold = player.Gold, gems = player.Gems;
         GuildShopEntry might = GuildShopMasterList.Instance.GetEntry("guild_might"), guard = GuildShopMasterList.Instance.GetEntry("guild_guard");
-        Assert.Equal(might.PrizeId, Assert.Single(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(might, 0, done))).prizeData.PrizeId);
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Shop");
+        GuildTests.Touch("Popup_GuildShop/List/Rows/guild_might");
+        Assert.NotNull(Control.Find("PrizePopup"));
         Assert.Equal(gold - might.CostGold, player.Gold);
-        Assert.Null(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(might, 0, done)));
-        Assert.Equal(gold - might.CostGold, player.Gold);
-        Assert.NotNull(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(guard, 0, done)));
-        Assert.Equal(gems - guard.CostGems, player.Gems);
+        GuildTests.Touch("Popup_GuildShop/List/Rows/guild_might");
+        Assert.Equal((2 * might.CostGold - gold).ToString(), GuildTests.Text("Popup_GuildShop/NotEnoughGold/Amount"));
+        int goldGems = int.Parse(GuildTests.Text("Popup_GuildShop/NotEnoughGold/BuyWithGems/Gems"));
+        GuildTests.Touch("Popup_GuildShop/NotEnoughGold/BuyWithGems");
+        Assert.Equal(might.CostGold, player.Gold);
+        GuildTests.Touch("Popup_GuildShop/List/Rows/guild_guard");
+        Assert.Equal(gems - goldGems - guard.CostGems, player.Gems);
+        GuildTests.LogIn();
+        Assert.Null(Answer<List<PrizeResult>>(done => GameServer.Instance.BuyGuildShop(guard, 0, done)));
     }
 
     static GuildUpgradeButton[] UpgradeRows()
