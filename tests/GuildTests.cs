@@ -5,7 +5,7 @@ using Xunit;
 
 public class GuildTests
 {
-    static GameManager game;
+    internal static GameManager game;
 
     internal static PlayerData LogIn(string playerId = null)
     {
@@ -27,7 +27,7 @@ public class GuildTests
         Control.Wait(1.2f, 0.1f);
     }
 
-    static string Text(string path)
+    internal static string Text(string path)
     {
         return Control.Find(path).GetComponent<GUI3DText>().Text;
     }
