@@ -12,4 +12,29 @@ public class CmdUpdateGuildBattleDataResult : GuildWarCommand
     {
         this.battleData = battleData;
     }
+
+    /// <summary>
+    /// The attack counts for the war while it runs; answers whether it gave its attacker a point, a
+    /// first win over that opponent.
+    /// </summary>
+    public override GameServerCommandResponse Execute(PlayerData player)
+    {
+        GuildData guild;
+        GuildWarData war = War(player, out guild);
+        string opponentId = battleData.enemySquadData.PlayerId;
+        GuildWarMemberData attacker = (war != null) ? war.Members(guild.Id, true).Find(m => m.PlayerId == player.PlayerId) : null;
+        GuildWarMemberData opponent = (war != null) ? war.Members(guild.Id, false).Find(m => m.PlayerId == opponentId) : null;
+        if (war == null || war.State != GuildWarState.War || attacker == null || opponent == null)
+            return Answer(false, false);
+        bool won = battleData.result.result == BattleResultDataType.PlayerWon;
+        bool point = won && !attacker.BattleResults.Exists(attack => attack.OpponentPlayerId == opponentId && attack.Result == BattleResultDataType.PlayerWon);
+        attacker.BattleResults.Add(new GuildWarAttackData(opponentId, battleData.result.result));
+        if (won && opponent.DefeatedByPlayerId == null)
+            opponent.DefeatedByPlayerId = player.PlayerId;
+        opponent.UnderAttackUntilTime = 0;
+        Save(war);
+        player.UpdateFromGuildBattleResult(battleData);
+        DataCache.SetPlayerData(player);
+        return Answer(true, point);
+    }
 }

@@ -743,18 +743,23 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void StartGuildWar(Action<bool, GuildWarData> theEvent) {
+        EnqueueCommand(new CmdStartGuildWar() { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     public void CreateGuildBattle(string opponentId, int battleTime, Action<bool, GuildBattleData> theEvent) {
+        EnqueueCommand(new CmdCreateGuildBattleData() { PlayerId = Player.PlayerId, OpponentId = opponentId, BattleTime = battleTime }, theEvent, true);
     }
 
     public void UpdateGuildBattleResult(GuildBattleData battleData, BattleUserEventData[] userEvents, Action<bool, bool> theEvent) {
+        EnqueueCommand(new CmdUpdateGuildBattleDataResult(battleData) { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     public void UpdateGuildWarState(Action<bool> theEvent) {
+        EnqueueCommand(new CmdUpdateGuildWarState() { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     public void ReadGuildWar(Action<bool, GuildWarData> theEvent) {
+        EnqueueCommand(new CmdReadGuildWar() { PlayerId = Player.PlayerId }, theEvent, true);
     }
 
     public void TransmutationOffer(List<TransmutationOffer> offerRequests, int serverTime, Action<bool> theEvent) {

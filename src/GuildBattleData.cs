@@ -9,6 +9,6 @@ public class GuildBattleData : BattleData
 	public SquadData enemySquadData;
 	public string mapId;
 	public int masterListUniqueIdentifier;
-	public override string EnemyName { get { return null; } }
+	public override string EnemyName { get { return enemySquadData.Name; } }
 	public override SquadData EnemySquadData { get { return enemySquadData; } }
 }

@@ -10,11 +10,14 @@ public class GuildWarAttackData
 	{}
 	
 	public GuildWarAttackData(string opponentPlayerId, BattleResultDataType result)
-	{}
+	{
+		OpponentPlayerId = opponentPlayerId;
+		Result = result;
+	}
 
 	/// <summary>
 	/// Can be built from a GuildWarUpdateAttackData as well as from explicit values.
 	/// </summary>
-	public GuildWarAttackData(GuildWarUpdateAttackData updateData)
+	public GuildWarAttackData(GuildWarUpdateAttackData updateData) : this(updateData.oi, updateData.re)
 	{}
 }

@@ -4,6 +4,11 @@ using UnityEngine;
 
 public class GuildWarData
 {
+	public const int PREPARATION_TIME = 3600;
+	public const int WAR_TIME = 24 * 3600;
+	public const int WON_CURRENCY = 100;
+	public const string MAP_ID = "map01";
+
 	public string Id;
 	public string Guild1Id;
 	public string Guild2Id;
@@ -19,5 +24,24 @@ public class GuildWarData
 	/// Takes a GuildWarUpdateData. Members of each guild are kept in separate lists.
 	/// </summary>
 	public void UpdateFromData(GuildWarUpdateData updateData)
-	{}
+	{
+		foreach (GuildWarUpdateMemberData memberData in updateData.mu)
+		{
+			GuildWarMemberData member = Guild1Members.Find(m => m.PlayerId == memberData.pi) ?? Guild2Members.Find(m => m.PlayerId == memberData.pi);
+			if (member != null)
+				member.UpdateFromData(memberData);
+		}
+		State = updateData.st;
+		StateEndTime = updateData.se;
+		Result = updateData.re;
+		LastUpdateTime = updateData.lu;
+	}
+
+	/// <summary>
+	/// The members of the guild guildId when own, else of its opponent.
+	/// </summary>
+	public List<GuildWarMemberData> Members(string guildId, bool own)
+	{
+		return ((Guild1Id == guildId) == own) ? Guild1Members : Guild2Members;
+	}
 }

@@ -19,5 +19,8 @@ public class GuildWarMemberData
 	public int UnderAttackUntilTime;
 	
 	public void UpdateFromData(GuildWarUpdateMemberData updateData)
-	{}
+	{
+		DefeatedByPlayerId = updateData.de;
+		BattleResults = new List<GuildWarAttackData>(System.Array.ConvertAll(updateData.ad, attack => new GuildWarAttackData(attack)));
+	}
 }

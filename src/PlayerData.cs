@@ -654,6 +654,7 @@ public class PlayerData
 
     public void UpdateFromGuildBattleResult(GuildBattleData battleData)
     {
+        AddDeployedHeroesXp(battleData.result);
     }
 
     /// <summary>

@@ -1,0 +1,117 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class GuildWarTests
+{
+    static T Answer<T>(Action<Action<bool, T>> request)
+    {
+        return EconomyTests.Answer(request);
+    }
+
+    // No guild but the one named waits for a war.
+    static void NoWarWaits(string waiting = null)
+    {
+        DataCache.GetGuilds().FindAll(guild => guild.Id != waiting).ForEach(guild => guild.ActiveWarData = null);
+    }
+
+    static GuildWarData Start()
+    {
+        return Answer<GuildWarData>(done => GameServer.Instance.StartGuildWar(done));
+    }
+
+    static GuildWarData Read()
+    {
+        return Answer<GuildWarData>(done => GameServer.Instance.ReadGuildWar(done));
+    }
+
+    // The first guild's war waits and the second's meets it; the second's owner is logged in when the war runs.
+    static string[] AtWar(out string opponentId)
+    {
+        opponentId = GuildTests.LogIn().PlayerId;
+        string first = GuildTests.Create(GuildMode.Open).Id;
+        NoWarWaits();
+        Start();
+        GuildTests.LogIn();
+        string second = GuildTests.Create(GuildMode.Open).Id;
+        NoWarWaits(first);
+        Assert.Equal(first, Start().Guild1Id);
+        Control.Wait(GuildWarData.PREPARATION_TIME, 600);
+        return new string[] { first, second };
+    }
+
+    // The answer whether the battle gave a point; null when it was refused.
+    static bool? Fight(string opponentId, BattleResultDataType result)
+    {
+        GuildBattleData battle = Answer<GuildBattleData>(done => GameServer.Instance.CreateGuildBattle(opponentId, 120, done));
+        if (battle == null)
+            return null;
+        battle.result = new BattleResultData { result = result };
+        return Answer<bool>(done => GameServer.Instance.UpdateGuildBattleResult(battle, null, done));
+    }
+
+    [Fact]
+    public void AStartedWarMeetsAGuildOfBotsAfterItsPreparationAndEndsByTime()
+    {
+        GuildTests.LogIn();
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        NoWarWaits();
+        GuildWarData war = Start();
+        Assert.Equal(GuildWarState.Preparation, war.State);
+        Assert.Null(war.Guild2Id);
+        Control.Wait(GuildWarData.PREPARATION_TIME, 600);
+        war = Read();
+        Assert.Equal(GuildWarState.War, war.State);
+        Assert.StartsWith("guildBots", war.Guild2Id);
+        Assert.NotNull(DataCache.GetPlayerData(Assert.Single(war.Guild2Members).PlayerId).Squad);
+        Control.Wait(GuildWarData.WAR_TIME, 600);
+        war = Read();
+        Assert.Equal(GuildWarState.End, war.State);
+        Assert.Null(war.Result.GuildIdWinner);
+        Assert.Equal(0, guild.Currency);
+    }
+
+    [Fact]
+    public void AGuildBattleWonCountsForItsAttackerOncePerOpponentMemberUpToItsAttacks()
+    {
+        string opponentId;
+        AtWar(out opponentId);
+        Assert.True(Fight(opponentId, BattleResultDataType.PlayerWon));
+        Assert.False(Fight(opponentId, BattleResultDataType.PlayerWon));
+        Assert.False(Fight(opponentId, BattleResultDataType.EnemyWon));
+        Assert.Null(Fight(opponentId, BattleResultDataType.PlayerWon));
+        GuildWarData war = Read();
+        Assert.Equal(GuildWarMemberData.MAX_ATTACKS, war.Guild2Members[0].BattleResults.Count);
+        Assert.Equal(war.Guild2Members[0].PlayerId, war.Guild1Members[0].DefeatedByPlayerId);
+    }
+
+    [Fact]
+    public void TheGuildWithMorePointsWinsTheWarAndIsPaid()
+    {
+        string opponentId;
+        string[] guilds = AtWar(out opponentId);
+        Fight(opponentId, BattleResultDataType.PlayerWon);
+        Control.Wait(GuildWarData.WAR_TIME, 600);
+        GuildWarResultData result = Read().Result;
+        Assert.Equal(guilds[1], result.GuildIdWinner);
+        Assert.Equal(new[] { 0, 1, GuildWarData.WON_CURRENCY }, new[] { result.Guild1Score, result.Guild2Score, result.Guild2WonCurrency });
+        Assert.Equal(GuildWarData.WON_CURRENCY, DataCache.GetGuildData(guilds[1]).Currency);
+        Assert.Equal(1, DataCache.GetGuildData(guilds[1]).WarsWon);
+        Assert.Equal(1, DataCache.GetGuildData(guilds[0]).WarsLost);
+        Assert.Equal(0, DataCache.GetGuildData(guilds[0]).Currency);
+    }
+
+    [Fact]
+    public void OnlyTheOwnerOrAnAdminStartsAWarAndNoBattleIsFoughtInItsPreparation()
+    {
+        string ownerId = GuildTests.LogIn().PlayerId;
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        GuildTests.LogIn();
+        Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done));
+        Assert.Null(Start());
+        GuildTests.LogIn(ownerId);
+        Assert.Equal(2, Start().Members(guild.Id, true).Count);
+        Assert.Null(Start());
+        Assert.Null(Fight(ownerId, BattleResultDataType.PlayerWon));
+    }
+}
