@@ -84,6 +84,11 @@ public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
 /// </summary>
 public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 {
+	/// <summary>
+	/// The war and state last shown: each state of a war is told once a session.
+	/// </summary>
+	private string shownWarState;
+
 	public bool IgnorePriority()
 	{
 		return false;
@@ -96,11 +101,22 @@ public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 
 	public bool CanShowPopup()
 	{
-		return false;
+		GuildWarData war = War();
+		return war != null && war.Id + war.State != shownWarState;
 	}
 
 	public void ShowPopup()
 	{
+		GuildWarData war = War();
+		shownWarState = war.Id + war.State;
+		string popupName = (war.State == GuildWarState.Preparation) ? GuildWarStartedPreparationPopup.POPUP_NAME : (war.State == GuildWarState.War) ? GuildWarStartedWarPopup.POPUP_NAME : GuildWarEndedPopup.POPUP_NAME;
+		GUI3DPopupManager.Instance.ShowPopup(popupName, null, war);
+	}
+
+	private static GuildWarData War()
+	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		return (guild != null) ? guild.ActiveWarData : null;
 	}
 
 	public void ResetCriteria()
@@ -155,6 +171,11 @@ public class NewBuildingUpgradeAvailablePopupProvider : FortressPopupProvider
 }
 public class GuildUpdatesPopupProvider : FortressPopupProvider
 {
+	/// <summary>
+	/// The guild's wars won and lost when last shown: the guild is shown again after a war ends.
+	/// </summary>
+	private int shownWars;
+
 	public bool IgnorePriority()
 	{
 		return false;
@@ -167,7 +188,8 @@ public class GuildUpdatesPopupProvider : FortressPopupProvider
 
 	public bool CanShowPopup()
 	{
-		return false;
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		return guild != null && guild.WarsWon + guild.WarsLost > shownWars;
 	}
 
 	public void ResetCriteria()
@@ -176,6 +198,9 @@ public class GuildUpdatesPopupProvider : FortressPopupProvider
 
 	public void ShowPopup()
 	{
+		GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+		shownWars = guild.WarsWon + guild.WarsLost;
+		GuildInformationPopup.Show(guild, "Wars won " + guild.WarsWon + ", lost " + guild.WarsLost, guild.Name);
 	}
 }
 public class NewBattlesPopupProvider : FortressPopupProvider

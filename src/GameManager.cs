@@ -73,6 +73,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 		new GameObject("BlackLordInfo").AddComponent<BlackLordInfo>();
 		new GameObject("GamePlatform").AddComponent<GamePlatform>();
 		new GameObject("UserIdleDetector").AddComponent<UserIdleDetector>();
+		new GameObject("GuildWarStateUpdater").AddComponent<GuildWarStateUpdater>();
 		notificationScheduler = new LocalNotificationScheduler(new LocalNotifications(), new LocalNotificationBuilding(), new LocalNotificationEnergy(), new LocalNotificationFrozenHero(), new LocalNotificationMines());
 		GUI3DManager.GUIPrefabsDir = "GUI/Screens";
 		GUI3DManager.PopupsPrefabsDir = "GUI/Popups";

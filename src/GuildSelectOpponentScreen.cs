@@ -65,50 +65,84 @@ public class GuildSelectOpponentScreen : MonoBehaviour
 		List<GuildWarMemberData> guildWarMembers,
 		GuildWarMemberData selectedMember)
 	{
+		GuildSelectOpponentScreen.guildWarMembers = guildWarMembers;
+		GuildSelectOpponentScreen.selectedMember = selectedMember;
 	}
 
 	public void Awake()
 	{
+		nextOpponentButton.AddEventListener<GUI3DOnReleaseEvent>(OnNextOpponentClick);
+		prevOpponentButton.AddEventListener<GUI3DOnReleaseEvent>(OnPrevOpponentClick);
+		fightButton.AddEventListener<GUI3DOnReleaseEvent>(OnFightClick);
+		closeButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseClick);
 	}
 
-	private void OnInit(GUI3D g)
+	private void OnGui3dInit(GUI3D g)
 	{
+		gui3d = g;
+		ShowPlayerStats();
+		ShowPlayerSquad(false);
+		ShowPlayerBoosts();
+		FindOpponent(selectedMember);
 	}
 
 	private void ShowPlayerStats()
 	{
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		playerSquadName.Text = player.Name;
+		playerHonorPointsAmountText.Text = player.HonorPoints.ToString();
 	}
 
 	private void FindOpponent(GuildWarMemberData memberData)
 	{
+		selectedMember = memberData;
+		waitingServer = true;
+		HideEnemySquad();
+		UpdateFightButton();
+		GameServer.Instance.ReadSquadData(memberData.PlayerId, OnSelectedMemeberDataRead);
 	}
 
 	private void OnSelectedMemeberDataRead(bool res, SquadData squad)
 	{
+		waitingServer = false;
+		if (res)
+			ShowEnemySquad(true, squad, selectedMember.HonorPoints);
+		UpdateFightButton();
 	}
 
 	private void HideEnemySquad()
 	{
+		foreach (SelectOpponentAvatarGUI avatar in opponentHeroesGui)
+			avatar.Hide();
 	}
 
 	private void ShowEnemySquad(bool run, SquadData squad, int honorPoints)
 	{
+		enemySquadName.Text = selectedMember.Name;
+		enemyHonorPoints.Text = honorPoints.ToString();
+		SelectOpponentAvatarGUI.ShowSquad(opponentHeroesGui, squad, run);
 	}
 
 	private void UpdateFightButton()
 	{
+		fightButton.gameObject.SetActive(!waitingServer && !waitingCreateBattle);
 	}
 
 	private void ShowPlayerBoosts()
 	{
+		foreach (SelectOpponentBoostGUI boost in playerBoosts)
+			boost.Init(OnBoostClick, GameManager.Instance.LoginData.playerData.Squad);
 	}
 
 	private void ShowPlayerSquad(bool run)
 	{
+		SelectOpponentAvatarGUI.ShowSquad(playerHeroesGui, GameManager.Instance.LoginData.playerData.Squad, run);
 	}
 
 	private void HidePlayerSquad()
 	{
+		foreach (SelectOpponentAvatarGUI avatar in playerHeroesGui)
+			avatar.Hide();
 	}
 
 	private void PlaySquadAimAnimation()
@@ -121,22 +155,40 @@ public class GuildSelectOpponentScreen : MonoBehaviour
 
 	private void OnFightClick(GUI3DOnReleaseEvent evt)
 	{
+		if (!waitingServer && !waitingCreateBattle)
+		{
+			waitingCreateBattle = true;
+			UpdateFightButton();
+			GameServer.Instance.CreateGuildBattle(selectedMember.PlayerId, SelectBattleScreen.BATTLE_TIME, OnBattleCreated);
+		}
 	}
 
 	private void OnBattleCreated(bool res, GuildBattleData battleData)
 	{
+		// A refused battle (no attacks left, the opponent under attack or the war over) leaves the screen.
+		waitingCreateBattle = false;
+		UpdateFightButton();
+		if (res)
+			GameManager.Instance.StartBattle(battleData, GameMode.Guild);
+		else
+			OnCloseClick(null);
 	}
 
 	private void OnNextOpponentClick(GUI3DOnReleaseEvent evt)
 	{
+		if (!waitingServer)
+			FindOpponent(guildWarMembers[(guildWarMembers.IndexOf(selectedMember) + 1) % guildWarMembers.Count]);
 	}
 
 	private void OnPrevOpponentClick(GUI3DOnReleaseEvent evt)
 	{
+		if (!waitingServer)
+			FindOpponent(guildWarMembers[(guildWarMembers.IndexOf(selectedMember) + guildWarMembers.Count - 1) % guildWarMembers.Count]);
 	}
 
 	private void OnCloseClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowGuildWar");
 	}
 
 	public void Update()
@@ -145,5 +197,7 @@ public class GuildSelectOpponentScreen : MonoBehaviour
 
 	private void OnBoostClick(int slot)
 	{
+		SelectBoostScreen.SetConfiguration(slot);
+		GUI3DManager.Instance.ExecuteTransition("ShowSelectBoost");
 	}
 }

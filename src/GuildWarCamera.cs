@@ -50,10 +50,15 @@ public class GuildWarCamera : MonoBehaviour
 
     public void Awake()
     {
+        trans = transform;
+        buttonsToDisableOnScroll = new List<GUI3DButton>();
+        InitializePosition();
     }
 
     private void InitializePosition()
     {
+        scrollOffset = minScroll;
+        Scroll(0);
     }
 
     private void UpdateFree()
@@ -86,14 +91,18 @@ public class GuildWarCamera : MonoBehaviour
 
     private void Scroll(float delta)
     {
+        scrollOffset = Mathf.Clamp(scrollOffset + delta, minScroll, maxScroll);
+        trans.localPosition = new Vector3(scrollOffset, verticalOffset, -overviewDistanceToTarget);
     }
 
     public void AddButtonToDisableOnScroll(GUI3DButton button)
     {
+        buttonsToDisableOnScroll.Add(button);
     }
 
     public void RemoveButtonToDisableOnScroll(GUI3DButton button)
     {
+        buttonsToDisableOnScroll.Remove(button);
     }
 
     private void UpdateActiveButtons()

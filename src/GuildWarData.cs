@@ -37,6 +37,11 @@ public class GuildWarData
 		LastUpdateTime = updateData.lu;
 	}
 
+	public string OpponentGuildId(string guildId)
+	{
+		return (Guild1Id == guildId) ? Guild2Id : Guild1Id;
+	}
+
 	/// <summary>
 	/// The members of the guild guildId when own, else of its opponent.
 	/// </summary>

@@ -7,9 +7,13 @@ public class GuildWarHoH : MonoBehaviour
 
     public void Show(bool defeated)
     {
+        gameObject.SetActive(true);
+        normal.SetActive(!defeated);
+        destroyed.SetActive(defeated);
     }
 
     public void Hide()
     {
+        gameObject.SetActive(false);
     }
 }

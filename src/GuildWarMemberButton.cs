@@ -16,21 +16,32 @@ public class GuildWarMemberButton : GUI3DObject
 
     protected override void Awake()
     {
+        base.Awake();
+        button.AddEventListener<GUI3DOnReleaseEvent>(OnButtonClick);
     }
 
     private void OnButtonClick(GUI3DOnReleaseEvent evt)
     {
+        memberClickedCallback(memberData);
     }
 
     public void Init(GuildWarMemberData memberData, Action<GuildWarMemberData> memberClickedCallback)
     {
+        this.memberData = memberData;
+        this.memberClickedCallback = memberClickedCallback;
+        playerName.Text = memberData.Name;
+        wonText.gameObject.SetActive(memberData.DefeatedByPlayerId != null);
+        lostText.gameObject.SetActive(memberData.DefeatedByPlayerId == null);
+        difficultyTexts[0].Text = memberData.HonorPoints.ToString();
     }
 
     public void EnableButtons()
     {
+        button.SetEnable(true);
     }
 
     public void DisableButtons()
     {
+        button.SetEnable(false);
     }
 }

@@ -6,10 +6,16 @@ public class GuildWarProgressButton : GUI3DObject
 
     protected override void Awake()
     {
+        base.Awake();
     }
 
     public void Show(GuildWarMemberData memberData)
     {
+        // An icon per attack done.
+        this.memberData = memberData;
+        memberName.Text = memberData.Name;
+        for (int i = 0; i < resultIcons.Length; i++)
+            resultIcons[i].gameObject.SetActive(i < memberData.BattleResults.Count);
     }
 
     public void EnableButtons()

@@ -7,14 +7,17 @@ public class GuildWarProgressLayoutList : ScrollListLayout<GuildWarProgressButto
 
     public override void Awake()
     {
+        poolButtons = new Pool(GetComponentsInChildren<GuildWarProgressButton>(true)[0].gameObject, transform);
     }
 
     public override void OnDisable()
     {
+        ReturnItems();
     }
 
     protected override void ReturnItem(GuildWarProgressButton item)
     {
+        poolButtons.Return(item.gameObject);
     }
 
     protected override void SetItemActive(GuildWarProgressButton item, bool active)
@@ -23,5 +26,9 @@ public class GuildWarProgressLayoutList : ScrollListLayout<GuildWarProgressButto
 
     public void Show(List<GuildWarMemberData> allEntries)
     {
+        ReturnItems();
+        this.allEntries = allEntries;
+        foreach (GuildWarMemberData entry in allEntries)
+            AddItem(poolButtons).Show(entry);
     }
 }

@@ -5,7 +5,7 @@ public class GuildWarProgressPopup : MonoBehaviour
     /// <summary>
     /// Starts as null, like the other popups' POPUP_NAME fields.
     /// </summary>
-    public static string POPUP_NAME = null;
+    public static string POPUP_NAME = "GuildWarProgressPopup";
 
     public GUI3DButton closeButton;
     public GuildWarProgressLayoutList membersList;
@@ -14,10 +14,13 @@ public class GuildWarProgressPopup : MonoBehaviour
 
     public void Awake()
     {
+        popup = GetComponent<GUI3DPopup>();
+        closeButton.AddEventListener<GUI3DOnReleaseEvent>(OnCloseClick);
     }
 
     private void OnCloseClick(GUI3DOnReleaseEvent evt)
     {
+        popup.Close(GUI3DPopupManager.PopupResult.Positive);
     }
 
     public void OnDisable()
@@ -26,9 +29,12 @@ public class GuildWarProgressPopup : MonoBehaviour
 
     private void OnPopupInit(GUI3DPopup popup, object[] Params)
     {
+        UpdateList();
     }
 
     public void UpdateList()
     {
+        GuildData guild = GameManager.Instance.LoginData.playerData.GuildData;
+        membersList.Show(guild.ActiveWarData.Members(guild.Id, true));
     }
 }

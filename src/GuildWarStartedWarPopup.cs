@@ -5,7 +5,7 @@ public class GuildWarStartedWarPopup : MonoBehaviour
     /// <summary>
     /// Starts as null until something assigns it.
     /// </summary>
-    public static string POPUP_NAME = null;
+    public static string POPUP_NAME = "GuildWarStartedWarPopup";
 
     public GUI3DText opponentGuildName;
     public GUI3DText tapToContinueText;
@@ -16,14 +16,22 @@ public class GuildWarStartedWarPopup : MonoBehaviour
 
     public void Awake()
     {
+        popup = GetComponent<GUI3DPopup>();
     }
 
     private void OnPopupInit(GUI3DPopup popup, object[] Params)
     {
+        GuildWarData war = (GuildWarData)Params[0];
+        string opponentId = war.OpponentGuildId(GameManager.Instance.LoginData.playerData.GuildId);
+        opponentGuildName.Text = "";
+        if (opponentId != null)
+            GameServer.Instance.ReadGuild(opponentId, OnOpponentGuildDataRead);
     }
 
     private void OnOpponentGuildDataRead(bool res, GuildData opponentGuild)
     {
+        if (res)
+            opponentGuildName.Text = opponentGuild.Name;
     }
 
     public void Update()
@@ -32,5 +40,6 @@ public class GuildWarStartedWarPopup : MonoBehaviour
 
     private void Skip()
     {
+        popup.Close(GUI3DPopupManager.PopupResult.Positive);
     }
 }

@@ -47,6 +47,8 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 		inviteRecruitsButton.AddEventListener<GUI3DOnReleaseEvent>(OnInviteRecruitsClick);
 		guildShopButton.AddEventListener<GUI3DOnReleaseEvent>(OnGuildShopClick);
 		guildUpgradesButton.AddEventListener<GUI3DOnReleaseEvent>(OnGuildUpgradesClick);
+		startWarButton.AddEventListener<GUI3DOnReleaseEvent>(OnStartWarClick);
+		viewWarButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewWarClick);
 	}
 	
 	/// <summary>
@@ -118,22 +120,43 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	
 	private void OnStartWarClick(GUI3DOnReleaseEvent evt)
 	{
+		if (!waiting)
+		{
+			waiting = true;
+			GameServer.Instance.StartGuildWar(OnStartGuildWarComplete);
+		}
 	}
 	
 	private void OnStartGuildWarComplete(bool res, GuildWarData warData)
 	{
+		waiting = false;
+		if (res)
+			GUI3DPopupManager.Instance.ShowPopup(GuildWarStartedPreparationPopup.POPUP_NAME, OnGuilWarStartedPopupClosed, warData);
+		UpdateWarState();
 	}
 	
 	private void OnGuilWarStartedPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
 	{
+		OnViewWarClick(null);
 	}
 	
 	private void OnViewWarClick(GUI3DOnReleaseEvent evt)
 	{
+		GUI3DManager.Instance.ExecuteTransition("ShowGuildWar");
 	}
 	
+	/// <summary>
+	/// A war not ended is viewed, and a new one started once the last has ended.
+	/// </summary>
 	private void UpdateWarState()
 	{
+		PlayerData player = GameManager.Instance.LoginData.playerData;
+		GuildWarData war = (player.GuildData != null) ? player.GuildData.ActiveWarData : null;
+		bool atWar = war != null && war.State != GuildWarState.End;
+		warStateText.Text = (war != null) ? war.State.ToString() : "";
+		viewWarButton.gameObject.SetActive(war != null);
+		if (atWar)
+			startWarButton.gameObject.SetActive(false);
 	}
 	
 	/// <summary>
@@ -142,5 +165,10 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	private float nextUpdateTime = 0.0f;
 	public void Update ()
 	{
+		if (Time.time >= nextUpdateTime)
+		{
+			nextUpdateTime = Time.time + 1.0f;
+			UpdateWarState();
+		}
 	}
 }

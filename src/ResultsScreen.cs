@@ -140,6 +140,7 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetryQuestArenaButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuRetryQuestArenaClick);
 		menuNextQuestArenaBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNextQuestArenaClick);
 		menuNewMultiplayerBattleButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuNewMultiplayerBattleClick);
+		menuGuildWarpMapButton.AddEventListener<GUI3DOnReleaseEvent>(OnMenuGuildWarMapClick);
 	}
 
 	void OnGui3dInit(GUI3D g)
@@ -165,6 +166,7 @@ public class ResultsScreen : SimulationGUIObject
 		menuRetryQuestArenaButton.gameObject.SetActive(questArena && !won);
 		menuNextQuestArenaBattleButton.gameObject.SetActive(questArena && won);
 		menuNewMultiplayerBattleButton.gameObject.SetActive(battleData is MultiplayerBattleData);
+		menuGuildWarpMapButton.gameObject.SetActive(battleData is GuildBattleData);
 		menuNewDuelCostText.Text = GameManager.Instance.LoginData.playerData.SelectOpponentCost.ToString();
 	}
 
@@ -388,6 +390,9 @@ public class ResultsScreen : SimulationGUIObject
 
     void OnMenuGuildWarMapClick(GUI3DOnReleaseEvent evt)
     {
+        GameManager.Instance.ShowFortress();
+        GUI3DManager.Instance.ExecuteTransition("ShowHeroesGuild", true);
+        GUI3DManager.Instance.ExecuteTransition("ShowGuildWar", true);
     }
 
 	void OnMenuMapClick(GUI3DOnReleaseEvent evt)

@@ -4,9 +4,15 @@ using Xunit;
 
 public class GuildWarTests
 {
+    // The backend's answer, after the war updater's own request if one is under way.
     static T Answer<T>(Action<Action<bool, T>> request)
     {
-        return EconomyTests.Answer(request);
+        bool answered = false;
+        T answer = default(T);
+        request((ok, result) => { answer = result; answered = true; });
+        for (int i = 0; i < 50 && !answered; i++)
+            Control.Step(0.1f);
+        return answer;
     }
 
     // No guild but the one named waits for a war.
@@ -113,5 +119,31 @@ public class GuildWarTests
         Assert.Equal(2, Start().Members(guild.Id, true).Count);
         Assert.Null(Start());
         Assert.Null(Fight(ownerId, BattleResultDataType.PlayerWon));
+    }
+
+    [Fact]
+    public void TheLeaderStartsAWarItsMemberFightsAnOpponentFromTheWarScreenAndComesBackToIt()
+    {
+        GuildTests.LogIn();
+        GameManager game = GuildTests.game;
+        GuildTests.Create(GuildMode.Open);
+        NoWarWaits();
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/StartWar");
+        GuildTests.Touch("GuildWarStartedPreparationPopup/Continue");
+        Assert.Equal("Preparation", GuildTests.Text("GuildWar/State"));
+        Control.Wait(GuildWarData.PREPARATION_TIME, 600);
+        Control.Wait(3, 0.1f);
+        Assert.Equal("War", GuildTests.Text("GuildWar/State"));
+        Assert.Equal("0/3", GuildTests.Text("GuildWar/Attacks"));
+        GuildTests.Touch("GuildWar/Members/Member(Clone)");
+        Control.Wait(2, 0.1f);
+        Assert.Equal("Bot 1", GuildTests.Text("GuildSelectOpponent/Enemy/Name"));
+        GuildTests.Touch("GuildSelectOpponent/Fight");
+        for (int i = 0; i < 1500 && game.State != GameState.PostEndGame; i++)
+            Control.Step(0.1f);
+        Control.Wait(3, 0.1f);
+        GuildTests.Touch("ResultScreen/Menu/GuildWar");
+        Assert.Equal("1/3", GuildTests.Text("GuildWar/Attacks"));
     }
 }
