@@ -92,13 +92,17 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void TheGuildWithMorePointsWinsTheWarAndIsPaid()
+    public void TheGuildWithMorePointsWinsTheWarAndIsPaidWhichItsMembersAreToldInTheFortress()
     {
         string opponentId;
         string[] guilds = AtWar(out opponentId);
         Fight(opponentId, BattleResultDataType.PlayerWon);
         Control.Wait(GuildWarData.WAR_TIME, 600);
         GuildWarResultData result = Read().Result;
+        Control.Wait(GameConstants.PriorityPopupQueueTime, 0.5f);
+        Assert.Equal("1 - 0", GuildTests.Text("GuildWarEndedPopup/Score"));
+        Assert.Equal(GuildWarData.WON_CURRENCY.ToString(), GuildTests.Text("GuildWarEndedPopup/Currency"));
+        Assert.True(Control.Find("GuildWarEndedPopup/Won").activeSelf);
         Assert.Equal(guilds[1], result.GuildIdWinner);
         Assert.Equal(new[] { 0, 1, GuildWarData.WON_CURRENCY }, new[] { result.Guild1Score, result.Guild2Score, result.Guild2WonCurrency });
         Assert.Equal(GuildWarData.WON_CURRENCY, DataCache.GetGuildData(guilds[1]).Currency);
@@ -122,7 +126,7 @@ public class GuildWarTests
     }
 
     [Fact]
-    public void TheLeaderStartsAWarItsMemberFightsAnOpponentFromTheWarScreenAndComesBackToIt()
+    public void TheLeaderStartsAWarItsMemberFightsAnOpponentFromTheWarScreenAndComesBackToItsProgress()
     {
         GuildTests.LogIn();
         GameManager game = GuildTests.game;
@@ -145,5 +149,8 @@ public class GuildWarTests
         Control.Wait(3, 0.1f);
         GuildTests.Touch("ResultScreen/Menu/GuildWar");
         Assert.Equal("1/3", GuildTests.Text("GuildWar/Attacks"));
+        GuildTests.Touch("GuildWar/Progress");
+        Assert.True(Control.Find("GuildWarProgressPopup/List/Member(Clone)/Attack1").activeSelf);
+        Assert.False(Control.Find("GuildWarProgressPopup/List/Member(Clone)/Attack2").activeSelf);
     }
 }
