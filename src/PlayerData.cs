@@ -532,6 +532,12 @@ public class PlayerData
             case PrizeType.Boost:
                 inventory.AddBoost(BoostMasterList.Instance.GetEntry(prize.PrizeId));
                 break;
+            case PrizeType.Hero:
+                for (int i = 0; i < prize.Amount; i++)
+                {
+                    AddNewHero(prize.PrizeId, HeroQuality.Quality1, 1);
+                }
+                break;
         }
     }
 

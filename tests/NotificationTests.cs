@@ -45,6 +45,11 @@ public class NotificationTests
         List<PlayerNotificationRequestData> again = new List<PlayerNotificationRequestData> { new PlayerNotificationRequestData(gift.Id, PlayerNotificationRequestType.ACCEPT) };
         Assert.Null(EconomyTests.Answer<List<PlayerNotificationResponseData>>(done => GameServer.Instance.ProcessNotification(again, 0, done)));
         Assert.Equal(GameConstants.StartingGold + 300, player.Gold);
+
+        PlayerNotificationData hero = Place(playerId, PlayerNotificationType.GIFT, "Hero", new ServerPrizeData { PrizeType = ServerPrizeType.Hero, PrizeId = "mage018", PrizeAmount = 1 });
+        List<PlayerNotificationRequestData> claim = new List<PlayerNotificationRequestData> { new PlayerNotificationRequestData(hero.Id, PlayerNotificationRequestType.ACCEPT) };
+        Assert.NotNull(EconomyTests.Answer<List<PlayerNotificationResponseData>>(done => GameServer.Instance.ProcessNotification(claim, 0, done)));
+        Assert.Contains(player.Squad.Heroes, squadHero => squadHero.AvatarId == "mage018");
     }
 
     [Fact]
