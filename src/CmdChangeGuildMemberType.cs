@@ -17,7 +17,7 @@ public class CmdChangeGuildMemberType : GuildCommand
     {
         GuildData guild;
         GuildMemberData member = Member(player, out guild);
-        GuildMemberData changed = (guild != null) ? guild.Members.Find(m => m.PlayerId == MemberPlayerId) : null;
+        GuildMemberData changed = FindMember(guild, MemberPlayerId);
         if (changed == null || changed.MemberType >= member.MemberType || MemberType >= member.MemberType)
             return Answer(false, null);
         changed.MemberType = MemberType;

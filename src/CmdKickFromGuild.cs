@@ -15,7 +15,7 @@ public class CmdKickFromGuild : GuildCommand
     {
         GuildData guild;
         GuildMemberData member = Member(player, out guild);
-        GuildMemberData kicked = (guild != null) ? guild.Members.Find(m => m.PlayerId == PlayerIdToKick) : null;
+        GuildMemberData kicked = FindMember(guild, PlayerIdToKick);
         if (kicked == null || kicked.MemberType >= member.MemberType)
             return Answer(false, null);
         guild.RemoveMember(PlayerIdToKick);

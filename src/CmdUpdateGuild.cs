@@ -9,8 +9,8 @@ public class CmdUpdateGuild : CmdCreateGuild
 
     public override GameServerCommandResponse Execute(PlayerData player)
     {
-        GuildData guild = DataCache.GetGuildData(player.GuildId);
-        GuildMemberData member = (guild != null) ? guild.Members.Find(m => m.PlayerId == player.PlayerId) : null;
+        GuildData guild;
+        GuildMemberData member = Member(player, out guild);
         if (member == null || member.MemberType == GuildMemberType.Normal)
             return Answer(false, null);
         SetInfo(guild);

@@ -62,7 +62,12 @@ public class GuildCommand : GameServerCommand
     protected static GuildMemberData Member(PlayerData player, out GuildData guild)
     {
         guild = DataCache.GetGuildData(player.GuildId);
-        return (guild != null) ? guild.Members.Find(m => m.PlayerId == player.PlayerId) : null;
+        return FindMember(guild, player.PlayerId);
+    }
+
+    protected static GuildMemberData FindMember(GuildData guild, string playerId)
+    {
+        return (guild != null) ? guild.Members.Find(m => m.PlayerId == playerId) : null;
     }
 
     protected static void CancelRequest(PlayerData player)
