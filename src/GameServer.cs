@@ -585,20 +585,23 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
 
     public void EndHeroCombination(int serverTime, Action<bool, HeroData> theEvent) {
         HeroData hero = Player.EndHeroCombination(serverTime);
-        if (hero == null) {
-            theEvent(false, null);
-            return;
-        }
-        EnqueueCommand(new CmdEndHeroCombination(hero), ok => theEvent(ok, hero), true);
+        SendCombinationEnd(hero, new CmdEndHeroCombination(hero), theEvent);
     }
 
     public void SpeedupHeroCombination(int serverTime, Action<bool, HeroData> theEvent) {
         HeroData hero = Player.SpeedupHeroCombination(serverTime);
+        SendCombinationEnd(hero, new CmdSpeedupHeroCombination(hero), theEvent);
+    }
+
+    /// <summary>
+    /// No hero means the player could not end the combination.
+    /// </summary>
+    void SendCombinationEnd(HeroData hero, GameServerCommand cmd, Action<bool, HeroData> theEvent) {
         if (hero == null) {
             theEvent(false, null);
             return;
         }
-        EnqueueCommand(new CmdSpeedupHeroCombination(hero), ok => theEvent(ok, hero), true);
+        EnqueueCommand(cmd, ok => theEvent(ok, hero), true);
     }
 
     /// <summary>
