@@ -15,6 +15,7 @@ public class GearGUI : MonoBehaviour
 	{
 		this.gearEntry = gearEntry;
 		this.gearClickedCallback = gearClickedCallback;
+		gameObject.name = (gearEntry == null) ? "None" : gearEntry.Id;
 	}
 
 	protected virtual void OnClick(GUI3DOnReleaseEvent evt)

@@ -109,8 +109,8 @@ public class SelectGearScreen : MonoBehaviour
 		// No gear takes the slot's gear off.
 		System.Action<bool> equipped = ok =>
 		{
-			onGearEquippedAction(hero, slot, selectedGear);
 			OnCloseClick(null);
+			onGearEquippedAction(hero, slot, selectedGear);
 		};
 		if (selectedGear == null)
 		{

@@ -220,7 +220,10 @@ public class SquadData
 
     public void UnequipGear(int slot)
     {
-        equippedGearsIds[slot] = null;
+        if (slot < equippedGearsIds.Count)
+        {
+            equippedGearsIds[slot] = null;
+        }
     }
 
     public void OnGearAmountChanged(string gearId, int amount)

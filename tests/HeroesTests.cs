@@ -37,15 +37,25 @@ public class HeroesTests
         Assert.Equal(5, squad.DeployHeroesIds.Count);
     }
 
+    static void PickGear(string row)
+    {
+        Control.Touch(Control.Find("HallOfHeroes/Slot1/Hero"), 0.1f);
+        Control.Touch(Control.Find("HallOfHeroes/Menu/Gear"), 0.1f);
+        Control.Wait(2, 0.1f);
+        Control.Touch(Control.Find("SelectGear/List/" + row), 0.1f);
+        Control.Wait(2, 0.1f);
+    }
+
     [Fact]
-    public void EquippedGearShowsInTheHerosStatsAndIsInUseUntilUnequipped()
+    public void GearPickedInSelectGearShowsInTheHallAndTheHerosStatsUntilTheNoneRowTakesItOff()
     {
         PlayerData player = LoggedInPlayer();
-        GearEntry armor = GearMasterList.Instance.GetEntry("leather_armor");
-        player.Inventory.AddGear(armor);
-        Assert.True(FortressTests.Answer(done => GameServer.Instance.EquipGear(armor, 0, done)));
+        player.Inventory.AddGear(GearMasterList.Instance.GetEntry("leather_armor"));
         Control.Touch(Control.Find("FortressView/HallOfHeroes"), 0.1f);
         Control.Wait(2, 0.1f);
+        PickGear("None");
+        PickGear("leather_armor");
+        Assert.Equal("arm +10", Control.Find("HallOfHeroes/Slot1/Gear").GetComponent<GUI3DText>().Text);
         Control.Touch(Control.Find("HallOfHeroes/Slot1/Hero"), 0.1f);
         Control.Touch(Control.Find("HallOfHeroes/Menu/View"), 0.1f);
         Control.Wait(2, 0.1f);
@@ -56,7 +66,10 @@ public class HeroesTests
         int free;
         SelectGearScreen.GetAvailableGearAndStatus(player.Squad.Heroes[0], out gear, out status, out free);
         Assert.Equal(new[] { SelectGearStatus.InUse }, status);
-        Assert.True(FortressTests.Answer(done => GameServer.Instance.UnequipGear(0, done)));
+        Control.Touch(Control.Find("ViewHero/Back"), 0.1f);
+        Control.Wait(2, 0.1f);
+        PickGear("None");
+        Assert.False(Control.Find("HallOfHeroes/Slot1/Gear").activeSelf);
         SelectGearScreen.GetAvailableGearAndStatus(player.Squad.Heroes[0], out gear, out status, out free);
         Assert.Equal(1, free);
     }
