@@ -1,8 +1,10 @@
 // Does Unity's part for the game: creates the first scene's root object with the game's start
-// component, then reads lines from standard input and steps frames of a fixed time step:
+// component (on Kongregate its portal object, which starts the game once the page is ready), then reads
+// lines from standard input and steps frames of a fixed time step:
 //   touch PATH    pointer down and up on the object at PATH in the hierarchy (e.g. Login/LoginButton)
 //   type TEXT     types TEXT into the focused text input
 //   wait SECONDS  steps frames for that many seconds of game time
+//   pause         sends the game to the background; resume brings it back
 //   print         prints the shown GUIs with their texts and buttons
 //   benchmark     runs the benchmarks of the fixed-point maths against floats and prints their times
 //   quit          ends (as does the end of the input)
@@ -16,7 +18,14 @@ public static class Host
 
 	public static void Main()
 	{
-		new GameObject("GameManager").AddComponent<GameManager>();
+		if (PlatformManager.CurrentPlatform == PlatformType.PLATFORM_KONGREGATE)
+		{
+			new GameObject("KongregateGameObject").AddComponent<KongregateGameObject>();
+		}
+		else
+		{
+			new GameObject("GameManager").AddComponent<GameManager>();
+		}
 		Control.Step(STEP);
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -46,6 +55,10 @@ public static class Host
 					break;
 				case "wait":
 					Control.Wait(float.Parse(argument, CultureInfo.InvariantCulture), STEP);
+					break;
+				case "pause":
+				case "resume":
+					Control.Pause(command == "pause");
 					break;
 				case "print":
 					Print();

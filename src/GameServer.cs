@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -122,6 +123,24 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         };
     }
 
+    static Action<bool, T> Reporting<T>(Action<T> report, Action<bool, T> theEvent) {
+        return (ok, result) => {
+            if (ok)
+                report(result);
+            theEvent(ok, result);
+        };
+    }
+
+    /// <summary>
+    /// A battle's end goes to analytics with the gold and gems among its prizes.
+    /// </summary>
+    static Action<bool, T> ReportingEnd<T>(BattleData battle, Func<T, PrizeData[]> prizes, Func<T, PrizeData> unlockedPrize, Action<bool, T> theEvent) {
+        return Reporting<T>(result => {
+            PrizeData[] won = prizes(result) ?? new PrizeData[0];
+            GameEventTracker.ReportBattleEnded(battle, won.Where(prize => prize.PrizeType == PrizeType.Gold).Sum(prize => prize.Amount), won.Where(prize => prize.PrizeType == PrizeType.Gems).Sum(prize => prize.Amount), won, unlockedPrize(result));
+        }, theEvent);
+    }
+
     /// <summary>
     /// The offline backend changes the session's player itself; the online one sends it back as JSON.
     /// </summary>
@@ -143,7 +162,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.Resources = resources;
         cmd.Amount = PlayerData.GetBuyResourcesGemCost(resources);
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting(() => GameEventTracker.ReportResourcesBought(resources, new PriceData(0, cmd.Amount)), theEvent), true);
     }
 
     /// <summary>
@@ -216,7 +235,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.BattleData = battleData;
         cmd.UserEvents = userEvents;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, ReportingEnd(battleData, response => response.claimedPrizes, response => null, theEvent), true);
     }
 
     public void ReadBattleLog(Action<bool, MultiplayerBattleLogData> theEvent) {
@@ -250,7 +269,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.BattleData = battleData;
         cmd.UserEvents = userEvents;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, ReportingEnd(battleData, response => response.prizes, response => response.unlockedPrize, theEvent), true);
     }
 
     public void CreateQuestArenaBattle(QuestData questData, int battleTime, Action<bool, QuestArenaBattleData> theEvent) {
@@ -266,13 +285,14 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.BattleData = battleData;
         cmd.UserEvents = userEvents;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, ReportingEnd(battleData, response => response.prizes, response => response.unlockedPrize, theEvent), true);
     }
 
     public void FindOpponent(Action<bool, FindOpponentResultData> theEvent) {
         CmdFindOpponent cmd = new CmdFindOpponent();
         cmd.CurrentPlayerId = Player.PlayerId;
-        EnqueueCommand(cmd, theEvent, true);
+        PriceData cost = new PriceData(Player.SelectOpponentCost, 0);
+        EnqueueCommand(cmd, Reporting<FindOpponentResultData>(result => GameEventTracker.ReportFindOpponentCost(cost), theEvent), true);
     }
 
     public void ReadMultiplayerBattle(string battleId, Action<bool, MultiplayerBattleData> theEvent) {
@@ -559,14 +579,18 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.ShopEntry = shopEntry;
         cmd.Data = token;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, ReportingShop(serverTime, theEvent), true);
     }
 
     public void RestorePurchases(int serverTime, string data, Action<bool, List<PrizeResult>> theEvent) {
         CmdConsumeDataWithPrizes cmd = new CmdConsumeDataWithPrizes();
         cmd.PlayerId = Player.PlayerId;
         cmd.Data = data;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, ReportingShop(serverTime, theEvent), true);
+    }
+
+    static Action<bool, List<PrizeResult>> ReportingShop(int serverTime, Action<bool, List<PrizeResult>> theEvent) {
+        return Reporting<List<PrizeResult>>(results => results.ForEach(result => GameEventTracker.ReportShopBought(ShopMasterList.Instance.GetEntry(result.sourceId), serverTime, new PrizeData[] { result.prizeData }, null)), theEvent);
     }
 
     /// <summary>
@@ -663,7 +687,11 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     public void RollVault(int serverTime, Action<bool, VaultPrizeResult> theEvent) {
         CmdVaultCollect cmd = new CmdVaultCollect();
         cmd.UserId = Player.PlayerId;
-        EnqueueCommand(cmd, theEvent, true);
+        int gold = Player.Gold, gems = Player.Gems;
+        EnqueueCommand(cmd, Reporting<VaultPrizeResult>(result => {
+            PrizeData prize = result.prizeData;
+            GameEventTracker.ReportVaultRoll(new PriceData(gold - Player.Gold + (prize.PrizeType == PrizeType.Gold ? prize.Amount : 0), gems - Player.Gems + (prize.PrizeType == PrizeType.Gems ? prize.Amount : 0)));
+        }, theEvent), true);
     }
 
     public void ClaimAchievement(string achievementId, int iteration, int serverTime, Action<bool, PrizeResult> theEvent) {
@@ -671,7 +699,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
         cmd.PlayerId = Player.PlayerId;
         cmd.AchievementId = achievementId;
         cmd.Iteration = iteration;
-        EnqueueCommand(cmd, theEvent, true);
+        EnqueueCommand(cmd, Reporting<PrizeResult>(result => GameEventTracker.ReportAchievementPrize(result.prizeData), theEvent), true);
     }
 
     public void CreateGuild(string name, string description, string logo, GuildMode mode, int minimumHonorPoints, int serverTime, Action<bool, GuildData> theEvent) {
@@ -754,7 +782,7 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     }
 
     public void UpdateGuildBattleResult(GuildBattleData battleData, BattleUserEventData[] userEvents, Action<bool, bool> theEvent) {
-        EnqueueCommand(new CmdUpdateGuildBattleDataResult(battleData) { PlayerId = Player.PlayerId }, theEvent, true);
+        EnqueueCommand(new CmdUpdateGuildBattleDataResult(battleData) { PlayerId = Player.PlayerId }, ReportingEnd(battleData, result => null, result => null, theEvent), true);
     }
 
     public void UpdateGuildWarState(Action<bool> theEvent) {

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Single scene object that handles the web game portal login, play time, stats and purchases.
@@ -10,6 +11,7 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
     /// Scene name that is loaded once the portal is ready.
     /// </summary>
     public const string MAIN_SCENE = "MainScene";
+    private const float PLAY_TIME_SUBMIT_PERIOD = 60;
 
     public KongregateEnvironment environment;
     public bool debug;
@@ -43,18 +45,36 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
 
     protected override void Initialize()
     {
+        mPlayTimer = new Stopwatch();
+        timer = new CounterTimer(PLAY_TIME_SUBMIT_PERIOD);
     }
 
     private void OnEnable()
     {
+        KongregateAPI.Connect(HandleKongregateEvent);
     }
 
+    /// <summary>
+    /// The main scene's game starts once the portal is ready; the play time goes to the portal now and then.
+    /// </summary>
     public void Update()
     {
+        if (canLoadMainScene)
+        {
+            canLoadMainScene = false;
+            new GameObject(MAIN_SCENE).AddComponent<GameManager>();
+        }
+        timer.time -= Time.deltaTime;
+        if (timer.time <= 0)
+        {
+            timer.time = PLAY_TIME_SUBMIT_PERIOD;
+            Application.ExternalCall("kongregate.stats.submit", "PlayTime", (int)mPlayTimer.Elapsed.TotalSeconds);
+        }
     }
 
     private void SubmitInitializedStat()
     {
+        Application.ExternalCall("kongregate.stats.submit", "Initialized", 1);
     }
 
     /// <summary>
@@ -69,6 +89,7 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
 
     private void SetupPurchases()
     {
+        KongregateAPI.RequestItemList(OnProductListReceived, OnProductListRequestFailed);
     }
 
     /// <summary>
@@ -84,27 +105,61 @@ public class KongregateGameObject : MonoBehaviorSingleton<KongregateGameObject>
     /// </summary>
     public void OnApplicationPause(bool pausing)
     {
+        if (pausing)
+        {
+            mPlayTimer.Stop();
+        }
+        else
+        {
+            mPlayTimer.Start();
+        }
     }
 
     public void UpdateUserInventory()
     {
+        KongregateAPI.RequestUserItemList(mUsername, items => mInventory = items.Count > 0);
     }
 
+    /// <summary>
+    /// The page's events: its API is ready, with the portal's user or its guest, or a guest signed in.
+    /// </summary>
     public void HandleKongregateEvent(string eventName)
     {
+        if (debug)
+        {
+            UnityEngine.Debug.Log("Kongregate event " + eventName);
+        }
+        mGuest = KongregateAPI.IsGuest;
+        mUserId = KongregateAPI.UserId;
+        mUsername = KongregateAPI.Username;
+        mAuthToken = KongregateAPI.GameAuthToken;
+        mAuthenticated = !mGuest;
+        UpdateUserInventory();
+        if (eventName == KongregateAPI.READY_EVENT)
+        {
+            SubmitInitializedStat();
+            SetupPurchases();
+            mPlayTimer.Start();
+            canLoadMainScene = true;
+        }
     }
 
     private void OnProductListReceived(List<StoreKitProduct> allProducts)
     {
+        mPurchaseReady = true;
     }
 
     private void OnPurchaseSuccessful(StoreKitTransaction transaction)
     {
+        mRecentPurchase = true;
+        UpdateUserInventory();
         DispatchPurchaseCallback(true, transaction.transactionIdentifier);
     }
 
     private void OnProductListRequestFailed(string errorMsg)
     {
+        mPurchaseReady = false;
+        UnityEngine.Debug.LogWarning("Kongregate items: " + errorMsg);
     }
 
     private void OnPurchaseFailed(string errorMsg)

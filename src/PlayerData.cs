@@ -542,12 +542,12 @@ public class PlayerData
     }
 
     /// <summary>
-    /// An entry sold through a store is paid by the store's token, good once; the others by their price.
-    /// Gives the entry's prize, or null when unpaid.
+    /// An entry sold through a store is paid by a token that the store it came from confirms, good once; the
+    /// others by their price. Gives the entry's prize, or null when unpaid.
     /// </summary>
     public PrizeData BuyShop(ShopEntry entry, string token)
     {
-        if (entry.IsIAP ? string.IsNullOrEmpty(token) || purchaseTokens.Contains(token) : gold < entry.CostGold || gems < entry.CostGems)
+        if (entry.IsIAP ? !(KongregateAPI.IsPaid(token) || InAppBilling.IsPaid(token)) || purchaseTokens.Contains(token) : gold < entry.CostGold || gems < entry.CostGems)
         {
             return null;
         }

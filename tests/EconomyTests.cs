@@ -74,13 +74,33 @@ public class EconomyTests
         Touch("ShopPopup/Restore");
         Assert.Equal(240, player.Gems);
 
-        new GameObject("Kongregate").AddComponent<KongregateGameObject>();
-        Touch("ShopPopup/List/gems_small");
+        GameServer server = GameServer.Instance;
+        ShopEntry gems = ShopMasterList.Instance.GetEntry("gems_small");
+        string[] receipts = ShopPopup.InApp.GetAllTransactionsReceipts();
+        foreach (string token in new[] { "made-up-receipt", receipts[receipts.Length - 1] })
+        {
+            Assert.Null(Answer<List<PrizeResult>>(done => server.BuyShop(gems, server.ServerTime, token, done)));
+            Assert.Empty(Answer<List<PrizeResult>>(done => server.RestorePurchases(server.ServerTime, token + ":gems.small", done)));
+        }
         Assert.Equal(240, player.Gems);
+    }
+
+    [Fact]
+    public void OnKongregateTheGameStartsThroughThePortalObjectAndStorePurchasesGoThroughIt()
+    {
+        GameManager game = StartTests.Start(true, true);
+        Assert.NotNull(Control.Find("Login/LoginButton"));
+        StartTests.LogIn();
+        player = game.LoginData.playerData;
+        Touch("FortressTopBar/TopBar/Gems/Buy");
+        InAppBilling.Pays = true;
+        Touch("ShopPopup/List/gems_small");
+        InAppBilling.Pays = false;
+        Assert.Equal(50, player.Gems);
         KongregateAPI.Pays = true;
         Touch("ShopPopup/List/gems_small");
         KongregateAPI.Pays = false;
-        Assert.Equal(340, player.Gems);
+        Assert.Equal(150, player.Gems);
     }
 
     [Fact]

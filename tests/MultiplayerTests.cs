@@ -18,7 +18,7 @@ public class MultiplayerTests
         return Control.Find(path).GetComponent<GUI3DText>().Text;
     }
 
-    static PlayerData Rival(string id, int honorPoints)
+    internal static PlayerData Rival(string id, int honorPoints)
     {
         PlayerData rival = new PlayerData();
         rival.PlayerId = id;
@@ -30,7 +30,7 @@ public class MultiplayerTests
     }
 
     // A battle against the opponent created by the backend, with the result given.
-    static UpdateMultiPlayerBattleDataResultResponse Fight(string opponentId, BattleResultDataType result)
+    internal static UpdateMultiPlayerBattleDataResultResponse Fight(string opponentId, BattleResultDataType result)
     {
         MultiplayerBattleData battle = null;
         UpdateMultiPlayerBattleDataResultResponse response = null;

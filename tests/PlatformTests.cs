@@ -52,6 +52,24 @@ public class PlatformTests
     }
 
     [Fact]
+    public void BuyingGoldWithGemsAndAMultiplayerBattlesEndReachDevToDevWithTheirFields()
+    {
+        StartTests.Start(true);
+        StartTests.LogIn();
+        GameManager.Instance.LoginData.playerData.HonorPoints = 1000;
+        MultiplayerTests.Rival("rival", 1200);
+        AnalyticsWrapper.Events.Clear();
+        GameServer.Instance.BuyResources(KeyValueCollection.Parse("gold:250"), ok => { });
+        GameServer.Instance.BuyShop(ShopMasterList.Instance.GetEntry("gold_small"), 1234, null, (ok, results) => { });
+        MultiplayerTests.Fight("rival", BattleResultDataType.PlayerWon);
+        Assert.Equal(new[] { "ResourcesBought", "ShopBought", "BattleEnded" }, AnalyticsWrapper.Events.ConvertAll(report => report.Key));
+        Assert.Equal(new Dictionary<string, object> { { "gold", "250" }, { "gems", 3 } }, AnalyticsWrapper.Events[0].Value);
+        Assert.Equal(new Dictionary<string, object> { { "shopEntry", "gold_small" }, { "serverTime", 1234 }, { "prizes", "Gold::1000" }, { "context", null } }, AnalyticsWrapper.Events[1].Value);
+        Dictionary<string, object> ended = AnalyticsWrapper.Events[2].Value;
+        Assert.Equal(new object[] { 500, 60, "MultiplayerBattleData", "PlayerWon", "Gold::500,Gems::10,Gems::50" }, new[] { ended["gold"], ended["gems"], ended["battleType"], ended["result"], ended["prizes"] });
+    }
+
+    [Fact]
     public void GoingToTheBackgroundSchedulesEachProvidersReminderSpacedAndComingBackClearsThem()
     {
         StartTests.Start(true);

@@ -4,17 +4,25 @@ using Xunit;
 
 public class StartTests
 {
-    // The game as the host starts it; a new player, or the one whose id this device keeps.
-    internal static GameManager Start(bool newPlayer)
+    // The game as the host starts it, on Kongregate through its portal object; a new player, or the one whose
+    // id this device keeps.
+    internal static GameManager Start(bool newPlayer, bool kongregate = false)
     {
         Control.Reset();
         if (newPlayer)
         {
             PlayerPrefs.DeleteKey("playerId");
         }
-        GameManager game = new GameObject("GameManager").AddComponent<GameManager>();
+        if (kongregate)
+        {
+            new GameObject("KongregateGameObject").AddComponent<KongregateGameObject>();
+        }
+        else
+        {
+            new GameObject("GameManager").AddComponent<GameManager>();
+        }
         Control.Wait(7, 0.1f);
-        return game;
+        return GameManager.Instance;
     }
 
     internal static void LogIn()
