@@ -85,9 +85,9 @@ public class NewQuestAvailablePopupProvider : UniqueSessionFortressPopupProvider
 public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 {
 	/// <summary>
-	/// The war and state last shown: each state of a war is told once a session.
+	/// The war and state last shown, here or by the leader's StartWar: each state of a war is told once a session.
 	/// </summary>
-	private string shownWarState;
+	private static string shownWarState;
 
 	public bool IgnorePriority()
 	{
@@ -108,9 +108,14 @@ public class NewGuildWarStartedPopupProvider : FortressPopupProvider
 	public void ShowPopup()
 	{
 		GuildWarData war = War();
-		shownWarState = war.Id + war.State;
+		Shown(war);
 		string popupName = (war.State == GuildWarState.Preparation) ? GuildWarStartedPreparationPopup.POPUP_NAME : (war.State == GuildWarState.War) ? GuildWarStartedWarPopup.POPUP_NAME : GuildWarEndedPopup.POPUP_NAME;
 		GUI3DPopupManager.Instance.ShowPopup(popupName, null, war);
+	}
+
+	public static void Shown(GuildWarData war)
+	{
+		shownWarState = war.Id + war.State;
 	}
 
 	private static GuildWarData War()
@@ -337,11 +342,11 @@ public class PopupPriorityQueue
 	}
 
 	/// <summary>
-	/// Evaluates once GameConstants.PriorityPopupQueueTime has passed since the last evaluation.
+	/// Evaluates once GameConstants.PriorityPopupQueueTime has passed since the last evaluation and no popup is open.
 	/// </summary>
 	public void TryEvaluate()
 	{
-		if (Time.time >= evaluationTime)
+		if (Time.time >= evaluationTime && !GUI3DPopupManager.Instance.IsPopupOpen)
 		{
 			Evaluate();
 		}

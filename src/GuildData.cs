@@ -8,6 +8,7 @@ public class GuildData
     /// DEFAULT_MEMBERS and MAX_PENDING_REQUESTS below are both 20.
     /// </summary>
     private const int DEFAULT_MEMBERS = 20;
+    private const int DEFAULT_SHOP_LEVEL = 1;
 
     public string Id;
     public string Name;
@@ -46,7 +47,31 @@ public class GuildData
 
     public int MaxMembers
     {
-        get { return DEFAULT_MEMBERS; }
+        get { return DEFAULT_MEMBERS + FinishedUpgradesAmount(GuildUpgradeType.GuildCapacity); }
+    }
+
+    /// <summary>
+    /// The guild shop offers the rows up to this level.
+    /// </summary>
+    public int ShopLevel
+    {
+        get { return DEFAULT_SHOP_LEVEL + FinishedUpgradesAmount(GuildUpgradeType.GuildShop); }
+    }
+
+    /// <summary>
+    /// The bought upgrades of that type, the last one only once UpgradeFinishTime has come.
+    /// </summary>
+    private int FinishedUpgradesAmount(GuildUpgradeType type)
+    {
+        int finished = BoughtUpgrades.Count - ((UpgradeFinishTime > Time.realtimeSinceStartup.ConvertToUnixSecondsUTC()) ? 1 : 0);
+        int amount = 0;
+        for (int i = 0; i < finished; i++)
+        {
+            GuildUpgradeEntry upgrade = GuildUpgradeMasterList.Instance.GetEntry(BoughtUpgrades[i]);
+            if (upgrade.Type == type)
+                amount += upgrade.Amount;
+        }
+        return amount;
     }
 
     /// <summary>

@@ -125,7 +125,8 @@ public class GuildShopPopup : MonoBehaviour
 	
 	public void UpdateList()
 	{
-		shopList.Show(GuildShopMasterList.Instance.GetEntries().FindAll(entry => entry.Enabled).ConvertAll(io), OnEntryClicked);
+		int shopLevel = GameManager.Instance.LoginData.playerData.GuildData.ShopLevel;
+		shopList.Show(GuildShopMasterList.Instance.GetEntries().FindAll(entry => entry.Enabled && entry.ShopLevel <= shopLevel).ConvertAll(io), OnEntryClicked);
 	}
 
 	private void ShowPanel(GUI3DPanel panel)

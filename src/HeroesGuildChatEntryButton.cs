@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 public class HeroesGuildChatEntryButton : GUI3DObject
 {
@@ -38,6 +39,7 @@ public class HeroesGuildChatEntryButton : GUI3DObject
         playerNameText.Text = (sender != null) ? sender.Name : entryData.PlayerId;
         memberTypeText.Text = (sender != null) ? sender.MemberType.ToString() : "";
         messageText.Text = (entryData.MessageType == ChatEntryMessageType.Default) ? entryData.MessageText : GUI3DLocaleList.GetText("GUILD_CHAT_" + entryData.MessageType.ToString().ToUpper());
+        UpdateTime();
         EnableButtons();
     }
 
@@ -53,9 +55,13 @@ public class HeroesGuildChatEntryButton : GUI3DObject
 
     private void UpdateTime()
     {
+        timeText.Text = TimeSpan.FromSeconds(Mathf.Max(0, GameServer.Instance.ServerTime - entryData.CreationTime)).ToString();
+        nextUpdateTime = Time.time + 1;
     }
 
     public void Update()
     {
+        if (Time.time >= nextUpdateTime)
+            UpdateTime();
     }
 }

@@ -131,7 +131,10 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 	{
 		waiting = false;
 		if (res)
+		{
+			NewGuildWarStartedPopupProvider.Shown(warData);
 			GUI3DPopupManager.Instance.ShowPopup(GuildWarStartedPreparationPopup.POPUP_NAME, OnGuilWarStartedPopupClosed, warData);
+		}
 		UpdateWarState();
 	}
 	

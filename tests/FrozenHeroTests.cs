@@ -72,4 +72,17 @@ public class FrozenHeroTests
         Assert.False(Active("FrozenHero"));
         Assert.Equal(heroes + 1, GameManager.Instance.LoginData.playerData.Squad.Heroes.Count);
     }
+
+    [Fact]
+    public void TheQueueShowsAReturningPlayersFrozenHeroOnlyOnceTheQuestPopupHasClosed()
+    {
+        GameManager game = StartTests.Start(true);
+        StartTests.LogIn();
+        game.LoginData.playerData.SinglePlayerProgress.SetWonCount("campaign01_node01", 1);
+        Control.Wait(2 * GameConstants.PriorityPopupQueueTime, 0.1f);
+        Assert.False(Active("FrozenHero"));
+        Control.Touch(Control.Find("NewQuestPopup/Close"), 0.1f);
+        Control.Wait(1.2f, 0.1f);
+        Assert.Equal("FrozenHero", GUI3DManager.Instance.TransitionManager.CurrentState);
+    }
 }

@@ -149,6 +149,32 @@ public class GuildLifeTests
     }
 
     [Fact]
+    public void AFinishedCapacityUpgradeLetsOneMoreMemberJoinAndAFinishedShopUpgradeOffersTheNextLevelsRows()
+    {
+        string ownerId = GuildTests.LogIn().PlayerId;
+        GuildData guild = GuildTests.Create(GuildMode.Open);
+        while (guild.Members.Count < guild.MaxMembers)
+            guild.AddMember(new GuildMemberData { PlayerId = "member" + guild.Members.Count });
+        guild.AddCurrency(1000);
+        Assert.True(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(GuildUpgradeMasterList.Instance.GetEntry("capacity_1"), 0, done)));
+        GuildTests.LogIn();
+        Assert.Equal(GuildJoinStatus.Rejected, Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done)).joinStatus);
+        DataCache.GetGuildData(guild.Id).UpgradeFinishTime = GameServer.Instance.ServerTime;
+        Assert.Equal(GuildJoinStatus.Accepted, Answer<JoinGuildResponse>(done => GameServer.Instance.JoinGuild(guild.Id, 0, done)).joinStatus);
+
+        GuildTests.LogIn(ownerId);
+        Assert.True(Answer<bool>(done => GameServer.Instance.StartGuildUpgrade(GuildUpgradeMasterList.Instance.GetEntry("shop_1"), 0, done)));
+        GuildTests.Touch("FortressView/HeroesGuild");
+        GuildTests.Touch("HeroesGuild/Info/Shop");
+        Assert.NotNull(Control.Find("Popup_GuildShop/List/Rows/guild_might"));
+        Assert.Null(Control.Find("Popup_GuildShop/List/Rows/guild_might_pack"));
+        GuildTests.Touch("Popup_GuildShop/Close");
+        DataCache.GetGuildData(guild.Id).UpgradeFinishTime = GameServer.Instance.ServerTime;
+        GuildTests.Touch("HeroesGuild/Info/Shop");
+        Assert.NotNull(Control.Find("Popup_GuildShop/List/Rows/guild_might_pack"));
+    }
+
+    [Fact]
     public void AChatMessageIsReadBackByAnotherMemberOnTheGuildInfoAndRequestsGold()
     {
         string ownerId = GuildTests.LogIn().PlayerId;
@@ -166,5 +192,7 @@ public class GuildLifeTests
         HeroesGuildChatEntryButton[] entries = Control.Find("HeroesGuild/Info/Chat/List").GetComponentsInChildren<HeroesGuildChatEntryButton>();
         Assert.Equal(new[] { "Can anyone spare some gold?", "hello" }, Array.ConvertAll(entries, entry => entry.messageText.Text));
         Assert.Equal(new[] { "Owner", ownerId }, new[] { entries[1].memberTypeText.Text, entries[1].playerNameText.Text });
+        Control.Wait(60, 1);
+        Assert.InRange(TimeSpan.Parse(entries[0].timeText.Text).TotalSeconds, 60, 63);
     }
 }

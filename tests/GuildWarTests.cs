@@ -99,6 +99,7 @@ public class GuildWarTests
         Fight(opponentId, BattleResultDataType.PlayerWon);
         Control.Wait(GuildWarData.WAR_TIME, 600);
         GuildWarResultData result = Read().Result;
+        GUI3DPopupManager.Instance.CloseAllPopups();
         Control.Wait(GameConstants.PriorityPopupQueueTime, 0.5f);
         Assert.Equal("1 - 0", GuildTests.Text("GuildWarEndedPopup/Score"));
         Assert.Equal(GuildWarData.WON_CURRENCY.ToString(), GuildTests.Text("GuildWarEndedPopup/Currency"));
@@ -132,9 +133,12 @@ public class GuildWarTests
         GameManager game = GuildTests.game;
         GuildTests.Create(GuildMode.Open);
         NoWarWaits();
+        GuildTests.Touch("NewQuestPopup/Close");
         GuildTests.Touch("FortressView/HeroesGuild");
         GuildTests.Touch("HeroesGuild/Info/StartWar");
         GuildTests.Touch("GuildWarStartedPreparationPopup/Continue");
+        Control.Wait(GameConstants.PriorityPopupQueueTime, 0.1f);
+        Assert.Null(Control.Find("GuildWarStartedPreparationPopup"));
         Assert.Equal("Preparation", GuildTests.Text("GuildWar/State"));
         Control.Wait(GuildWarData.PREPARATION_TIME, 600);
         Control.Wait(3, 0.1f);

@@ -127,6 +127,7 @@ public class MultiplayerTests
         Assert.Equal("400", Text("HonorProgressPopup/Friend1/Points"));
         Control.Touch(Control.Find("HonorProgressPopup"), 0.1f);
         Assert.Null(Control.Find("HonorProgressPopup"));
+        Control.Touch(Control.Find("NewQuestPopup/Close"), 0.1f);
         PlayerPrefs.SetString("playerId", defenderId);
         GameServer.Instance.Login(game.OnLogin);
         Control.Wait(8, 0.1f);
