@@ -21,6 +21,7 @@ public class CmdAddGuildChatEntry : GuildCommand
         ChatData chat = DataCache.GetGuildChat(guild.Id);
         ChatEntryData entry = new ChatEntryData { Sequence = chat.Entries.Count + 1, CreationTime = Now, PlayerId = player.PlayerId, MessageType = MessageType, MessageText = MessageText };
         chat.Entries.Add(entry);
+        DataCache.SetGuildChat(chat);
         return Answer(true, entry);
     }
 }

@@ -16,7 +16,7 @@ public class CmdFindGuildMembers : GuildCommand
 
     public override GameServerCommandResponse Execute(PlayerData player)
     {
-        return Answer(true, SaveGameDataStorage.Instance.LoadPlayerIds().ConvertAll(DataCache.GetPlayerData).FindAll(p => p.GuildId == null && (p.Name ?? p.PlayerId).IndexOf(SearchText ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
+        return Answer(true, DataCache.GetPlayers().FindAll(p => p.GuildId == null && (p.Name ?? p.PlayerId).IndexOf(SearchText ?? "", StringComparison.OrdinalIgnoreCase) >= 0)
             .ConvertAll(p => new GuildInviteMemberData { PlayerId = p.PlayerId, Name = p.Name ?? p.PlayerId, HonorPoints = p.HonorPoints, Heroes = p.Squad.Heroes.FindAll(hero => p.Squad.DeployHeroesIds.Contains(hero.Id)).ToArray() }));
     }
 }

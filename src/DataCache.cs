@@ -60,8 +60,8 @@ public static class DataCache
 	private static Dictionary<string, ChatData> guildChats = new Dictionary<string, ChatData>();
 
 	/// <summary>
-	/// Reads every master list, applies the game constants and forgets the players and battles held
-	/// in memory; players are read again from their saves.
+	/// Reads every master list, applies the game constants and reads the players, their defence battles
+	/// and the guilds again from their saves.
 	/// </summary>
 	public static void Load()
 	{
@@ -112,8 +112,13 @@ public static class DataCache
 		battles.Clear();
 		guilds.Clear();
 		playerNotifications.Clear();
+		guildChats.Clear();
 		foreach (GuildData guild in SaveGameDataStorage.Instance.LoadGuilds())
 			guilds[guild.Id] = guild;
+		foreach (string playerId in SaveGameDataStorage.Instance.LoadPlayerIds())
+			GetPlayerData(playerId);
+		foreach (MultiplayerBattleData battleData in SaveGameDataStorage.Instance.LoadBattles())
+			battles[battleData.OpponentUserId] = battleData;
 	}
 
 	private static T LoadMasterList<T, E>() where T : MasterList<T, E>, new() where E : MasterListEntry, new()
@@ -190,13 +195,19 @@ public static class DataCache
 	}
 
 	/// <summary>
-	/// A guild's chat, held in memory only.
+	/// A guild's chat, kept beside the guild.
 	/// </summary>
 	public static ChatData GetGuildChat(string guildId)
 	{
 		if (!guildChats.ContainsKey(guildId))
-			guildChats[guildId] = new ChatData { Id = guildId, Entries = new List<ChatEntryData>() };
+			guildChats[guildId] = SaveGameDataStorage.Instance.LoadGuildChat(guildId);
 		return guildChats[guildId];
+	}
+
+	public static void SetGuildChat(ChatData chat)
+	{
+		guildChats[chat.Id] = chat;
+		SaveGameDataStorage.Instance.SaveGuildChat(chat);
 	}
 
 	public static void RemoveGuildData(string guildId)
@@ -250,14 +261,19 @@ public static class DataCache
 		return notifications.ToArray();
 	}
 
+	/// <summary>
+	/// A battle is kept under the id of the player who fought it in defence, beside that player's save.
+	/// </summary>
 	public static void AddBattleData(MultiplayerBattleData battleData)
 	{
 		battles[battleData.OpponentUserId] = battleData;
+		SaveGameDataStorage.Instance.SaveBattle(battleData);
 	}
 
 	public static void UpdateBattleData(MultiplayerBattleData battleData)
 	{
 		battles[battleData.OpponentUserId] = battleData;
+		SaveGameDataStorage.Instance.SaveBattle(battleData);
 	}
 
 	public static void SetBattleData(List<MultiplayerBattleData> battleDatas)
@@ -290,6 +306,7 @@ public static class DataCache
 	public static void RemoveBattleData(string opponentId)
 	{
 		battles.Remove(opponentId);
+		SaveGameDataStorage.Instance.DeleteBattle(opponentId);
 	}
 
 	public static string GetRndHeroId()

@@ -208,7 +208,11 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     /// A revenge is a battle against the player who won one against this one.
     /// </summary>
     public void CreateMultiplayerRevengeBattle(string mapId, string opponentId, int battleTime, Action<bool, MultiplayerBattleData> theEvent) {
-        CreateMultiplayerBattle(mapId, opponentId, battleTime, theEvent);
+        CmdCreateMultiplayerRevengeBattleData cmd = new CmdCreateMultiplayerRevengeBattleData(battleTime);
+        cmd.PlayerId = Player.PlayerId;
+        cmd.MapId = mapId;
+        cmd.OpponentId = opponentId;
+        EnqueueCommand(cmd, theEvent, true);
     }
 
     public void UpdateMultiplayerBattleResult(MultiplayerBattleData battleData, BattleUserEventData[] userEvents, Action<bool, UpdateMultiPlayerBattleDataResultResponse> theEvent) {

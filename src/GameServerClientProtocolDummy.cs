@@ -26,6 +26,10 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 
 	private List<PlayerData> fakeOpponents;
 	private string lastOpponentId;
+	/// <summary>
+	/// The player of the last login that was let in, whose own changes the acknowledged commands save.
+	/// </summary>
+	private string sessionPlayerId;
 
 	public GameServerClientProtocolDummy()
 	{
@@ -53,6 +57,11 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	private void SetPlayerData(PlayerData playerData)
 	{
         DataCache.SetPlayerData(playerData);
+	}
+
+	private void SaveSessionPlayer()
+	{
+		SetPlayerData(DataCache.GetPlayerData(sessionPlayerId));
 	}
 	
 	/// <summary>
@@ -156,6 +165,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 					// Check savegame for tampering.
 					if (!savegameHackDetection || SaveGameDataStorage.Instance.CheckTamper(playerId, playerData))
 					{
+						sessionPlayerId = playerId;
 						RetryTutorialStep(playerData);
 						SquadData squadData = new SquadData();
 						// Create prize.
@@ -224,6 +234,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 	                        // Player doesn't exist, create it and store it in the cache.
 	                        playerData = new PlayerData();
 	                        playerData.PlayerId = playerId;
+	                        sessionPlayerId = playerId;
 	
 	                        SquadData squadData = new SquadData();
 	
@@ -569,7 +580,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 			}
 			else if (command is CmdSquadModify)
 			{
-				// Squad edits are acknowledged without being checked or stored here.
+				// Squad edits the client made are kept in the player's save, unchecked.
+				SaveSessionPlayer();
 				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
 
 				// Create response.
@@ -578,13 +590,15 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
             else if (command is CmdEndHeroCombination || command is CmdSpeedupHeroCombination || command is CmdHireTavernHero || command is CmdSacrificeHero)
             {
                 // The client has changed the player already: fusions, hires and sacrifices are
-                // acknowledged.
+                // acknowledged and kept in its save.
+                SaveSessionPlayer();
                 response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
                 // Create response.
                 responses[i] = response;
             }
             else if (command is CmdSquadPowerUpsModify)
             {
+                SaveSessionPlayer();
                 response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, null);
                 // Create response.
                 responses[i] = response;
@@ -812,6 +826,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
             }
             else if (command is CmdCampaignFreezeHero)
             {
+                SaveSessionPlayer();
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
                 
@@ -820,6 +835,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
             }
             else if (command is CmdCampaignUnfreezeHero)
             {
+                SaveSessionPlayer();
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
                 
@@ -838,6 +854,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 // get "Invalid amount": -50 passes, -10 fails.
                 if (((CmdConsumeGold)command).Amount>0 || ((CmdConsumeGold)command).Amount<=-50)
                 {
+                    SaveSessionPlayer();
     				Dictionary<string, object> parameters = new Dictionary<string, object>() ;
     				response = new GameServerCommandResponse(command.Id, GameServerCommandResponseStatus.Ok, parameters);
     				

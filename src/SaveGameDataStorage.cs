@@ -81,6 +81,38 @@ public class SaveGameDataStorage
 	}
 
 	/// <summary>
+	/// A player's last defence battle is kept beside its save, as JSON.
+	/// </summary>
+	public void SaveBattle(MultiplayerBattleData battleData)
+	{
+		File.WriteAllText(GetBattlePath(battleData.OpponentUserId), JsonSerializer.Serialize(battleData, jsonOptions));
+	}
+
+	public List<MultiplayerBattleData> LoadBattles()
+	{
+		return new List<string>(Directory.GetFiles(Application.persistentDataPath, "*.battle")).ConvertAll(path => JsonSerializer.Deserialize<MultiplayerBattleData>(File.ReadAllText(path), jsonOptions));
+	}
+
+	public void DeleteBattle(string playerId)
+	{
+		File.Delete(GetBattlePath(playerId));
+	}
+
+	/// <summary>
+	/// A guild's chat is kept beside the guild, as JSON.
+	/// </summary>
+	public void SaveGuildChat(ChatData chat)
+	{
+		File.WriteAllText(GetChatPath(chat.Id), JsonSerializer.Serialize(chat, jsonOptions));
+	}
+
+	public ChatData LoadGuildChat(string guildId)
+	{
+		string path = GetChatPath(guildId);
+		return File.Exists(path) ? JsonSerializer.Deserialize<ChatData>(File.ReadAllText(path), jsonOptions) : new ChatData { Id = guildId, Entries = new List<ChatEntryData>() };
+	}
+
+	/// <summary>
 	/// True when the player's save is untouched since it was written (or there is none).
 	/// </summary>
 	public bool CheckTamper(string playerId, PlayerData playerData)
@@ -115,6 +147,16 @@ public class SaveGameDataStorage
 	private static string GetGuildPath(string guildId)
 	{
 		return Path.Combine(Application.persistentDataPath, guildId + ".guild");
+	}
+
+	private static string GetChatPath(string guildId)
+	{
+		return Path.Combine(Application.persistentDataPath, guildId + ".chat");
+	}
+
+	private static string GetBattlePath(string playerId)
+	{
+		return Path.Combine(Application.persistentDataPath, playerId + ".battle");
 	}
 
 	private static void UseFields(JsonTypeInfo typeInfo)

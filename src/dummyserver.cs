@@ -557,11 +557,14 @@ public class CmdMultiplayerBattleCreate : GameServerCommand
 	public CmdMultiplayerBattleCreate() : base("CmdMultiplayerBattleCreate")
 	{}
 
+	protected CmdMultiplayerBattleCreate(string name) : base(name)
+	{}
+
 	/// <summary>
 	/// A multiplayer battle takes a point of multiplayer energy; the opponent brings its squad, and a
 	/// bot (HonorPoints -1) is matched at the player's honor.
 	/// </summary>
-	public GameServerCommandResponse ExecuteBattle(PlayerData opponent)
+	public virtual GameServerCommandResponse ExecuteBattle(PlayerData opponent)
 	{
 		int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
 		PlayerData player = DataCache.GetPlayerData(PlayerId);

@@ -89,4 +89,24 @@ public class HeroesTests
         Assert.Empty(player.Inventory.Gears);
         Assert.Null(player.Squad.EquippedGearsIds[1]);
     }
+
+    [Fact]
+    public void AHiredHeroTheHallsEditAndEquippedGearAreFoundAfterANewStart()
+    {
+        PlayerData player = LoggedInPlayer();
+        GameServer server = GameServer.Instance;
+        HeroData hired = EconomyTests.Answer<TavernHireData>(done => server.HireTavernHero(HireType.Bronze, done)).hero;
+        Assert.True(FortressTests.Answer(done => server.AddHeroToSquadDeployList(hired, 0, done)));
+        GearEntry armor = GearMasterList.Instance.GetEntry("leather_armor");
+        player.Inventory.AddGear(armor);
+        Assert.True(FortressTests.Answer(done => server.EquipGear(armor, 0, done)));
+
+        GameManager game = StartTests.Start(false);
+        StartTests.LogIn();
+        SquadData squad = game.LoginData.playerData.Squad;
+        Assert.NotSame(player.Squad, squad);
+        Assert.Equal(hired.AvatarId, squad.Heroes.Find(hero => hero.Id == hired.Id).AvatarId);
+        Assert.Equal(new[] { hired.Id, 2, 3 }, squad.DeployHeroesIds);
+        Assert.Equal("leather_armor", squad.EquippedGearsIds[0]);
+    }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -5,6 +7,12 @@ using Xunit;
 public class MultiplayerTests
 {
     static GameManager game;
+
+    // Each test's data folder holds only the players it makes.
+    public MultiplayerTests()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
+    }
 
     static PlayerData LoggedInPlayer()
     {
@@ -173,5 +181,36 @@ public class MultiplayerTests
         Control.Wait(1.5f, 0.1f);
         Assert.Equal("mage01 1", Text("LeaderboardSquad/Heroes/Hero1"));
         Assert.False(Control.Find("LeaderboardSquad/Heroes/Hero2").activeSelf);
+    }
+
+    [Fact]
+    public void AnotherPlayersSaveIsAnOpponentAndOnTheLeaderboardFromTheFirstStart()
+    {
+        string rivalId = LoggedInPlayer().PlayerId;
+        LoggedInPlayer();
+        FindOpponentResultData found = null;
+        for (int i = 0; i < 10 && (found == null || found.playerId != rivalId); i++)
+        {
+            found = EconomyTests.Answer<FindOpponentResultData>(done => GameServer.Instance.FindOpponent(done));
+        }
+        Assert.Equal(rivalId, found.playerId);
+        LeaderboardData leaderboard = EconomyTests.Answer<LeaderboardData>(done => GameServer.Instance.QueryLeaderboard(LeaderboardData.LEADERBOARD_DEFAULT_ID, done));
+        Assert.Contains(rivalId, leaderboard.Entries.Select(entry => entry.PlayerId));
+    }
+
+    [Fact]
+    public void ADefenceBattleReachesTheLoserAfterANewStartWhereTheRevengeCommandCreatesItsRevengeOnce()
+    {
+        string defenderId = LoggedInPlayer().PlayerId;
+        string attackerId = LoggedInPlayer().PlayerId;
+        Fight(defenderId, BattleResultDataType.PlayerWon);
+        GuildTests.LogIn(defenderId);
+        LoginData login = GuildTests.game.LoginData;
+        Assert.Equal(attackerId, Assert.Single(login.newBattles).playerSquadData.PlayerId);
+        Assert.Equal(new[] { attackerId }, login.newBattlesRevengeOpponentIds);
+
+        MultiplayerBattleData revenge = EconomyTests.Answer<MultiplayerBattleData>(done => GameServer.Instance.CreateMultiplayerRevengeBattle("map01", attackerId, 120, done));
+        Assert.Equal(attackerId, revenge.OpponentUserId);
+        Assert.Null(EconomyTests.Answer<MultiplayerBattleData>(done => GameServer.Instance.CreateMultiplayerRevengeBattle("map01", attackerId, 120, done)));
     }
 }
