@@ -231,6 +231,7 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	{
 		BattleResultData result = new BattleResultData();
 		result.result = BattleResultDataType.PlayerSurrender;
+		result.playerHeroesAliveIds = SimulationView.Instance.BattleSimulation.Simulation.GetManager<BattleTeamManager>(AvatarTeam.Player).GetEndStats().HeroesAliveId;
 		EndBattle(result);
 	}
 

@@ -143,6 +143,7 @@ public class HudScreen : MonoBehaviour
     private void OnSimulationDestroyed(SimulationView simulationView)
     {
         eventsManager = null;
+        useHeroSkillsTransition.gameObject.SetActive(false);
         optionsTransition.gameObject.SetActive(false);
         bottomPanelTransition.StartTransition(false);
     }

@@ -366,7 +366,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuReplayClick(GUI3DOnReleaseEvent evt)
 	{
-		GameManager.Instance.StartBattle(battleData, (battleData is SinglePlayerBattleData) ? GameMode.ReplaySinglePlayer : GameMode.ReplayMultiplayer);
+		GameManager.Instance.StartBattle(battleData, (battleData is SinglePlayerBattleData) ? GameMode.ReplaySinglePlayer : (battleData is QuestArenaBattleData) ? GameMode.ReplayQuestArena : (battleData is GuildBattleData) ? GameMode.ReplayGuild : GameMode.ReplayMultiplayer);
 	}
 
 	void OnMenuNextSinglePlayerBattleClick(GUI3DOnReleaseEvent evt)

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using DeterministicSimulation;
 using UnityEngine;
 using Xunit;
 
@@ -66,5 +69,67 @@ public class CampaignTests
         WaitFor(game, GameState.PlayingLevel);
         Assert.Equal(50 - GameConstants.EnergyFullRecoveryCostGems, player.Gems);
         Assert.Equal(GameConstants.SinglePlayerMaxEnergy - 1, player.SpEnergy);
+    }
+
+    [Fact]
+    public void ThreeCampaignBattlesInOneSessionEachReachTheirResults()
+    {
+        GameManager game = LoggedIn();
+        // The hint to use the heroes' skills shows in the first battle only, which leaves it shown.
+        fint useHeroSkillsTime = HudScreen.FEEDBACK_SHOW_USE_HERO_SKILLS_TIME;
+        HudScreen.FEEDBACK_SHOW_USE_HERO_SKILLS_TIME = 0;
+        Control.Touch(Control.Find("SelectBattle/SinglePlayer"), 0.1f);
+        foreach (string node in new[] { "campaign01_node01", "campaign01_node02", "campaign01_node03" })
+        {
+            WaitFor(game, GameState.PlayingLevel);
+            WaitFor(game, GameState.PostEndGame);
+            HudScreen.FEEDBACK_SHOW_USE_HERO_SKILLS_TIME = 1000;
+            Assert.Equal(node, ((SinglePlayerBattleData)game.BattleData).singlePlayerId);
+            Control.Wait(3, 0.1f);
+            Assert.NotNull(Control.Find("ResultScreen/Menu/Next"));
+            Control.Touch(Control.Find("ResultScreen/Menu/Next"), 0.1f);
+        }
+        HudScreen.FEEDBACK_SHOW_USE_HERO_SKILLS_TIME = useHeroSkillsTime;
+    }
+
+    [Fact]
+    public void SquadsInfoShowsBothSquadsAndAQuitBattlesSurvivorsAreNotFallen()
+    {
+        GameManager game = LoggedIn();
+        Control.Touch(Control.Find("SelectBattle/SinglePlayer"), 0.1f);
+        WaitFor(game, GameState.PlayingLevel);
+        Control.Wait(2, 0.1f);
+        Control.Touch(Control.Find("HUDnew/Buttons/SquadInfo"), 0.1f);
+        Assert.Equal(3, Control.Find("HUDnew/SquadsInfo/Player").GetComponentsInChildren<AvatarGUI>().Length);
+        Assert.Equal(2, Control.Find("HUDnew/SquadsInfo/Enemy").GetComponentsInChildren<AvatarGUI>().Length);
+        Control.Touch(Control.Find("HUDnew/SquadsInfo/Close"), 0.1f);
+
+        Control.Touch(Control.Find("HUDnew/Buttons/Pause"), 0.1f);
+        Control.Touch(Control.Find("HUDnew/Options/Quit"), 0.1f);
+        WaitFor(game, GameState.PostEndGame);
+        Assert.Equal(BattleResultDataType.PlayerSurrender, game.BattleData.result.result);
+        Assert.Equal(player.Squad.DeployHeroesIds, game.BattleData.result.playerHeroesAliveIds);
+    }
+
+    [Fact]
+    public void EveryCampaignNodesEnemiesHaveTheirLevelRows()
+    {
+        LoggedIn();
+        List<SinglePlayerBattleData> battles = new List<SinglePlayerBattleData>();
+        foreach (SinglePlayerEntry node in SinglePlayerMasterList.Instance.GetEntries())
+        {
+            GameServer.Instance.CreateSinglePlayerBattle(node, 120, (ok, battle) => battles.Add(battle));
+        }
+        Control.Wait(1.2f, 0.1f);
+        Assert.Equal(SinglePlayerMasterList.Instance.GetEntries().Count, battles.Count);
+        foreach (SinglePlayerBattleData battle in battles)
+        {
+            WorldMap map = ((GameObject)Resources.Load("Maps/" + SinglePlayerMasterList.Instance.GetEntry(battle.singlePlayerId).MapId)).GetComponent<WorldMap>();
+            BattleSimulation battleSimulation = new BattleSimulation();
+            battleSimulation.InitSimulation(null, battle, map, battle.seed, false, true, true);
+            AvatarParameters[] enemies = battleSimulation.Simulation.GetManager<BattleTeamManager>(AvatarTeam.Enemy).SortedAvatars;
+            Assert.Equal(battle.enemySquadData.Heroes.Count, enemies.Count(enemy => enemy.avatarLevelEntry != null));
+            battleSimulation.Destroy();
+        }
     }
 }

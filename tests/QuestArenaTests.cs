@@ -72,6 +72,10 @@ public class QuestArenaTests
         Control.Touch(Control.Find("ResultScreen/Menu/RetryQuest"), 0.1f);
         WaitFor(() => game.State == GameState.PlayingLevel);
         Assert.Equal(GameConstants.SinglePlayerMaxEnergy - 3, player.SpEnergy);
+        WaitFor(() => game.State == GameState.PostEndGame);
+        Control.Wait(3, 0.1f);
+        Control.Touch(Control.Find("ResultScreen/Menu/Replay"), 0.1f);
+        Assert.Equal(GameMode.ReplayQuestArena, game.GameMode);
     }
 
     [Fact]
