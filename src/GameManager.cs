@@ -89,7 +89,15 @@ public class GameManager : MonoBehaviorSingleton<GameManager>
 	{
 		GameServer server = GameServer.Instance;
 		server.ReadBattleConstantsMasterList(OnMasterListRead);
-		server.ReadGameConstantsMasterList(OnMasterListRead);
+		server.ReadGameConstantsMasterList((ok, constants) =>
+		{
+			OnMasterListRead(ok, constants);
+			if (ok)
+			{
+				foreach (ConstantEntry constant in constants.GetEntries())
+					GameConstants.SetValue(constant.Id, constant.Value);
+			}
+		});
 		server.ReadSkillsMasterList(OnMasterListRead);
 		server.ReadProjectilesMasterList(OnMasterListRead);
 		server.ReadAvatarsMasterList(OnMasterListRead);

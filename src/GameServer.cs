@@ -98,6 +98,9 @@ public class GameServer : MonoBehaviorSingleton<GameServer> {
     void EnqueueCommand<T1>(GameServerCommand cmd, Action<bool, T1> theEvent, bool flushQueue = false) {
         cmd.OnResponseOkCallback = (parameters, userData) => {
             TakeOverPlayerData(parameters);
+            object result;
+            if (userData == null && parameters != null && parameters.TryGetValue(ResponseParam.UserData, out result))
+                userData = ParametersUtil.FromJson(result, typeof(T1));
             theEvent(true, (T1)userData);
         };
         cmd.OnResponseErrorCallback = (status, errorDescription) => {

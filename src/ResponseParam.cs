@@ -20,4 +20,5 @@ public static class ResponseParam
 	public const string ActiveQuest = "activeQuest";
 	public const string QuestTemplate = "questTemplate";
 	public const string ActiveNotifications = "activeNotifications";
+	public const string UserData = "userData";
 }

@@ -36,15 +36,20 @@ public class BlacklordTests
             string.Join(" ", Array.ConvertAll(buildings.AllBuildings, building => building.Id + building.Level + building.IsUpgrading))) + ";";
     }
 
-    // A new player logs in from the login screen, starts the mines' upgrade, is refused a second one
-    // and speeds the first up: the state of the player and buildings the client held from the login on.
-    static string LogInAndUpgrade()
+    static GameManager LogIn()
     {
         GameManager game = StartTests.Start(true);
         Until(() => Control.Find("Login/LoginButton") != null);
         StartTests.LogIn();
         Until(() => game.State == GameState.Fortress);
-        PlayerData player = game.LoginData.playerData;
+        return game;
+    }
+
+    // A new player logs in from the login screen, starts the mines' upgrade, is refused a second one
+    // and speeds the first up: the state of the player and buildings the client held from the login on.
+    static string LogInAndUpgrade()
+    {
+        PlayerData player = LogIn().LoginData.playerData;
         BuildingsData buildings = player.Buildings;
         GameServer server = GameServer.Instance;
         string state = State(player, buildings);
@@ -55,10 +60,9 @@ public class BlacklordTests
         return state + State(player, buildings);
     }
 
-    [Fact]
-    public void LoginAndABuildingUpgradeThroughTheStandInServerGiveTheDummysPlayerState()
+    // The stand-in server on a free port of this machine, over its own data folder, while run runs.
+    static void WithServer(Action<string> run)
     {
-        string offline = LogInAndUpgrade();
         TcpListener free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         string address = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
@@ -73,8 +77,7 @@ public class BlacklordTests
             {
                 Assert.StartsWith("Listening", server.StandardOutput.ReadLine());
                 Environment.SetEnvironmentVariable(ADDRESS_SETTING, address);
-                Assert.Equal(offline, LogInAndUpgrade());
-                Assert.Single(Directory.GetFiles(serverData, "*.save"));
+                run(serverData);
             }
             finally
             {
@@ -82,6 +85,77 @@ public class BlacklordTests
                 server.Kill();
             }
         }
+    }
+
+    static string Values(PlayerData player)
+    {
+        return State(player, player.Buildings) + string.Join(",", player.SpEnergy, player.SinglePlayerProgress.GetWonCount("campaign01_node01"), player.Buildings.Mines.lastCoinsTime);
+    }
+
+    // The player as the server's save holds it.
+    static string Saved(string serverData, string playerId)
+    {
+        string own = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", serverData);
+        PlayerData saved = SaveGameDataStorage.Instance.Load(playerId);
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", own);
+        return Values(saved);
+    }
+
+    static void Touch(string path)
+    {
+        Until(() => Control.Find(path) != null);
+        Control.Touch(Control.Find(path), 0.1f);
+    }
+
+    [Fact]
+    public void LoginAndABuildingUpgradeThroughTheStandInServerGiveTheDummysPlayerState()
+    {
+        string offline = LogInAndUpgrade();
+        WithServer(serverData =>
+        {
+            Assert.Equal(offline, LogInAndUpgrade());
+            Assert.Single(Directory.GetFiles(serverData, "*.save"));
+        });
+    }
+
+    // Online the tuning constants come only from the list the client reads.
+    [Fact]
+    public void OnlineAPurchaseACampaignBattleAndACollectShowTheServersSaveAndARefusalChangesNothing()
+    {
+        WithServer(serverData =>
+        {
+            GameConstants.SinglePlayerEnergyRecoveryTime = 0;
+            GameManager game = LogIn();
+            PlayerData player = game.LoginData.playerData;
+
+            Touch("FortressTopBar/TopBar/Gold/Buy");
+            Touch("ShopPopup/List/gold_small");
+            Until(() => Control.Find("PrizePopup") != null);
+            Assert.Equal(2000, player.Gold);
+            Assert.Equal(Saved(serverData, player.PlayerId), Values(player));
+            GUI3DPopupManager.Instance.CloseAllPopups();
+
+            Touch("FortressView/Mines");
+            Touch("Mines/Collect");
+            Until(() => player.Gold > 2000);
+            Assert.Equal(Saved(serverData, player.PlayerId), Values(player));
+            int gold = player.Gold;
+
+            Touch("Mines/Close");
+            Touch("FortressView/SelectBattle");
+            Touch("SelectBattle/SinglePlayer");
+            Until(() => game.State == GameState.PostEndGame);
+            Assert.Equal(GameConstants.SinglePlayerMaxEnergy - 1, player.SpEnergy);
+            Assert.Equal(1, player.SinglePlayerProgress.GetWonCount("campaign01_node01"));
+            Assert.Equal(gold + 100, player.Gold);
+            Assert.Equal(Saved(serverData, player.PlayerId), Values(player));
+
+            string before = Values(player);
+            Assert.False(Answer(done => GameServer.Instance.BuyResources(KeyValueCollection.Parse("gold:100000"), done)));
+            Assert.Equal(before, Values(player));
+            Assert.Equal(Saved(serverData, player.PlayerId), before);
+        });
     }
 
     [Fact]

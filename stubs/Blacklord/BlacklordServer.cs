@@ -2,7 +2,9 @@
 // GameServerClientProtocolBlacklord posts by handing each command to the offline backend's own
 // command handling (GameServerClientProtocolDummy), over its own process's data folder (the
 // setting UNITY_PERSISTENT_DATA_PATH). A login opens a session whose cookie names the player, whose
-// buildings, not the ones sent, the building commands change. Its clock runs with the real time.
+// buildings, not the ones sent, the building commands change. Each accepted command is answered with
+// the result the backend left on it (its userData, where the client does not read its own from the
+// parameters) and the session's player. Its clock runs with the real time.
 //   dotnet run --project stubs/Blacklord -- http://127.0.0.1:8085/
 using System;
 using System.Collections;
@@ -78,6 +80,10 @@ public static class BlacklordServer
 			Dictionary<string, object> reply = new Dictionary<string, object>();
 			foreach (KeyValuePair<string, object> parameter in parameters ?? reply)
 				reply[parameter.Key] = ParametersUtil.ToJson(parameter.Value);
+			if (type.GetMethod("ValidateResponse", BindingFlags.Instance | BindingFlags.NonPublic).DeclaringType == typeof(GameServerCommand))
+				reply[ResponseParam.UserData] = ParametersUtil.ToJson(userData);
+			if (player != null)
+				reply[ResponseParam.PlayerData] = ParametersUtil.ToJson(player);
 			if (command is CmdLogin)
 			{
 				reply[ResponseParam.SessionCookie] = Guid.NewGuid().ToString("N");
