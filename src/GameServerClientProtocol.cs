@@ -84,6 +84,7 @@ public class GameServerClientProtocolBlacklord : GameServerClientProtocol
 		GameServerBatchCommands batch = new GameServerBatchCommands();
 		batch.cookie = GameServer.Instance.SessionCookie;
 		batch.playerId = GameServer.Instance.PlayerId;
+		batch.playerData = GameManager.Instance.LoginData == null ? null : GameManager.Instance.LoginData.playerData;
 		batch.commands = commands;
 		this.commands = commands;
 		www = new UnityEngine.WWW(BlackLordInfo.LocalBackendAddress, Encoding.UTF8.GetBytes(ParametersUtil.Serialize(batch)));
@@ -132,10 +133,12 @@ public class GameServerClientProtocolBlacklord : GameServerClientProtocol
 public class GameServerBatchCommands
 {
 	/// <summary>
-	/// Batch envelope: the cookie and player id travel with the commands.
+	/// Batch envelope: the cookie and player id travel with the commands, and the client's player for the
+	/// changes the client makes itself.
 	/// </summary>
 	public string cookie;
 	public string playerId;
+	public PlayerData playerData;
 	public GameServerCommand[] commands;
 }
 

@@ -897,7 +897,7 @@ public class CmdFindOpponent : GameServerCommand
 
 	protected override void ValidateResponse(GameServerCommandResponse response)
 	{
-		PlayerData opponent = (PlayerData)response.Parameters["opponentPlayerData"];
+		PlayerData opponent = (PlayerData)ParametersUtil.FromJson(response.Parameters["opponentPlayerData"], typeof(PlayerData));
 		FindOpponentResultData result = new FindOpponentResultData();
 		result.playerId = opponent.PlayerId;
 		result.squad = opponent.Squad;

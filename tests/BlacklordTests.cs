@@ -155,6 +155,17 @@ public class BlacklordTests
             Assert.False(Answer(done => GameServer.Instance.BuyResources(KeyValueCollection.Parse("gold:100000"), done)));
             Assert.Equal(before, Values(player));
             Assert.Equal(Saved(serverData, player.PlayerId), before);
+
+            // A change the client makes itself stays on both sides past the next reply.
+            int heroId = player.Squad.Heroes[0].Id;
+            Assert.True(Answer(done => GameServer.Instance.RemoveHero(player.Squad, player.Squad.Heroes[0], done)));
+            Assert.True(Answer(done => GameServer.Instance.CollectMineGold(0, done)));
+            Assert.DoesNotContain(player.Squad.Heroes, hero => hero.Id == heroId);
+            Assert.Equal(Saved(serverData, player.PlayerId), Values(player));
+
+            FindOpponentResultData found = null;
+            GameServer.Instance.FindOpponent((ok, result) => found = result);
+            Until(() => found != null && found.squad.Heroes.Count > 0);
         });
     }
 

@@ -4,7 +4,8 @@
 // setting UNITY_PERSISTENT_DATA_PATH). A login opens a session whose cookie names the player, whose
 // buildings, not the ones sent, the building commands change. Each accepted command is answered with
 // the result the backend left on it (its userData, where the client does not read its own from the
-// parameters) and the session's player. Its clock runs with the real time.
+// parameters) and the session's player; the commands that only acknowledge a change the client made
+// take over the client's player sent with the batch. Its clock runs with the real time.
 //   dotnet run --project stubs/Blacklord -- http://127.0.0.1:8085/
 using System;
 using System.Collections;
@@ -21,6 +22,8 @@ public static class BlacklordServer
 {
 	static readonly Dictionary<string, Type> commandTypes = new Dictionary<string, Type>();
 	static readonly Dictionary<string, string> sessions = new Dictionary<string, string>();
+	static readonly string[] clientChanges = { "CmdSquadModify", "CmdSquadPowerUpsModify", "CmdHireTavernHero", "CmdSacrificeHero",
+		"CmdEndHeroCombination", "CmdSpeedupHeroCombination", "CmdCampaignFreezeHero", "CmdCampaignUnfreezeHero", "CmdConsumeGold" };
 
 	public static void Main(string[] args)
 	{
@@ -47,7 +50,15 @@ public static class BlacklordServer
 			List<GameServerCommandResponse> responses = new List<GameServerCommandResponse>();
 			GameServerCommandQueue queue = new GameServerCommandQueue();
 			foreach (Hashtable command in (ArrayList)batch["commands"])
+			{
+				if (playerId != null && batch["playerData"] is Hashtable && Array.IndexOf(clientChanges, command["name"]) >= 0)
+				{
+					PlayerData player = DataCache.GetPlayerData(playerId);
+					ParametersUtil.SetFromJson(player, (Hashtable)batch["playerData"]);
+					DataCache.SetPlayerData(player);
+				}
 				queue.EnqueueCommand(ReadCommand(command, playerId == null ? null : DataCache.GetPlayerData(playerId), responses));
+			}
 			Control.Step(Math.Max(0, (float)clock.Elapsed.TotalSeconds - Time.time));
 			backend.Dispatch(queue);
 			while (backend.Waiting)
