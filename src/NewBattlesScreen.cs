@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -96,14 +97,21 @@ public class NewBattlesScreen : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// A battle read back from the log has its result and is replayed; a revenge refused for want of
-	/// energy offers its recharge.
+	/// A battle read back from the log has its result and is replayed; an accepted revenge leaves the
+	/// new battles; a revenge refused for want of energy offers its recharge.
 	/// </summary>
 	private void OnBattleCreated(bool res, MultiplayerBattleData battleData)
 	{
 		waiting = false;
 		if (res)
 		{
+			if (battleData.result == null)
+			{
+				LoginData login = GameManager.Instance.LoginData;
+				int index = System.Array.IndexOf(login.newBattles, battleSelected);
+				login.newBattles = login.newBattles.Where((battle, i) => i != index).ToArray();
+				login.newBattlesRevengeOpponentIds = login.newBattlesRevengeOpponentIds.Where((id, i) => i != index).ToArray();
+			}
 			GameManager.Instance.StartBattle(battleData, (battleData.result != null) ? GameMode.ReplayMultiplayer : GameMode.Multiplayer);
 		}
 		else

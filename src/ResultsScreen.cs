@@ -224,9 +224,9 @@ public class ResultsScreen : SimulationGUIObject
 				break;
 			case ResultScreenState.Gold:
 				PrizeData gold = (battlePrizesData == null) ? null : System.Array.Find(battlePrizesData, prize => prize.PrizeType == PrizeType.Gold);
+				goldLoot.ShowAmount((gold == null) ? 0 : gold.Amount);
 				if (gold != null)
 				{
-					goldLoot.ShowAmount(gold.Amount);
 					goldLoot.StartTransition();
 				}
 				SwitchToState(ResultScreenState.Prize);

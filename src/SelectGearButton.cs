@@ -38,11 +38,13 @@ public class SelectGearButton : GearGUI
     {
         base.Init(gearEntry, gearClickedCallback);
         HideNone();
+        HideBlocker();
     }
 
 	protected override void OnClick(GUI3DOnReleaseEvent evt)
 	{
-		base.OnClick(evt);
+		if (!blocker.IsVisible())
+			base.OnClick(evt);
 	}
 
     public override void EnableButtons()

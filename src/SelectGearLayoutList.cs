@@ -53,6 +53,7 @@ public class SelectGearLayoutList : ScrollListLayout<SelectGearButton>
 			if (allGearStatus[i] == SelectGearStatus.InUse)
 			{
 				button.ShowInUse();
+				button.ShowBlocker();
 			}
 			else
 			{

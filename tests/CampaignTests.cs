@@ -55,6 +55,22 @@ public class CampaignTests
     }
 
     [Fact]
+    public void MultiplayerFightWithoutGoldAfterACampaignBattleShowsNoGoldOnTheResults()
+    {
+        GameManager game = LoggedIn();
+        Control.Touch(Control.Find("SelectBattle/SinglePlayer"), 0.1f);
+        WaitFor(game, GameState.PostEndGame);
+        MultiplayerTests.Rival("rival", 0);
+        MultiplayerBattleData battle = null;
+        GameServer.Instance.CreateMultiplayerBattle("map01", "rival", 120, (ok, created) => battle = created);
+        Control.Wait(1.2f, 0.1f);
+        game.StartBattle(battle, GameMode.Multiplayer);
+        WaitFor(game, GameState.PostEndGame);
+        Control.Wait(3, 0.1f);
+        Assert.Equal("0", Control.Find("ResultScreen/Gold/Amount").GetComponent<GUI3DText>().Text);
+    }
+
+    [Fact]
     public void BattleWithoutEnergyIsRefusedUntilARechargeWithGemsFillsIt()
     {
         GameManager game = LoggedIn();

@@ -37,9 +37,9 @@ public class HeroesTests
         Assert.Equal(5, squad.DeployHeroesIds.Count);
     }
 
-    static void PickGear(string row)
+    static void PickGear(string row, string slot = "Slot1")
     {
-        Control.Touch(Control.Find("HallOfHeroes/Slot1/Hero"), 0.1f);
+        Control.Touch(Control.Find("HallOfHeroes/" + slot + "/Hero"), 0.1f);
         Control.Touch(Control.Find("HallOfHeroes/Menu/Gear"), 0.1f);
         Control.Wait(2, 0.1f);
         Control.Touch(Control.Find("SelectGear/List/" + row), 0.1f);
@@ -47,7 +47,7 @@ public class HeroesTests
     }
 
     [Fact]
-    public void GearPickedInSelectGearShowsInTheHallAndTheHerosStatsUntilTheNoneRowTakesItOff()
+    public void GearPickedInSelectGearShowsInTheHallAndTheHerosStatsIsNotPickedForAnotherHeroUntilTheNoneRowTakesItOff()
     {
         PlayerData player = LoggedInPlayer();
         player.Inventory.AddGear(GearMasterList.Instance.GetEntry("leather_armor"));
@@ -56,6 +56,10 @@ public class HeroesTests
         PickGear("None");
         PickGear("leather_armor");
         Assert.Equal("arm +10", Control.Find("HallOfHeroes/Slot1/Gear").GetComponent<GUI3DText>().Text);
+        PickGear("leather_armor", "Slot2");
+        Assert.Single(player.Squad.EquippedGearsIds, "leather_armor");
+        Control.Touch(Control.Find("SelectGear/Close"), 0.1f);
+        Control.Wait(2, 0.1f);
         Control.Touch(Control.Find("HallOfHeroes/Slot1/Hero"), 0.1f);
         Control.Touch(Control.Find("HallOfHeroes/Menu/View"), 0.1f);
         Control.Wait(2, 0.1f);

@@ -157,6 +157,7 @@ public class MultiplayerTests
         MultiplayerBattleData revenge = (MultiplayerBattleData)game.BattleData;
         Assert.Equal(attacker.PlayerId, revenge.OpponentUserId);
         Assert.Equal(attacker.Squad.DeployHeroesIds, revenge.enemySquadData.DeployHeroesIds);
+        Assert.Empty(game.LoginData.newBattles);
 
         MultiplayerBattleLogData log = null;
         Assert.True(FortressTests.Answer(done => GameServer.Instance.ClearNewBattles(done)));
