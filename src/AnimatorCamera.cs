@@ -28,11 +28,11 @@ public class AnimatorCamera : AnimatedCamera
 
 		animator.enabled = false;
 
-		// The local transform is reset before reparenting, so the camera sits at the original
-		// parent's origin.
+		// The local transform is reset and kept through the reparenting, so the camera sits at the
+		// original parent's origin.
 		trans.localPosition = Vector3.zero;
 		trans.localRotation = Quaternion.identity;
 
-		trans.SetParent(originalParent);
+		trans.SetParent(originalParent, false);
 	}
 }

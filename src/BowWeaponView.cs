@@ -63,7 +63,7 @@ public class BowWeaponView : WeaponView
 		// The flash comes before the sound, so it still shows when sound is false.
 		ShowMuzzleFlash();
 		
-		if(sound)
+		if(sound && sounds != null)
 		{
 			// Only one of the two clips plays, chosen by critical; a missing clip means silence,
 			// not a fallback to the other one.

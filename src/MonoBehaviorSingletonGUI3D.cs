@@ -48,8 +48,8 @@ public class MonoBehaviorSingletonGUI3D<T> : MonoBehaviour, IGUI3DInit where T :
 
     public void GUI3DDestroy()
     {
-                // Clearing the pending flag makes a later GUI3DInit skip Initialize.
-                needInitialization = false;
+                // Setting the pending flag makes a later GUI3DInit run Initialize again.
+                needInitialization = true;
     }
 
     /**

@@ -31,10 +31,15 @@ public class SelectGearLayoutList : ScrollListLayout<SelectGearButton>
 
 	protected override void SetItemActive(SelectGearButton item, bool active)
 	{
-		// Buttons are disabled only on live items, because inactive pooled objects may not be set
-		// up.
+		// Buttons are enabled or disabled only on live items, because inactive pooled objects may not
+		// be set up.
 		if(item.isActiveAndEnabled)
-	        item.DisableButtons();
+		{
+			if(active)
+				item.EnableButtons();
+			else
+				item.DisableButtons();
+		}
 	}
     
 	public void Show(List<GearEntry> allGear, List<SelectGearStatus> allGearStatus, Action<GearEntry> gearClickedCallback)

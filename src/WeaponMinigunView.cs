@@ -13,8 +13,7 @@ public class WeaponMinigunView : WeaponView
 	
 	protected override void OnUpdate()
 	{
-		// The barrel turns only while speed is above zero; once it reaches zero or less, spin-up
-		// never restarts here.
+		// The barrel turns only while speed is above zero; the speed winds up and down whatever it is.
 		if (currentRotationSpeed > 0)
 		{
 			currentRotation += (currentRotationSpeed * Time.deltaTime);
@@ -23,22 +22,26 @@ public class WeaponMinigunView : WeaponView
 			if (currentRotation > 360)
 				currentRotation -= 360;
 			barrel.localEulerAngles = new Vector3(0, 0, currentRotation);
+		}
 			
-			if (weapon.weaponAnimation == WeaponMeleeAnimation.ATTACK_WAIT)
+		if (weapon.weaponAnimation == WeaponMeleeAnimation.ATTACK_WAIT)
+		{
+			// Winds down at the full rotationSpeed per second but winds up at half that; with
+			// rotationSpeed 720 it slows by 720 and speeds up by 360 per second.
+			currentRotationSpeed -= rotationSpeed * Time.deltaTime;
+			// Stops at zero, so a long wait doesn't delay the next spin-up.
+			if (currentRotationSpeed < 0)
 			{
-				// Winds down at the full rotationSpeed per second but winds up at half that; with
-				// rotationSpeed 720 it slows by 720 and speeds up by 360 per second.
-				currentRotationSpeed -= rotationSpeed * Time.deltaTime;
+				currentRotationSpeed = 0;
 			}
-			else
+		}
+		else
+		{
+			currentRotationSpeed += rotationSpeed / 2f * Time.deltaTime;
+			// Caps the speed at rotationSpeed.
+			if (currentRotationSpeed > rotationSpeed)
 			{
-				currentRotationSpeed += rotationSpeed / 2f * Time.deltaTime;
-				// Caps the speed at rotationSpeed; there is no lower clamp, so winding down can go
-				// negative.
-				if (currentRotationSpeed > rotationSpeed)
-				{
-					currentRotationSpeed = rotationSpeed;
-				}
+				currentRotationSpeed = rotationSpeed;
 			}
 		}
 	}

@@ -85,7 +85,7 @@ public class WorldEntityViewSimpleDebug : WorldEntityView
                 float sqrOtherLookDir = worldTransform.forward.sqrMagnitude.ToFloat();
                 if (sqrOtherLookDir > 0)
                 {
-                    worldForward = entityTrans.TransformDirection(worldTransform.forward.ToVector3());
+                    worldForward = worldTransform.forward.ToVector3();
                 }
 
                 // The line is one unit long, ending in a small sphere that marks the direction.

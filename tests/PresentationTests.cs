@@ -93,12 +93,36 @@ public class PresentationTests
         AnimatorCamera animated = cam.AddComponent<AnimatorCamera>();
         animated.Play();
         Assert.True(animator.enabled);
+        cam.transform.SetParent(new GameObject("Other").transform);
         cam.transform.localPosition = new Vector3(5, 5, 5);
         animated.Stop();
 
         Assert.False(animator.enabled);
         Assert.Same(rig, cam.transform.parent);
         Assert.Equal(rig.position, cam.transform.position);
+    }
+
+    [Fact]
+    public void BowWithoutSoundsPreviewsAnAttackWithSound()
+    {
+        Control.Reset();
+        BowWeaponView bow = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("Weapons/bow"))).GetComponent<BowWeaponView>();
+        bow.OnPreviewAttack(true, true, null);
+        bow.OnPreviewAttack(false, true, null);
+
+        Assert.Null(bow.sounds);
+    }
+
+    [Fact]
+    public void FeedbackPanelDestroyedAndInitializedAgainShowsItsFeedback()
+    {
+        Control.Reset();
+        DamageFeedbackPanel panel = new GameObject("DamageFeedback").AddComponent<DamageFeedbackPanel>();
+        panel.GUI3DDestroy();
+        panel.GUI3DInit();
+        panel.ShowTextFeedback(null, null, new GameObject("Hero"), "Hit");
+
+        Assert.Single(panel.GetComponentsInChildren<CombatFeedback>());
     }
 
     [Fact]
