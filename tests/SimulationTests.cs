@@ -116,6 +116,7 @@ public class SimulationTests
         Assert.False(walker.Walking);
         Assert.Equal(goal, transform.position);
         Assert.True(passedGap);
+        Assert.Equal(2, world.GetCell(3, 1).walkRadius);
 
         FVector2 start = world.GetCellCenterPosition(1, 1);
         walker.WalkTo(start, null, 2, 0, false, WalkDirection.Backwards);
@@ -124,6 +125,32 @@ public class SimulationTests
             simulation.Update();
         }
         Assert.Equal(start, transform.position);
+
+        WorldPathWalkerAStarOld oldWalker = simulation.AddEntityImmediately<WorldPathWalkerAStarOld>(null, true);
+        oldWalker.WalkTo(new FVector2(fint.One / 10, fint.One / 10), null, 2, 0);
+        simulation.Update();
+        Assert.False(oldWalker.Walking);
+    }
+
+    [Fact]
+    public void FlowWalkerHeadsStraightForItsTargetAndStopsNearIt()
+    {
+        Simulation simulation = Create(null, 1);
+        simulation.Init();
+        World world = simulation.GetManager<World>();
+        WorldPathWalkerFlow walker = simulation.AddEntityImmediately<WorldPathWalkerFlow>(null, true);
+        WorldTransform transform = walker.Entity.worldTransform;
+        transform.position = world.GetCellCenterPosition(1, 1);
+        FVector2 goal = world.GetCellCenterPosition(7, 1);
+        walker.WalkTo(goal, null, 2, 0);
+
+        for (int i = 0; i < 200 && walker.Walking; i++)
+        {
+            simulation.Update();
+            Assert.True(fint.Abs(transform.position.y - goal.y) < fint.One / 10);
+        }
+        Assert.False(walker.Walking);
+        Assert.True((transform.position - goal).sqrMagnitude <= 1.5f);
     }
 
     [Fact]

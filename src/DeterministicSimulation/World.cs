@@ -143,10 +143,11 @@ namespace DeterministicSimulation {
 
             for (int i = 0; i < size.x; i++) {
                 for (int j = 0; j < size.y; j++) {
+                    // The nearest ring with a blocked cell comes last, so its value wins.
+                    UpdateCellWalkRadius(cells[i + j * size.x], farPoints, 6);
+                    UpdateCellWalkRadius(cells[i + j * size.x], midPoints, 4);
                     UpdateCellWalkRadius(cells[i + j * size.x], closePoints, 2);
                     UpdateCellWalkRadius(cells[i + j * size.x], centerPoints, 1);
-                    UpdateCellWalkRadius(cells[i + j * size.x], midPoints, 4);
-                    UpdateCellWalkRadius(cells[i + j * size.x], farPoints, 6);
                 }
             }
         }

@@ -36,8 +36,9 @@ namespace DeterministicSimulation
                 tmpPath.Reverse();
             }
 
-            // Index 0 is the start; the first target is index 1.
-            pathIndex = 1;			
+            // Index 0 is the start; the first target is index 1, or the start itself when it is the
+            // only point.
+            pathIndex = Math.Min(1, tmpPath.Count - 1);			
 
             // Configure positions
             FVector2 tmp;
@@ -55,6 +56,7 @@ namespace DeterministicSimulation
 		
 		void UpdateNextPathPosition()
 		{
+			nextPosition = pathPositions[pathIndex];
 		}
 
 		protected override void OnUpdateWalking()
@@ -86,10 +88,10 @@ namespace DeterministicSimulation
 
                 // Avoid teleporting to a position and jumping obstacles                
                 if (checkNextTarget) {
-                    // t walks on from pathIndex and stops only at either end of the list; each
-                    // step it takes moves pathIndex to t.
+                    // t walks on from pathIndex while the walker stands at its next position, and
+                    // stops at either end of the list; each step it takes moves pathIndex to t.
                     int t = pathIndex;
-                    while (checkNextTarget)
+                    while (checkNextTarget && worldTransform.IsAt(nextPosition))
                     {
                         if (walkDirection == WalkDirection.Forward) {
                             ++t;

@@ -27,7 +27,7 @@ namespace DeterministicSimulation
 
 		protected override bool OnFindPath()
 		{
-			return false;
+			return true;
 		}
 
 		protected override void OnStartWalking()
@@ -72,6 +72,7 @@ namespace DeterministicSimulation
 
                 // Blends the new direction with lastDirection at 5:4 over 9.
                 finalDirection = (finalDirection * 5f + lastDirection * 4f) / (9f);
+                lastDirection = finalDirection;
 
                 FVector2 tmpDirection = finalDirection * delta;
 
@@ -82,10 +83,14 @@ namespace DeterministicSimulation
                     // Two draws per tick from the shared generator. Changing the draw count shifts
                     // every later draw on all clients.
                     var randomForceX = ((fint)random.Range(-1000, 1000)) / 100000;
-                    var randomForceY = ((fint)random.Range(-1000, 1000)) / 100;
+                    var randomForceY = ((fint)random.Range(-1000, 1000)) / 100000;
                     forceX += randomForceX;
                     forceY += randomForceY;
                 }
+
+                // The walker moves by the force, unless the cell it leads to is blocked.
+                FVector2 force = new FVector2(forceX, forceY);
+                worldTransform.MoveTo(position + force, force.magnitude);
             }
             else
             {
