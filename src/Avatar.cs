@@ -53,7 +53,7 @@ public class Avatar : WorldObject, WorldTransformListener
 	protected fint aliveTime;
 
 	/// <summary>
-	/// Several modifier sets at once; AttributeAvatarAttributes.Update takes this list to rebuild
+	/// Several modifier sets at once; AvatarAttributes.Update takes this list to rebuild
 	/// the stats.
 	/// </summary>
 	protected List<AttributeModifiers> attributeModifiers = new List<AttributeModifiers>();
@@ -160,7 +160,7 @@ public class Avatar : WorldObject, WorldTransformListener
 	/// <summary>
 	/// Buffs and debuffs are kept in separate lists and merged into this one set.
 	/// </summary>
-	AttributeModifiers buffsAndDebufss = new AttributeModifiers();
+	AttributeModifiers buffsAndDebuffs = new AttributeModifiers();
 	List<AttributeModifiers> buffs = new List<AttributeModifiers>();
 	List<AttributeModifiers> debuffs = new List<AttributeModifiers>();
 
@@ -206,7 +206,7 @@ public class Avatar : WorldObject, WorldTransformListener
 			attributeModifiers.Add(new AttributeModifiers(avatarLevelEntry.BaseAttributes));
 		}
 		attributeModifiers.Add(p.attributeModifiers);
-		attributeModifiers.Add(buffsAndDebufss);
+		attributeModifiers.Add(buffsAndDebuffs);
 		attributes = new AvatarAttributes(this);
 		UpdateAttributes();
 		health = maxHealth;
@@ -655,7 +655,7 @@ public class Avatar : WorldObject, WorldTransformListener
 		activeWeapon = weapon;
 	}
 
-	public void FollowBatttleDirector(BattleDirector battleDirector)
+	public void FollowBattleDirector(BattleDirector battleDirector)
 	{
 		followingBattleDirector = battleDirector;
 	}
@@ -749,7 +749,7 @@ public class Avatar : WorldObject, WorldTransformListener
 		}
 		tmpBuffsAndDebuffs.AddRange(tmpBuffs);
 		tmpBuffsAndDebuffs.AddRange(tmpDebuffs);
-		buffsAndDebufss.Modifiers = tmpBuffsAndDebuffs.ToArray();
+		buffsAndDebuffs.Modifiers = tmpBuffsAndDebuffs.ToArray();
 		UpdateAttributes();
 		if (avatarListener != null) {
 			avatarListener.OnBuffDebuffChange(tmpBuffs.ToArray(), tmpDebuffs.ToArray());

@@ -30,8 +30,8 @@ public class BattleDirectorManager : SimulationComponentManagerTemplate<BattleDi
             BattleDirector battleDirector = components[i];
             if (battleDirector.Avatar1 != null && !battleDirector.IsValid)
             {
-                battleDirector.Avatar1.FollowBatttleDirector(null);
-                battleDirector.Avatar2.FollowBatttleDirector(null);
+                battleDirector.Avatar1.FollowBattleDirector(null);
+                battleDirector.Avatar2.FollowBattleDirector(null);
                 battleDirector.Stop();
                 battleDirector.DestroySelfEntity();
             }
@@ -49,8 +49,8 @@ public class BattleDirectorManager : SimulationComponentManagerTemplate<BattleDi
                 parameters.avatar1 = avatar;
                 parameters.avatar2 = opponent;
                 BattleDirector battleDirector = simulation.AddEntityImmediately<BattleDirectorMelee>(parameters, true);
-                avatar.FollowBatttleDirector(battleDirector);
-                opponent.FollowBatttleDirector(battleDirector);
+                avatar.FollowBattleDirector(battleDirector);
+                opponent.FollowBattleDirector(battleDirector);
             }
         }
     }

@@ -70,11 +70,11 @@ namespace DeterministicSimulation {
                     cells[i + j * size.x] = cell;
                 }
             }
-            ConnnectAllCells();
+            ConnectAllCells();
             UpdateAllCellsWalkRadius();
         }
 
-        public void ConnnectAllCells() {
+        public void ConnectAllCells() {
             for(int i = 0; i < size.x; i++) {
                 for(int j = 0; j < size.y; j++) {
 
@@ -257,7 +257,7 @@ namespace DeterministicSimulation {
             return new FVector2(x * CELL_SIZE, y * CELL_SIZE) + CELL_OFFSET;
         }
 
-        void SolveEadges(IntVector2 min, IntVector2 max, System.Action<IntVector2> action) {
+        void ForEachCell(IntVector2 min, IntVector2 max, System.Action<IntVector2> action) {
             for (int i = min.x; i <= max.x; i++) {
                 for (int j = min.y; j <= max.y; j++) {
                     action(new IntVector2(i, j));
@@ -266,13 +266,13 @@ namespace DeterministicSimulation {
         }
 
         internal void RegisterComponentInCells(WorldTransform worldTransform) {
-            SolveEadges(worldTransform.cells.min, worldTransform.cells.max, delegate (IntVector2 position) {
+            ForEachCell(worldTransform.cells.min, worldTransform.cells.max, delegate (IntVector2 position) {
                 GetCell(position).AddWorldTransform(worldTransform);
             });
         }
 
         internal void UnregisterComponentFromCells(WorldTransform worldTransform) {
-            SolveEadges(worldTransform.cells.min, worldTransform.cells.max, delegate(IntVector2 position) {
+            ForEachCell(worldTransform.cells.min, worldTransform.cells.max, delegate(IntVector2 position) {
                 GetCell(position).RemoveWorldTransform(worldTransform);
             });
         }

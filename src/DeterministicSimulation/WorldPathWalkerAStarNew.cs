@@ -18,7 +18,7 @@ namespace DeterministicSimulation
 		
 		fint forceIgnoreDynamicEntitiesTime;
 		bool ignoreDynamicEntitiesOnOptimize;
-		fint recaulculatePathAgainTime;
+		fint recalculatePathAgainTime;
 
         public WorldPathWalkerAStarNew()
         {
@@ -41,9 +41,9 @@ namespace DeterministicSimulation
 			var deltaPrecalc = delta;
 
             // Counts down by delta and triggers one recalculation when it reaches zero.
-            if (recaulculatePathAgainTime > 0) {
-                recaulculatePathAgainTime -= deltaPrecalc;
-                if (recaulculatePathAgainTime <= 0) {
+            if (recalculatePathAgainTime > 0) {
+                recalculatePathAgainTime -= deltaPrecalc;
+                if (recalculatePathAgainTime <= 0) {
                     RecalculatePath();
                 }
             }
