@@ -36,16 +36,16 @@ public class BingoBag {
         // bag capacity and fill it with a value with consecutive values starting
         // with min
         bag = new int[bagCapacity];
-        int num = min;
+        int value = min;
         // E.g. min 1, max 3 gives a capacity of 9 holding 1,2,3,1,2,3,1,2,3.
         for (int i = 0; i < bagCapacity; i++) {
             // set the value into the array and increment the
             // current value
-            bag[i] = num++;
+            bag[i] = value++;
 
             // reset the current value
-            if (num > max) {
-                num = min;
+            if (value > max) {
+                value = min;
             }
         }
 

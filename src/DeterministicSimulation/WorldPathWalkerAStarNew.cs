@@ -38,11 +38,10 @@ namespace DeterministicSimulation
 		{        	
 			// The reciprocal of simulation.deltaTime; e.g. 20 gives 0.05.
 			var delta = fint.One / simulation.deltaTime;
-			var deltaPrecalc = delta;
 
             // Counts down by delta and triggers one recalculation when it reaches zero.
             if (recalculatePathAgainTime > 0) {
-                recalculatePathAgainTime -= deltaPrecalc;
+                recalculatePathAgainTime -= delta;
                 if (recalculatePathAgainTime <= 0) {
                     RecalculatePath();
                 }
@@ -64,7 +63,7 @@ namespace DeterministicSimulation
             for(int i = 0; i < MAX_WALK_ITERATIONS; i++) {                
 
                 // First move
-                if (worldTransform.MoveTo(nextPosition, speed * deltaPrecalc) == false) {
+                if (worldTransform.MoveTo(nextPosition, speed * delta) == false) {
                     // A blocked move rebuilds the path and ends this tick's steps.
                     RecalculatePath();
 

@@ -63,8 +63,6 @@ namespace DeterministicSimulation
 		{
 			var delta = fint.One / simulation.deltaTime;
 			
-			var deltaPrecalc = delta;
-			
             // At most 32 move steps per tick.
             const int MAX_ITERATIONS = 32;
 
@@ -77,7 +75,7 @@ namespace DeterministicSimulation
 
             for (var i = 0; i < MAX_ITERATIONS; i++) {
                 // A blocked move rebuilds the path and ends this tick.
-                if (worldTransform.MoveTo(nextPosition, speed * deltaPrecalc) == false) {
+                if (worldTransform.MoveTo(nextPosition, speed * delta) == false) {
                     RecalculatePath();
                     return;
                 }
@@ -110,8 +108,8 @@ namespace DeterministicSimulation
                                 bool hasDynamicEntities = false;
                                 for(var j = 0; j < tmpEntitiesToIgnore.Count; j++) {
                                     var e = tmpEntitiesToIgnore[j];
-                                    var rb = e.FindComponent<WorldTransform>();
-                                    if (rb != null && rb.isDynamic && rb.solid) {
+                                    var transform = e.FindComponent<WorldTransform>();
+                                    if (transform != null && transform.isDynamic && transform.solid) {
                                         hasDynamicEntities = true;
                                         break;
                                     }
