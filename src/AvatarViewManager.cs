@@ -10,7 +10,7 @@ public class AvatarViewManager
 	public AvatarView CreateAvatarView(AvatarViewEntry entry)
 	{
 		AvatarView avatarView = ((GameObject)Object.Instantiate(Resources.Load(AVATAR_VIEW_PREFAB))).GetComponent<AvatarView>();
-		GameObject model = (GameObject)Object.Instantiate(ResourceManager.GetInstance().LoadAsset<GameObject>(entry.ModelBundle, entry.Model));
+		GameObject model = Object.Instantiate(ResourceManager.GetInstance().LoadAsset<GameObject>(entry.ModelBundle, entry.Model));
 		model.transform.SetParent(avatarView.viewTrans);
 		return avatarView;
 	}

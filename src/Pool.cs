@@ -19,7 +19,7 @@ public class Pool
 
 	public GameObject Retrieve()
 	{
-		GameObject go = (available.Count > 0) ? available.Pop() : (GameObject)Object.Instantiate(prefab);
+		GameObject go = (available.Count > 0) ? available.Pop() : Object.Instantiate(prefab);
 		go.transform.SetParent(parent);
 		go.SetActive(true);
 		return go;
