@@ -83,11 +83,7 @@ public class GameConstants
 	private const string TRANSMUTATION_UNLOCK_CAMPAIGN_ID = "transmutationUnlockCampaignId";
 	private const string TRANSMUTATION_POINT_THRESHOLDS = "transmutationPointThresholds";
 	private const string ENABLE_QUALITY_UPGRADE = "enableQualityUpgrade";
-	/// <summary>
-	/// The constant name is spelled differently from its key. Only the key string has to match what
-	/// the server sends.
-	/// </summary>
-	private const string SACRIFICE_BOUNS_PER_QUALITY = "sacrificeBonusPerQuality";
+	private const string SACRIFICE_BONUS_PER_QUALITY = "sacrificeBonusPerQuality";
 	private const string MIN_TIME_BETWEEN_LOCAL_NOTIFICATIONS = "minTimeBetweenLocalNotifications";
 	/// <summary>
 	/// These statics keep their type defaults until SetValue assigns them, so anything read before
@@ -167,11 +163,7 @@ public class GameConstants
 	/// </summary>
 	public static int ResourceAmountPerTransmutationPoints;
 	public static string TransmutationUnlockCampaignId;
-	/// <summary>
-	/// Filled from the key "transmutationPointThresholds", which is spelled differently from this
-	/// field name.
-	/// </summary>
-	public static int[] TransmutationPointTresholds;
+	public static int[] TransmutationPointThresholds;
 	public static bool EnableQualityUpgrade;
 	public static int MinTimeBetweenLocalNotifications;
 	public static int[] SacrificeBonusPerQuality;
@@ -256,9 +248,9 @@ public class GameConstants
 			case MULTIPLAYER_BUFF_BONUS: MultiPlayerBuffBonus = val; break;
 			case RESOURCE_AMOUNT_PER_TRANSMUTATION_POINT: ResourceAmountPerTransmutationPoints = int.Parse(val); break;
 			case TRANSMUTATION_UNLOCK_CAMPAIGN_ID: TransmutationUnlockCampaignId = val; break;
-			case TRANSMUTATION_POINT_THRESHOLDS: TransmutationPointTresholds = Array.ConvertAll(val.Split(','), int.Parse); break;
+			case TRANSMUTATION_POINT_THRESHOLDS: TransmutationPointThresholds = Array.ConvertAll(val.Split(','), int.Parse); break;
 			case ENABLE_QUALITY_UPGRADE: EnableQualityUpgrade = bool.Parse(val); break;
-			case SACRIFICE_BOUNS_PER_QUALITY: SacrificeBonusPerQuality = Array.ConvertAll(val.Split(','), int.Parse); break;
+			case SACRIFICE_BONUS_PER_QUALITY: SacrificeBonusPerQuality = Array.ConvertAll(val.Split(','), int.Parse); break;
 			case MIN_TIME_BETWEEN_LOCAL_NOTIFICATIONS: MinTimeBetweenLocalNotifications = int.Parse(val); break;
 		}
 	}

@@ -103,11 +103,11 @@ public class GameEventTracker
     /// <summary>
     /// The transaction type sorts the prizes by mode, such as PvP, PvE, quest or guild.
     /// </summary>
-    public static void ReportBattleWonPrizes(PrizeData[] prizes, EconomyTransactionType economyTransacionType, PriceData wonPrice)
+    public static void ReportBattleWonPrizes(PrizeData[] prizes, EconomyTransactionType economyTransactionType, PriceData wonPrice)
     {
         Dictionary<string, object> fields = PriceFields(wonPrice.Gold, wonPrice.Gems);
         fields["prizes"] = Describe(prizes);
-        TrackEvent(economyTransacionType.ToString(), fields);
+        TrackEvent(economyTransactionType.ToString(), fields);
     }
 
     public static void ReportVaultRoll(PriceData cost)

@@ -1051,9 +1051,9 @@ public class PlayerData
 
     public PrizeData TransmutationPull()
     {
-        // Each of TransmutationPointTresholds reached is a tier; one of its tier's rows gives a gear or a
+        // Each of TransmutationPointThresholds reached is a tier; one of its tier's rows gives a gear or a
         // boost of a level within the row's, for all the points.
-        int tier = System.Array.FindAll(GameConstants.TransmutationPointTresholds, threshold => transmutationPoints >= threshold).Length;
+        int tier = System.Array.FindAll(GameConstants.TransmutationPointThresholds, threshold => transmutationPoints >= threshold).Length;
         if (tier == 0)
         {
             return null;

@@ -91,11 +91,11 @@ public class TutorialConditionBattlesWon : TutorialCondition
 	[XmlAttribute("min")]
 	public int MinWonBattles;
 	[XmlAttribute("max")]
-	public int MaxWonBattle;
+	public int MaxWonBattles;
 
 	public override bool Validate()
 	{
-		return InRange(WonBattles(), MinWonBattles, MaxWonBattle);
+		return InRange(WonBattles(), MinWonBattles, MaxWonBattles);
 	}
 }
 
@@ -402,14 +402,14 @@ public class TutorialConditionSinglePlayerBattlesPlayed : TutorialCondition
 	[XmlAttribute("min")]
 	public int MinPlayedBattles;
 	[XmlAttribute("max")]
-	public int MaxPlayedBattle;
+	public int MaxPlayedBattles;
 
 	/// <summary>
 	/// The player's progress keeps the battles won only.
 	/// </summary>
 	public override bool Validate()
 	{
-		return InRange(WonBattles(), MinPlayedBattles, MaxPlayedBattle);
+		return InRange(WonBattles(), MinPlayedBattles, MaxPlayedBattles);
 	}
 }
 
