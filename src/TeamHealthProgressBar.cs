@@ -9,7 +9,7 @@ public class TeamHealthProgressBar : SimulationGUIObject
 
     private GUI3DProgressBar progressBar;
     private List<Avatar> avatars;
-    private bool lowHelathWarningPlayed;
+    private bool lowHealthWarningPlayed;
     private AvatarsManager avatarsManager;
     private float maxHealth;
     private float[] offsetHealthPerWave;
@@ -29,7 +29,7 @@ public class TeamHealthProgressBar : SimulationGUIObject
         {
             maxHealth += avatar.MaxHealth.ToFloat();
         }
-        lowHelathWarningPlayed = false;
+        lowHealthWarningPlayed = false;
     }
 
     public void Update()

@@ -47,7 +47,7 @@ public class WeaponView : MonoBehaviour, WeaponListener
 	private Material weaponGrayMaterial;
 
 	private SoundChannel loopingSoundChannel;
-	private float loopingShoundPitch;
+	private float loopingSoundPitch;
 
 	private Transform parentTrans;
 

@@ -12,7 +12,7 @@ public class WorldEntityViewDebug : MonoBehaviour {
     /// <summary>
     /// Static and shared by every debug view; starts null.
     /// </summary>
-    static Texture2D debugLabelBacgkgroundTexture = null;
+    static Texture2D debugLabelBackgroundTexture = null;
 
     public void Init(WorldTransform worldTransform, WorldEntityView view) {
         this.worldTransform = worldTransform;
