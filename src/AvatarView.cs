@@ -43,7 +43,7 @@ public class AvatarView : WorldObjectView, AvatarListener
 			return null;
 		}
 		GameObject prefab = ResourceManager.GetInstance().LoadAsset<GameObject>(WEAPONS_BUNDLE, weapon.DefaultParameters.Id);
-		WeaponView view = ((GameObject)Instantiate(prefab)).GetComponent<WeaponView>();
+		WeaponView view = Instantiate(prefab).GetComponent<WeaponView>();
 		view.Init(this, weapon, viewTrans);
 		return view;
 	}

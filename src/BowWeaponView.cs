@@ -128,8 +128,7 @@ public class BowWeaponView : WeaponView
                         {
                                 // Creates one BindPoint object the first time and then reuses it,
                                 // since the field keeps it.
-                                GameObject go = new GameObject("BindPoint");
-                                handBindPoint = go.transform;
+                                handBindPoint = new GameObject("BindPoint").transform;
                         }
                         Gizmos.DrawIcon(muzzlePos, "Gizmos/move", true);
                 }

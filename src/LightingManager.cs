@@ -76,8 +76,7 @@ public class LightingManager : MonoBehaviorSingleton<LightingManager>
         int pos = -1;
         for (int i = 0; i < entries.Count; i++)
         {
-            LightingManager.LightEntry le = entries[i];
-            if (le.light == l)
+            if (entries[i].light == l)
             {
                 pos = i;
                 break;
@@ -104,8 +103,7 @@ public class LightingManager : MonoBehaviorSingleton<LightingManager>
         bool found = false;
         for (int i = 0; i < entries.Count; i++)
         {
-            LightingManager.LightEntry le = entries[i];
-            if (le.light == l)
+            if (entries[i].light == l)
             {
                 found = true;
                 break;

@@ -106,7 +106,7 @@ public class PresentationTests
     public void BowWithoutSoundsPreviewsAnAttackWithSound()
     {
         Control.Reset();
-        BowWeaponView bow = ((GameObject)Object.Instantiate(Resources.Load<GameObject>("Weapons/bow"))).GetComponent<BowWeaponView>();
+        BowWeaponView bow = Object.Instantiate(Resources.Load<GameObject>("Weapons/bow")).GetComponent<BowWeaponView>();
         bow.OnPreviewAttack(true, true, null);
         bow.OnPreviewAttack(false, true, null);
 
