@@ -20,7 +20,7 @@ public class GuildInviteMemberButton : GUI3DObject
 	protected override void Awake()
 	{
 		base.Awake();
-		inviteButton.AddEventListener<GUI3DOnReleaseEvent>(OnIntiveClick);
+		inviteButton.AddEventListener<GUI3DOnReleaseEvent>(OnInviteClick);
 		viewButton.AddEventListener<GUI3DOnReleaseEvent>(OnViewClick);
 	}
 
@@ -41,9 +41,9 @@ public class GuildInviteMemberButton : GUI3DObject
 	}
 
 	/// <summary>
-	/// Handler for the invite button; the method name is misspelled.
+	/// Handler for the invite button.
 	/// </summary>
-	private void OnIntiveClick(GUI3DOnReleaseEvent evt)
+	private void OnInviteClick(GUI3DOnReleaseEvent evt)
 	{
 		DisableButtons();
 		inviteCallback(inviteMemberData);

@@ -99,10 +99,10 @@ public class GuildSelectOpponentScreen : MonoBehaviour
 		waitingServer = true;
 		HideEnemySquad();
 		UpdateFightButton();
-		GameServer.Instance.ReadSquadData(memberData.PlayerId, OnSelectedMemeberDataRead);
+		GameServer.Instance.ReadSquadData(memberData.PlayerId, OnSelectedMemberDataRead);
 	}
 
-	private void OnSelectedMemeberDataRead(bool res, SquadData squad)
+	private void OnSelectedMemberDataRead(bool res, SquadData squad)
 	{
 		waitingServer = false;
 		if (res)

@@ -8,7 +8,7 @@ public class HallOfHeroesAvatarGUI : AvatarGUI
     public GameObject heroLevelContainer;
     public GameObject gearStatsContainer;
     public GUI3DText gearStatsAmount;
-    public GUI3DObject gearStasIcon;
+    public GUI3DObject gearStatsIcon;
 
     private UpdateGUIPositionFromGO updateGuiPositionFromGo;
     private FortressHallOfHeroesAvatarGUI proxyAvatarGUI;

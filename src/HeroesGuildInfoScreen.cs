@@ -133,12 +133,12 @@ public class HeroesGuildInfoScreen : MonoBehaviour
 		if (res)
 		{
 			NewGuildWarStartedPopupProvider.Shown(warData);
-			GUI3DPopupManager.Instance.ShowPopup(GuildWarStartedPreparationPopup.POPUP_NAME, OnGuilWarStartedPopupClosed, warData);
+			GUI3DPopupManager.Instance.ShowPopup(GuildWarStartedPreparationPopup.POPUP_NAME, OnGuildWarStartedPopupClosed, warData);
 		}
 		UpdateWarState();
 	}
 	
-	private void OnGuilWarStartedPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
+	private void OnGuildWarStartedPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult res)
 	{
 		OnViewWarClick(null);
 	}

@@ -352,7 +352,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuNewMultiplayerBattleClick(GUI3DOnReleaseEvent evt)
 	{
-		NewMultiplayerBattlle();
+		NewMultiplayerBattle();
 	}
 
 	void OnEpilogueContinueClick(GUI3DOnReleaseEvent evt)
@@ -457,10 +457,7 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
-	/// <summary>
-	/// This method name is used as it stands.
-	/// </summary>
-	void NewMultiplayerBattlle()
+	void NewMultiplayerBattle()
 	{
 		// Another opponent on the same map.
 		SelectOpponentScreen.SetConfiguration(((MultiplayerBattleData)battleData).mapId);

@@ -257,7 +257,7 @@ public class SageTowerScreen : BuildingScreen
 		GameServer.Instance.StartHeroCombination(selectedCombination, selectedHero1, selectedHero2, GameServer.Instance.ServerTime, ok => { });
 	}
 
-	private void OnBuyResroucesClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
+	private void OnBuyResourcesClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
 	}
 
