@@ -142,7 +142,7 @@ public class GUI3DManager : MonoBehaviorSingleton<GUI3DManager>
 		activeGuis = new Dictionary<string, GUI3D>();
 		foreach (KeyValuePair<string, GameObject> prefab in guiPrefabs)
 		{
-			GameObject go = (GameObject)Instantiate(prefab.Value);
+			GameObject go = Instantiate(prefab.Value);
 			go.name = prefab.Key;
 			go.SetActive(false);
 			activeGuis[prefab.Key] = go.GetComponent<GUI3D>();

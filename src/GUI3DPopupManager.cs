@@ -28,7 +28,7 @@ public class GUI3DPopupManager : MonoBehaviorSingleton<GUI3DPopupManager>
 
 	public GUI3DPopup ShowPopup(string popupName, OnCloseCallback closeCallback, params object[] Params)
 	{
-		GameObject go = (GameObject)Instantiate(GUI3DManager.Instance.GetPopupPrefab(popupName));
+		GameObject go = Instantiate(GUI3DManager.Instance.GetPopupPrefab(popupName));
 		go.name = popupName;
 		GUI3DPopup popup = go.GetComponent<GUI3DPopup>();
 		popups.Add(popup);

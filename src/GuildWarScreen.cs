@@ -74,7 +74,7 @@ public class GuildWarScreen : MonoBehaviour
             membersButtons = new GuildWarMemberButton[opponents.Count];
             for (int i = 0; i < opponents.Count; i++)
             {
-                GameObject buttonObject = (GameObject)Instantiate(memberButtonPrefab);
+                GameObject buttonObject = Instantiate(memberButtonPrefab);
                 buttonObject.transform.SetParent(membersContainer);
                 buttonObject.SetActive(true);
                 membersButtons[i] = buttonObject.GetComponent<GuildWarMemberButton>();

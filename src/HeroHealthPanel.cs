@@ -45,7 +45,7 @@ public class HeroHealthPanel : SimulationGUIObject
             int index = player ? playerBarsIndex++ : enemyBarsIndex++;
             if (index == bars.Count)
             {
-                GameObject bar = (GameObject)Instantiate(player ? playerHealthBarPrefab : enemyHealthBarPrefab);
+                GameObject bar = Instantiate(player ? playerHealthBarPrefab : enemyHealthBarPrefab);
                 bar.transform.SetParent(transform);
                 bars.Add(bar.GetComponent<HeroHealthProgressBar>());
             }

@@ -28,7 +28,7 @@ public class HeroPickerPopup : MonoBehaviour
 		Predicate<HeroData> canPick = (Predicate<HeroData>)Params[1] ?? (h => !squad.DeployHeroesIds.Contains(h.Id));
 		foreach (HeroData hero in squad.Heroes.FindAll(canPick))
 		{
-			GameObject button = (GameObject)Instantiate(heroButton.gameObject);
+			GameObject button = Instantiate(heroButton.gameObject);
 			button.transform.SetParent(transform);
 			button.name = hero.AvatarId;
 			button.SetActive(true);
