@@ -116,7 +116,7 @@ public class FrozenHeroScreen : MonoBehaviour
 		}
 	}
 
-	private void OnHeroShowCloseCallback(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive)
+	private void OnHeroShowCloseCallback(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
 		GameManager.Instance.ShowFortress();
 	}

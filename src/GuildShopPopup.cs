@@ -50,7 +50,7 @@ public class GuildShopPopup : MonoBehaviour
 	/// <summary>
 	/// Turns guild shop entries into generic ShopEntry objects so ShopLayoutList can display them.
 	/// </summary>
-	private static Converter<GuildShopEntry, ShopEntry> io
+	private static Converter<GuildShopEntry, ShopEntry> toShopEntry
 		= (input) => { return new ShopEntry(input); };
 
 
@@ -126,7 +126,7 @@ public class GuildShopPopup : MonoBehaviour
 	public void UpdateList()
 	{
 		int shopLevel = GameManager.Instance.LoginData.playerData.GuildData.ShopLevel;
-		shopList.Show(GuildShopMasterList.Instance.GetEntries().FindAll(entry => entry.Enabled && entry.ShopLevel <= shopLevel).ConvertAll(io), OnEntryClicked);
+		shopList.Show(GuildShopMasterList.Instance.GetEntries().FindAll(entry => entry.Enabled && entry.ShopLevel <= shopLevel).ConvertAll(toShopEntry), OnEntryClicked);
 	}
 
 	private void ShowPanel(GUI3DPanel panel)

@@ -196,7 +196,7 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
-	void OnPrizePopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive)
+	void OnPrizePopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
 		SwitchToState(ResultScreenState.ShowHeroes);
 	}
@@ -488,5 +488,5 @@ public class ResultsScreen : SimulationGUIObject
 	/// <summary>
 	/// Left empty on purpose, since closing this popup needs no further step.
 	/// </summary>
-	void OnSageConfirmPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive) {}
+	void OnSageConfirmPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result) {}
 }
