@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class GuildWarEndedPopup : MonoBehaviour
 {
-    /// <summary>
-    /// Starts as null; any code that relies on it needs it assigned first.
-    /// </summary>
     public static string POPUP_NAME = "GuildWarEndedPopup";
 
     public GUI3DText opponentGuildName;

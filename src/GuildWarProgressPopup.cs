@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class GuildWarProgressPopup : MonoBehaviour
 {
-    /// <summary>
-    /// Starts as null, like the other popups' POPUP_NAME fields.
-    /// </summary>
     public static string POPUP_NAME = "GuildWarProgressPopup";
 
     public GUI3DButton closeButton;

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class GuildWarStartedPreparationPopup : MonoBehaviour
 {
-    /// <summary>
-    /// Starts as null until something assigns it.
-    /// </summary>
     public static string POPUP_NAME = "GuildWarStartedPreparationPopup";
 
     public GUI3DText opponentGuildName;

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class GuildWarStartedWarPopup : MonoBehaviour
 {
-    /// <summary>
-    /// Starts as null until something assigns it.
-    /// </summary>
     public static string POPUP_NAME = "GuildWarStartedWarPopup";
 
     public GUI3DText opponentGuildName;

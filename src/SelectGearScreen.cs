@@ -74,8 +74,6 @@ public class SelectGearScreen : MonoBehaviour
 	/// <summary>
 	/// This is static, so other screens can count the gear that fits a hero without opening this
 	/// screen.
-	/// </summary>
-	/// <summary>
 	/// The player's gear that fits the hero, in use when every piece owned is worn in some slot.
 	/// </summary>
 	public static void GetAvailableGearAndStatus(HeroData hero, out List<GearEntry> available, out List<SelectGearStatus> availableStatus, out int applicableCount)
