@@ -196,7 +196,7 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
-	void OnPrizePopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive)
+	void OnPrizePopupClose(GUI3DPopup popup, GUI3DPopupManager.PopupResult result)
 	{
 		SwitchToState(ResultScreenState.ShowHeroes);
 	}
@@ -352,7 +352,7 @@ public class ResultsScreen : SimulationGUIObject
 
 	void OnMenuNewMultiplayerBattleClick(GUI3DOnReleaseEvent evt)
 	{
-		NewMultiplayerBattlle();
+		NewMultiplayerBattle();
 	}
 
 	void OnEpilogueContinueClick(GUI3DOnReleaseEvent evt)
@@ -457,10 +457,7 @@ public class ResultsScreen : SimulationGUIObject
 		}
 	}
 
-	/// <summary>
-	/// This method name is used as it stands.
-	/// </summary>
-	void NewMultiplayerBattlle()
+	void NewMultiplayerBattle()
 	{
 		// Another opponent on the same map.
 		SelectOpponentScreen.SetConfiguration(((MultiplayerBattleData)battleData).mapId);
@@ -491,5 +488,5 @@ public class ResultsScreen : SimulationGUIObject
 	/// <summary>
 	/// Left empty on purpose, since closing this popup needs no further step.
 	/// </summary>
-	void OnSageConfirmPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult positive) {}
+	void OnSageConfirmPopupClosed(GUI3DPopup popup, GUI3DPopupManager.PopupResult result) {}
 }
