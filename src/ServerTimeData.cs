@@ -7,7 +7,7 @@ using System;
 public class ServerTimeData
 {
     private TimeSpan clientToServerOffset;
-    private int lastReurnedServerTime;
+    private int lastReturnedServerTime;
 
     /// <summary>
     /// The client's clock runs with the game's time since it started.
@@ -25,7 +25,7 @@ public class ServerTimeData
     public int GetServerTime()
     {
         int time = (int)new DateTimeOffset(ClientTime + clientToServerOffset).ToUnixTimeSeconds();
-        lastReurnedServerTime = Math.Max(time, lastReurnedServerTime);
-        return lastReurnedServerTime;
+        lastReturnedServerTime = Math.Max(time, lastReturnedServerTime);
+        return lastReturnedServerTime;
     }
 }
