@@ -635,7 +635,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 // If the response is nut null it means the battle was executed. Set the enemy name and
                 // add the "enemyName" param to the response.
 				if (response != null) {
-                    ((DummyBattleResult)((CmdBattleSimulate)command).BattleResult).EnemyUserName = enemyName;
+                    ((CmdBattleSimulate)command).BattleResult.EnemyUserName = enemyName;
                     parameters.Add("enemyName", enemyName);
 					responses [i] = response;
 				}
@@ -1015,22 +1015,22 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 {
                     player.StartTrainingHero(cmdBuildingUpgradeStart.Hero, cmdBuildingUpgradeStart.Slot, serverTime);
                     TrainingGroundsData data = (TrainingGroundsData)building;
-                    for (int i2 = 0; i2 < data.GetHeroesInTrainingCount(); i2++)
+                    for (int slot = 0; slot < data.GetHeroesInTrainingCount(); slot++)
                     {
                         // Each slot gets a premium prize with id CommandId_slot, for example
                         // "abc_0", ending at that slot's completion time. It goes into both the
                         // reply and the prizes field.
-                        PrizeData prize = PrizeData.CreateHeroPremium(cmdBuildingUpgradeStart.CommandId + "_" + i2, DataCache.GetRndHeroId(), 1, 1);
-                        prize.EndTime = data.GetCompleteTime(i2);
+                        PrizeData prize = PrizeData.CreateHeroPremium(cmdBuildingUpgradeStart.CommandId + "_" + slot, DataCache.GetRndHeroId(), 1, 1);
+                        prize.EndTime = data.GetCompleteTime(slot);
                         prize.Origin = PrizeOrigin.FromTrainingGrounds;
 
                         // The prizes field is created on first use and kept across batches;
                         // nothing here empties it.
                         if (prizes == null) prizes = new List<PrizeData>();
 
-                        data.StartTrainingHero(i2, prize.EndTime);
+                        data.StartTrainingHero(slot, prize.EndTime);
 
-                        parameters.Add(cmdBuildingUpgradeStart.CommandId + "_" + i2, prize);
+                        parameters.Add(cmdBuildingUpgradeStart.CommandId + "_" + slot, prize);
                         prizes.Add(prize);
                     }
                 }
@@ -1112,7 +1112,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
 			{
                 int serverTime = Time.realtimeSinceStartup.ConvertToUnixSecondsUTC();
 				CmdHeroTrainingComplete cmdHeroTrainingComplete = (CmdHeroTrainingComplete)command;
-				TrainingGroundsData data = (TrainingGroundsData)cmdHeroTrainingComplete.BuildingsData.TrainingGrounds;
+				TrainingGroundsData data = cmdHeroTrainingComplete.BuildingsData.TrainingGrounds;
 				
 				Dictionary<string, object> parameters = new Dictionary<string, object>();
 				parameters.Add(ResponseParam.BuildingsData, cmdHeroTrainingComplete.BuildingsData);
@@ -1252,7 +1252,7 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                 CmdCampaignBuyFrozenHeroSlot campaignBuyFrozenHeroSlotCommand = (CmdCampaignBuyFrozenHeroSlot) command;
 
                 // The slot cost comes from the cached player, which must exist.
-                response = ((CmdCampaignBuyFrozenHeroSlot)command).CreateResponse(DataCache.GetPlayerData(campaignBuyFrozenHeroSlotCommand.UserId).newFrozenSlotCost);
+                response = campaignBuyFrozenHeroSlotCommand.CreateResponse(DataCache.GetPlayerData(campaignBuyFrozenHeroSlotCommand.UserId).newFrozenSlotCost);
 
 				// Create response.
 				responses[i] = response;
@@ -1338,15 +1338,14 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                     if (vaultEntry.CurrencyType == VaultCurrencyType.Gold && playerData.Gold >= vaultEntry.CurrencyAmount ||
                     vaultEntry.CurrencyType == VaultCurrencyType.Gem && playerData.Gems >= vaultEntry.CurrencyAmount)
                     {
-                        response = ((CmdVaultCollect)command).CreateResponse( DataCache.MasterListVaults, cookie);
-                        // Currency is deducted only after the response is created; the gem amount
-                        // is cast to int.
+                        response = cmdVaultCollect.CreateResponse( DataCache.MasterListVaults, cookie);
+                        // Currency is deducted only after the response is created.
                         switch (vaultEntry.CurrencyType) {
                         case VaultCurrencyType.Gold:
                             playerData.Gold -= vaultEntry.CurrencyAmount;
                             break;
                         case VaultCurrencyType.Gem:
-                            playerData.Gems-= (int)vaultEntry.CurrencyAmount;
+                            playerData.Gems-= vaultEntry.CurrencyAmount;
                             break;
                         }
                         SetPlayerData(playerData);
