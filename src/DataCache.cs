@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class DataCache
 {
-	public static int zLevel;
+	public static int OpponentBaseLevel;
 
 	public static BattleConstantsMasterList MasterListBattleConstants;
 	public static GameConstantsMasterList MasterListGameConstants;

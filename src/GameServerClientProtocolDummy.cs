@@ -739,8 +739,8 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                         }
                     }
 
-                    // The generated opponent level L is zLevel+1 to +3, and squad XP is L*50 +
-                    // L*L*100. With zLevel 2 and a +1 roll, L=3 gives 150+900 = 1050 XP spread
+                    // The generated opponent level L is OpponentBaseLevel+1 to +3, and squad XP is L*50 +
+                    // L*L*100. With OpponentBaseLevel 2 and a +1 roll, L=3 gives 150+900 = 1050 XP spread
                     // over three heroes.
                     if (!dataCreated)
                     {
@@ -756,11 +756,11 @@ public class GameServerClientProtocolDummy : GameServerClientProtocol
                         // values) gives +1, 51-85 (35 values) gives +2, 86-99 (14 values) gives
                         // +3. The name reuses roll, so names like "nameless42" can repeat.
                         if (roll <= 50)
-                            newOpponentData.OpponentLevel = DataCache.zLevel + 1;
+                            newOpponentData.OpponentLevel = DataCache.OpponentBaseLevel + 1;
                         else if (roll <= 85)
-                            newOpponentData.OpponentLevel = DataCache.zLevel + 2;
+                            newOpponentData.OpponentLevel = DataCache.OpponentBaseLevel + 2;
                         else
-                            newOpponentData.OpponentLevel = DataCache.zLevel + 3;
+                            newOpponentData.OpponentLevel = DataCache.OpponentBaseLevel + 3;
                         
                         // Generate name?
                         newOpponentData.enemyName = "nameless" + roll;
