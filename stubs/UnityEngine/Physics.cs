@@ -25,10 +25,7 @@ namespace UnityEngine
     public struct Plane
     {
     }
-}
 
-namespace UnityEngine
-{
     public class BoxCollider : Collider
     {
     }
